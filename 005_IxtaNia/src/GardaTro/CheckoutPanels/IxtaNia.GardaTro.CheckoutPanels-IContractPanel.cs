@@ -1,0 +1,9 @@
+namespace IxtaNia.GardaTro.CheckoutPanels;
+
+/// <summary>
+/// Gives the file name of the captured signature bitmap.
+/// </summary>
+internal interface IContractPanel
+{
+	string SigBmpFilename { get; }
+}

@@ -1,0 +1,6 @@
+namespace IxtaNia;
+
+public interface IFMAdvice
+{
+	bool Advise(string strAdvice);
+}

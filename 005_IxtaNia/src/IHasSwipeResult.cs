@@ -1,0 +1,6 @@
+namespace IxtaNia;
+
+public interface IHasSwipeResult
+{
+	SwipeResult SwipeResult { get; }
+}

@@ -1,0 +1,9 @@
+namespace IxtaNia;
+
+/// <summary>
+/// Device that exposes a panel for capturing signatures.
+/// </summary>
+public interface ISignaturePad : IATSHardware
+{
+	SignaturePadPanel SignaturePadPanel { get; }
+}

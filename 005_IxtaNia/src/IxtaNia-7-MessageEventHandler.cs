@@ -1,0 +1,3 @@
+namespace IxtaNia;
+
+internal delegate void MessageEventHandler(object sender, MessageEventArgs e);

@@ -1,0 +1,10 @@
+namespace IxtaNia.JsonApi.Request
+{
+    /// <summary>
+    /// Same shape as an invoice, used for declined services.
+    /// </summary>
+    internal class DeclinedServices : Invoice
+    {
+        public DeclinedServices() { }
+    }
+}

@@ -1,0 +1,13 @@
+namespace IxtaNia.Ralnetra;
+
+/// <summary>
+/// None is 0 and is the default.
+/// </summary>
+internal enum ApplicationStatusUserActions
+{
+	None,
+	ResendLease,
+	CancelLease,
+	UpdateOrder,
+	Process
+}

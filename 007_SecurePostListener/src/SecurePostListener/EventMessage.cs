@@ -1,0 +1,16 @@
+namespace SecurePostListener
+{
+    public class EventMessage
+    {
+        /// <summary>
+        /// Carries one progress notice; type and text are fixed once constructed.
+        /// </summary>
+        public EventMessage(ListenerEvents eventType, string message)
+        {
+            EventType = eventType;
+            Message = message;
+        }
+        public ListenerEvents EventType { get; private set; } = ListenerEvents.EventNone;
+        public string Message { get; private set; } = string.Empty;
+    }
+}

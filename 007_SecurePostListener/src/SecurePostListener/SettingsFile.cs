@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using System.IO;
+
+namespace SecurePostListener
+{
+    /// <summary>
+    /// Keeps flat name/value pairs as setting elements under one named node in an XML file.
+    /// </summary>
+    internal sealed class SettingsFile
+    {
+        #region Private Properties
+        /// <summary>
+        /// Written into the ev attribute of encrypted values; Load decrypts only entries whose ev
+        /// is "1".
+        /// </summary>
+        private static byte s_ev = 1;
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// Any exception is reported as false.
+        /// </summary>
+        public static bool Exists(string strSettingsFilename)
+        {
+            bool bResult = false;
+            try
+            {
+                bResult = System.IO.File.Exists(strSettingsFilename);
+            }
+            catch (Exception)
+            {
+            }
+            return bResult;
+        }
+
+        /// <summary>
+        /// Opens the existing file for read and write; a missing, locked or read-only file gives
+        /// false.
+        /// </summary>
+        public static bool IsWritable(string strSettingsFilename)
+        {
+            bool bResult = false;
+
+            try
+            {
+                using (FileStream fs = System.IO.File.Open(strSettingsFilename, FileMode.Open, FileAccess.ReadWrite))
+                {
+                    bResult = true;
+                    fs.Close();
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+           return bResult;
+        }
+
+        /// <summary>
+        /// Returns how many entries were added to settings; a missing file, unreadable XML or
+        /// missing node gives 0. Entries already in settings but absent from the file are kept, and
+        /// a repeated name takes the later value.
+        /// </summary>
+        public static int Load(string sSettingsFilename, string sSettingsNode, ref Dictionary<string, string> settings)
+        {
+            int iSettings = 0;
+
+            if (System.IO.File.Exists(sSettingsFilename))
+            {
+                try
+                {
+                    XmlDocument xmldoc = new XmlDocument();
+                    xmldoc.Load(sSettingsFilename);
+
+                    string sKey, sValue;
+
+                    foreach (XmlNode xmlnode in xmldoc.SelectSingleNode(string.Format("//{0}", sSettingsNode)).ChildNodes)
+                    {
+                        if (xmlnode.Name == "setting")
+                        {
+                            try
+                            {
+                                sKey = xmlnode.Attributes["name"].Value;
+                                sValue = xmlnode.Attributes["value"].Value;
+
+                                if (!string.IsNullOrEmpty(sKey))
+                                {
+                                    // An entry whose ev is other than "1" is skipped, as is one
+                                    // lacking a name or value attribute.
+                                    if (xmlnode.Attributes["ev"] != null)
+                                    {
+                                        if (xmlnode.Attributes["ev"].Value == "1")
+                                        {
+                                            settings[sKey] = SimpleAES.DecryptString(sValue);
+                                            iSettings++;
+                                        }
+                                    }
+                                    else
+                                    {
+                                        settings[sKey] = sValue;
+                                        iSettings++;
+                                    }
+                                }
+                            }
+                            catch (Exception)
+                            {
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                { }
+            }
+
+            return iSettings;
+        }
+
+        /// <summary>
+        /// Creates the directory and a skeleton file when missing, then replaces every child of the
+        /// node, so settings absent from the dictionary vanish from the file. Errors are swallowed.
+        /// </summary>
+        public static int Save(string sSettingsFilename, string sSettingsNode, ref Dictionary<string, string> settings)
+        {
+            int iSettings = 0;
+
+            string strPath = Path.GetDirectoryName(sSettingsFilename);
+
+            if (!System.IO.Directory.Exists(strPath))
+            {
+                System.IO.Directory.CreateDirectory(strPath);
+            }
+
+            if (!System.IO.File.Exists(sSettingsFilename))
+            {
+                try
+                {
+                    System.IO.File.WriteAllText(sSettingsFilename, "<?xml version=\"1.0\" encoding=\"utf-8\" ?>\r\n<configuration>\r\n    <" + sSettingsNode + "/>\r\n</configuration>\r\n");
+                }
+                catch (Exception)
+                { }
+            }
+
+            if (System.IO.File.Exists(sSettingsFilename))
+            {
+                try
+                {
+                    XmlDocument xmldoc = new XmlDocument();
+                    xmldoc.Load(sSettingsFilename);
+
+                    XmlNode xmlnode = xmldoc.SelectSingleNode(string.Format("//{0}",sSettingsNode));
+
+                    if (xmlnode != null)
+                    {
+                        xmlnode.RemoveAll();
+
+                        XmlElement e;
+
+                        foreach (string key in settings.Keys)
+                        {
+                            e = xmldoc.CreateElement("setting");
+
+                            e.SetAttribute("name", key);
+
+                            // Only MerchantPIN is stored encrypted.
+                            if (key == "MerchantPIN")
+                            {
+                                e.SetAttribute("ev", s_ev.ToString());
+                                e.SetAttribute("value", SimpleAES.EncryptToString(settings[key]));
+                            }
+                            else
+                            {
+                                e.SetAttribute("value", settings[key]);
+                            }
+
+                            xmlnode.AppendChild(e);
+
+                            iSettings++;
+                        }
+
+                        xmldoc.Save(sSettingsFilename);
+                    }
+                }
+                catch (Exception)
+                { }
+            }
+
+            return iSettings;
+        }
+
+        #endregion
+    }
+}
