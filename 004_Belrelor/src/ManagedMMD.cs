@@ -7,7 +7,7 @@ namespace Belrelor
 	/// Non-owning view over a native record. Copies share the same pointer, and equality compares
 	/// pointers, not contents.
 	/// </summary>
-	public struct ManagedMMD : IMMD
+	public partial struct ManagedMMD : IMMD
 	{
 		/// <summary>
 		/// Set by the static constructor to a view over a null pointer. Every guarded member throws

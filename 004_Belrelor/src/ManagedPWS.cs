@@ -181,7 +181,7 @@ namespace Belrelor
 				{
 					throw new NullReferenceException("PWS is null");
 				}
-				ManagedMMD result = new ManagedMMD(*(void**)((byte*)ptr + 28880));
+				ManagedMMD result = new ManagedMMD((MMD_struct*)(*(void**)((byte*)ptr + 28880)));
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -207,7 +207,8 @@ namespace Belrelor
 				{
 					throw new NullReferenceException("PWS is null");
 				}
-				ManagedMMD result = new ManagedMMD(*(void**)((byte*)ptr + 28884));
+				// ScreenRCD sits one pointer after ScreenMMD.
+				ManagedMMD result = new ManagedMMD((MMD_struct*)(*(void**)((byte*)ptr + 28880 + sizeof(void*))));
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -218,7 +219,7 @@ namespace Belrelor
 					throw new NullReferenceException("PWS is null");
 				}
 				void* value2 = value.Native.ToPointer();
-				*(void**)((byte*)pws + 28884) = value2;
+				*(void**)((byte*)pws + 28880 + sizeof(void*)) = value2;
 				GC.KeepAlive(this);
 			}
 		}

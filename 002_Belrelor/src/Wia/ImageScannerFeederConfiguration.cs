@@ -422,9 +422,8 @@ namespace Belrelor.Wia {
                 return true;
             }
 
-            // Starts at 2, but AvailableColorModes has already skipped the two header slots, so
-            // its first two modes are never compared.
-            for (var i = 2; i < AvailableColorModes.Length; ++i) {
+            // AvailableColorModes has already skipped the two header slots.
+            for (var i = 0; i < AvailableColorModes.Length; ++i) {
                 if (AvailableColorModes[i] == mode) {
                     return true;
                 }
