@@ -3,7 +3,7 @@ using System;
 using System.Linq;
 using System.Drawing;
 using System.Drawing.Imaging;
-using System.Windows;
+using System.Windows.Forms;
 
 namespace Topaz
 {
