@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
 using System.Drawing;
 using System.Linq;
 using System.Net;
@@ -164,14 +165,16 @@ namespace Updater
                   XmlDocument xmlDoc = new XmlDocument();
                   xmlDoc.Load(sUpdateFilename);
 
+                  // Catalogue location: the CatalogBaseUrl setting (Updater.exe.config) can point it elsewhere
+                  string sCatalogBaseUrl = ConfigurationManager.AppSettings["CatalogBaseUrl"] ?? "https://downloads.example/docs/downloads/fm/";
                   if (this.GetProcessorArchitecture(xmlDoc.SelectSingleNode("/update/library/@target")?.Value).Equals(ProcessorArchitecture.X86))
                   {
                      // Load supported hardware ids for 32-bit library
-                     AvailableDownloads.Load("https://downloads.example/docs/downloads/fm/SydaFenUISupportedHardware.xml");
+                     AvailableDownloads.Load(sCatalogBaseUrl + "SydaFenUISupportedHardware.xml");
                   } 
                   else
                   {
-                     AvailableDownloads.Load("https://downloads.example/docs/downloads/fm/SydaFenUISupportedHardware64.xml");
+                     AvailableDownloads.Load(sCatalogBaseUrl + "SydaFenUISupportedHardware64.xml");
                   }
 
                   // Iterate through update entries that were in the update file 
@@ -266,7 +269,7 @@ namespace Updater
                    // Check for open apps
                    foreach (UpdateTask task in Downloads.Tasks)
                    {
-                      if (task.ResourceType == UpdateTask.Type.Library && !string.IsNullOrEmpty(task.Target) && File.Exists(task.Target))
+                      if (task.ResourceType == ResourceTypes.Library && !string.IsNullOrEmpty(task.Target) && File.Exists(task.Target))
                       {
                          bool bCanWrite = false;
                          System.IO.FileInfo fi2 = new System.IO.FileInfo(task.Target);
@@ -450,14 +453,14 @@ namespace Updater
                     {
                         try
                         {
-                            if (task.ResourceType == UpdateTask.Type.Library)
+                            if (task.ResourceType == ResourceTypes.Library)
                             {
                                 worker.ReportProgress(i, "Installing: " + task.Name);
                                 CopyLibraryFiles(sExtractedFolder, task.Target);
                                 worker.ReportProgress(i, "Installed: " + task.Name);
                                 nTotalInstalled++;
                             }
-                            else if (task.ResourceType == UpdateTask.Type.Module)
+                            else if (task.ResourceType == ResourceTypes.Module)
                             {
                                 worker.ReportProgress(i, "Installing: " + task.Name);
                                 string sResult = RunModuleSetup(sExtractedFolder, task.Target, downloads.QuietInstall);
