@@ -69,6 +69,12 @@ namespace LoyaltySummary
 
          ResumeLayout();
 
+         // Applied here too, as CenterScreenParam is set after construction.
+         if (CenterScreenParam)
+         {
+            CenterToScreen();
+         }
+
          // Repeated in Load and Shown so that a TopMostParam set after construction still applies.
          if (TopMostParam)
          {

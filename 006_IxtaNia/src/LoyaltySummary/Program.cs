@@ -89,7 +89,7 @@ namespace LoyaltySummary
 							mobilePhone: loyaltyDto.MobilePhone,
 							pointsBalance: loyaltyDto.PointsBalance,
 							pointsEarned: loyaltyDto.PointsEarned,
-							pointsRedeemed: loyaltyDto.ValueEarned),
+							valueEarned: loyaltyDto.ValueEarned),
 						RedeemResult = new MockLoyaltyResult(
 							result: loyaltyDto.RedeemResult,
 							pointsBalance: loyaltyDto.PointsBalance,
