@@ -1,4 +1,4 @@
-using IxtaNia.SecurePostUI;
+using static IxtaNia.SecurePostUI;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

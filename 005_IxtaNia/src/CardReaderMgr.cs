@@ -1597,6 +1597,15 @@ namespace IxtaNia
         }
 
 
+        /// <summary>
+        /// Asks the customer on the reader to accept the surcharge fee on top of the amount; false
+        /// when declined or when the reader cannot ask.
+        /// </summary>
+        public bool PromptForSurcharge(decimal amount, decimal surchargeFee)
+        {
+            return PromptForConfirmationWithDetails(null, "Surcharge", "A surcharge fee applies to this card.", amount.ToString("0.00"), surchargeFee.ToString("0.00"));
+        }
+
         public int PromptForOptionSelection(IWin32Window owner, string dlgTitle, string promptTitle, string[] options, out string error, bool red = false)
         {
             Logger.Trace("CardReaderMgr:PromptForOptionSelection");
@@ -1994,7 +2003,7 @@ namespace IxtaNia
         /// </summary>
         /// <param name="statusMessages"></param>
         /// <returns>the hardware's reply if it shows the status, otherwise null.</returns>
-        public string ShowStatus(String[] statusMessages)
+        public string ShowStatus(params String[] statusMessages)
         {
             // A non-empty single reply means the hardware shows the status itself. Otherwise the
             // messages are kept in _lastStatusMessages.

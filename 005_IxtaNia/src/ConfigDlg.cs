@@ -266,7 +266,7 @@ namespace IxtaNia
                                     !QuataTra.Parameters.AllowAccountLookup)
                                 {
                                     if ((DalvoNo.Settings.ATSID == QuataTra.Parameters.ATSID) &&
-                                        (DalvoNo.Settings.ATSSubID == QuataTra.Parameters.ATSSubID) &&
+                                        (DalvoNo.Settings.ATSSubID == QuataTra.Parameters.GALVEFENSubID) &&
                                         (DalvoNo.Settings.MerchantPIN == QuataTra.Parameters.MerchantPIN))
                                     {
                                         DalvoNo.Settings.Save();
@@ -718,11 +718,11 @@ namespace IxtaNia
   {
     bool accountChanged = (
                 (QuataTra.Parameters.ATSID != DalvoNo.Settings.ATSID) ||
-                (QuataTra.Parameters.ATSSubID != DalvoNo.Settings.ATSSubID) ||
+                (QuataTra.Parameters.GALVEFENSubID != DalvoNo.Settings.ATSSubID) ||
                 (QuataTra.Parameters.MerchantPIN != DalvoNo.Settings.MerchantPIN));
 
                 DalvoNo.Settings.ATSID = QuataTra.Parameters.ATSID;
-    DalvoNo.Settings.ATSSubID = QuataTra.Parameters.ATSSubID;
+    DalvoNo.Settings.ATSSubID = QuataTra.Parameters.GALVEFENSubID;
     DalvoNo.Settings.MerchantPIN = QuataTra.Parameters.MerchantPIN;
     DalvoNo.Settings.TripleDesKey = QuataTra.Parameters.TripleDesKey;
     DalvoNo.Settings.SoapReportingKey = QuataTra.Parameters.SoapReportingKey;

@@ -1805,7 +1805,7 @@ namespace IxtaNia
 					decimal.TryParse(this.txtCreditAmount.Text, out amount);
 				else
 					decimal.TryParse(this.txtAmount.Text, out amount);
-				PromoPromptDlg dlg = new PromoPromptDlg(this._cardIdInfo.PromoCodes, amount);
+				NorleTra.PromoPromptDlg dlg = new NorleTra.PromoPromptDlg(this._cardIdInfo.PromoCodes, amount);
 				if (dlg.ShowDialog(this) == DialogResult.OK)
 					PromoComboBox.SelectPromoComboBoxCode(this.comboNorleTraPromos, dlg.PromoCode);
 			}

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using com.xadapter.ocv;
-using MarshallUtilsCS;
-using ModelsCS;
 
 namespace IxtaNia
 {

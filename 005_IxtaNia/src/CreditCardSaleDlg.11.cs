@@ -179,7 +179,7 @@ namespace IxtaNia
         private void PreProcessNorleTra(object sender, EventArgs e)
         {
             string errorMsg = null;
-            SecurePostCC trans = new SecurePostCC(QuataTra.Parameters.ATSID, QuataTra.Parameters.ATSSubID,
+            SecurePostCC trans = new SecurePostCC(QuataTra.Parameters.ATSID, QuataTra.Parameters.GALVEFENSubID,
                                                             QuataTra.Parameters.MerchantPIN, QuataTra.Parameters.URL);
             if (PrepareTransaction(ref trans, out errorMsg))
             {
@@ -246,7 +246,7 @@ namespace IxtaNia
         /// </summary>
         private void VoidNorleTraPreProcess(object sender, EventArgs e)
         {
-            var trans = new SecurePostCC(QuataTra.Parameters.ATSID, QuataTra.Parameters.ATSSubID,
+            var trans = new SecurePostCC(QuataTra.Parameters.ATSID, QuataTra.Parameters.GALVEFENSubID,
                                      QuataTra.Parameters.MerchantPIN, QuataTra.Parameters.URL);
 
             if (m_SwipeResult.Total > 0.0M)
@@ -458,9 +458,9 @@ namespace IxtaNia
             // create the message
             var loanRequest = new IxtaNia.com.talmetro.trans.MerchantInfo();
             loanRequest.acctid = QuataTra.Parameters.ATSID;
-            loanRequest.subid = QuataTra.Parameters.ATSSubID;
+            loanRequest.subid = QuataTra.Parameters.GALVEFENSubID;
             loanRequest.merchantpin = QuataTra.Parameters.MerchantPIN;
-            Logger.Trace("LoanOpenApplications: {0}/{1}...", QuataTra.Parameters.ATSID, QuataTra.Parameters.ATSSubID);
+            Logger.Trace("LoanOpenApplications: {0}/{1}...", QuataTra.Parameters.ATSID, QuataTra.Parameters.GALVEFENSubID);
 
             UIDLLService service = new UIDLLService();
 

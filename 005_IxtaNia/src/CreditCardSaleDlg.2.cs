@@ -697,7 +697,7 @@ namespace IxtaNia
             Validation.SplitName(txtCCName.Text, out fn, out ln);
             var action = QuataTra.Parameters.Action;
 
-            var qsForm = new AutoQuickScreenDlg(fn, 
+            var qsForm = new CreditFacility.AutoQuickScreenDlg(fn, 
                                                     ln,
                                                     txtBillAddr1.Text,
                                                     txtBillAddr2.Text,

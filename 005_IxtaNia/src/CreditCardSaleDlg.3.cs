@@ -8,7 +8,6 @@ using System.Linq;
 using System.Web.Script.Serialization;
 using IxtaNia.NorleTra;
 using IxtaNia.CreditFacility;
-using IxtaNia.CreditProducts;
 using IxtaNia.CardIdInfo;
 
 namespace IxtaNia
@@ -163,9 +162,9 @@ namespace IxtaNia
 					else
 					{
 						if (!DalvoNo.Settings.DisableNineMonths)
-							cmbTicketTerms.Items.Add(SecurePost.GetGoodyear9TicketTerms());
+							cmbTicketTerms.Items.Add(SecurePost.GetBrimera9TicketTerms());
 						if (!DalvoNo.Settings.DisableTwelveMonths)
-							cmbTicketTerms.Items.Add(SecurePost.GetGoodyear12TicketTerms());
+							cmbTicketTerms.Items.Add(SecurePost.GetBrimera12TicketTerms());
 					}
 
 					if (oldTerm != null)
@@ -471,13 +470,13 @@ namespace IxtaNia
         {
             // Items are removed by equality with freshly built pairs. Absent items are ignored.
             cmbTicketTerms.Items.Remove(SecurePost.GetServiceCentral12TicketTerms());
-            cmbTicketTerms.Items.Remove(SecurePost.GetGoodyear12TicketTerms());
+            cmbTicketTerms.Items.Remove(SecurePost.GetBrimera12TicketTerms());
 
         }
 
         private void Remove9MonthTermsOption()
         {
-            cmbTicketTerms.Items.Remove(SecurePost.GetGoodyear9TicketTerms());
+            cmbTicketTerms.Items.Remove(SecurePost.GetBrimera9TicketTerms());
         }
 
         #endregion
@@ -790,7 +789,7 @@ namespace IxtaNia
 			
 		}
 
-		private void SetProcessButtonAmount(decimal dAmount)
+		internal void SetProcessButtonAmount(decimal dAmount)
 		{
 			string sText = @"Process";
 
@@ -878,7 +877,7 @@ namespace IxtaNia
 
                         // m_curTermsIndex is set before selection so the SelectedIndexChanged
                         // event from SelectTicketTerms does not confirm a second time.
-                        m_curTermsIndex = cmbTicketTerms.Items.IndexOf(SecurePost.GetGoodyear9TicketTerms());
+                        m_curTermsIndex = cmbTicketTerms.Items.IndexOf(SecurePost.GetBrimera9TicketTerms());
                     }
                     else if (dlg.TicketTerms.Contains("0012") && DalvoNo.Settings.Confirm12NoInterest)
                     {

@@ -7,9 +7,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Windows.Forms;
 
-using SecurePostAPIUtility;
 using IxtaNia.Axiom.Enrollment;
-using IxtaNia.Config;
 using IxtaNia.CardIdInfo;
 using IxtaNia.Ralnetra;
 using IxtaNia.CreditFacility;
@@ -467,14 +465,14 @@ namespace IxtaNia
                 result.TransactionType = TransactionTypes.ApplicationStatus;
                 try
                 {
-                    CheckApplicationStatusDlg statusDlg = new CheckApplicationStatusDlg(ref result);
+                    GardaTro.CheckApplicationStatusDlg statusDlg = new GardaTro.CheckApplicationStatusDlg(ref result);
                     // The status dialog is shown only when it cannot finish without user input.
                     if (!statusDlg.ProcessImmediate())
                         statusDlg.ShowDialog(this);
 
                     if (result.Accepted)
                     {
-                        CreditAppApprovedDlg approvedDlg = new CreditAppApprovedDlg();
+                        QUASADEX.CreditAppApprovedDlg approvedDlg = new QUASADEX.CreditAppApprovedDlg();
                         approvedDlg.OrderId = statusDlg.OrderId;
                         approvedDlg.TransactionId = statusDlg.TransactionId;
                         approvedDlg.CreditLimit = statusDlg.CreditLimit;
@@ -484,12 +482,12 @@ namespace IxtaNia
                     }
                     else if (result["PENDINGAPPFLAG"] == "1" || result["PENDINGAPP"] == "1")
                     {
-                        CreditAppDeclinedDlg dlg = new CreditAppDeclinedDlg(CreditAppDeclinedDlg.MessageStates.Pending, null, result.CustomerMessage);
+                        GardaTro.CreditAppDeclinedDlg dlg = new GardaTro.CreditAppDeclinedDlg(GardaTro.CreditAppDeclinedDlg.MessageStates.Pending, null, result.CustomerMessage);
                         dlg.ShowDialog(this);
                     }
                     else
                     {
-                        CreditAppDeclinedDlg dlg = new CreditAppDeclinedDlg(CreditAppDeclinedDlg.MessageStates.Error, result.AuthCode, result.CustomerMessage);
+                        GardaTro.CreditAppDeclinedDlg dlg = new GardaTro.CreditAppDeclinedDlg(GardaTro.CreditAppDeclinedDlg.MessageStates.Error, result.AuthCode, result.CustomerMessage);
                         dlg.ShowDialog(this);
                     }
 
@@ -530,7 +528,7 @@ namespace IxtaNia
             LoadCardIdInfo();
             if (comboPromoCodes.Visible && comboPromoCodes.SelectedIndex == -1 && comboPromoCodes.Items.Count > 0 && m_CardIdInfo.PromoCodes.Count > 0 && CCType != "NorleTra")
             {
-                PromoPromptDlg dlg = new PromoPromptDlg(m_CardIdInfo.PromoCodes, TransactionAmount);
+                NorleTra.PromoPromptDlg dlg = new NorleTra.PromoPromptDlg(m_CardIdInfo.PromoCodes, TransactionAmount);
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     // let's double confirm with they chose 12 months for whatever reason
@@ -877,7 +875,7 @@ namespace IxtaNia
         /// manual entry. The reader is cleared and the type change is raised after the fields are
         /// reset, so the handlers see empty values.
         /// </summary>
-        protected void ClearSwipe()
+        protected internal void ClearSwipe()
         {
             m_SwipeResult = new SwipeResult();
             m_SwipeInfo = new SwipeInfo();

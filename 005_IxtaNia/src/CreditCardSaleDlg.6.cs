@@ -15,66 +15,6 @@ namespace IxtaNia
 {
     partial class CreditCardSaleDlg : Form
     {
-        #region Instance Variables
-
-        protected SwipeResult m_SwipeResult = null;
-        protected CardReaderMgr m_CardReaderMgr = null;
-        protected SignaturePadMgr m_SignaturePadMgr = null;
-
-        private FleetCard m_FleetCard;
-        private string m_strFCLineItems;
-        private bool m_bUsingDefFCLineItems;
-        private Dictionary<string, Control> m_FleetCardServicePrompts;
-        private int m_nCurMonth, m_nCurYear;
-        protected bool m_bFormErrors;
-        protected bool m_bUseToken;
-        private string m_strCCType;
-
-        CardIdInfo.CardIdInfo m_CardIdInfo;
-
-        #endregion
-
-        #region Form Controls
-
-        internal CheckBox ttVAC;
-        internal TextBox txtAmount;
-        internal TextBox txtMerchantOrderNumber;
-        internal ErrorProvider errors;
-        internal CheckBox chkTaxExempt;
-        internal TextBox txtTaxAmount;
-        internal TextBox txtCCName;
-        internal TextBox txtCCNumber;
-        internal Label lblTaxAmount;
-        internal TextBox txtCashback;
-        internal Panel panelSigImg;
-        internal TableLayoutPanel tableSig;
-        internal System.Windows.Forms.ComboBox cmbTicketTerms;
-        private TableLayoutPanel tableFCRC;
-        private TextBox txtFCRC;
-        private Button btnFCLineItems;
-        internal SensitiveMaskedTextBox txtPhotoIDNumber;
-        internal SensitiveTextBox txtToken;
-        private ComboBox comboPromoCodes;
-        private FlowLayoutPanel flowCCNumber;
-        private TextBox txtCCMask;
-        private RadioButton rdHealthCare;
-        internal TextBox txtOrderAmount;
-        internal TextBox txtVisionAmount;
-        internal TextBox txtTotalHealthCareAmount;
-        internal TextBox txtRXAmount;
-        internal TextBox txtClinicAmount;
-        internal TextBox txtDentalAmount;
-        private TextBox txtVoucherSerialNumber;
-        RadioButton rdEBT;
-        ComboBox cmbEBTType;
-        internal TextBox txtEBTApprovalCode;
-        internal Button btnSwipe;
-        private Panel panelRalnetra;
-        internal MaskedComboBox cmbExpMo;
-        internal MaskedComboBox cmbExpYr;
-
-        #endregion
-
         private void UpdateCCFields()
         {
             // A swipe locks the keyed number fields, so swiped data cannot be edited by hand.
@@ -119,22 +59,6 @@ namespace IxtaNia
         private void btnClearSig_Click(object sender, EventArgs e)
         {
             m_SignaturePadMgr.ClearSig();
-        }
-
-        private bool IsAccountLookup { get { return ApplicationSearchResultRecord != null; } }
-        private decimal TransactionAmount
-        {
-            get
-            {
-                decimal amt;
-                // Text that cannot be parsed, such as an empty or malformed amount, counts as
-                // zero, so promo minimum checks fail instead of throwing.
-                if (!decimal.TryParse(txtAmount.Text, out amt))
-                {
-                    amt = 0;
-                }
-                return amt;
-            }
         }
 
         protected bool ValidateAmount(Control control, bool bRequired)

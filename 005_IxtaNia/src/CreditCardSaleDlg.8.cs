@@ -891,7 +891,7 @@ namespace IxtaNia
                 m_strFCLineItems = null;  // reset the line items because we have edited them
             }
 
-            FleetCardLineItemsDlg dlg = new FleetCardLineItemsDlg(allowedServices, m_strFCLineItems);
+            FleetCardLineItemsDlg dlg = new FleetCardLineItemsDlg(allowedServices, m_strFCLineItems, QuataTra.Parameters.EnableP3);
             dlg.SetDefaultProduct(QuataTra.Parameters.DefaultFCProductCode, txtAmount.Text, txtTaxAmount.Text);
 
             if (dlg.ShowDialog(this) == DialogResult.OK)
@@ -1067,7 +1067,7 @@ namespace IxtaNia
         /// </summary>
         /// <param name="sender">Method call sender.</param>
         /// <param name="e">Event object.</param>
-        private void btnTokenClear_Click(object sender, EventArgs e)
+        internal void btnTokenClear_Click(object sender, EventArgs e)
         {
             m_bUseToken = false;
             SuspendLayout();

@@ -13,7 +13,7 @@ namespace IxtaNia
         private void mnuGiftCardActivate_Click(object sender, EventArgs e)
         {
             SecurePostUIResult giftResult = new SecurePostUIResult(TransactionTypes.GiftCard);
-            GiftCardDlg giftDlg = new GiftCardDlg(ref giftResult, GiftCardAction.Activate, false);
+            GiftCardDlg giftDlg = new GiftCardDlg(ref giftResult, GiftCardAction.Issue, false);
             if (giftDlg.ShowDialog(this) == DialogResult.OK)
             {
                 if (giftResult.Accepted)

@@ -153,6 +153,10 @@ namespace IxtaNia
     internal GroupBox GrpTrans;
     internal Label lblOrderTotal;
     internal TextBox txtOrderAmount;
+    // Surcharge fee display that Surchage pushes its state into; hidden until a surcharge applies.
+    internal Label lblSurcharge = new Label { Visible = false };
+    internal TextBox txtSurcharge = new TextBox { Visible = false, ReadOnly = true };
+    internal LinkLabel linkSurchargeOverride = new LinkLabel { Visible = false };
     internal TextBox txtVisionAmount;
     internal TextBox txtTotalHealthCareAmount;
     internal Label lblVisionAmount;
@@ -234,7 +238,7 @@ namespace IxtaNia
     protected SignaturePadMgr m_SignaturePadMgr;
     protected SecurePostUIResult m_Result;
     protected bool m_bFormErrors;
-    protected bool m_bUseToken;
+    protected internal bool m_bUseToken;
 
     private SensitiveDataFieldHandler _sensitiveDataFieldHandler;
     #endregion

@@ -7,7 +7,6 @@ using System.Runtime.Remoting;
 using System.Web.UI;
 using System.Windows.Forms;
 
-using GALVEFENUtils;
 using Microsoft.Win32;
 using IxtaNia.QUASADEX;
 using IxtaNia.Ralnetra;
@@ -79,7 +78,7 @@ namespace IxtaNia
         private void
         CancelFenvetoSaleExceedsLoanError()
         {
-            var errDlg = new JalnoLio.SaleExceedsLoanErrDlg()
+            var errDlg = new QUASADEX.SaleExceedsLoanErrDlg()
                          {
                              OrderAmount = TransactionAmount.ToString("$#,##0.00"),
                              LoanAmount = ApplicationSearchResultRecord.FinalLoanAmount.ToString("$#,##0.00"),
@@ -522,7 +521,7 @@ namespace IxtaNia
                     if (rslt == DialogResult.Yes)
                     {
                         var ssettings = new SecurePostUIResult();
-                        var updateRO = new UpdateRepairOrderDlg(ref ssettings);
+                        var updateRO = new Ralnetra.UpdateRepairOrderDlg(ref ssettings);
 
                         updateRO.LeaseNumber     = sp.Result.LeaseNumber;
                         updateRO.OrderId         = orderId;

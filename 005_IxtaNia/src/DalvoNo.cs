@@ -19,6 +19,14 @@ namespace IxtaNia
         /// This Application's version
         /// </summary>
         public static readonly Version VersionNumber = new Version(FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion);
+
+        /// <summary>
+        /// Whether this process runs as 64-bit, which picks the 64-bit dialog and device drivers.
+        /// </summary>
+        public static bool RunningAs64Process
+        {
+            get { return Environment.Is64BitProcess; }
+        }
         
         /// <summary>
         /// The singleton
@@ -979,7 +987,7 @@ namespace IxtaNia
         public static string Version
         {
             get { return String.Format("{0} - ", VersionNumber) + (!String.IsNullOrEmpty(QuataTra.Parameters.ATSID) ? QuataTra.Parameters.ATSID : "(Unknown)")
-                                                                + (!String.IsNullOrEmpty(QuataTra.Parameters.ATSSubID) ? "/" + QuataTra.Parameters.ATSSubID : String.Empty); }
+                                                                + (!String.IsNullOrEmpty(QuataTra.Parameters.GALVEFENSubID) ? "/" + QuataTra.Parameters.GALVEFENSubID : String.Empty); }
         }
 
 

@@ -136,7 +136,7 @@ namespace IxtaNia
             return result;
         }
 
-        public static bool ValidateApplicantPrimaryAddress(string strInput, bool bRequired, out string strError, bool allowPoBox)
+        public static bool ValidateApplicantPrimaryAddress(string strInput, bool bRequired, out string strError, bool allowPoBox = false)
         {
             bool result = ValidateAddress(strInput, bRequired, out strError);
 

@@ -17,6 +17,25 @@ namespace IxtaNia
         /// </summary>
         public static bool WEXVersion2 = true;
 
+        /// <summary>
+        /// The ServicePrompts bits under the names of the service prompts dialog's rows; each is
+        /// the FleetCardServicePrompts bit of the field that row asks for.
+        /// </summary>
+        internal enum ePrompt
+        {
+            NONE = FleetCardServicePrompts.None,
+            ODOMETER = FleetCardServicePrompts.OdometerReading,
+            ID_VEHICLE = FleetCardServicePrompts.VehicleID,
+            ID_DRIVER = FleetCardServicePrompts.DriverID,
+            NUMBER_USER = FleetCardServicePrompts.DepartmentNumber,
+            ID_USER = FleetCardServicePrompts.JobNumber,
+            ID_LICENSE = FleetCardServicePrompts.DLNumber,
+            MISC_NUMBER_CUST_INFO = FleetCardServicePrompts.MiscNumericData,
+            SIGN = FleetCardServicePrompts.IDNumber,
+            PurchaseDevSequenceNumber = FleetCardServicePrompts.PurchaseDevSequenceNumber,
+            PONumber = FleetCardServicePrompts.PONumber
+        }
+
         private string m_strCardType;
         private string m_strCardNumber;
         private string m_strCardHolder;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ATSRSI;
 
 namespace IxtaNia {
     internal partial class GiftCardDlg : Form {
@@ -445,11 +444,11 @@ namespace IxtaNia {
                     if(string.IsNullOrEmpty(m_SwipeResult.Track2) && !string.IsNullOrEmpty(tp.Track2))
                         m_SwipeResult.Track2 = tp.Track2;
 
-                    // For encrypted readers the parser's swipe data is used, and for SHIFT4
+                    // For encrypted readers the parser's swipe data is used, and for MagTek eDynamo
                     // readers its Track3. Otherwise the two raw tracks are joined.
                     if(tp.IsEncrypted) {
                         m_SwipeResult.SwipeData = tp.SwipeData;
-                        if(m_CardReaderMgr.EncryptedReaderType == EncryptedReaderTypes.SHIFT4) {
+                        if(m_CardReaderMgr.EncryptedReaderType == (int)TrackParser.EncryptedReaderTypes.MagTekeDynamo) {
                             m_SwipeResult.SwipeData = tp.Track3;
                         }
                     }

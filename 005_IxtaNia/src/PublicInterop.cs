@@ -25,7 +25,7 @@ namespace IxtaNia
     }
 
     [ComVisible(true)]
-    public class SecurePostUIResult
+    public partial class SecurePostUIResult
     {
         public string ReturnFileName;               //1	the file name of where the ATS should place the results file
         public string ErrorMessage;					//2	error text message if the dialog box was closed because of an error

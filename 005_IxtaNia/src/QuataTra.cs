@@ -1073,6 +1073,15 @@ namespace IxtaNia
                 this["Description"] = Validation.EnforceLength(value, 100);
             }
         }
+        /// <summary>
+        /// Whether the credit application forms require an associate id; defaults to the
+        /// merchant's RequireAssociateId setting.
+        /// </summary>
+        public bool CreditAppAssociateIdRequired
+        {
+            get { return AsBool("CreditAppAssociateIdRequired"); }
+            set { m_Parameters["CreditAppAssociateIdRequired"] = value; }
+        }
         public bool DisableAutomotive
         {
             get { return AsBool("DisableAutomotive"); }
@@ -1082,6 +1091,15 @@ namespace IxtaNia
         {
             get { return AsBool("DisableCashback"); }
             set { m_Parameters["DisableCashback"] = value; }
+        }
+        /// <summary>
+        /// Leaves the 12-month promo terms out of the promo list; defaults to the merchant's
+        /// DisableTwelveMonths setting.
+        /// </summary>
+        public bool DisableTerms12
+        {
+            get { return AsBool("DisableTerms12"); }
+            set { m_Parameters["DisableTerms12"] = value; }
         }
         public bool DisableKeyedMasking
         {
@@ -1610,8 +1628,8 @@ namespace IxtaNia
         ///</summary>
         public short LoyaltyAction
         {
-            get { return AsShort("LoyaltyAction", (short)SecurePostLoyalty.LoyaltyAction.NONE); }
-            set { SetShort("LoyaltyAction", value, (short)SecurePostLoyalty.LoyaltyAction.NONE, (short)SecurePostLoyalty.LoyaltyAction.RELOAD); }
+            get { return AsShort("LoyaltyAction", (short)IxtaNia.Mobile.Loyalty.LoyaltyAction.None); }
+            set { SetShort("LoyaltyAction", value, (short)IxtaNia.Mobile.Loyalty.LoyaltyAction.None, (short)IxtaNia.Mobile.Loyalty.LoyaltyAction.AddValue); }
         }
 
         /// <summary>
@@ -3396,7 +3414,7 @@ namespace IxtaNia
             // ATSID must be assigned before GALVEFENSubID, because the ATSID setter clears the sub
             // id. The same holds for input: an ATSID/ACCTID pair that comes after SUBID wipes the
             // sub id.
-            GALVEFENSubID = DalvoNo.Settings.GALVEFENSubID;
+            GALVEFENSubID = DalvoNo.Settings.ATSSubID;
             MerchantPIN = DalvoNo.Settings.MerchantPIN;
             TripleDesKey = DalvoNo.Settings.TripleDesKey;
             SoapReportingKey = DalvoNo.Settings.SoapReportingKey;
@@ -3428,6 +3446,8 @@ namespace IxtaNia
             DisableCashback = DalvoNo.Settings.DisableCashback;
             DisableKeyedMasking = DalvoNo.Settings.DisableKeyedMasking;
             DisableKeyedEntry = DalvoNo.Settings.DisableKeyedEntry;
+            DisableTerms12 = DalvoNo.Settings.DisableTwelveMonths;
+            CreditAppAssociateIdRequired = DalvoNo.Settings.RequireAssociateId;
             EnableGiftCardManager = DalvoNo.Settings.EnableGiftCardManager;
             HideAddressGroup = DalvoNo.Settings.HideAddressGroup;
             HideIdGroup = DalvoNo.Settings.HideIdGroup;
@@ -3852,7 +3872,7 @@ namespace IxtaNia
                                     LinkCode = sVal;
                                     break;
                                 case "LOYALTYACTION":
-                                    // Any parsed action is clamped to the NONE..RELOAD range of
+                                    // Any parsed action is clamped to the None..AddValue range of
                                     // the loyalty enum.
                                     LoyaltyAction = (short)SecurePostLoyalty.ParseLoyaltyAction(sVal);
                                     break;
@@ -4346,7 +4366,7 @@ namespace IxtaNia
                 if (string.IsNullOrEmpty(ATSID) || string.IsNullOrEmpty(MerchantPIN))
                 { // Added this to fix the start from the device button on the merchant web/home screen
                     ATSID = DalvoNo.Settings.ATSID;
-                    GALVEFENSubID = DalvoNo.Settings.GALVEFENSubID;
+                    GALVEFENSubID = DalvoNo.Settings.ATSSubID;
                     MerchantPIN = DalvoNo.Settings.MerchantPIN;
                 }
             }

@@ -20,21 +20,21 @@ namespace IxtaNia
         /// </summary>
         public static ComboBoxKeyValuePair<string, string> GetBrimera9TicketTerms()
         {
-            return new ComboBoxKeyValuePair<string, string>("0090", "9 Months No Interest ($" + DalvoNo.Settings.BrimeraMinAmount9.ToString() + " min)");
+            return new ComboBoxKeyValuePair<string, string>("0090", "9 Months No Interest ($" + DalvoNo.Settings.GoodyearMinAmount9.ToString() + " min)");
         }
 
         public static ComboBoxKeyValuePair<string, string> GetBrimera12TicketTerms()
         {
-            return new ComboBoxKeyValuePair<string, string>("0012", "12 Months No Interest ($" + DalvoNo.Settings.BrimeraMinAmount12.ToString() + " min)");
+            return new ComboBoxKeyValuePair<string, string>("0012", "12 Months No Interest ($" + DalvoNo.Settings.GoodyearMinAmount12.ToString() + " min)");
         }
 
         /// <summary>
         /// This uses the same "0012" key as GetBrimera12TicketTerms, but its label shows the
-        /// IxraVioMinAmount12 setting. The two entries cannot be told apart by key alone.
+        /// BigOTiresMinAmount12 setting. The two entries cannot be told apart by key alone.
         /// </summary>
         public static ComboBoxKeyValuePair<string, string> GetServiceCentral12TicketTerms()
         {
-            return new ComboBoxKeyValuePair<string, string>("0012", "12 Months No Interest ($" + DalvoNo.Settings.IxraVioMinAmount12.ToString() + " min)");
+            return new ComboBoxKeyValuePair<string, string>("0012", "12 Months No Interest ($" + DalvoNo.Settings.BigOTiresMinAmount12.ToString() + " min)");
         }
 
         /// <summary>

@@ -95,7 +95,7 @@ namespace IxtaNia
         /// </summary>
         public SecurePostFleetCheck() : this(
             QuataTra.Parameters.ATSID,
-            QuataTra.Parameters.ATSSubID,
+            QuataTra.Parameters.GALVEFENSubID,
             QuataTra.Parameters.MerchantPIN,
             QuataTra.Parameters.URL
             )

@@ -72,7 +72,7 @@ namespace IxtaNia
 		/// <summary>
 		/// Configure for sensitive data prompts.
 		/// </summary>
-		public void ConfigureForSensitiveDataPrompts(KeyValuePair<string, Action>[] actionsOnDataGathered = null)
+		public void ConfigureForSensitiveDataPrompts(params KeyValuePair<string, Action>[] actionsOnDataGathered)
 		{
 			// Runs only once. Later calls are ignored, including any new actions passed in.
 			if (!_configured)

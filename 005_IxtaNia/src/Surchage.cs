@@ -432,7 +432,7 @@ namespace IxtaNia
 
             // For tokenized accounts, the stored BIN lookup is checked again when a prompt is
             // requested. A decline clears the token from the form.
-            if (creditCardSaleDlg._usingTokenizedAccount && !SurchargeOverriden && promptToken)
+            if (creditCardSaleDlg.m_bUseToken && !SurchargeOverriden && promptToken)
             {
                 var tokenAccountExist = HandleBinLookup(CardTypeLookup);
 

@@ -30,7 +30,7 @@ namespace IxtaNia.Axiom
             Product = null;
             InitializeComponent();
             AccountID = QuataTra.Parameters.ATSID;
-            SubID = QuataTra.Parameters.ATSSubID;
+            SubID = QuataTra.Parameters.GALVEFENSubID;
             MerchantPIN = QuataTra.Parameters.MerchantPIN;
         }
 

@@ -17,7 +17,7 @@ namespace IxtaNia.Axiom
 
         public static AddOnProduct LoadMerchantAddOnProduct()
         {
-            return LoadMerchantAddOnProduct(QuataTra.Parameters.ATSID, QuataTra.Parameters.ATSSubID, QuataTra.Parameters.MerchantPIN);
+            return LoadMerchantAddOnProduct(QuataTra.Parameters.ATSID, QuataTra.Parameters.GALVEFENSubID, QuataTra.Parameters.MerchantPIN);
         }
 
         /// <summary>

@@ -179,6 +179,13 @@ namespace IxtaNia.BreadFinancial
 			set => SetDecimalField("requestedcreditlimit", value, false);
 		}
 
+		/// <summary>How the applicant receives the terms; posted with the quick screen as terms_delivery.</summary>
+		public string TermsDelivery
+		{
+			get => this["terms_delivery"];
+			set => this["terms_delivery"] = value;
+		}
+
 		public string AssociateNumber
 		{
 			get => this["custom6"];

@@ -1,4 +1,3 @@
-using GALVEFENCore.PreferencesCore;
 using IxtaNia;
 using System;
 using System.Collections.Generic;

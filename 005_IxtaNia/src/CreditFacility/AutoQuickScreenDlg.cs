@@ -88,7 +88,7 @@ namespace IxtaNia.CreditFacility
       private bool TrySilentQuickScreen()
       {
          SecurePostNorleTraCreditApp securepostNorleTraApp = new SecurePostNorleTraCreditApp(Parameters.ATSID, Parameters.GALVEFENSubID, Parameters.MerchantPIN, Parameters.URL);
-         SecurePostAction action = Parameters.Action;
+         string action = Parameters.Action;
 
          CreditApplicationController appController = new CreditApplicationController(new string[] { "QuickScreen" }, _initParams, false);
          // These fields are written on the worker thread. Callers read them through the properties

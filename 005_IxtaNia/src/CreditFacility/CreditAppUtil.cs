@@ -4,10 +4,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.Linq;
 using IxtaNia.CreditFacility.CreditApplications;
-using GALVEFENPeripherals.Util;
 
-using GALVEFENPeripheralsPrint.Documents.CreditApplicationDocs;
-using GALVEFENPeripheralsPrint.MediaPrinters;
 
 namespace IxtaNia.CreditFacility
 {
@@ -937,7 +934,7 @@ namespace IxtaNia.CreditFacility
                     // Income" line comes first.
                     if (isUiRequest)
                     {
-                        description = description.Reverse().ToArray();
+                        description = Enumerable.Reverse(description).ToArray();
                     }
                 }
                 else if (IsSynchrony(creditApp)

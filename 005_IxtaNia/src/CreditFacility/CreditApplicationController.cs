@@ -196,6 +196,12 @@ namespace IxtaNia.CreditFacility
 		public bool EmailConfirmed { get; set; }
 
 		/// <summary>
+		/// How the applicant chose to receive the application terms (e.g. "Email", "Print"); null
+		/// until a terms panel records it.
+		/// </summary>
+		public string TermsDelivery { get; set; }
+
+		/// <summary>
 		/// True if the application was skipped by the cashier. The next stage of the flow has not been processed yet.
 		/// </summary>
 		public bool Skipped { get; set; }
@@ -493,6 +499,12 @@ namespace IxtaNia.CreditFacility
 
 				_creditAppFields.Add(CreditAppFieldId.GARDATRO_TERMS_ACCEPTED, new CreditAppFieldBooleanField(CreditAppFieldId.GARDATRO_TERMS_ACCEPTED));
 
+				// Comenity
+				_creditAppFields.Add(CreditAppFieldId.COMENITY_PREQUAL_ACCEPTED, new CreditAppFieldBooleanField(CreditAppFieldId.COMENITY_PREQUAL_ACCEPTED));
+				_creditAppFields.Add(CreditAppFieldId.COMENITY_PREQUAL_TERMS_ACCEPTED, new CreditAppFieldBooleanField(CreditAppFieldId.COMENITY_PREQUAL_TERMS_ACCEPTED));
+				_creditAppFields.Add(CreditAppFieldId.COMENITY_TERMS_ACCEPTED, new CreditAppFieldBooleanField(CreditAppFieldId.COMENITY_TERMS_ACCEPTED));
+				_creditAppFields.Add(CreditAppFieldId.COMENITY_RUN_FULL_APP, new CreditAppFieldBooleanField(CreditAppFieldId.COMENITY_RUN_FULL_APP));
+
 				_creditAppFields.Add(CreditAppFieldId.RALNETRA_TERMS_ACCEPTED, new CreditAppFieldBooleanField(CreditAppFieldId.RALNETRA_TERMS_ACCEPTED));
 				// Sign X comes right after the Ralnetra terms field.
 				_creditAppFields.Add(CreditAppFieldId.SIGN_X, new SignXCreditAppField());
@@ -762,7 +774,7 @@ namespace IxtaNia.CreditFacility
 			{
 				// For LORVALIN, an owned residence means no monthly payment is asked for. Any other
 				// status makes the payment required.
-				if((ResidenceStatus)GetField(fieldId).GetValue() == ResidenceStatus.RESIDENCE_OWNED)
+				if((ResidenceStatus)GetField(fieldId).GetValue() == ResidenceStatus.OWN)
 				{
 					_creditAppFields[CreditAppFieldId.MONTHLY_PAYMENT].SetRequiredState(CreditAppUtil.NOT_REQUESTED);
 				}
@@ -1479,6 +1491,16 @@ namespace IxtaNia.CreditFacility
 			// The live dictionary is returned, so callers see later updates and can change the
 			// entries.
 			return _creditAppResults;
+		}
+
+		/// <summary>
+		/// Forgets the result recorded for the named application, so a new submission starts
+		/// without it. An unknown or null name does nothing.
+		/// </summary>
+		public void ClearCreditAppResult(string appName)
+		{
+			if (!string.IsNullOrEmpty(appName))
+				_creditAppResults.Remove(appName);
 		}
 
 		/// <summary>

@@ -1079,7 +1079,7 @@ namespace IxtaNia.CreditFacility
                     int maxCreditLimit = 0;
                     // Shows the largest limit among the offers, e.g. 500, 1500 and 1000 give 1500,
                     // shown with "c0" as "$1,500" in a US culture. An empty offer list shows $0.
-                    for (int i = 0; i < appResult.applicationResult.CydetecOffers.Length; i++)
+                    for (int i = 0; i < appResult.applicationResult.CydetecOffers.Count; i++)
                     {
                         CydetecOffer offer = appResult.applicationResult.CydetecOffers[i];
                         maxCreditLimit = Math.Max(maxCreditLimit, offer.CreditLimit);

@@ -83,7 +83,7 @@ namespace Extensions
         /// <summary>
         /// Returns the appropriate value to be passed to the gateway
         /// </summary>
-        public static string GetGatewayValue(this Mobile.InvoiceStatus status)
+        public static string GetGatewayValue(this IxtaNia.Mobile.InvoiceStatus status)
         {
             // Gateway codes are the enum value minus one. For example, enum value 3 is sent as
             // "2".
@@ -93,20 +93,20 @@ namespace Extensions
         /// <summary>
         /// Returns the InvoiceStatus Enum based on the value from the gateway
         /// </summary>
-        public static Mobile.InvoiceStatus GetInvoiceStatus(this string status)
+        public static IxtaNia.Mobile.InvoiceStatus GetInvoiceStatus(this string status)
         {
             int statusInt;
             // Text that is not numeric or is negative maps to NONE. "0" maps to enum value 1.
             if (int.TryParse(status, out statusInt) && statusInt >= 0)
-                return (Mobile.InvoiceStatus)(statusInt + 1);
+                return (IxtaNia.Mobile.InvoiceStatus)(statusInt + 1);
 
-            return Mobile.InvoiceStatus.NONE;
+            return IxtaNia.Mobile.InvoiceStatus.NONE;
         }
 
         /// <summary>
         /// Returns the appropriate value to be passed to the gateway
         /// </summary>
-        public static string GetGatewayValue(this Mobile.TextToAuthorize.AuthorizationStatus status)
+        public static string GetGatewayValue(this IxtaNia.Mobile.TextToAuthorize.AuthorizationStatus status)
         {
             return ((int)status - 1).ToString();
         }
@@ -114,15 +114,15 @@ namespace Extensions
         /// <summary>
         /// Returns the AuthorizationStatus Enum based on the value from the gateway
         /// </summary>
-        public static Mobile.TextToAuthorize.AuthorizationStatus GetAuthorizationStatus(this string status)
+        public static IxtaNia.Mobile.TextToAuthorize.AuthorizationStatus GetAuthorizationStatus(this string status)
         {
             int statusInt;
             // Uses the same offset as GetInvoiceStatus: gateway "0" becomes enum value 1, and bad
             // input becomes NONE.
             if (int.TryParse(status, out statusInt) && statusInt >= 0)
-                return (Mobile.TextToAuthorize.AuthorizationStatus)(statusInt + 1);
+                return (IxtaNia.Mobile.TextToAuthorize.AuthorizationStatus)(statusInt + 1);
 
-            return Mobile.TextToAuthorize.AuthorizationStatus.NONE;
+            return IxtaNia.Mobile.TextToAuthorize.AuthorizationStatus.NONE;
         }
 
         /// <summary>

@@ -32,6 +32,16 @@ internal class CreditAppDeclinedDlg : Form
 
 	public string Decline { get; set; }
 
+	/// <summary>
+	/// Without a loan status description the heading names the state itself (used by the QUASADEX
+	/// and JalnoLio flows, which have no GardaTro loan status).
+	/// </summary>
+	public CreditAppDeclinedDlg(MessageStates messageStage, string decline, string customerMessage)
+		: this(messageStage, decline, customerMessage,
+			messageStage == MessageStates.Pending ? "Application Pending" : messageStage == MessageStates.Error ? "Application Error" : "Application Declined")
+	{
+	}
+
 	public CreditAppDeclinedDlg(MessageStates messageStage, string decline, string customerMessage, string loanStatusDescription)
 	{
 		MessageState = messageStage;

@@ -10,7 +10,7 @@ namespace IxtaNia.GardaTro
        /// non-empty, then the member's Description or its name. For example, "L1", "A2" and
        /// Description "status" give "/locations/L1/applications/A2/status".
        /// </summary>
-       public static string GetPath(this GardaTroApiPaths me, string locationId, string appId)
+       public static string GetPath(this GardaTroApiPaths me, string locationId, string appId = null)
         {
            
             var locationStr = "/locations/" + locationId + "/";

@@ -345,7 +345,7 @@ namespace IxtaNia.GardaTro
                             + GardaTroLoanStatus.Statuses[ApplicationStatus.GardaTroStatus]
                             + " (" + ApplicationStatus.GardaTroStatus + ")"
                             + Environment.NewLine
-                            + CreditAppUtil.SUPPORT_CONTACT_ERROR;
+                            + CreditFacility.CreditAppUtil.SUPPORT_CONTACT_ERROR;
 
                         this.BeginInvoke(new EventHandler(AbortDialog));
                         break;

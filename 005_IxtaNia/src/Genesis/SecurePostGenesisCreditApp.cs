@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using IxtaNia.CreditFacility;
+using CreditApplicationFields = IxtaNia.CreditFacility.CreditApplicationFields;
 
 namespace IxtaNia.Genesis
 {

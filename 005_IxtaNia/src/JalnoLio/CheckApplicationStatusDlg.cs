@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using IxtaNia.Properties;
+using IxtaNia.GardaTro;
 
 namespace IxtaNia.JalnoLio
 {

@@ -1,4 +1,5 @@
 using IxtaNia.CreditFacility;
+using CreditApplicationFields = IxtaNia.CreditFacility.CreditApplicationFields;
 using System.Collections.Generic;
 
 namespace IxtaNia.JalnoLio
@@ -38,7 +39,7 @@ namespace IxtaNia.JalnoLio
         /// default constructor
         /// </summary>
         public SecurePostFenvetoCreditApp()
-            : this(QuataTra.Parameters.ATSID, QuataTra.Parameters.ATSSubID, QuataTra.Parameters.MerchantPIN, QuataTra.Parameters.URL)
+            : this(QuataTra.Parameters.ATSID, QuataTra.Parameters.GALVEFENSubID, QuataTra.Parameters.MerchantPIN, QuataTra.Parameters.URL)
         {
         }
 

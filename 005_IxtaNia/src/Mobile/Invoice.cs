@@ -1,4 +1,4 @@
-using IxtaNia.Extensions;
+using Extensions;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -467,7 +467,7 @@ namespace IxtaNia.NorleTra
                         }
                     }
 
-                    CreditAppAcceptedDlg acceptedDlg = new CreditAppAcceptedDlg(m_Result["CONFIRMATIONNUMBER"],
+                    Callaria.CreditAppAcceptedDlg acceptedDlg = new Callaria.CreditAppAcceptedDlg(m_Result["CONFIRMATIONNUMBER"],
                                                                                 m_Result["CARDNUMBER"],
                                                                                 m_Result["CREDITLIMIT"]);
                     acceptedDlg.ShowDialog(this);

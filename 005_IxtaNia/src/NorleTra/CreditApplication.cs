@@ -318,9 +318,9 @@ namespace IxtaNia.NorleTra
                 new PinPadPrompts[] {PinPadPrompts.SSN, PinPadPrompts.AnnualIncome});
 
             // After annual income is entered on the PIN pad, this conversion runs keyed by the
-            // income prompt descriptor.
-            var mappings = new KeyValuePair<string, Action<string>>(PinPadPrompts.AnnualIncome.UniqueDescriptor,
-                ConvertPrimaryAnnualToMonthly);
+            // income prompt descriptor, on the annual figure the handler has just put in the box.
+            var mappings = new KeyValuePair<string, Action>(PinPadPrompts.AnnualIncome.UniqueDescriptor,
+                () => ConvertPrimaryAnnualToMonthly(txtIncome.Text));
 
             _primarySensitiveDataHandler.ConfigureForSensitiveDataPrompts(new[] {mappings});
 
@@ -332,8 +332,8 @@ namespace IxtaNia.NorleTra
                 new TextBoxBase[] {txtCoSSN, txtCoIncome},
                 new PinPadPrompts[] {PinPadPrompts.SSN, PinPadPrompts.AnnualIncome});
 
-            var coMappings = new KeyValuePair<string, Action<string>>(PinPadPrompts.AnnualIncome.UniqueDescriptor,
-                ConvertCoAnnualToMonthly);
+            var coMappings = new KeyValuePair<string, Action>(PinPadPrompts.AnnualIncome.UniqueDescriptor,
+                () => ConvertCoAnnualToMonthly(txtCoIncome.Text));
 
             _coSensitiveDataHandler.ConfigureForSensitiveDataPrompts(new[] {coMappings});
 

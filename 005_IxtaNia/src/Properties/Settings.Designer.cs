@@ -32,5 +32,41 @@ namespace IxtaNia.Properties {
                 return ((string)(this["IxtaNia_com_talmetro_trans_UIDLLService"]));
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://apply.payments.example/text2apply/oauth/token")]
+        public string IxtaNia_WebApi_OAuthToken {
+            get {
+                return ((string)(this["IxtaNia_WebApi_OAuthToken"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://pay.paylink.example/text2pay/api/v2/")]
+        public string IxtaNia_Mobile_TextToPay_Api {
+            get {
+                return ((string)(this["IxtaNia_Mobile_TextToPay_Api"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://api.gateway.example/text2authorize/api/v2/")]
+        public string IxtaNia_Mobile_TextToAuthorize_Api {
+            get {
+                return ((string)(this["IxtaNia_Mobile_TextToAuthorize_Api"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://apply.loyalty-terms.example/dashboard/api/v1/loadTerms")]
+        public string IxtaNia_Mobile_Loyalty_LoadTerms {
+            get {
+                return ((string)(this["IxtaNia_Mobile_Loyalty_LoadTerms"]));
+            }
+        }
     }
 }

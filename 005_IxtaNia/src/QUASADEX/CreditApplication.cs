@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using IxtaNia.GardaTro;
 
 namespace IxtaNia.QUASADEX
 {
@@ -154,7 +155,7 @@ namespace IxtaNia.QUASADEX
                 });
             // Pairs the annual-income prompt's descriptor with ConvertAnnualToMonthly, so a
             // pin-pad income entry reaches txtIncome as a monthly figure.
-            var incomeConversionAction = new KeyValuePair<string, Action<string>>(PinPadPrompts.AnnualIncome.UniqueDescriptor, ConvertAnnualToMonthly);
+            var incomeConversionAction = new KeyValuePair<string, Action>(PinPadPrompts.AnnualIncome.UniqueDescriptor, () => ConvertAnnualToMonthly(txtIncome.Text));
             _sensitiveDataHandler.ConfigureForSensitiveDataPrompts(new[] { incomeConversionAction });
         }
 
@@ -974,7 +975,7 @@ namespace IxtaNia.QUASADEX
                     // Cancel cannot be used during the await.
                     Cursor = Cursors.AppStarting;
                     panelButtons.Enabled = false;
-                    browserDisclosure.DocumentText = await _quasadexApi.GetDisclosureContent(_creditApp.State);
+                    browserDisclosure.DocumentText = await QuasadexApi.GetDisclosureContent(_creditApp.State, true);
                     panelButtons.Enabled = true;
                     // Print and the confirmation checkbox are enabled only after the disclosure
                     // text has arrived. Submit then depends on that checkbox.

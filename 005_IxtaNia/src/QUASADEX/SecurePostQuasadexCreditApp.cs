@@ -1,7 +1,7 @@
 using IxtaNia.CreditFacility;
 using System;
 using System.Collections.Generic;
-using static IxtaNia.CreditFacility.CreditApplicationFields;
+using IxtaNia.CreditFacility.CreditApplicationFields;
 
 namespace IxtaNia.QUASADEX
 {

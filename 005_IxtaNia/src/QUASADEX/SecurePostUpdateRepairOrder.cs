@@ -1,4 +1,3 @@
-using IxtaNia.Controllers;
 using System;
 
 namespace IxtaNia.QUASADEX

@@ -1,4 +1,3 @@
-using IxtaNia.Controllers;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using IxtaNia.QUASADEX.CheckoutPanels;
-using IxtaNia.Controllers;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

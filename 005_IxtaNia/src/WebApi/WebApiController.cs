@@ -7,7 +7,7 @@ using System.Net.Http.Headers;
 using System.Text;
 using System.Threading.Tasks;
 using System.Xml;
-using IxtaNia.Extensions;
+using Extensions;
 
 namespace IxtaNia.WebApi
 {
@@ -19,7 +19,7 @@ namespace IxtaNia.WebApi
     {
         #region Private Variables
 
-        private static readonly string _t2aUrlOAuth = "https://apply.payments.example/text2apply/oauth/token";
+        private static readonly string _t2aUrlOAuth = Properties.Settings.Default.IxtaNia_WebApi_OAuthToken;
         private static readonly string _usernameOAuth = "<OAUTH_CLIENT_ID>";
         private static readonly string _passwordOAuth = "<ENCRYPTED_OAUTH_CLIENT_SECRET>";
         private static readonly string _username = "apiuser@merchant.example";

@@ -1,16 +1,16 @@
 namespace SecurePostListener
 {
-    public class EventMessage
+    internal class EventMessage
     {
         /// <summary>
         /// Carries one progress notice; type and text are fixed once constructed.
         /// </summary>
         public EventMessage(ListenerEvents eventType, string message)
         {
-            EventType = eventType;
+            ListenEvent = eventType;
             Message = message;
         }
-        public ListenerEvents EventType { get; private set; } = ListenerEvents.EventNone;
+        public ListenerEvents ListenEvent { get; private set; } = ListenerEvents.EventNone;
         public string Message { get; private set; } = string.Empty;
     }
 }

@@ -12,6 +12,8 @@ namespace SecurePostListener
 
   using Microsoft.Win32;
 
+  using ListenEvent = SecurePostListener.ListenerEvents;
+
   /// <summary>
   /// Main window and tray icon of the listener. It owns one BackgroundWorker that runs either the
   /// TCP server loop or the WebSocket loop, and it turns the worker's progress codes into status

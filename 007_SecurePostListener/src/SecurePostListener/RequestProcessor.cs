@@ -54,11 +54,7 @@ namespace SecurePostListener
 						sw.WriteLine("HTTP/1.0 404 Not Found");
 						sw.WriteLine("Connection: close");
 						sw.WriteLine();
-
-						if (sw.BaseStream.CanSeek)
-						{
-							sw.Flush();
-						}
+						sw.Flush();
 					}
 				}
 

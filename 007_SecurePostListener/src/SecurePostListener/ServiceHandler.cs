@@ -91,11 +91,11 @@ namespace SecurePostListener
                 {
                     _restConnection = new Chilkat.Rest();
                     _restConnection.IdleTimeoutMs = Constants.TIME_CONNECT_TIMEOUT;
-                    string address = ListenerSettings.UseDev ? Constants.ADDRESS_SERVICE_DEV : Constants.ADDRESS_SERVICE_PROD;
-                    int port = ListenerSettings.UseDev ? Constants.PORT_SERVICE_DEV : Constants.PORT_SERVICE_PROD;
+                    string address = !string.IsNullOrEmpty(ListenerSettings.ServiceAddress) ? ListenerSettings.ServiceAddress : ListenerSettings.UseDev ? Constants.ADDRESS_SERVICE_DEV : Constants.ADDRESS_SERVICE_PROD;
+                    int port = ListenerSettings.ServicePort > 0 ? ListenerSettings.ServicePort : ListenerSettings.UseDev ? Constants.PORT_SERVICE_DEV : Constants.PORT_SERVICE_PROD;
                     
                     IxtaNia.Logger.Log($"Connecting to {address}:{port}");
-                    if (_restConnection.Connect(address, port, true /*tls*/, false /*auto-reconnect*/))
+                    if (_restConnection.Connect(address, port, ListenerSettings.ServiceTls /*tls*/, false /*auto-reconnect*/))
                     {
                         IxtaNia.Logger.Trace("Connected to server");
                         _webSocket = new Chilkat.WebSocket();
@@ -451,7 +451,7 @@ namespace SecurePostListener
                     System.Net.WebHeaderCollection headers = new System.Net.WebHeaderCollection();
                     OAuthRequest authRequestObj = new OAuthRequest();
                     FMWebClient client = new FMWebClient();
-                    string requestUrl = ListenerSettings.UseDev? Constants.ADDRESS_OAUTH_DEV : Constants.ADDRESS_OAUTH_PROD;
+                    string requestUrl = !string.IsNullOrEmpty(ListenerSettings.OAuthAddress) ? ListenerSettings.OAuthAddress : ListenerSettings.UseDev? Constants.ADDRESS_OAUTH_DEV : Constants.ADDRESS_OAUTH_PROD;
                     string serializedObject = string.Empty;
                     string serializedResponse = string.Empty;
 

@@ -16,6 +16,19 @@ namespace SecurePostListener
         /// is "1".
         /// </summary>
         private static byte s_ev = 1;
+
+        /// <summary>
+        /// The file that holds the device id, under %APPDATA%; the id is kept apart from settings.xml.
+        /// </summary>
+        private static readonly string s_deviceIdFilename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Ixbera\device.xml");
+        private const string DEVICE_NODE = "Device";
+        #endregion
+
+        #region Public Properties
+        /// <summary>
+        /// The hardware settings file under %APPDATA%; card readers keep their own nodes in it.
+        /// </summary>
+        public static readonly string hardwareFilename = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"Ixbera\IxtaNia\hardware.xml");
         #endregion
 
         #region Public Methods
@@ -126,7 +139,9 @@ namespace SecurePostListener
         {
             int iSettings = 0;
 
-            string strPath = Path.GetDirectoryName(sSettingsFilename);
+            // The callers' paths use backslashes; where that is not the separator (Mono with MONO_IOMAP),
+            // the folders are still made as the separators mean them.
+            string strPath = Path.GetDirectoryName(sSettingsFilename.Replace('\\', Path.DirectorySeparatorChar));
 
             if (!System.IO.Directory.Exists(strPath))
             {
@@ -188,6 +203,26 @@ namespace SecurePostListener
             }
 
             return iSettings;
+        }
+
+        /// <summary>
+        /// Returns the named device id. The first call for a name makes one (a new GUID) and saves
+        /// it, so this user keeps the same id from then on.
+        /// </summary>
+        public static string LoadDeviceId(string sName)
+        {
+            Dictionary<string, string> ids = new Dictionary<string, string>();
+            Load(s_deviceIdFilename, DEVICE_NODE, ref ids);
+
+            string sId;
+            if (!ids.TryGetValue(sName, out sId) || string.IsNullOrEmpty(sId))
+            {
+                sId = Guid.NewGuid().ToString("N").ToUpper();
+                ids[sName] = sId;
+                Save(s_deviceIdFilename, DEVICE_NODE, ref ids);
+            }
+
+            return sId;
         }
 
         #endregion

@@ -1,7 +1,6 @@
 using IxtaNia.JalnoLio;
 using IxtaNia.com.talmetro.trans;
 using IxtaNia.CreditFacility.CreditApplicationFields;
-using IxtaNia.Util;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,4 +1,4 @@
-using QuataTra;
+using static IxtaNia.QuataTra;
 using ValviVel.CreditFacility;
 using IxtaNia.JalnoLio;
 using static IxtaNia.JalnoLio.FenvetoApi;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using ValviVel.CreditFacility;
 using IxtaNia.com.talmetro.trans;
 using IxtaNia.GardaTro;
-using AlsaVanUIPostLib.Extensions;
 
 namespace IxtaNia.CreditFacility.CreditAppPanels
 {

@@ -573,8 +573,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 {
                     _mobilePhone = GetFieldFromOtherPanels(CreditAppFieldId.MOBILE_PHONE);
 
-                    // NOTE: '_' is required to discard the returned task to get rid of its unawaited operation warning.
-                    _ = GardaTroApi.SendTermsAndConditionsSMSAsync(_mobilePhone, _generateTermsResponse.terms_and_conditions_url);
+                    GardaTroApi.SendTermsAndConditionsSMSAsync(_mobilePhone, _generateTermsResponse.terms_and_conditions_url);
 
                     CreatePdf(_generateTermsResponse.terms_and_conditions_pdf, out error);
 

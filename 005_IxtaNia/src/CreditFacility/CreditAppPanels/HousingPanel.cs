@@ -219,11 +219,11 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 // The co-applicant panel uses the same controls but binds them to the CO_ field
                 // ids.
                 CreditAppFieldId app1Param = _coApplicant
-                    ? CreditAppFieldId.CO_RESIDENT_ADDRESS1
-                    : CreditAppFieldId.RESIDENT_ADDRESS1;
+                    ? CreditAppFieldId.CO_RESIDENT_ADDRESS_1
+                    : CreditAppFieldId.RESIDENT_ADDRESS_1;
                 CreditAppFieldId app2Param = _coApplicant
-                    ? CreditAppFieldId.CO_RESIDENT_ADDRESS2
-                    : CreditAppFieldId.RESIDENT_ADDRESS2;
+                    ? CreditAppFieldId.CO_RESIDENT_ADDRESS_2
+                    : CreditAppFieldId.RESIDENT_ADDRESS_2;
                 CreditAppFieldId cityParam = _coApplicant ? CreditAppFieldId.CO_RESIDENT_CITY : CreditAppFieldId.RESIDENT_CITY;
                 var stateParam = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATE : CreditAppFieldId.RESIDENT_STATE;
                 var zipParam = _coApplicant ? CreditAppFieldId.CO_RESIDENT_ZIP : CreditAppFieldId.RESIDENT_ZIP;
@@ -317,14 +317,14 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             if (_creditAppController != null)
             {
                 CreditAppFieldId app1Param = _coApplicant
-                    ? CreditAppFieldId.CO_MAIL_ADDRESS1
-                    : CreditAppFieldId.MAIL_ADDRESS1;
+                    ? CreditAppFieldId.CO_MAILING_ADDRESS_1
+                    : CreditAppFieldId.MAILING_ADDRESS_1;
                 CreditAppFieldId app2Param = _coApplicant
-                    ? CreditAppFieldId.CO_MAIL_ADDRESS2
-                    : CreditAppFieldId.MAIL_ADDRESS2;
-                CreditAppFieldId cityParam = _coApplicant ? CreditAppFieldId.CO_MAIL_CITY : CreditAppFieldId.MAIL_CITY;
-                var stateParam = _coApplicant ? CreditAppFieldId.CO_MAIL_STATE : CreditAppFieldId.MAIL_STATE;
-                var zipParam = _coApplicant ? CreditAppFieldId.CO_MAIL_ZIP : CreditAppFieldId.MAIL_ZIP;
+                    ? CreditAppFieldId.CO_MAILING_ADDRESS_2
+                    : CreditAppFieldId.MAILING_ADDRESS_2;
+                CreditAppFieldId cityParam = _coApplicant ? CreditAppFieldId.CO_MAILING_CITY : CreditAppFieldId.MAILING_CITY;
+                var stateParam = _coApplicant ? CreditAppFieldId.CO_MAILING_STATE : CreditAppFieldId.MAILING_STATE;
+                var zipParam = _coApplicant ? CreditAppFieldId.CO_MAILING_ZIP : CreditAppFieldId.MAILING_ZIP;
 
                 object mailing1Value = _creditAppController.GetField(app1Param).GetValue();
                 object mailing2Value = _creditAppController.GetField(app2Param).GetValue();
@@ -527,8 +527,8 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         /// </summary>
         private void SetValuesInResidentGroup()
         {
-            CreditAppFieldId app1Param = _coApplicant ? CreditAppFieldId.CO_RESIDENT_ADDRESS1 : CreditAppFieldId.RESIDENT_ADDRESS1;
-            CreditAppFieldId app2Param = _coApplicant ? CreditAppFieldId.CO_RESIDENT_ADDRESS2 : CreditAppFieldId.RESIDENT_ADDRESS2;
+            CreditAppFieldId app1Param = _coApplicant ? CreditAppFieldId.CO_RESIDENT_ADDRESS_1 : CreditAppFieldId.RESIDENT_ADDRESS_1;
+            CreditAppFieldId app2Param = _coApplicant ? CreditAppFieldId.CO_RESIDENT_ADDRESS_2 : CreditAppFieldId.RESIDENT_ADDRESS_2;
             CreditAppFieldId cityParam = _coApplicant ? CreditAppFieldId.CO_RESIDENT_CITY : CreditAppFieldId.RESIDENT_CITY;
             var stateParam = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATE : CreditAppFieldId.RESIDENT_STATE;
             var zipParam = _coApplicant ? CreditAppFieldId.CO_RESIDENT_ZIP : CreditAppFieldId.RESIDENT_ZIP;
@@ -566,11 +566,11 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         /// </summary>
         private void SetValuesInMailingGroup()
         {
-            CreditAppFieldId app1Param = _coApplicant ? CreditAppFieldId.CO_MAIL_ADDRESS1 : CreditAppFieldId.MAIL_ADDRESS1;
-            CreditAppFieldId app2Param = _coApplicant ? CreditAppFieldId.CO_MAIL_ADDRESS2 : CreditAppFieldId.MAIL_ADDRESS2;
-            CreditAppFieldId cityParam = _coApplicant ? CreditAppFieldId.CO_MAIL_CITY : CreditAppFieldId.MAIL_CITY;
-            var stateParam = _coApplicant ? CreditAppFieldId.CO_MAIL_STATE : CreditAppFieldId.MAIL_STATE;
-            var zipParam = _coApplicant ? CreditAppFieldId.CO_MAIL_ZIP : CreditAppFieldId.MAIL_ZIP;
+            CreditAppFieldId app1Param = _coApplicant ? CreditAppFieldId.CO_MAILING_ADDRESS_1 : CreditAppFieldId.MAILING_ADDRESS_1;
+            CreditAppFieldId app2Param = _coApplicant ? CreditAppFieldId.CO_MAILING_ADDRESS_2 : CreditAppFieldId.MAILING_ADDRESS_2;
+            CreditAppFieldId cityParam = _coApplicant ? CreditAppFieldId.CO_MAILING_CITY : CreditAppFieldId.MAILING_CITY;
+            var stateParam = _coApplicant ? CreditAppFieldId.CO_MAILING_STATE : CreditAppFieldId.MAILING_STATE;
+            var zipParam = _coApplicant ? CreditAppFieldId.CO_MAILING_ZIP : CreditAppFieldId.MAILING_ZIP;
 
             string addr1 = txtMailingAddr1.Text;
             string addr2 = txtMailingAddr2.Text;
@@ -916,9 +916,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             Dictionary<CreditAppFieldId, object> fields = new Dictionary<CreditAppFieldId, object>();
 
             CreditAppFieldId residentAppParam1 =
-                _coApplicant ? CreditAppFieldId.CO_RESIDENT_ADDRESS1 : CreditAppFieldId.RESIDENT_ADDRESS1;
+                _coApplicant ? CreditAppFieldId.CO_RESIDENT_ADDRESS_1 : CreditAppFieldId.RESIDENT_ADDRESS_1;
             CreditAppFieldId residentAppParam2 =
-                _coApplicant ? CreditAppFieldId.CO_RESIDENT_ADDRESS2 : CreditAppFieldId.RESIDENT_ADDRESS2;
+                _coApplicant ? CreditAppFieldId.CO_RESIDENT_ADDRESS_2 : CreditAppFieldId.RESIDENT_ADDRESS_2;
             CreditAppFieldId residentCityParam = _coApplicant
                 ? CreditAppFieldId.CO_RESIDENT_CITY
                 : CreditAppFieldId.RESIDENT_CITY;
@@ -928,12 +928,12 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             var residentZipParam = _coApplicant ? CreditAppFieldId.CO_RESIDENT_ZIP : CreditAppFieldId.RESIDENT_ZIP;
 
             CreditAppFieldId mailingAppParam1 =
-                _coApplicant ? CreditAppFieldId.CO_MAIL_ADDRESS1 : CreditAppFieldId.MAIL_ADDRESS1;
+                _coApplicant ? CreditAppFieldId.CO_MAILING_ADDRESS_1 : CreditAppFieldId.MAILING_ADDRESS_1;
             CreditAppFieldId mailingAppParam2 =
-                _coApplicant ? CreditAppFieldId.CO_MAIL_ADDRESS2 : CreditAppFieldId.MAIL_ADDRESS2;
-            CreditAppFieldId mailingCityParam = _coApplicant ? CreditAppFieldId.CO_MAIL_CITY : CreditAppFieldId.MAIL_CITY;
-            var mailingStateParam = _coApplicant ? CreditAppFieldId.CO_MAIL_STATE : CreditAppFieldId.MAIL_STATE;
-            var mailingZipParam = _coApplicant ? CreditAppFieldId.CO_MAIL_ZIP : CreditAppFieldId.MAIL_ZIP;
+                _coApplicant ? CreditAppFieldId.CO_MAILING_ADDRESS_2 : CreditAppFieldId.MAILING_ADDRESS_2;
+            CreditAppFieldId mailingCityParam = _coApplicant ? CreditAppFieldId.CO_MAILING_CITY : CreditAppFieldId.MAILING_CITY;
+            var mailingStateParam = _coApplicant ? CreditAppFieldId.CO_MAILING_STATE : CreditAppFieldId.MAILING_STATE;
+            var mailingZipParam = _coApplicant ? CreditAppFieldId.CO_MAILING_ZIP : CreditAppFieldId.MAILING_ZIP;
 
             // residential address fields
             string residentialAddress1 = txtResidentAddr1.Text;
@@ -978,9 +978,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         private void InitializeRequiredFieldsForFocusing()
         {
             AddRequiredFieldForFocus(
-                _coApplicant ? CreditAppFieldId.CO_RESIDENT_ADDRESS1 : CreditAppFieldId.RESIDENT_ADDRESS1, txtResidentAddr1);
+                _coApplicant ? CreditAppFieldId.CO_RESIDENT_ADDRESS_1 : CreditAppFieldId.RESIDENT_ADDRESS_1, txtResidentAddr1);
             AddRequiredFieldForFocus(
-                _coApplicant ? CreditAppFieldId.CO_RESIDENT_ADDRESS2 : CreditAppFieldId.RESIDENT_ADDRESS2, txtResidentAddr2);
+                _coApplicant ? CreditAppFieldId.CO_RESIDENT_ADDRESS_2 : CreditAppFieldId.RESIDENT_ADDRESS_2, txtResidentAddr2);
             AddRequiredFieldForFocus(
                 _coApplicant ? CreditAppFieldId.CO_RESIDENT_CITY : CreditAppFieldId.RESIDENT_CITY, txtResidentCity);
             AddRequiredFieldForFocus(
@@ -988,15 +988,15 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             AddRequiredFieldForFocus(
                 _coApplicant ? CreditAppFieldId.CO_RESIDENT_ZIP : CreditAppFieldId.RESIDENT_ZIP, txtResidentZip);
             AddRequiredFieldForFocus(
-                _coApplicant ? CreditAppFieldId.CO_MAIL_ADDRESS1 : CreditAppFieldId.MAIL_ADDRESS1, txtMailingAddr1);
+                _coApplicant ? CreditAppFieldId.CO_MAILING_ADDRESS_1 : CreditAppFieldId.MAILING_ADDRESS_1, txtMailingAddr1);
             AddRequiredFieldForFocus(
-                _coApplicant ? CreditAppFieldId.CO_MAIL_ADDRESS2 : CreditAppFieldId.MAIL_ADDRESS2, txtMailingAddr2);
+                _coApplicant ? CreditAppFieldId.CO_MAILING_ADDRESS_2 : CreditAppFieldId.MAILING_ADDRESS_2, txtMailingAddr2);
             AddRequiredFieldForFocus(
-                _coApplicant ? CreditAppFieldId.CO_MAIL_CITY : CreditAppFieldId.MAIL_CITY, txtMailingCity);
+                _coApplicant ? CreditAppFieldId.CO_MAILING_CITY : CreditAppFieldId.MAILING_CITY, txtMailingCity);
             AddRequiredFieldForFocus(
-                _coApplicant ? CreditAppFieldId.CO_MAIL_STATE : CreditAppFieldId.MAIL_STATE, cmbMailingState);
+                _coApplicant ? CreditAppFieldId.CO_MAILING_STATE : CreditAppFieldId.MAILING_STATE, cmbMailingState);
             AddRequiredFieldForFocus(
-                _coApplicant ? CreditAppFieldId.CO_MAIL_ZIP : CreditAppFieldId.MAIL_ZIP, txtMailingZip);
+                _coApplicant ? CreditAppFieldId.CO_MAILING_ZIP : CreditAppFieldId.MAILING_ZIP, txtMailingZip);
         }
 
         private void AddRequiredFieldForFocus(CreditAppFieldId field, Control control)

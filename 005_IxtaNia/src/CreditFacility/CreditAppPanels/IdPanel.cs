@@ -1,6 +1,5 @@
 using IxtaNia.GardaTro;
 using ValviVel.CreditFacility;
-using ValviVel.DynamicPromo;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -95,12 +94,12 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             // With no controller nothing is loaded, and the groups keep their designer visibility.
             if (_creditAppController != null)
             {
-                var dobField = _coApplicant ? CreditAppFieldId.COAPPLICANT_DOB : CreditAppFieldId.DOB;
-                var ssnField = _coApplicant ? CreditAppFieldId.COAPPLICANT_SSN : CreditAppFieldId.SSN;
-                var idTypeField = _coApplicant ? CreditAppFieldId.COAPPLICANT_ID_TYPE : CreditAppFieldId.ID_TYPE;
-                var idNumberField = _coApplicant ? CreditAppFieldId.COAPPLICANT_ID_NUMBER : CreditAppFieldId.ID_NUMBER;
-                var stateField = _coApplicant ? CreditAppFieldId.COAPPLICANT_ID_STATE : CreditAppFieldId.ID_STATE;
-                var idExpField = _coApplicant ? CreditAppFieldId.COAPPLICANT_ID_EXP : CreditAppFieldId.ID_EXP;
+                var dobField = _coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.DOB;
+                var ssnField = _coApplicant ? CreditAppFieldId.CO_SSN : CreditAppFieldId.SSN;
+                var idTypeField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_TYPE : CreditAppFieldId.PRIMARY_ID_TYPE;
+                var idNumberField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_NUMBER : CreditAppFieldId.PRIMARY_ID_NUMBER;
+                var stateField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_STATE : CreditAppFieldId.PRIMARY_ID_STATE;
+                var idExpField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_EXP : CreditAppFieldId.PRIMARY_ID_EXP;
 
                 var dob = _creditAppController.GetField(dobField).GetValue();
                 var ssn = _creditAppController.GetField(ssnField).GetValue();
@@ -215,9 +214,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             if (_creditAppController != null)
             {
-                var secondaryIdField = _coApplicant ? CreditAppFieldId.COAPPLICANT_SECONDARY_ID_TYPE : CreditAppFieldId.SECONDARY_ID_TYPE;
-                var secondaryIdIssuer = _coApplicant ? CreditAppFieldId.COAPPLICANT_SECONDARY_ID_ISSUER : CreditAppFieldId.SECONDARY_ID_ISSUER;
-                var secondaryExpField = _coApplicant ? CreditAppFieldId.COAPPLICANT_SECONDARY_ID_EXP : CreditAppFieldId.SECONDARY_ID_EXP;
+                var secondaryIdField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_ID : CreditAppFieldId.SECONDARY_ID;
+                var secondaryIdIssuer = _coApplicant ? CreditAppFieldId.CO_ISSUER : CreditAppFieldId.ISSUER;
+                var secondaryExpField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_EXP : CreditAppFieldId.SECONDARY_EXP;
 
                 var secondaryId = _creditAppController.GetField(secondaryIdField).GetValue();
                 var issuer = _creditAppController.GetField(secondaryIdIssuer).GetValue();
@@ -329,12 +328,12 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         /// </summary>
         private void SetValuesInPrimaryGroup()
         {
-            var dobField = _coApplicant ? CreditAppFieldId.COAPPLICANT_DOB : CreditAppFieldId.DOB;
-            var ssnField = _coApplicant ? CreditAppFieldId.COAPPLICANT_SSN : CreditAppFieldId.SSN;
-            var idTypeField = _coApplicant ? CreditAppFieldId.COAPPLICANT_ID_TYPE : CreditAppFieldId.ID_TYPE;
-            var idNumberField = _coApplicant ? CreditAppFieldId.COAPPLICANT_ID_NUMBER : CreditAppFieldId.ID_NUMBER;
-            var stateField = _coApplicant ? CreditAppFieldId.COAPPLICANT_ID_STATE : CreditAppFieldId.ID_STATE;
-            var idExpField = _coApplicant ? CreditAppFieldId.COAPPLICANT_ID_EXP : CreditAppFieldId.ID_EXP;
+            var dobField = _coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.DOB;
+            var ssnField = _coApplicant ? CreditAppFieldId.CO_SSN : CreditAppFieldId.SSN;
+            var idTypeField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_TYPE : CreditAppFieldId.PRIMARY_ID_TYPE;
+            var idNumberField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_NUMBER : CreditAppFieldId.PRIMARY_ID_NUMBER;
+            var stateField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_STATE : CreditAppFieldId.PRIMARY_ID_STATE;
+            var idExpField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_EXP : CreditAppFieldId.PRIMARY_ID_EXP;
 
             // Only DOB and SSN are trimmed. The other values are stored exactly as shown.
             String dob = txtDOB.Text.Trim();
@@ -375,9 +374,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         /// </summary>
         private void SetValuesInSecondaryGroup()
         {
-            var secondaryIdField = _coApplicant ? CreditAppFieldId.COAPPLICANT_SECONDARY_ID_TYPE : CreditAppFieldId.SECONDARY_ID_TYPE;
-            var secondaryIdIssuer = _coApplicant ? CreditAppFieldId.COAPPLICANT_SECONDARY_ID_ISSUER : CreditAppFieldId.SECONDARY_ID_ISSUER;
-            var secondaryExpField = _coApplicant ? CreditAppFieldId.COAPPLICANT_SECONDARY_ID_EXP : CreditAppFieldId.SECONDARY_ID_EXP;
+            var secondaryIdField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_ID : CreditAppFieldId.SECONDARY_ID;
+            var secondaryIdIssuer = _coApplicant ? CreditAppFieldId.CO_ISSUER : CreditAppFieldId.ISSUER;
+            var secondaryExpField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_EXP : CreditAppFieldId.SECONDARY_EXP;
 
             // SelectedItem is null when nothing is chosen, and null is then stored.
             String secondaryId = (string)cmbSecondaryIdType.SelectedItem;
@@ -606,15 +605,15 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             // Reads the current entries without validating them or writing them to the controller.
             var panelValues = new Dictionary<CreditAppFieldId, object>();
-            var dobField = _coApplicant ? CreditAppFieldId.COAPPLICANT_DOB : CreditAppFieldId.DOB;
-            var ssnField = _coApplicant ? CreditAppFieldId.COAPPLICANT_SSN : CreditAppFieldId.SSN;
-            var idTypeField = _coApplicant ? CreditAppFieldId.COAPPLICANT_ID_TYPE : CreditAppFieldId.ID_TYPE;
-            var idNumberField = _coApplicant ? CreditAppFieldId.COAPPLICANT_ID_NUMBER : CreditAppFieldId.ID_NUMBER;
-            var stateField = _coApplicant ? CreditAppFieldId.COAPPLICANT_ID_STATE : CreditAppFieldId.ID_STATE;
-            var idExpField = _coApplicant ? CreditAppFieldId.COAPPLICANT_ID_EXP : CreditAppFieldId.ID_EXP;
-            var secondaryIdField = _coApplicant ? CreditAppFieldId.COAPPLICANT_SECONDARY_ID_TYPE : CreditAppFieldId.SECONDARY_ID_TYPE;
-            var secondaryIdIssuer = _coApplicant ? CreditAppFieldId.COAPPLICANT_SECONDARY_ID_ISSUER : CreditAppFieldId.SECONDARY_ID_ISSUER;
-            var secondaryExpField = _coApplicant ? CreditAppFieldId.COAPPLICANT_SECONDARY_ID_EXP : CreditAppFieldId.SECONDARY_ID_EXP;
+            var dobField = _coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.DOB;
+            var ssnField = _coApplicant ? CreditAppFieldId.CO_SSN : CreditAppFieldId.SSN;
+            var idTypeField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_TYPE : CreditAppFieldId.PRIMARY_ID_TYPE;
+            var idNumberField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_NUMBER : CreditAppFieldId.PRIMARY_ID_NUMBER;
+            var stateField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_STATE : CreditAppFieldId.PRIMARY_ID_STATE;
+            var idExpField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_EXP : CreditAppFieldId.PRIMARY_ID_EXP;
+            var secondaryIdField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_ID : CreditAppFieldId.SECONDARY_ID;
+            var secondaryIdIssuer = _coApplicant ? CreditAppFieldId.CO_ISSUER : CreditAppFieldId.ISSUER;
+            var secondaryExpField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_EXP : CreditAppFieldId.SECONDARY_EXP;
 
             String dob = txtDOB.Text.Trim();
             String ssn = txtSSN.Text.Trim();
@@ -679,16 +678,16 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         /// </summary>
         private void InitializeRequiredFieldsForFocusing()
         {
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.COAPPLICANT_DOB : CreditAppFieldId.DOB, txtDOB);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.COAPPLICANT_SSN : CreditAppFieldId.SSN, txtSSN);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.COAPPLICANT_ID_TYPE : CreditAppFieldId.ID_TYPE, cmbIdType);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.COAPPLICANT_ID_NUMBER : CreditAppFieldId.ID_NUMBER, txtDLNum);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.COAPPLICANT_ID_STATE : CreditAppFieldId.ID_STATE, cmbDLState);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.COAPPLICANT_ID_EXP : CreditAppFieldId.ID_EXP, txtDLExp);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.DOB, txtDOB);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_SSN : CreditAppFieldId.SSN, txtSSN);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_TYPE : CreditAppFieldId.PRIMARY_ID_TYPE, cmbIdType);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_NUMBER : CreditAppFieldId.PRIMARY_ID_NUMBER, txtDLNum);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_STATE : CreditAppFieldId.PRIMARY_ID_STATE, cmbDLState);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_EXP : CreditAppFieldId.PRIMARY_ID_EXP, txtDLExp);
 
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.COAPPLICANT_SECONDARY_ID_TYPE : CreditAppFieldId.SECONDARY_ID_TYPE, cmbSecondaryIdType);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.COAPPLICANT_SECONDARY_ID_ISSUER : CreditAppFieldId.SECONDARY_ID_ISSUER, txtSecondaryIdIssuer);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.COAPPLICANT_SECONDARY_ID_EXP : CreditAppFieldId.SECONDARY_ID_EXP, txtSecondaryExp);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_SECONDARY_ID : CreditAppFieldId.SECONDARY_ID, cmbSecondaryIdType);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_ISSUER : CreditAppFieldId.ISSUER, txtSecondaryIdIssuer);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_SECONDARY_EXP : CreditAppFieldId.SECONDARY_EXP, txtSecondaryExp);
         }
 
         /// <summary>

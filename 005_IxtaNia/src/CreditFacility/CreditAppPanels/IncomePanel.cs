@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
 using IxtaNia.Ralnetra;
-using AlsaVanUtility;
-using IxtaNia.Common;
 using ValviVel.CreditFacility;
 using IxtaNia.CreditFacility.CreditApplicationFields;
 using System.Linq;
@@ -129,15 +127,15 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             if (_creditAppController != null)
             {
                 // Gather label names
-                CreditAppFieldId annualNetField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_ANNUAL_NET_INCOME : CreditAppFieldId.ANNUAL_NET_INCOME);
-                CreditAppFieldId annualGrossField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_ANNUAL_GROSS_INCOME : CreditAppFieldId.ANNUAL_GROSS_INCOME);
-                CreditAppFieldId monthlyIncomeField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_MONTHLY_INCOME : CreditAppFieldId.MONTHLY_INCOME);
-                CreditAppFieldId monthlyGrossField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_MONTHLY_GROSS_INCOME : CreditAppFieldId.MONTHLY_GROSS_INCOME);
-                CreditAppFieldId incomeSourceField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_INCOME_SOURCE : CreditAppFieldId.INCOME_SOURCE);
-                CreditAppFieldId payFrequencyField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_PAY_FREQUENCY : CreditAppFieldId.PAY_FREQUENCY);
-                CreditAppFieldId paycheckField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_PAYCHECK_AMOUNT : CreditAppFieldId.PAYCHECK_AMOUNT);
-                CreditAppFieldId directDepositField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_DIRECT_DEPOSIT : CreditAppFieldId.DIRECT_DEPOSIT);
-                CreditAppFieldId nextPaydayField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_NEXT_PAYDAY : CreditAppFieldId.NEXT_PAYDAY);
+                CreditAppFieldId annualNetField = (_coApplicant ? CreditAppFieldId.CO_ANNUAL_NET_SALARY : CreditAppFieldId.ANNUAL_NET_SALARY);
+                CreditAppFieldId annualGrossField = (_coApplicant ? CreditAppFieldId.CO_ANNUAL_GROSS_INCOME : CreditAppFieldId.ANNUAL_GROSS_INCOME);
+                CreditAppFieldId monthlyIncomeField = (_coApplicant ? CreditAppFieldId.CO_MONTHLY_NET_INCOME : CreditAppFieldId.MONTHLY_NET_INCOME);
+                CreditAppFieldId monthlyGrossField = (_coApplicant ? CreditAppFieldId.CO_MONTHLY_GROSS_INCOME : CreditAppFieldId.MONTHLY_GROSS_INCOME);
+                CreditAppFieldId incomeSourceField = (_coApplicant ? CreditAppFieldId.CO_INCOME_SOURCE : CreditAppFieldId.INCOME_SOURCE);
+                CreditAppFieldId payFrequencyField = (_coApplicant ? CreditAppFieldId.CO_PAY_FREQUENCY : CreditAppFieldId.PAY_FREQUENCY);
+                CreditAppFieldId paycheckField = (_coApplicant ? CreditAppFieldId.CO_PAY_CHECK_AMOUNT : CreditAppFieldId.PAY_CHECK_AMOUNT);
+                CreditAppFieldId directDepositField = (_coApplicant ? CreditAppFieldId.CO_DIRECT_DEPOSIT : CreditAppFieldId.DIRECT_DEPOSIT);
+                CreditAppFieldId nextPaydayField = (_coApplicant ? CreditAppFieldId.CO_NEXT_PAYDAY : CreditAppFieldId.NEXT_PAYDAY);
 
                 // Get field values
                 object annualNetIncome = _creditAppController.GetField(annualNetField).GetValue();
@@ -365,10 +363,10 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             if (_creditAppController != null)
             {
                 // Gather label names
-                CreditAppFieldId employerNameField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_EMPLOYER_NAME : CreditAppFieldId.EMPLOYER_NAME);
-                CreditAppFieldId companyPhoneField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_COMPANY_PHONE : CreditAppFieldId.COMPANY_PHONE);
-                CreditAppFieldId companyPhoneExtField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_COMPANY_PHONE_EXT : CreditAppFieldId.COMPANY_PHONE_EXT);
-                CreditAppFieldId hireDateField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_HIRE_DATE : CreditAppFieldId.HIRE_DATE);
+                CreditAppFieldId employerNameField = (_coApplicant ? CreditAppFieldId.CO_EMPLOYER_NAME : CreditAppFieldId.EMPLOYER_NAME);
+                CreditAppFieldId companyPhoneField = (_coApplicant ? CreditAppFieldId.CO_EMPLOYER_PHONE : CreditAppFieldId.EMPLOYER_PHONE);
+                CreditAppFieldId companyPhoneExtField = (_coApplicant ? CreditAppFieldId.CO_EMPLOYER_PHONE_EXT : CreditAppFieldId.EMPLOYER_PHONE_EXT);
+                CreditAppFieldId hireDateField = (_coApplicant ? CreditAppFieldId.CO_HIRE_DATE : CreditAppFieldId.HIRE_DATE);
 
                 // Get field values
                 object employerName = _creditAppController.GetField(employerNameField).GetValue();
@@ -616,8 +614,8 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 
             if (_creditAppController != null)
             {
-                CreditAppFieldId paydateField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_LAST_PAYDAY : CreditAppFieldId.LAST_PAYDAY);
-                CreditAppFieldId nextPaydateField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_NEXT_PAYDAY : CreditAppFieldId.NEXT_PAYDAY);
+                CreditAppFieldId paydateField = (_coApplicant ? CreditAppFieldId.CO_LAST_PAYDAY : CreditAppFieldId.LAST_PAYDAY);
+                CreditAppFieldId nextPaydateField = (_coApplicant ? CreditAppFieldId.CO_NEXT_PAYDAY : CreditAppFieldId.NEXT_PAYDAY);
 
                 DateTime date1 = dateTimeLastPaydate.Value;
                 DateTime date2 = dateTimeNextPaydate.Value;
@@ -680,16 +678,16 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             if (_creditAppController != null)
             {
-                CreditAppFieldId annualGrossField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_ANNUAL_GROSS_INCOME : CreditAppFieldId.ANNUAL_GROSS_INCOME);
-                CreditAppFieldId annualNetField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_ANNUAL_NET_INCOME : CreditAppFieldId.ANNUAL_NET_INCOME);
-                CreditAppFieldId monthlyGrossField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_MONTHLY_GROSS_INCOME : CreditAppFieldId.MONTHLY_GROSS_INCOME);
-                CreditAppFieldId monthlyField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_MONTHLY_INCOME : CreditAppFieldId.MONTHLY_INCOME);
-                CreditAppFieldId incomeSourceField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_INCOME_SOURCE : CreditAppFieldId.INCOME_SOURCE);
-                CreditAppFieldId payFrequencyField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_PAY_FREQUENCY : CreditAppFieldId.PAY_FREQUENCY);
-                CreditAppFieldId paycheckAmountField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_PAYCHECK_AMOUNT : CreditAppFieldId.PAYCHECK_AMOUNT);
-                CreditAppFieldId directDepositField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_DIRECT_DEPOSIT : CreditAppFieldId.DIRECT_DEPOSIT);
-                CreditAppFieldId lastPaydateField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_LAST_PAYDAY : CreditAppFieldId.LAST_PAYDAY);
-                CreditAppFieldId nextPaydateField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_NEXT_PAYDAY : CreditAppFieldId.NEXT_PAYDAY);
+                CreditAppFieldId annualGrossField = (_coApplicant ? CreditAppFieldId.CO_ANNUAL_GROSS_INCOME : CreditAppFieldId.ANNUAL_GROSS_INCOME);
+                CreditAppFieldId annualNetField = (_coApplicant ? CreditAppFieldId.CO_ANNUAL_NET_SALARY : CreditAppFieldId.ANNUAL_NET_SALARY);
+                CreditAppFieldId monthlyGrossField = (_coApplicant ? CreditAppFieldId.CO_MONTHLY_GROSS_INCOME : CreditAppFieldId.MONTHLY_GROSS_INCOME);
+                CreditAppFieldId monthlyField = (_coApplicant ? CreditAppFieldId.CO_MONTHLY_NET_INCOME : CreditAppFieldId.MONTHLY_NET_INCOME);
+                CreditAppFieldId incomeSourceField = (_coApplicant ? CreditAppFieldId.CO_INCOME_SOURCE : CreditAppFieldId.INCOME_SOURCE);
+                CreditAppFieldId payFrequencyField = (_coApplicant ? CreditAppFieldId.CO_PAY_FREQUENCY : CreditAppFieldId.PAY_FREQUENCY);
+                CreditAppFieldId paycheckAmountField = (_coApplicant ? CreditAppFieldId.CO_PAY_CHECK_AMOUNT : CreditAppFieldId.PAY_CHECK_AMOUNT);
+                CreditAppFieldId directDepositField = (_coApplicant ? CreditAppFieldId.CO_DIRECT_DEPOSIT : CreditAppFieldId.DIRECT_DEPOSIT);
+                CreditAppFieldId lastPaydateField = (_coApplicant ? CreditAppFieldId.CO_LAST_PAYDAY : CreditAppFieldId.LAST_PAYDAY);
+                CreditAppFieldId nextPaydateField = (_coApplicant ? CreditAppFieldId.CO_NEXT_PAYDAY : CreditAppFieldId.NEXT_PAYDAY);
 
                 string annualGross = txtAnnualGrossIncome.Text;
                 string annualNet = txtAnnualNetIncome.Text;
@@ -754,10 +752,10 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             // Values are saved as raw text. The phone is digits only because its mask excludes
             // prompt and literal characters; the hire date keeps its slashes.
-            CreditAppFieldId employerNameField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_EMPLOYER_NAME : CreditAppFieldId.EMPLOYER_NAME);
-            CreditAppFieldId companyPhoneField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_COMPANY_PHONE : CreditAppFieldId.COMPANY_PHONE);
-            CreditAppFieldId companyPhoneExtField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_COMPANY_PHONE_EXT : CreditAppFieldId.COMPANY_PHONE_EXT);
-            CreditAppFieldId hireDateField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_HIRE_DATE : CreditAppFieldId.HIRE_DATE);
+            CreditAppFieldId employerNameField = (_coApplicant ? CreditAppFieldId.CO_EMPLOYER_NAME : CreditAppFieldId.EMPLOYER_NAME);
+            CreditAppFieldId companyPhoneField = (_coApplicant ? CreditAppFieldId.CO_EMPLOYER_PHONE : CreditAppFieldId.EMPLOYER_PHONE);
+            CreditAppFieldId companyPhoneExtField = (_coApplicant ? CreditAppFieldId.CO_EMPLOYER_PHONE_EXT : CreditAppFieldId.EMPLOYER_PHONE_EXT);
+            CreditAppFieldId hireDateField = (_coApplicant ? CreditAppFieldId.CO_HIRE_DATE : CreditAppFieldId.HIRE_DATE);
 
             string empName = txtEmployerName.Text;
             string compPhone = txtCompanyPhone.Text;
@@ -813,7 +811,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     DateTime today = DateTime.Today.Date;
 
                     // Get birthday
-                    object birthdate = this.GetFieldFromOtherPanels(_coApplicant ? CreditAppFieldId.CO_APPLICANT_BIRTHDATE : CreditAppFieldId.BIRTHDATE);
+                    object birthdate = this.GetFieldFromOtherPanels(_coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.DOB);
                     DateTime birthday = default(DateTime);
                     if (birthdate != null && birthdate is DateTime)
                     {
@@ -1431,18 +1429,18 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             Dictionary<CreditAppFieldId, object> controlValues = new Dictionary<CreditAppFieldId, object>();
 
             // Gather keys
-            CreditAppFieldId employerNameField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_EMPLOYER_NAME : CreditAppFieldId.EMPLOYER_NAME);
-            CreditAppFieldId companyPhoneField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_COMPANY_PHONE : CreditAppFieldId.COMPANY_PHONE);
-            CreditAppFieldId companyPhoneExtField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_COMPANY_PHONE_EXT : CreditAppFieldId.COMPANY_PHONE_EXT);
-            CreditAppFieldId hireDateField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_HIRE_DATE : CreditAppFieldId.HIRE_DATE);
-            CreditAppFieldId annualGrossField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_ANNUAL_GROSS_INCOME : CreditAppFieldId.ANNUAL_GROSS_INCOME);
-            CreditAppFieldId annualNetField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_ANNUAL_NET_INCOME : CreditAppFieldId.ANNUAL_NET_INCOME);
-            CreditAppFieldId monthlyGrossField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_MONTHLY_GROSS_INCOME : CreditAppFieldId.MONTHLY_GROSS_INCOME);
-            CreditAppFieldId monthlyField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_MONTHLY_INCOME : CreditAppFieldId.MONTHLY_INCOME);
-            CreditAppFieldId payFrequencyField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_PAY_FREQUENCY : CreditAppFieldId.PAY_FREQUENCY);
-            CreditAppFieldId directDepositField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_DIRECT_DEPOSIT : CreditAppFieldId.DIRECT_DEPOSIT);
-            CreditAppFieldId lastPaydateField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_LAST_PAYDAY : CreditAppFieldId.LAST_PAYDAY);
-            CreditAppFieldId nextPaydateField = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_NEXT_PAYDAY : CreditAppFieldId.NEXT_PAYDAY);
+            CreditAppFieldId employerNameField = (_coApplicant ? CreditAppFieldId.CO_EMPLOYER_NAME : CreditAppFieldId.EMPLOYER_NAME);
+            CreditAppFieldId companyPhoneField = (_coApplicant ? CreditAppFieldId.CO_EMPLOYER_PHONE : CreditAppFieldId.EMPLOYER_PHONE);
+            CreditAppFieldId companyPhoneExtField = (_coApplicant ? CreditAppFieldId.CO_EMPLOYER_PHONE_EXT : CreditAppFieldId.EMPLOYER_PHONE_EXT);
+            CreditAppFieldId hireDateField = (_coApplicant ? CreditAppFieldId.CO_HIRE_DATE : CreditAppFieldId.HIRE_DATE);
+            CreditAppFieldId annualGrossField = (_coApplicant ? CreditAppFieldId.CO_ANNUAL_GROSS_INCOME : CreditAppFieldId.ANNUAL_GROSS_INCOME);
+            CreditAppFieldId annualNetField = (_coApplicant ? CreditAppFieldId.CO_ANNUAL_NET_SALARY : CreditAppFieldId.ANNUAL_NET_SALARY);
+            CreditAppFieldId monthlyGrossField = (_coApplicant ? CreditAppFieldId.CO_MONTHLY_GROSS_INCOME : CreditAppFieldId.MONTHLY_GROSS_INCOME);
+            CreditAppFieldId monthlyField = (_coApplicant ? CreditAppFieldId.CO_MONTHLY_NET_INCOME : CreditAppFieldId.MONTHLY_NET_INCOME);
+            CreditAppFieldId payFrequencyField = (_coApplicant ? CreditAppFieldId.CO_PAY_FREQUENCY : CreditAppFieldId.PAY_FREQUENCY);
+            CreditAppFieldId directDepositField = (_coApplicant ? CreditAppFieldId.CO_DIRECT_DEPOSIT : CreditAppFieldId.DIRECT_DEPOSIT);
+            CreditAppFieldId lastPaydateField = (_coApplicant ? CreditAppFieldId.CO_LAST_PAYDAY : CreditAppFieldId.LAST_PAYDAY);
+            CreditAppFieldId nextPaydateField = (_coApplicant ? CreditAppFieldId.CO_NEXT_PAYDAY : CreditAppFieldId.NEXT_PAYDAY);
 
             // Gather employer group values
             string empName = txtEmployerName.Text;
@@ -1533,7 +1531,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             // A field is shown only when the controller returns a non-empty label for it, the same
             // rule used for every field on this panel.
-            CreditAppFieldId lastPayday = (_coApplicant ? CreditAppFieldId.CO_APPLICANT_LAST_PAYDAY : CreditAppFieldId.LAST_PAYDAY);
+            CreditAppFieldId lastPayday = (_coApplicant ? CreditAppFieldId.CO_LAST_PAYDAY : CreditAppFieldId.LAST_PAYDAY);
             object lstPayday = _creditAppController.GetField(lastPayday).GetValue();
             lblLastPaydate.Text = _creditAppController.GetLabelText(lastPayday);
 
@@ -1595,19 +1593,19 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             // The order of these calls is the order FocusNextRequiredControl tries fields:
             // employer, income, next payday before last payday, then banking.
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_EMPLOYER_NAME : CreditAppFieldId.EMPLOYER_NAME, this.txtEmployerName);
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_COMPANY_PHONE : CreditAppFieldId.COMPANY_PHONE, this.txtCompanyPhone);
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_COMPANY_PHONE_EXT : CreditAppFieldId.COMPANY_PHONE_EXT, this.txtCompanyPhoneExt);
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_HIRE_DATE : CreditAppFieldId.HIRE_DATE, this.txtHireDate);
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_ANNUAL_NET_INCOME : CreditAppFieldId.ANNUAL_NET_INCOME, this.txtAnnualNetIncome);
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_ANNUAL_GROSS_INCOME : CreditAppFieldId.ANNUAL_GROSS_INCOME, this.txtAnnualGrossIncome);
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_MONTHLY_INCOME : CreditAppFieldId.MONTHLY_INCOME, this.txtMonthlyIncome);
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_MONTHLY_GROSS_INCOME : CreditAppFieldId.MONTHLY_GROSS_INCOME, this.txtMonthlyGrossIncome);
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_INCOME_SOURCE : CreditAppFieldId.INCOME_SOURCE, this.listIncomeSource);
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_PAY_FREQUENCY : CreditAppFieldId.PAY_FREQUENCY, this.listPayFrequency);
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_PAYCHECK_AMOUNT : CreditAppFieldId.PAYCHECK_AMOUNT, this.txtPaycheckAmount);
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_NEXT_PAYDAY : CreditAppFieldId.NEXT_PAYDAY, this.dateTimeNextPaydate);
-            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_APPLICANT_LAST_PAYDAY : CreditAppFieldId.LAST_PAYDAY, this.dateTimeLastPaydate);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_EMPLOYER_NAME : CreditAppFieldId.EMPLOYER_NAME, this.txtEmployerName);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_EMPLOYER_PHONE : CreditAppFieldId.EMPLOYER_PHONE, this.txtCompanyPhone);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_EMPLOYER_PHONE_EXT : CreditAppFieldId.EMPLOYER_PHONE_EXT, this.txtCompanyPhoneExt);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_HIRE_DATE : CreditAppFieldId.HIRE_DATE, this.txtHireDate);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_ANNUAL_NET_SALARY : CreditAppFieldId.ANNUAL_NET_SALARY, this.txtAnnualNetIncome);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_ANNUAL_GROSS_INCOME : CreditAppFieldId.ANNUAL_GROSS_INCOME, this.txtAnnualGrossIncome);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_MONTHLY_NET_INCOME : CreditAppFieldId.MONTHLY_NET_INCOME, this.txtMonthlyIncome);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_MONTHLY_GROSS_INCOME : CreditAppFieldId.MONTHLY_GROSS_INCOME, this.txtMonthlyGrossIncome);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_INCOME_SOURCE : CreditAppFieldId.INCOME_SOURCE, this.listIncomeSource);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PAY_FREQUENCY : CreditAppFieldId.PAY_FREQUENCY, this.listPayFrequency);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PAY_CHECK_AMOUNT : CreditAppFieldId.PAY_CHECK_AMOUNT, this.txtPaycheckAmount);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_NEXT_PAYDAY : CreditAppFieldId.NEXT_PAYDAY, this.dateTimeNextPaydate);
+            this.AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_LAST_PAYDAY : CreditAppFieldId.LAST_PAYDAY, this.dateTimeLastPaydate);
             this.AddRequiredFieldForFocus(CreditAppFieldId.ROUTING_NUMBER, this.txtRoutingNumber);
             this.AddRequiredFieldForFocus(CreditAppFieldId.ACCOUNT_NUMBER, this.txtAccountNumber);
         }

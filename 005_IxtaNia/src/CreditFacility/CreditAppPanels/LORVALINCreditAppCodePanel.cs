@@ -4,15 +4,9 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using GALVEFENMobileConfigReaderDriver;
 using ValviVel.CreditFacility;
-using AlsaVanUILib.Hardware;
 using IxtaNia.LORVALIN;
 using IxtaNia.CreditFacility.CreditAppPanels;
-using IxtaNia.CreditFacility.Controllers;
-using IxtaNia.CreditFacility.CreditApplicationPanels;
-using IxtaNia.Dialogs;
-using IxtaNia.PaperlessRules;
 
 namespace IxtaNia.CreditFacility.CreditAppPanels
 {

@@ -149,10 +149,10 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             if (_creditAppController != null)
             {
-                var firstNameField = _coApplicant ? CreditAppFieldId.CO_APP_FIRST_NAME : CreditAppFieldId.FIRST_NAME;
-                var lastNameField = _coApplicant ? CreditAppFieldId.CO_APP_LAST_NAME : CreditAppFieldId.LAST_NAME;
-                var midddleInitField = _coApplicant ? CreditAppFieldId.CO_APP_MIDDLE_INITIAL : CreditAppFieldId.MIDDLE_INITIAL;
-                var suffixField = _coApplicant ? CreditAppFieldId.CO_APP_SUFFIX : CreditAppFieldId.SUFFIX;
+                var firstNameField = _coApplicant ? CreditAppFieldId.CO_FIRST_NAME : CreditAppFieldId.FIRST_NAME;
+                var lastNameField = _coApplicant ? CreditAppFieldId.CO_LAST_NAME : CreditAppFieldId.LAST_NAME;
+                var midddleInitField = _coApplicant ? CreditAppFieldId.CO_MIDDLE_INITIAL : CreditAppFieldId.MIDDLE_INITIAL;
+                var suffixField = _coApplicant ? CreditAppFieldId.CO_SUFFIX : CreditAppFieldId.SUFFIX;
 
                 object firstName = _creditAppController.GetField(firstNameField).GetValue();
                 object middleInit = _creditAppController.GetField(midddleInitField).GetValue();
@@ -222,25 +222,25 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             {
                 // init field ids
                 CreditAppFieldId homePhoneField = _coApplicant ?
-                                                  CreditAppFieldId.CO_APP_HOME_PHONE :
+                                                  CreditAppFieldId.CO_HOME_PHONE :
                                                   CreditAppFieldId.HOME_PHONE;
                 CreditAppFieldId mobilePhoneField = _coApplicant ?
-                                                    CreditAppFieldId.CO_APP_MOBILE_PHONE :
+                                                    CreditAppFieldId.CO_MOBILE_PHONE :
                                                     CreditAppFieldId.MOBILE_PHONE;
                 CreditAppFieldId businessPhoneField = _coApplicant ?
-                                                      CreditAppFieldId.CO_APP_BUSINESS_PHONE :
+                                                      CreditAppFieldId.CO_BUSINESS_PHONE :
                                                       CreditAppFieldId.BUSINESS_PHONE;
                 CreditAppFieldId primaryPhoneField = _coApplicant ?
-                                                     CreditAppFieldId.CO_APP_PRIMARY_PHONE :
+                                                     CreditAppFieldId.CO_PRIMARY_PHONE :
                                                      CreditAppFieldId.PRIMARY_PHONE;
                 CreditAppFieldId secondaryPhoneField = _coApplicant ?
-                                                       CreditAppFieldId.CO_APP_SECONDARY_PHONE :
+                                                       CreditAppFieldId.CO_SECONDARY_PHONE :
                                                        CreditAppFieldId.SECONDARY_PHONE;
                 CreditAppFieldId secondaryPhoneOwnerField = _coApplicant ?
-                                                            CreditAppFieldId.CO_APP_SECONDARY_PHONE_OWNER :
+                                                            CreditAppFieldId.CO_SECONDARY_PHONE_OWNER :
                                                             CreditAppFieldId.SECONDARY_PHONE_OWNER;
                 CreditAppFieldId emailField = _coApplicant ?
-                                              CreditAppFieldId.CO_APP_EMAIL :
+                                              CreditAppFieldId.CO_EMAIL :
                                               CreditAppFieldId.EMAIL;
 
                 // get state from credit app controller
@@ -530,10 +530,10 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 
         private void SetValuesInNameGroup()
         {
-            var firstNameField = _coApplicant ? CreditAppFieldId.CO_APP_FIRST_NAME : CreditAppFieldId.FIRST_NAME;
-            var lastNameField = _coApplicant ? CreditAppFieldId.CO_APP_LAST_NAME : CreditAppFieldId.LAST_NAME;
-            var middleInitField = _coApplicant ? CreditAppFieldId.CO_APP_MIDDLE_INITIAL : CreditAppFieldId.MIDDLE_INITIAL;
-            var suffixField = _coApplicant ? CreditAppFieldId.CO_APP_SUFFIX : CreditAppFieldId.SUFFIX;
+            var firstNameField = _coApplicant ? CreditAppFieldId.CO_FIRST_NAME : CreditAppFieldId.FIRST_NAME;
+            var lastNameField = _coApplicant ? CreditAppFieldId.CO_LAST_NAME : CreditAppFieldId.LAST_NAME;
+            var middleInitField = _coApplicant ? CreditAppFieldId.CO_MIDDLE_INITIAL : CreditAppFieldId.MIDDLE_INITIAL;
+            var suffixField = _coApplicant ? CreditAppFieldId.CO_SUFFIX : CreditAppFieldId.SUFFIX;
             var firstName = txtFirstName.Text;
             var lastName = txtLastName.Text;
             var suffix = txtSuffix.Text;
@@ -556,22 +556,22 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         private void SetValuesInContactGroup()
         {
             CreditAppFieldId homePhoneField = _coApplicant ?
-                                              CreditAppFieldId.CO_APP_HOME_PHONE :
+                                              CreditAppFieldId.CO_HOME_PHONE :
                                               CreditAppFieldId.HOME_PHONE;
             CreditAppFieldId mobilePhoneField = _coApplicant ?
-                                                CreditAppFieldId.CO_APP_MOBILE_PHONE :
+                                                CreditAppFieldId.CO_MOBILE_PHONE :
                                                 CreditAppFieldId.MOBILE_PHONE;
             CreditAppFieldId businessPhoneField = _coApplicant ?
-                                                  CreditAppFieldId.CO_APP_BUSINESS_PHONE :
+                                                  CreditAppFieldId.CO_BUSINESS_PHONE :
                                                   CreditAppFieldId.BUSINESS_PHONE;
             CreditAppFieldId primaryPhoneField = _coApplicant ?
-                                                 CreditAppFieldId.CO_APP_PRIMARY_PHONE :
+                                                 CreditAppFieldId.CO_PRIMARY_PHONE :
                                                  CreditAppFieldId.PRIMARY_PHONE;
             CreditAppFieldId secondaryPhoneField = _coApplicant ?
-                                                   CreditAppFieldId.CO_APP_SECONDARY_PHONE :
+                                                   CreditAppFieldId.CO_SECONDARY_PHONE :
                                                    CreditAppFieldId.SECONDARY_PHONE;
             CreditAppFieldId emailField = _coApplicant ?
-                                          CreditAppFieldId.CO_APP_EMAIL :
+                                          CreditAppFieldId.CO_EMAIL :
                                           CreditAppFieldId.EMAIL;
             CreditAppFieldId secondaryPhoneOwnerField = CreditAppFieldId.SECONDARY_PHONE_OWNER;
             CreditAppFieldId mobileVerifiedField = CreditAppFieldId.MOBILE_VERIFIED;
@@ -793,28 +793,28 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         public Dictionary<CreditAppFieldId, object> GetPanelValues()
         {
             var ret = new Dictionary<CreditAppFieldId, object>();
-            var firstNameField = _coApplicant ? CreditAppFieldId.CO_APP_FIRST_NAME : CreditAppFieldId.FIRST_NAME;
-            var lastNameField = _coApplicant ? CreditAppFieldId.CO_APP_LAST_NAME : CreditAppFieldId.LAST_NAME;
-            var middleInitField = _coApplicant ? CreditAppFieldId.CO_APP_MIDDLE_INITIAL : CreditAppFieldId.MIDDLE_INITIAL;
-            var suffixField = _coApplicant ? CreditAppFieldId.CO_APP_SUFFIX : CreditAppFieldId.SUFFIX;
+            var firstNameField = _coApplicant ? CreditAppFieldId.CO_FIRST_NAME : CreditAppFieldId.FIRST_NAME;
+            var lastNameField = _coApplicant ? CreditAppFieldId.CO_LAST_NAME : CreditAppFieldId.LAST_NAME;
+            var middleInitField = _coApplicant ? CreditAppFieldId.CO_MIDDLE_INITIAL : CreditAppFieldId.MIDDLE_INITIAL;
+            var suffixField = _coApplicant ? CreditAppFieldId.CO_SUFFIX : CreditAppFieldId.SUFFIX;
             CreditAppFieldId homePhoneField = _coApplicant ?
-                                              CreditAppFieldId.CO_APP_HOME_PHONE :
+                                              CreditAppFieldId.CO_HOME_PHONE :
                                               CreditAppFieldId.HOME_PHONE;
             CreditAppFieldId mobilePhoneField = _coApplicant ?
-                                                CreditAppFieldId.CO_APP_MOBILE_PHONE :
+                                                CreditAppFieldId.CO_MOBILE_PHONE :
                                                 CreditAppFieldId.MOBILE_PHONE;
             CreditAppFieldId businessPhoneField = _coApplicant ?
-                                                  CreditAppFieldId.CO_APP_BUSINESS_PHONE :
+                                                  CreditAppFieldId.CO_BUSINESS_PHONE :
                                                   CreditAppFieldId.BUSINESS_PHONE;
             CreditAppFieldId primaryPhoneField = _coApplicant ?
-                                                 CreditAppFieldId.CO_APP_PRIMARY_PHONE :
+                                                 CreditAppFieldId.CO_PRIMARY_PHONE :
                                                  CreditAppFieldId.PRIMARY_PHONE;
             CreditAppFieldId secondaryPhoneField = _coApplicant ?
-                                                   CreditAppFieldId.CO_APP_SECONDARY_PHONE :
+                                                   CreditAppFieldId.CO_SECONDARY_PHONE :
                                                    CreditAppFieldId.SECONDARY_PHONE;
             CreditAppFieldId secondaryPhoneOwnerField = CreditAppFieldId.SECONDARY_PHONE_OWNER;
             CreditAppFieldId emailField = _coApplicant ?
-                                          CreditAppFieldId.CO_APP_EMAIL :
+                                          CreditAppFieldId.CO_EMAIL :
                                           CreditAppFieldId.EMAIL;
             var firstName = txtFirstName.Text;
             var lastName = txtLastName.Text;
@@ -1383,30 +1383,30 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 
         private void InitializeRequiredFieldsForFocusing()
         {
-            var firstNameField = _coApplicant ? CreditAppFieldId.CO_APP_FIRST_NAME : CreditAppFieldId.FIRST_NAME;
-            var lastNameField = _coApplicant ? CreditAppFieldId.CO_APP_LAST_NAME : CreditAppFieldId.LAST_NAME;
-            var middleInitField = _coApplicant ? CreditAppFieldId.CO_APP_MIDDLE_INITIAL : CreditAppFieldId.MIDDLE_INITIAL;
-            var suffixField = _coApplicant ? CreditAppFieldId.CO_APP_SUFFIX : CreditAppFieldId.SUFFIX;
+            var firstNameField = _coApplicant ? CreditAppFieldId.CO_FIRST_NAME : CreditAppFieldId.FIRST_NAME;
+            var lastNameField = _coApplicant ? CreditAppFieldId.CO_LAST_NAME : CreditAppFieldId.LAST_NAME;
+            var middleInitField = _coApplicant ? CreditAppFieldId.CO_MIDDLE_INITIAL : CreditAppFieldId.MIDDLE_INITIAL;
+            var suffixField = _coApplicant ? CreditAppFieldId.CO_SUFFIX : CreditAppFieldId.SUFFIX;
             var homePhoneField = _coApplicant ?
-                                              CreditAppFieldId.CO_APP_HOME_PHONE :
+                                              CreditAppFieldId.CO_HOME_PHONE :
                                               CreditAppFieldId.HOME_PHONE;
             var mobilePhoneField = _coApplicant ?
-                                                CreditAppFieldId.CO_APP_MOBILE_PHONE :
+                                                CreditAppFieldId.CO_MOBILE_PHONE :
                                                 CreditAppFieldId.MOBILE_PHONE;
             var businessPhoneField = _coApplicant ?
-                                                  CreditAppFieldId.CO_APP_BUSINESS_PHONE :
+                                                  CreditAppFieldId.CO_BUSINESS_PHONE :
                                                   CreditAppFieldId.BUSINESS_PHONE;
             var primaryPhoneField = _coApplicant ?
-                                                 CreditAppFieldId.CO_APP_PRIMARY_PHONE :
+                                                 CreditAppFieldId.CO_PRIMARY_PHONE :
                                                  CreditAppFieldId.PRIMARY_PHONE;
             var secondaryPhoneField = _coApplicant ?
-                                                   CreditAppFieldId.CO_APP_SECONDARY_PHONE :
+                                                   CreditAppFieldId.CO_SECONDARY_PHONE :
                                                    CreditAppFieldId.SECONDARY_PHONE;
             var secondaryPhoneOwnerField = _coApplicant ?
-                                                   CreditAppFieldId.CO_APP_SECONDARY_PHONE_OWNER :
+                                                   CreditAppFieldId.CO_SECONDARY_PHONE_OWNER :
                                                    CreditAppFieldId.SECONDARY_PHONE_OWNER;
             var emailField = _coApplicant ?
-                                          CreditAppFieldId.CO_APP_EMAIL :
+                                          CreditAppFieldId.CO_EMAIL :
                                           CreditAppFieldId.EMAIL;
 
             this.AddRequiredFieldForFocus(firstNameField, txtFirstName);

@@ -1,4 +1,3 @@
-using GALVEFENPayPointEMVP2PE;
 using ValviVel.CreditFacility;
 
 namespace IxtaNia.CreditFacility.CreditAppPanels

@@ -7,8 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using ValviVel.CreditFacility;
 using IxtaNia.CreditFacility;
-using IxtaNia.TRD;
-using IxtaNia.util;
 
 namespace IxtaNia.CreditFacility.CreditAppPanels
 {

@@ -8,7 +8,6 @@ using ValviVel.CreditFacility;
 using System.Threading.Tasks;
 using IxtaNia.QUASADEX;
 using IxtaNia.CreditFacility;
-using ATScommon;
 
 namespace IxtaNia.CreditFacility.CreditAppPanels {
     internal partial class QUASADEXTermsPanel : UserControl, ICreditApplicationPanel {

@@ -70,7 +70,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             this.flowLayoutPanel4 = new System.Windows.Forms.FlowLayoutPanel();
             this.panelDlNumber = new System.Windows.Forms.FlowLayoutPanel();
             this.lblDlNumber = new System.Windows.Forms.Label();
-            this.txtDLNum = new IxtaNia.CreditFacility.CreditAppPanels.SensitiveMaskedTextBox();
+            this.txtDLNum = new IxtaNia.SensitiveMaskedTextBox();
             this.panelDlState = new System.Windows.Forms.FlowLayoutPanel();
             this.lblDlState = new System.Windows.Forms.Label();
             this.cmbDLState = new System.Windows.Forms.ComboBox();
@@ -81,7 +81,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             this.txtRoutingNumber = new System.Windows.Forms.TextBox();
             this.panelAccountNumber = new System.Windows.Forms.FlowLayoutPanel();
             this.lblAccountNumber = new System.Windows.Forms.Label();
-            this.txtAccountNumber = new IxtaNia.CreditFacility.CreditAppPanels.SensitiveTextBox();
+            this.txtAccountNumber = new IxtaNia.SensitiveTextBox();
             this.errors = new System.Windows.Forms.ErrorProvider(this.components);
             this.grpIncome.SuspendLayout();
             this.tableLayoutPanel3.SuspendLayout();

@@ -88,9 +88,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         private bool ValidateResidentInfo(bool setValue)
         {
             bool isValid = true;
-            CreditAppFieldId residenceStatusFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_RESIDENCE_STATUS : CreditAppFieldId.APPLICANT_RESIDENCE_STATUS;
-            CreditAppFieldId housingCostFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_MONTHLY_PAYMENT : CreditAppFieldId.MONTHLY_PAYMENT;
-            CreditAppFieldId yearsAtAddressFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_YEARS_AT_ADDRESS : CreditAppFieldId.YEARS_AT_ADDRESS;
+            CreditAppFieldId residenceStatusFieldId = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATUS : CreditAppFieldId.RESIDENT_STATUS;
+            CreditAppFieldId housingCostFieldId = _coApplicant ? CreditAppFieldId.CO_MONTHLY_PAYMENT : CreditAppFieldId.MONTHLY_PAYMENT;
+            CreditAppFieldId yearsAtAddressFieldId = _coApplicant ? CreditAppFieldId.CO_YEARS_AT_ADDRESS : CreditAppFieldId.YEARS_AT_ADDRESS;
 
             // With no button checked the status stays OTHER; Other is tested first.
             ResidenceStatus residenceStatus = ResidenceStatus.OTHER;
@@ -145,11 +145,11 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         private bool ValidatePrevGroup(bool setValue)
         {
             bool isValid = true;
-            CreditAppFieldId addr1FieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_ADDRESS_1 : CreditAppFieldId.PREVIOUS_ADDRESS_1;
-            CreditAppFieldId addr2FieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_ADDRESS_2 : CreditAppFieldId.PREVIOUS_ADDRESS_2;
-            CreditAppFieldId cityFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_CITY : CreditAppFieldId.PREVIOUS_CITY;
-            CreditAppFieldId stateFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_STATE : CreditAppFieldId.PREVIOUS_STATE;
-            CreditAppFieldId zipFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_ZIP : CreditAppFieldId.PREVIOUS_ZIP;
+            CreditAppFieldId addr1FieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ADDRESS_1 : CreditAppFieldId.PREVIOUS_ADDRESS_1;
+            CreditAppFieldId addr2FieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ADDRESS_2 : CreditAppFieldId.PREVIOUS_ADDRESS_2;
+            CreditAppFieldId cityFieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_CITY : CreditAppFieldId.PREVIOUS_CITY;
+            CreditAppFieldId stateFieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_STATE : CreditAppFieldId.PREVIOUS_STATE;
+            CreditAppFieldId zipFieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ZIP : CreditAppFieldId.PREVIOUS_ZIP;
 
             string address1 = txtPrevAddr1.Text;
             string address2 = txtPrevAddr2.Text;
@@ -222,7 +222,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             if (_creditAppController != null)
             {
                 // Set the applicant's info
-                CreditAppFieldId residenceStatusFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_RESIDENCE_STATUS : CreditAppFieldId.APPLICANT_RESIDENCE_STATUS;
+                CreditAppFieldId residenceStatusFieldId = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATUS : CreditAppFieldId.RESIDENT_STATUS;
                 object residenceStatus = _creditAppController.GetFieldValue(residenceStatusFieldId);
                 if (residenceStatus != null && residenceStatus is ResidenceStatus)
                 {
@@ -285,7 +285,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 // Years are stored at once and the previous address group is rebuilt, because its
                 // labels, and so which fields show, are read from the controller after the change.
                 // This also runs when setup assigns the saved years.
-                _creditAppController.SetField(_coApplicant ? CreditAppFieldId.CO_APPLICANT_YEARS_AT_ADDRESS : CreditAppFieldId.YEARS_AT_ADDRESS, years, true);
+                _creditAppController.SetField(_coApplicant ? CreditAppFieldId.CO_YEARS_AT_ADDRESS : CreditAppFieldId.YEARS_AT_ADDRESS, years, true);
                 SetupPrevAddressGroup();
                 // Rebuilt so the focus targets follow the new set of fields.
                 InitializeRequiredFieldsForFocusing();
@@ -305,9 +305,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             if (_creditAppController != null)
             {
                 // Get all of the possible values
-                CreditAppFieldId statusFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_RESIDENCE_STATUS : CreditAppFieldId.APPLICANT_RESIDENCE_STATUS;
-                CreditAppFieldId costFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_MONTHLY_PAYMENT : CreditAppFieldId.MONTHLY_PAYMENT;
-                CreditAppFieldId yearsFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_YEARS_AT_ADDRESS : CreditAppFieldId.YEARS_AT_ADDRESS;
+                CreditAppFieldId statusFieldId = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATUS : CreditAppFieldId.RESIDENT_STATUS;
+                CreditAppFieldId costFieldId = _coApplicant ? CreditAppFieldId.CO_MONTHLY_PAYMENT : CreditAppFieldId.MONTHLY_PAYMENT;
+                CreditAppFieldId yearsFieldId = _coApplicant ? CreditAppFieldId.CO_YEARS_AT_ADDRESS : CreditAppFieldId.YEARS_AT_ADDRESS;
 
                 object residenceStatus = _creditAppController.GetField(statusFieldId).GetValue();
                 object monthlyHousingCost = _creditAppController.GetField(costFieldId).GetValue();
@@ -428,11 +428,11 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             if (_creditAppController != null)
             {
-                CreditAppFieldId addr1FieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_ADDRESS_1 : CreditAppFieldId.PREVIOUS_ADDRESS_1;
-                CreditAppFieldId addr2FieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_ADDRESS_2 : CreditAppFieldId.PREVIOUS_ADDRESS_2;
-                CreditAppFieldId cityFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_CITY : CreditAppFieldId.PREVIOUS_CITY;
-                CreditAppFieldId stateFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_STATE : CreditAppFieldId.PREVIOUS_STATE;
-                CreditAppFieldId zipFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_ZIP : CreditAppFieldId.PREVIOUS_ZIP;
+                CreditAppFieldId addr1FieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ADDRESS_1 : CreditAppFieldId.PREVIOUS_ADDRESS_1;
+                CreditAppFieldId addr2FieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ADDRESS_2 : CreditAppFieldId.PREVIOUS_ADDRESS_2;
+                CreditAppFieldId cityFieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_CITY : CreditAppFieldId.PREVIOUS_CITY;
+                CreditAppFieldId stateFieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_STATE : CreditAppFieldId.PREVIOUS_STATE;
+                CreditAppFieldId zipFieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ZIP : CreditAppFieldId.PREVIOUS_ZIP;
 
                 object address1 = _creditAppController.GetField(addr1FieldId).GetValue();
                 object address2 = _creditAppController.GetField(addr2FieldId).GetValue();
@@ -527,7 +527,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         private void HandleRentStatusChange()
         {
             ResidenceStatus residenceStatus;
-            CreditAppFieldId residenceStatusFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_RESIDENCE_STATUS : CreditAppFieldId.APPLICANT_RESIDENCE_STATUS;
+            CreditAppFieldId residenceStatusFieldId = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATUS : CreditAppFieldId.RESIDENT_STATUS;
             // Rent and Other are tested, and any other state, including none checked, counts as
             // Own.
             if (radioButtonRent.Checked)
@@ -577,7 +577,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 if ((_creditAppController.IsNextAppPaperless() && supportsDataPrompt)
                     && !_missingDataPrompted)
                 {
-                    CreditAppFieldId residenceStatusFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_RESIDENCE_STATUS : CreditAppFieldId.APPLICANT_RESIDENCE_STATUS;
+                    CreditAppFieldId residenceStatusFieldId = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATUS : CreditAppFieldId.RESIDENT_STATUS;
                     // The status is prompted for whenever the field is required or optional.
                     if (_creditAppController.GetField(residenceStatusFieldId).IsRequired() || _creditAppController.GetField(residenceStatusFieldId).IsOptional())
                     {
@@ -706,14 +706,14 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             Dictionary<CreditAppFieldId, object> panelValues = new Dictionary<CreditAppFieldId, object>();
 
             // Ensure that the residency values are set
-            CreditAppFieldId residenceStatusFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_RESIDENCE_STATUS : CreditAppFieldId.APPLICANT_RESIDENCE_STATUS;
-            CreditAppFieldId monthlyPaymentFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_MONTHLY_PAYMENT : CreditAppFieldId.MONTHLY_PAYMENT;
-            CreditAppFieldId yearsAtAddressFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_YEARS_AT_ADDRESS : CreditAppFieldId.YEARS_AT_ADDRESS;
-            CreditAppFieldId prevAddr1FieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_ADDRESS_1 : CreditAppFieldId.PREVIOUS_ADDRESS_1;
-            CreditAppFieldId prevAddr2FieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_ADDRESS_2 : CreditAppFieldId.PREVIOUS_ADDRESS_2;
-            CreditAppFieldId prevCityFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_CITY : CreditAppFieldId.PREVIOUS_CITY;
-            CreditAppFieldId prevStateFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_STATE : CreditAppFieldId.PREVIOUS_STATE;
-            CreditAppFieldId prevZipFieldId = _coApplicant ? CreditAppFieldId.CO_APPLICANT_PREVIOUS_ZIP : CreditAppFieldId.PREVIOUS_ZIP;
+            CreditAppFieldId residenceStatusFieldId = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATUS : CreditAppFieldId.RESIDENT_STATUS;
+            CreditAppFieldId monthlyPaymentFieldId = _coApplicant ? CreditAppFieldId.CO_MONTHLY_PAYMENT : CreditAppFieldId.MONTHLY_PAYMENT;
+            CreditAppFieldId yearsAtAddressFieldId = _coApplicant ? CreditAppFieldId.CO_YEARS_AT_ADDRESS : CreditAppFieldId.YEARS_AT_ADDRESS;
+            CreditAppFieldId prevAddr1FieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ADDRESS_1 : CreditAppFieldId.PREVIOUS_ADDRESS_1;
+            CreditAppFieldId prevAddr2FieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ADDRESS_2 : CreditAppFieldId.PREVIOUS_ADDRESS_2;
+            CreditAppFieldId prevCityFieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_CITY : CreditAppFieldId.PREVIOUS_CITY;
+            CreditAppFieldId prevStateFieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_STATE : CreditAppFieldId.PREVIOUS_STATE;
+            CreditAppFieldId prevZipFieldId = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ZIP : CreditAppFieldId.PREVIOUS_ZIP;
 
             ResidenceStatus residenceStatus = ResidenceStatus.OTHER;
             string prevAddress1 = txtPrevAddr1.Text;

@@ -990,7 +990,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 CreditAppFieldId firstNameField = _coApplicant ? CreditAppFieldId.CO_FIRST_NAME : CreditAppFieldId.FIRST_NAME;
                 CreditAppFieldId middleInitialField = _coApplicant ? CreditAppFieldId.CO_MIDDLE_INITIAL : CreditAppFieldId.MIDDLE_INITIAL;
                 CreditAppFieldId lastNameField = _coApplicant ? CreditAppFieldId.CO_LAST_NAME : CreditAppFieldId.LAST_NAME;
-                CreditAppFieldId suffixField = _coApplicant ? CreditAppFieldId.CO_NAME_SUFFIX : CreditAppFieldId.NAME_SUFFIX;
+                CreditAppFieldId suffixField = _coApplicant ? CreditAppFieldId.CO_SUFFIX : CreditAppFieldId.SUFFIX;
 
                 var firstNameValue = _creditAppController.GetField(firstNameField).GetValue();
                 var middleInitialValue = _creditAppController.GetField(middleInitialField).GetValue();
@@ -1059,7 +1059,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             {
                 CreditAppFieldId homePhoneField = _coApplicant ? CreditAppFieldId.CO_HOME_PHONE : CreditAppFieldId.HOME_PHONE;
                 CreditAppFieldId mobilePhoneField = _coApplicant ? CreditAppFieldId.CO_MOBILE_PHONE : CreditAppFieldId.MOBILE_PHONE;
-                CreditAppFieldId workPhoneField = _coApplicant ? CreditAppFieldId.CO_WORK_PHONE : CreditAppFieldId.WORK_PHONE;
+                CreditAppFieldId workPhoneField = _coApplicant ? CreditAppFieldId.CO_BUSINESS_PHONE : CreditAppFieldId.BUSINESS_PHONE;
                 CreditAppFieldId primaryPhoneField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_PHONE : CreditAppFieldId.PRIMARY_PHONE;
                 CreditAppFieldId secondaryPhoneField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_PHONE : CreditAppFieldId.SECONDARY_PHONE;
                 CreditAppFieldId secondaryPhoneOwnerField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_PHONE_OWNER : CreditAppFieldId.SECONDARY_PHONE_OWNER;
@@ -1304,7 +1304,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             CreditAppFieldId firstNameField = _coApplicant ? CreditAppFieldId.CO_FIRST_NAME : CreditAppFieldId.FIRST_NAME;
             CreditAppFieldId lastNameField = _coApplicant ? CreditAppFieldId.CO_LAST_NAME : CreditAppFieldId.LAST_NAME;
-            CreditAppFieldId suffixField = _coApplicant ? CreditAppFieldId.CO_NAME_SUFFIX : CreditAppFieldId.NAME_SUFFIX;
+            CreditAppFieldId suffixField = _coApplicant ? CreditAppFieldId.CO_SUFFIX : CreditAppFieldId.SUFFIX;
             CreditAppFieldId middleInitialField = _coApplicant ? CreditAppFieldId.CO_MIDDLE_INITIAL : CreditAppFieldId.MIDDLE_INITIAL;
 
             string firstName = txtFirstName.Text;
@@ -1325,7 +1325,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             CreditAppFieldId homePhoneField = _coApplicant ? CreditAppFieldId.CO_HOME_PHONE : CreditAppFieldId.HOME_PHONE;
             CreditAppFieldId mobilePhoneField = _coApplicant ? CreditAppFieldId.CO_MOBILE_PHONE : CreditAppFieldId.MOBILE_PHONE;
-            CreditAppFieldId workPhoneField = _coApplicant ? CreditAppFieldId.CO_WORK_PHONE : CreditAppFieldId.WORK_PHONE;
+            CreditAppFieldId workPhoneField = _coApplicant ? CreditAppFieldId.CO_BUSINESS_PHONE : CreditAppFieldId.BUSINESS_PHONE;
             CreditAppFieldId primaryPhoneField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_PHONE : CreditAppFieldId.PRIMARY_PHONE;
             CreditAppFieldId secondaryPhoneField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_PHONE : CreditAppFieldId.SECONDARY_PHONE;
             CreditAppFieldId secondaryPhoneOwnerField = CreditAppFieldId.SECONDARY_PHONE_OWNER;
@@ -1423,7 +1423,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             CreditAppFieldId middleInitialField = _coApplicant ? CreditAppFieldId.CO_MIDDLE_INITIAL : CreditAppFieldId.MIDDLE_INITIAL;
             CreditAppFieldId homePhoneField = _coApplicant ? CreditAppFieldId.CO_HOME_PHONE : CreditAppFieldId.HOME_PHONE;
             CreditAppFieldId mobilePhoneField = _coApplicant ? CreditAppFieldId.CO_MOBILE_PHONE : CreditAppFieldId.MOBILE_PHONE;
-            CreditAppFieldId workPhoneField = _coApplicant ? CreditAppFieldId.CO_WORK_PHONE : CreditAppFieldId.WORK_PHONE;
+            CreditAppFieldId workPhoneField = _coApplicant ? CreditAppFieldId.CO_BUSINESS_PHONE : CreditAppFieldId.BUSINESS_PHONE;
             CreditAppFieldId primaryPhoneField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_PHONE : CreditAppFieldId.PRIMARY_PHONE;
             CreditAppFieldId secondaryPhoneField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_PHONE : CreditAppFieldId.SECONDARY_PHONE;
             CreditAppFieldId emailField = _coApplicant ? CreditAppFieldId.CO_EMAIL : CreditAppFieldId.EMAIL;
@@ -2091,10 +2091,10 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_FIRST_NAME : CreditAppFieldId.FIRST_NAME, txtFirstName);
             AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_MIDDLE_INITIAL : CreditAppFieldId.MIDDLE_INITIAL, txtMiddleInitial);
             AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_LAST_NAME : CreditAppFieldId.LAST_NAME, txtLastName);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_NAME_SUFFIX : CreditAppFieldId.NAME_SUFFIX, txtSuffix);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_SUFFIX : CreditAppFieldId.SUFFIX, txtSuffix);
             AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_HOME_PHONE : CreditAppFieldId.HOME_PHONE, txtHomePhone);
             AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_MOBILE_PHONE : CreditAppFieldId.MOBILE_PHONE, txtMobilePhone);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_WORK_PHONE : CreditAppFieldId.WORK_PHONE, txtBusinessPhone);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_BUSINESS_PHONE : CreditAppFieldId.BUSINESS_PHONE, txtBusinessPhone);
             AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_PHONE : CreditAppFieldId.PRIMARY_PHONE, txtPrimaryPhone);
             AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_SECONDARY_PHONE : CreditAppFieldId.SECONDARY_PHONE, txtSecondaryPhone);
             AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_SECONDARY_PHONE_OWNER : CreditAppFieldId.SECONDARY_PHONE_OWNER, listAltPhoneOwner);

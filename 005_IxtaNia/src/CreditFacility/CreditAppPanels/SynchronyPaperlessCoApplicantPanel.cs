@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using GALVEFENDeviceControlLib.CardReader;
 using ValviVel.CreditFacility;
 
 namespace IxtaNia.CreditFacility.CreditAppPanels

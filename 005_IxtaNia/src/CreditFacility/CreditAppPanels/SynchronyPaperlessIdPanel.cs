@@ -1,5 +1,4 @@
 using ValviVel.CreditFacility;
-using IxtaNia.DeviceMgr;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -127,12 +126,12 @@ namespace IxtaNia.CreditFacility.CreditAppPanels {
         /// </summary>
         private void InitializePrimaryId() {
             if (_creditAppController != null) {
-                CreditAppFieldId dobId = _coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.PRIM_DOB;
-                CreditAppFieldId ssnId = _coApplicant ? CreditAppFieldId.CO_SSN : CreditAppFieldId.PRIM_SSN;
-                CreditAppFieldId idTypeId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_TYPE : CreditAppFieldId.PRIM_PRIMARY_ID_TYPE;
-                CreditAppFieldId idNumberId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_NUMBER : CreditAppFieldId.PRIM_PRIMARY_ID_NUMBER;
-                CreditAppFieldId idStateId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_STATE : CreditAppFieldId.PRIM_PRIMARY_ID_STATE;
-                CreditAppFieldId idDateId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_EXP : CreditAppFieldId.PRIM_PRIMARY_ID_EXP;
+                CreditAppFieldId dobId = _coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.DOB;
+                CreditAppFieldId ssnId = _coApplicant ? CreditAppFieldId.CO_SSN : CreditAppFieldId.SSN;
+                CreditAppFieldId idTypeId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_TYPE : CreditAppFieldId.PRIMARY_ID_TYPE;
+                CreditAppFieldId idNumberId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_NUMBER : CreditAppFieldId.PRIMARY_ID_NUMBER;
+                CreditAppFieldId idStateId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_STATE : CreditAppFieldId.PRIMARY_ID_STATE;
+                CreditAppFieldId idDateId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_EXP : CreditAppFieldId.PRIMARY_ID_EXP;
 
                 //get previous values
                 object dobPrevValue = _creditAppController.GetField(dobId).GetValue();
@@ -209,9 +208,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels {
 
         private void InitializeSecondaryId() {
             if (_creditAppController != null) {
-                CreditAppFieldId issuerId = _coApplicant ? CreditAppFieldId.CO_ISSUER : CreditAppFieldId.PRIM_ISSUER;
-                CreditAppFieldId idAltTypeId = _coApplicant ? CreditAppFieldId.CO_SECONDARY_ID : CreditAppFieldId.PRIM_SECONDARY_ID;
-                CreditAppFieldId idAltExpId = _coApplicant ? CreditAppFieldId.CO_SECONDARY_EXP : CreditAppFieldId.PRIM_SECONDARY_EXP;
+                CreditAppFieldId issuerId = _coApplicant ? CreditAppFieldId.CO_ISSUER : CreditAppFieldId.ISSUER;
+                CreditAppFieldId idAltTypeId = _coApplicant ? CreditAppFieldId.CO_SECONDARY_ID : CreditAppFieldId.SECONDARY_ID;
+                CreditAppFieldId idAltExpId = _coApplicant ? CreditAppFieldId.CO_SECONDARY_EXP : CreditAppFieldId.SECONDARY_EXP;
 
                 //get previous values
                 object issuerPrevValue = _creditAppController.GetField(issuerId).GetValue();
@@ -412,12 +411,12 @@ namespace IxtaNia.CreditFacility.CreditAppPanels {
         }
 
         void SetValuesInPrimaryGroup() {
-            CreditAppFieldId dobId = _coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.PRIM_DOB;
-            CreditAppFieldId ssnId = _coApplicant ? CreditAppFieldId.CO_SSN : CreditAppFieldId.PRIM_SSN;
-            CreditAppFieldId idTypeId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_TYPE : CreditAppFieldId.PRIM_PRIMARY_ID_TYPE;
-            CreditAppFieldId idNumberId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_NUMBER : CreditAppFieldId.PRIM_PRIMARY_ID_NUMBER;
-            CreditAppFieldId idStateId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_STATE : CreditAppFieldId.PRIM_PRIMARY_ID_STATE;
-            CreditAppFieldId idDateId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_EXP : CreditAppFieldId.PRIM_PRIMARY_ID_EXP;
+            CreditAppFieldId dobId = _coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.DOB;
+            CreditAppFieldId ssnId = _coApplicant ? CreditAppFieldId.CO_SSN : CreditAppFieldId.SSN;
+            CreditAppFieldId idTypeId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_TYPE : CreditAppFieldId.PRIMARY_ID_TYPE;
+            CreditAppFieldId idNumberId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_NUMBER : CreditAppFieldId.PRIMARY_ID_NUMBER;
+            CreditAppFieldId idStateId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_STATE : CreditAppFieldId.PRIMARY_ID_STATE;
+            CreditAppFieldId idDateId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_EXP : CreditAppFieldId.PRIMARY_ID_EXP;
 
             // DOB and SSN are trimmed. The other values are stored exactly as displayed.
             string dob = txtDOB.Text.Trim();
@@ -447,9 +446,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels {
         }
 
         void SetValuesInSecondaryGroup() {
-            CreditAppFieldId issuerId = _coApplicant ? CreditAppFieldId.CO_ISSUER : CreditAppFieldId.PRIM_ISSUER;
-            CreditAppFieldId idAltTypeId = _coApplicant ? CreditAppFieldId.CO_SECONDARY_ID : CreditAppFieldId.PRIM_SECONDARY_ID;
-            CreditAppFieldId idAltExpId = _coApplicant ? CreditAppFieldId.CO_SECONDARY_EXP : CreditAppFieldId.PRIM_SECONDARY_EXP;
+            CreditAppFieldId issuerId = _coApplicant ? CreditAppFieldId.CO_ISSUER : CreditAppFieldId.ISSUER;
+            CreditAppFieldId idAltTypeId = _coApplicant ? CreditAppFieldId.CO_SECONDARY_ID : CreditAppFieldId.SECONDARY_ID;
+            CreditAppFieldId idAltExpId = _coApplicant ? CreditAppFieldId.CO_SECONDARY_EXP : CreditAppFieldId.SECONDARY_EXP;
 
             // SelectedItem is null when nothing is chosen, so the stored secondary ID type can be
             // null.
@@ -612,15 +611,15 @@ namespace IxtaNia.CreditFacility.CreditAppPanels {
         public Dictionary<CreditAppFieldId, object> GetPanelValues() {
             var fieldsToValues = new Dictionary<CreditAppFieldId, object>();
 
-            CreditAppFieldId dobId = _coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.PRIM_DOB;
-            CreditAppFieldId ssnId = _coApplicant ? CreditAppFieldId.CO_SSN : CreditAppFieldId.PRIM_SSN;
-            CreditAppFieldId idTypeId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_TYPE : CreditAppFieldId.PRIM_PRIMARY_ID_TYPE;
-            CreditAppFieldId idNumberId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_NUMBER : CreditAppFieldId.PRIM_PRIMARY_ID_NUMBER;
-            CreditAppFieldId idStateId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_STATE : CreditAppFieldId.PRIM_PRIMARY_ID_STATE;
-            CreditAppFieldId idDateId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_EXP : CreditAppFieldId.PRIM_PRIMARY_ID_EXP;
-            CreditAppFieldId issuerId = _coApplicant ? CreditAppFieldId.CO_ISSUER : CreditAppFieldId.PRIM_ISSUER;
-            CreditAppFieldId idAltTypeId = _coApplicant ? CreditAppFieldId.CO_SECONDARY_ID : CreditAppFieldId.PRIM_SECONDARY_ID;
-            CreditAppFieldId idAltExpId = _coApplicant ? CreditAppFieldId.CO_SECONDARY_EXP : CreditAppFieldId.PRIM_SECONDARY_EXP;
+            CreditAppFieldId dobId = _coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.DOB;
+            CreditAppFieldId ssnId = _coApplicant ? CreditAppFieldId.CO_SSN : CreditAppFieldId.SSN;
+            CreditAppFieldId idTypeId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_TYPE : CreditAppFieldId.PRIMARY_ID_TYPE;
+            CreditAppFieldId idNumberId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_NUMBER : CreditAppFieldId.PRIMARY_ID_NUMBER;
+            CreditAppFieldId idStateId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_STATE : CreditAppFieldId.PRIMARY_ID_STATE;
+            CreditAppFieldId idDateId = _coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_EXP : CreditAppFieldId.PRIMARY_ID_EXP;
+            CreditAppFieldId issuerId = _coApplicant ? CreditAppFieldId.CO_ISSUER : CreditAppFieldId.ISSUER;
+            CreditAppFieldId idAltTypeId = _coApplicant ? CreditAppFieldId.CO_SECONDARY_ID : CreditAppFieldId.SECONDARY_ID;
+            CreditAppFieldId idAltExpId = _coApplicant ? CreditAppFieldId.CO_SECONDARY_EXP : CreditAppFieldId.SECONDARY_EXP;
 
             string dob = txtDOB.Text.Trim();
             string ssn = txtSSN.Text.Trim();
@@ -665,16 +664,16 @@ namespace IxtaNia.CreditFacility.CreditAppPanels {
         /// Visibility is not checked here. FocusNextRequiredControl checks it each time.
         /// </summary>
         private void InitializeRequiredFieldsForFocusing() {
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.PRIM_DOB, txtDOB);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_SSN : CreditAppFieldId.PRIM_SSN, txtSSN);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_TYPE : CreditAppFieldId.PRIM_PRIMARY_ID_TYPE, cmbIdType);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_NUMBER : CreditAppFieldId.PRIM_PRIMARY_ID_NUMBER, txtDLNum);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_STATE : CreditAppFieldId.PRIM_PRIMARY_ID_STATE, cmbDLState);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_EXP : CreditAppFieldId.PRIM_PRIMARY_ID_EXP, txtDLExp);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_DOB : CreditAppFieldId.DOB, txtDOB);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_SSN : CreditAppFieldId.SSN, txtSSN);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_TYPE : CreditAppFieldId.PRIMARY_ID_TYPE, cmbIdType);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_NUMBER : CreditAppFieldId.PRIMARY_ID_NUMBER, txtDLNum);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_STATE : CreditAppFieldId.PRIMARY_ID_STATE, cmbDLState);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_PRIMARY_ID_EXP : CreditAppFieldId.PRIMARY_ID_EXP, txtDLExp);
 
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_SECONDARY_ID : CreditAppFieldId.PRIM_SECONDARY_ID, cmbSecondaryIdType);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_ISSUER : CreditAppFieldId.PRIM_ISSUER, txtSecondaryIdIssuer);
-            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_SECONDARY_EXP : CreditAppFieldId.PRIM_SECONDARY_EXP, txtSecondaryExp);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_SECONDARY_ID : CreditAppFieldId.SECONDARY_ID, cmbSecondaryIdType);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_ISSUER : CreditAppFieldId.ISSUER, txtSecondaryIdIssuer);
+            AddRequiredFieldForFocus(_coApplicant ? CreditAppFieldId.CO_SECONDARY_EXP : CreditAppFieldId.SECONDARY_EXP, txtSecondaryExp);
         }
 
         /// <summary>

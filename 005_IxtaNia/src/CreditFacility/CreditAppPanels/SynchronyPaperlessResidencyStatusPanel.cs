@@ -175,9 +175,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         private bool ValidateResidentInfo(bool setValue)
         {
             bool valid = true;
-            CreditAppFieldId residentStatusID = _coApplicant ? CreditAppFieldId.RESIDENCE_STATUS_CO : CreditAppFieldId.RESIDENCE_STATUS_PRI;
-            CreditAppFieldId monthlyPaymentID = _coApplicant ? CreditAppFieldId.MONTHLY_PAYMENT_CO : CreditAppFieldId.MONTHLY_PAYMENT_PRI; 
-            CreditAppFieldId yearsAtResidenceID = _coApplicant ? CreditAppFieldId.YEARS_AT_ADDRESS_CO : CreditAppFieldId.YEARS_AT_ADDRESS_PRI;
+            CreditAppFieldId residentStatusID = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATUS : CreditAppFieldId.RESIDENT_STATUS;
+            CreditAppFieldId monthlyPaymentID = _coApplicant ? CreditAppFieldId.CO_MONTHLY_PAYMENT : CreditAppFieldId.MONTHLY_PAYMENT; 
+            CreditAppFieldId yearsAtResidenceID = _coApplicant ? CreditAppFieldId.CO_YEARS_AT_ADDRESS : CreditAppFieldId.YEARS_AT_ADDRESS;
             
             ResidenceStatus? resStatus = null;
             // -1 stands for an empty or unparsable entry, and the field's SetValue decides whether
@@ -257,11 +257,11 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             bool valid = true;
 
-            CreditAppFieldId prevAdd1ID = _coApplicant ? CreditAppFieldId.PREVIOUS_ADDRESS_1_CO : CreditAppFieldId.PREVIOUS_ADDRESS_1_PRI;
-            CreditAppFieldId prevAdd2ID = _coApplicant ? CreditAppFieldId.PREVIOUS_ADDRESS_2_CO : CreditAppFieldId.PREVIOUS_ADDRESS_2_PRI;
-            CreditAppFieldId prevCityID = _coApplicant ? CreditAppFieldId.PREVIOUS_CITY_CO : CreditAppFieldId.PREVIOUS_CITY_PRI;
-            CreditAppFieldId prevStateID = _coApplicant ? CreditAppFieldId.PREVIOUS_STATE_CO : CreditAppFieldId.PREVIOUS_STATE_PRI;
-            CreditAppFieldId prevZipID = _coApplicant ? CreditAppFieldId.PREVIOUS_ZIP_CO : CreditAppFieldId.PREVIOUS_ZIP_PRI;
+            CreditAppFieldId prevAdd1ID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ADDRESS_1 : CreditAppFieldId.PREVIOUS_ADDRESS_1;
+            CreditAppFieldId prevAdd2ID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ADDRESS_2 : CreditAppFieldId.PREVIOUS_ADDRESS_2;
+            CreditAppFieldId prevCityID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_CITY : CreditAppFieldId.PREVIOUS_CITY;
+            CreditAppFieldId prevStateID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_STATE : CreditAppFieldId.PREVIOUS_STATE;
+            CreditAppFieldId prevZipID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ZIP : CreditAppFieldId.PREVIOUS_ZIP;
 
             String prevAdd1 = txtPrevAddr1.Text;
             String prevAdd2 = txtPrevAddr2.Text;
@@ -362,7 +362,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             if (_creditAppController != null)
             {
-                CreditAppFieldId residentStatusID = _coApplicant ? CreditAppFieldId.RESIDENCE_STATUS_CO : CreditAppFieldId.RESIDENCE_STATUS_PRI;
+                CreditAppFieldId residentStatusID = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATUS : CreditAppFieldId.RESIDENT_STATUS;
 
                 object residentStatus = _creditAppController.GetFieldValue(residentStatusID);
                 if (residentStatus != null && residentStatus is ResidenceStatus)
@@ -449,9 +449,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             if (_creditAppController != null)
             {
-                CreditAppFieldId residentStatusID = _coApplicant ? CreditAppFieldId.RESIDENCE_STATUS_CO : CreditAppFieldId.RESIDENCE_STATUS_PRI;
-                CreditAppFieldId monthlyPaymentID = _coApplicant ? CreditAppFieldId.MONTHLY_PAYMENT_CO : CreditAppFieldId.MONTHLY_PAYMENT_PRI;
-                CreditAppFieldId yearsAtResidenceID = _coApplicant ? CreditAppFieldId.YEARS_AT_ADDRESS_CO : CreditAppFieldId.YEARS_AT_ADDRESS_PRI;
+                CreditAppFieldId residentStatusID = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATUS : CreditAppFieldId.RESIDENT_STATUS;
+                CreditAppFieldId monthlyPaymentID = _coApplicant ? CreditAppFieldId.CO_MONTHLY_PAYMENT : CreditAppFieldId.MONTHLY_PAYMENT;
+                CreditAppFieldId yearsAtResidenceID = _coApplicant ? CreditAppFieldId.CO_YEARS_AT_ADDRESS : CreditAppFieldId.YEARS_AT_ADDRESS;
 
                 object residentStatus = _creditAppController.GetField(residentStatusID).GetValue();
                 object monthlyPayment = _creditAppController.GetField(monthlyPaymentID).GetValue();
@@ -561,11 +561,11 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             if (_creditAppController != null)
             {
-                CreditAppFieldId prevAdd1ID = _coApplicant ? CreditAppFieldId.PREVIOUS_ADDRESS_1_CO : CreditAppFieldId.PREVIOUS_ADDRESS_1_PRI;
-                CreditAppFieldId prevAdd2ID = _coApplicant ? CreditAppFieldId.PREVIOUS_ADDRESS_2_CO : CreditAppFieldId.PREVIOUS_ADDRESS_2_PRI;
-                CreditAppFieldId prevCityID = _coApplicant ? CreditAppFieldId.PREVIOUS_CITY_CO : CreditAppFieldId.PREVIOUS_CITY_PRI;
-                CreditAppFieldId prevStateID = _coApplicant ? CreditAppFieldId.PREVIOUS_STATE_CO : CreditAppFieldId.PREVIOUS_STATE_PRI;
-                CreditAppFieldId prevZipID = _coApplicant ? CreditAppFieldId.PREVIOUS_ZIP_CO : CreditAppFieldId.PREVIOUS_ZIP_PRI;
+                CreditAppFieldId prevAdd1ID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ADDRESS_1 : CreditAppFieldId.PREVIOUS_ADDRESS_1;
+                CreditAppFieldId prevAdd2ID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ADDRESS_2 : CreditAppFieldId.PREVIOUS_ADDRESS_2;
+                CreditAppFieldId prevCityID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_CITY : CreditAppFieldId.PREVIOUS_CITY;
+                CreditAppFieldId prevStateID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_STATE : CreditAppFieldId.PREVIOUS_STATE;
+                CreditAppFieldId prevZipID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ZIP : CreditAppFieldId.PREVIOUS_ZIP;
 
                 object previousAdd1 = _creditAppController.GetField(prevAdd1ID).GetValue();
                 object previousAdd2 = _creditAppController.GetField(prevAdd2ID).GetValue();
@@ -661,7 +661,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         private void HandleRentStatusChange()
         {
             ResidenceStatus resStatus;
-            CreditAppFieldId residentStatusID = _coApplicant ? CreditAppFieldId.RESIDENCE_STATUS_CO : CreditAppFieldId.RESIDENCE_STATUS_PRI;
+            CreditAppFieldId residentStatusID = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATUS : CreditAppFieldId.RESIDENT_STATUS;
 
             if (this.radioButtonRent.Checked)
             {
@@ -731,14 +731,14 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             Dictionary<CreditAppFieldId, object> dict = new Dictionary<CreditAppFieldId, object>();
 
-            CreditAppFieldId residentStatusID = _coApplicant ? CreditAppFieldId.RESIDENCE_STATUS_CO : CreditAppFieldId.RESIDENCE_STATUS_PRI;
-            CreditAppFieldId monthlyPaymentID = _coApplicant ? CreditAppFieldId.MONTHLY_PAYMENT_CO : CreditAppFieldId.MONTHLY_PAYMENT_PRI;
-            CreditAppFieldId yearsResidenceID = _coApplicant ? CreditAppFieldId.YEARS_AT_ADDRESS_CO : CreditAppFieldId.YEARS_AT_ADDRESS_PRI;
-            CreditAppFieldId prevAdd1ID = _coApplicant ? CreditAppFieldId.PREVIOUS_ADDRESS_1_CO : CreditAppFieldId.PREVIOUS_ADDRESS_1_PRI;
-            CreditAppFieldId prevAdd2ID = _coApplicant ? CreditAppFieldId.PREVIOUS_ADDRESS_2_CO : CreditAppFieldId.PREVIOUS_ADDRESS_2_PRI;
-            CreditAppFieldId prevCityID = _coApplicant ? CreditAppFieldId.PREVIOUS_CITY_CO : CreditAppFieldId.PREVIOUS_CITY_PRI;
-            CreditAppFieldId prevStateID = _coApplicant ? CreditAppFieldId.PREVIOUS_STATE_CO : CreditAppFieldId.PREVIOUS_STATE_PRI;
-            CreditAppFieldId prevZipID = _coApplicant ? CreditAppFieldId.PREVIOUS_ZIP_CO : CreditAppFieldId.PREVIOUS_ZIP_PRI;
+            CreditAppFieldId residentStatusID = _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATUS : CreditAppFieldId.RESIDENT_STATUS;
+            CreditAppFieldId monthlyPaymentID = _coApplicant ? CreditAppFieldId.CO_MONTHLY_PAYMENT : CreditAppFieldId.MONTHLY_PAYMENT;
+            CreditAppFieldId yearsResidenceID = _coApplicant ? CreditAppFieldId.CO_YEARS_AT_ADDRESS : CreditAppFieldId.YEARS_AT_ADDRESS;
+            CreditAppFieldId prevAdd1ID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ADDRESS_1 : CreditAppFieldId.PREVIOUS_ADDRESS_1;
+            CreditAppFieldId prevAdd2ID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ADDRESS_2 : CreditAppFieldId.PREVIOUS_ADDRESS_2;
+            CreditAppFieldId prevCityID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_CITY : CreditAppFieldId.PREVIOUS_CITY;
+            CreditAppFieldId prevStateID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_STATE : CreditAppFieldId.PREVIOUS_STATE;
+            CreditAppFieldId prevZipID = _coApplicant ? CreditAppFieldId.CO_PREVIOUS_ZIP : CreditAppFieldId.PREVIOUS_ZIP;
 
             // With no radio checked, the status reported here is OTHER, while ValidateResidentInfo
             // passes null in that case.

@@ -222,7 +222,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             {
                 if (_cardReaderMgr.SupportsMultiOptionPrompt && _cardReaderMgr.SupportsCreditAppPrompts)
                 {
-                    bool isSynchronyPaperless = _cardReaderMgr.IsSynchronyPaperless();
+                    _cardReaderMgr.IsSynchronyPaperless();
                     int promptId;
                     string errorMessage;
 

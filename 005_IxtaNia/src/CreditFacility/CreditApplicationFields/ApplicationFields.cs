@@ -4,7 +4,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 {
     class LastNameCreditAppField : CreditAppField
     {
-        public LastNameCreditAppField(bool promptable) : base(CreditAppFieldId.LAST_NAME, promptable) { }
+        public LastNameCreditAppField(bool promptable = false) : base(CreditAppFieldId.LAST_NAME, promptable) { }
         /// <summary>
         /// The required flag decides both whether an empty string is rejected and whether a
         /// non-string reports an error. A non-string on an optional field returns null and leaves
@@ -46,7 +46,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     class MiddleInitialCreditAppField : CreditAppField
     {
-        public MiddleInitialCreditAppField(bool promptable) : base(CreditAppFieldId.MIDDLE_INITIAL, promptable) { }
+        public MiddleInitialCreditAppField(bool promptable = false) : base(CreditAppFieldId.MIDDLE_INITIAL, promptable) { }
         /// <summary>
         /// The rules match LastNameCreditAppField. Length is not checked, so a multi-character
         /// string is stored as given.
@@ -280,7 +280,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     class PrimaryPhoneCreditAppField : CreditAppField
     {
-        public PrimaryPhoneCreditAppField(bool promptable) : base(CreditAppFieldId.PRIMARY_PHONE, promptable) { }
+        public PrimaryPhoneCreditAppField(bool promptable = false) : base(CreditAppFieldId.PRIMARY_PHONE, promptable) { }
 
         /// <summary>
         /// Validation.ValidatePhone runs only on non-empty strings. Its out value is not used, and
@@ -333,7 +333,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     class ResidenceStatusCreditAppField : CreditAppField
     {
-        public ResidenceStatusCreditAppField(bool promptable) : base(CreditAppFieldId.RESIDENT_STATUS, promptable) { }
+        public ResidenceStatusCreditAppField(bool promptable = false) : base(CreditAppFieldId.RESIDENT_STATUS, promptable) { }
 
         /// <summary>
         /// Any ResidenceStatus value is accepted without a range check, including values cast from
@@ -366,7 +366,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     class SecondaryIdCreditAppField : CreditAppField
     {
-        public SecondaryIdCreditAppField(bool promptable) : base(CreditAppFieldId.SECONDARY_ID, promptable) { }
+        public SecondaryIdCreditAppField(bool promptable = false) : base(CreditAppFieldId.SECONDARY_ID, promptable) { }
 
         /// <summary>
         /// Unlike the name fields, an empty string on an optional field is neither stored nor
@@ -405,7 +405,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     class SecondaryIssuerCreditAppField : CreditAppField
     {
-        public SecondaryIssuerCreditAppField(bool promptable) : base(CreditAppFieldId.ISSUER, promptable) { }
+        public SecondaryIssuerCreditAppField(bool promptable = false) : base(CreditAppFieldId.ISSUER, promptable) { }
 
         /// <summary>
         /// An empty string on an optional field leaves the earlier issuer unchanged, the same as
@@ -445,7 +445,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     class SecondaryPhoneCreditAppField : CreditAppField
     {
-        public SecondaryPhoneCreditAppField(bool promptable) : base(CreditAppFieldId.SECONDARY_PHONE, promptable) { }
+        public SecondaryPhoneCreditAppField(bool promptable = false) : base(CreditAppFieldId.SECONDARY_PHONE, promptable) { }
 
         /// <summary>
         /// The rules match PrimaryPhoneCreditAppField: empty input on an optional field clears the
@@ -616,7 +616,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     class StateCreditAppField : CreditAppField
     {
-        public StateCreditAppField(CreditAppFieldId id, bool promptable) : base(id, promptable) { }
+        public StateCreditAppField(CreditAppFieldId id, bool promptable = false) : base(id, promptable) { }
         /// <summary>
         /// A two-letter input is converted through USStates.StateName before any other check. The
         /// converted string, not the input, is what gets checked against StateNames and stored.
@@ -679,7 +679,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     class SuffixCreditAppName : CreditAppField
     {
-        public SuffixCreditAppName(bool promptable) : base(CreditAppFieldId.SUFFIX, promptable) { }
+        public SuffixCreditAppName(bool promptable = false) : base(CreditAppFieldId.SUFFIX, promptable) { }
         public override object Clone()
         {
             SuffixCreditAppName result = new SuffixCreditAppName(Promptable);
@@ -788,7 +788,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     class ZipCreditAppField : CreditAppField
     {
-        public ZipCreditAppField(CreditAppFieldId id, bool promptable) : base(id, promptable) { }
+        public ZipCreditAppField(CreditAppFieldId id, bool promptable = false) : base(id, promptable) { }
 
         /// <summary>
         /// Blank input is handled before truncation and validation, so an empty string never

@@ -9,7 +9,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 		/// Constructor for the class setting boolean promptable
 		/// </summary>
 		/// <param name="promptable">true if can be prompted</param>
-		public CCCVVCreditAppField(bool promptable) : base(CreditAppFieldId.CREDIT_CARD_CVV, promptable)
+		public CCCVVCreditAppField(bool promptable = false) : base(CreditAppFieldId.CREDIT_CARD_CVV, promptable)
 		{
 		}
 

@@ -9,7 +9,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 		/// Constructor for the class setting boolean promptable
 		/// </summary>
 		/// <param name="promptable">true if can be prompted</param>
-		public CCExpMonthCreditAppField(bool promptable) : base(CreditAppFieldId.CREDIT_CARD_EXP_MONTH, promptable)
+		public CCExpMonthCreditAppField(bool promptable = false) : base(CreditAppFieldId.CREDIT_CARD_EXP_MONTH, promptable)
 		{
 		}
 

@@ -19,7 +19,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
         /// The promptable argument is ignored: the base is always given false, so a clone made from
         /// Promptable also gets false.
         /// </summary>
-        public DateCreditAppField(CreditAppFieldId id, bool promptable) : base(id, false) { }
+        public DateCreditAppField(CreditAppFieldId id, bool promptable = false) : base(id, false) { }
 
         public override string SetValue(object value)
         {
@@ -105,7 +105,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class EmployerPhoneExtensionCreditAppField : CreditAppField
     {
-        public EmployerPhoneExtensionCreditAppField(bool promptable) : base(CreditAppFieldId.EMPLOYER_PHONE_EXT, promptable) { }
+        public EmployerPhoneExtensionCreditAppField(bool promptable = false) : base(CreditAppFieldId.EMPLOYER_PHONE_EXT, promptable) { }
 
         /// <summary>
         /// String-only setter: an empty string is rejected only when required and is otherwise
@@ -246,7 +246,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
         /// Uses the FIRST_NAME id rather than its own id, so lookups by id cannot tell this field
         /// apart from FirstNameCreditAppField.
         /// </summary>
-        public SpouseNameCreditAppField(bool promptable) : base(CreditAppFieldId.FIRST_NAME, promptable) { }
+        public SpouseNameCreditAppField(bool promptable = false) : base(CreditAppFieldId.FIRST_NAME, promptable) { }
 
         public override string SetValue(object value)
         {
@@ -286,7 +286,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class IncomeSourceCreditAppField : CreditAppField
     {
-        public IncomeSourceCreditAppField(CreditAppFieldId id, bool promptable) : base(id, promptable) { }
+        public IncomeSourceCreditAppField(CreditAppFieldId id, bool promptable = false) : base(id, promptable) { }
 
         /// <summary>
         /// The income source must match an entry in the Ralnetra or the Fenveto income source list; a
@@ -339,7 +339,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class PayPeriodCreditAppField : CreditAppField
     {
-        public PayPeriodCreditAppField(CreditAppFieldId id, bool promptable) : base(id, promptable) { }
+        public PayPeriodCreditAppField(CreditAppFieldId id, bool promptable = false) : base(id, promptable) { }
 
         /// <summary>
         /// The pay frequency is accepted if it is a key of the GardaTro frequency map or appears in
@@ -494,7 +494,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class AccountTypeCreditAppField : CreditAppField
     {
-        public AccountTypeCreditAppField(bool promptable) : base(CreditAppFieldId.ACCOUNT_TYPE, promptable) { }
+        public AccountTypeCreditAppField(bool promptable = false) : base(CreditAppFieldId.ACCOUNT_TYPE, promptable) { }
 
         /// <summary>
         /// Accepts only a boxed AccountType value; strings or numeric codes are not converted.
@@ -588,7 +588,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
     /// </summary>
     internal class SecondaryPhoneOwnerCreditAppField : CreditAppField
     {
-        public SecondaryPhoneOwnerCreditAppField(bool sensitive) : base(CreditAppFieldId.SECONDARY_PHONE_OWNER, sensitive) { }
+        public SecondaryPhoneOwnerCreditAppField(bool sensitive = false) : base(CreditAppFieldId.SECONDARY_PHONE_OWNER, sensitive) { }
 
         public override object Clone()
         {
@@ -667,7 +667,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class Address1CreditAppField : CreditAppField
     {
-        public Address1CreditAppField(CreditAppFieldId id, bool promptable) : base(id, promptable) { }
+        public Address1CreditAppField(CreditAppFieldId id, bool promptable = false) : base(id, promptable) { }
 
         /// <summary>
         /// Address line 1 must pass the generic address check and then the primary address check
@@ -729,7 +729,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class Address2CreditAppField : CreditAppField
     {
-        public Address2CreditAppField(CreditAppFieldId id, bool promptable) : base(id, promptable) { }
+        public Address2CreditAppField(CreditAppFieldId id, bool promptable = false) : base(id, promptable) { }
 
         /// <summary>
         /// Apartment or suite text is stored without format checks.
@@ -1135,7 +1135,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class CityCreditAppField : CreditAppField
     {
-        public CityCreditAppField(CreditAppFieldId id, bool promptable) : base(id, promptable) { }
+        public CityCreditAppField(CreditAppFieldId id, bool promptable = false) : base(id, promptable) { }
 
         /// <summary>
         /// City for whatever id is passed in; non-empty text must pass Validation.ValidateCity.
@@ -1317,7 +1317,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class DLNumberCreditAppField : CreditAppField
     {
-        public DLNumberCreditAppField(bool promptable) : base(CreditAppFieldId.PRIMARY_ID_NUMBER, promptable) { }
+        public DLNumberCreditAppField(bool promptable = false) : base(CreditAppFieldId.PRIMARY_ID_NUMBER, promptable) { }
 
         /// <summary>
         /// ID number stored as entered; no format or length check is applied.
@@ -1365,7 +1365,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class EmailCreditAppField : CreditAppField
     {
-        public EmailCreditAppField(bool promptable) : base(CreditAppFieldId.EMAIL, promptable) { }
+        public EmailCreditAppField(bool promptable = false) : base(CreditAppFieldId.EMAIL, promptable) { }
 
         /// <summary>
         /// Non-empty text must pass Validation.ValidateEmail; the text is stored as entered.
@@ -1417,7 +1417,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class EmployerCreditAppField : CreditAppField
     {
-        public EmployerCreditAppField(bool promptable) : base(CreditAppFieldId.EMPLOYER_NAME, promptable) { }
+        public EmployerCreditAppField(bool promptable = false) : base(CreditAppFieldId.EMPLOYER_NAME, promptable) { }
 
         /// <summary>
         /// Free-text employer name; only emptiness is checked, and only when required.
@@ -1460,7 +1460,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class EmployerPhoneCreditAppField : CreditAppField
     {
-        public EmployerPhoneCreditAppField(bool promptable) : base(CreditAppFieldId.EMPLOYER_PHONE, promptable) { }
+        public EmployerPhoneCreditAppField(bool promptable = false) : base(CreditAppFieldId.EMPLOYER_PHONE, promptable) { }
 
         /// <summary>
         /// Employer phone that must pass ValidatePhone when not empty.
@@ -1515,7 +1515,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
     {
         private const int MIN_AMOUNT = 0;
 
-        public EstimatedRepairAmount(bool promptable) : base(CreditAppFieldId.ESTIMATED_PURCHASE, promptable) { }
+        public EstimatedRepairAmount(bool promptable = false) : base(CreditAppFieldId.ESTIMATED_PURCHASE, promptable) { }
 
         /// <summary>
         /// Repair estimate under the ESTIMATED_PURCHASE id; when required it must be a positive
@@ -1556,7 +1556,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class ExpirationCreditAppField : CreditAppField
     {
-        public ExpirationCreditAppField(CreditAppFieldId id, bool promptable) : base(id, promptable) { }
+        public ExpirationCreditAppField(CreditAppFieldId id, bool promptable = false) : base(id, promptable) { }
 
         /// <summary>
         /// Expiration date kept as trimmed text; it only has to parse as a date in one of two ways.
@@ -1626,7 +1626,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class FirstNameCreditAppField : CreditAppField
     {
-        public FirstNameCreditAppField(bool promptable) : base(CreditAppFieldId.FIRST_NAME, promptable) { }
+        public FirstNameCreditAppField(bool promptable = false) : base(CreditAppFieldId.FIRST_NAME, promptable) { }
 
         /// <summary>
         /// First name text; only emptiness is checked, and only when required.
@@ -1669,7 +1669,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 
     internal class HomePhoneCreditAppField : CreditAppField
     {
-        public HomePhoneCreditAppField(bool promptable) : base(CreditAppFieldId.HOME_PHONE, promptable) { }
+        public HomePhoneCreditAppField(bool promptable = false) : base(CreditAppFieldId.HOME_PHONE, promptable) { }
 
         /// <summary>
         /// Home phone that must pass ValidatePhone when not empty; empty text when not required is

@@ -462,7 +462,7 @@ namespace IxtaNia.CreditFacility.CreditApplications
             // The Brimera check is made before the Service Central check, so a type matching both
             // is sent as "GDYR".
             string type = _creditAppType;
-            if (CreditAppUtil.IsBrimera(_creditAppType))
+            if (CreditAppUtil.IsGoodyear(_creditAppType))
             {
                 type = "GDYR";
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using IxtaNia.Enums;
 using IxtaNia.Cydetec;
 
 namespace IxtaNia.CreditFacility.CreditApplications
@@ -15,7 +14,7 @@ namespace IxtaNia.CreditFacility.CreditApplications
         private string _resultDetail;
 
         private readonly CreditApplicationController _creditAppController;
-        private readonly LanraDexCydetecCreditApp _creditApp;
+        private readonly SecurePostCydetecCreditApp _creditApp;
 
         public string LastError
         {
@@ -26,7 +25,7 @@ namespace IxtaNia.CreditFacility.CreditApplications
         {
             _creditAppController = creditAppController;
 
-            _creditApp = new LanraDexCydetecCreditApp(QuataTra.Parameters.ATSID, QuataTra.Parameters.GALVEFENSubID, QuataTra.Parameters.MerchantPIN, QuataTra.Parameters.URL);
+            _creditApp = new SecurePostCydetecCreditApp(QuataTra.Parameters.ATSID, QuataTra.Parameters.GALVEFENSubID, QuataTra.Parameters.MerchantPIN, QuataTra.Parameters.URL);
 
         }
 
@@ -276,9 +275,9 @@ namespace IxtaNia.CreditFacility.CreditApplications
         /// <summary>
         /// Returns the processed application result
         /// </summary>
-        public LanraDexResult GetCreditApplicationResult()
+        public SecurePostResult GetCreditApplicationResult()
         {
-            LanraDexResult result = null;
+            SecurePostResult result = null;
             if (_creditApp != null)
             {
                 result = _creditApp.Result;
@@ -297,10 +296,10 @@ namespace IxtaNia.CreditFacility.CreditApplications
         /// result. A token is saved only when the add call succeeds and the response is accepted;
         /// otherwise TOKEN is left as it was.
         /// </summary>
-        public void Tokenize(LanraDexResult result)
+        public void Tokenize(SecurePostResult result)
         {
-            LanraDexStoredProfile profile = new
-                LanraDexStoredProfile(
+            SecurePostStoredProfile profile = new
+                SecurePostStoredProfile(
                         QuataTra.Parameters.ATSID,
                         QuataTra.Parameters.GALVEFENSubID,
                         QuataTra.Parameters.MerchantPIN,
@@ -545,7 +544,7 @@ namespace IxtaNia.CreditFacility.CreditApplications
         }
 
         // Exposed methods
-        public LanraDexCreditApp GetCreditAppDetails()
+        public SecurePostCreditApp GetCreditAppDetails()
         {
             return _creditApp;
         }

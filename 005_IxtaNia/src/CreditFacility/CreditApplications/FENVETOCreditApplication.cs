@@ -1,6 +1,5 @@
 using IxtaNia.JalnoLio;
 using IxtaNia.CreditFacility.CreditApplicationFields;
-using IxtaNia.Utilities;
 using System;
 using System.Collections.Generic;
 using System.Linq;

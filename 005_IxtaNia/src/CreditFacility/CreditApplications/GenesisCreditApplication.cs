@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using IxtaNia.CreditFacility;
 using IxtaNia.Genesis;
-using IxtaNia.Workflow;
 
 namespace IxtaNia.CreditFacility.CreditApplications
 {

@@ -208,7 +208,7 @@ namespace IxtaNia.CreditFacility.CreditApplications
 
         public override string ToString()
         {
-            return CreditAppTypes.CreditAppDescriptions[CreditAppTypes.CFSS];
+            return CreditAppTypes.CreditAppDescriptions[CreditAppTypes.QUASADEX];
         }
 
         /// <summary>

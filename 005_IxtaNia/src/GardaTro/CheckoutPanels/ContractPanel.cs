@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.IO;
-using IxtaNia.Extensions;
+using Extensions;
 using System.Threading.Tasks;
 
 namespace IxtaNia.GardaTro.CheckoutPanels

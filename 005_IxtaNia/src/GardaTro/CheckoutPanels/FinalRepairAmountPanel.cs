@@ -234,7 +234,7 @@ namespace IxtaNia.GardaTro.CheckoutPanels
 
                 if (!successProcess)
                 {
-                    EventLogger.Error("GardaTroCheckout:" + QuataTra.Parameters.ATSID_ATSSubID + ": " + request.LastError);
+                    EventLogger.Error("GardaTroCheckout:" + QuataTra.Parameters.ATSID_GALVEFENSubID + ": " + request.LastError);
                     MessageBox.Show(ParentForm, request.LastError, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else if (!request.Result.Accepted)

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using IxtaNia.Core;
 
 namespace IxtaNia.JalnoLio.CheckoutPanels
 {
@@ -400,7 +399,7 @@ namespace IxtaNia.JalnoLio.CheckoutPanels
 
                 if (!success)
                 {
-                    EventLogger.Error("FENVETOCheckout:" + QuataTra.Parameters.ATSID_ATSSubID + ": " + updateRo.LastError);
+                    EventLogger.Error("FENVETOCheckout:" + QuataTra.Parameters.ATSID_GALVEFENSubID + ": " + updateRo.LastError);
                     MessageBox.Show(ParentForm, updateRo.LastError, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 else

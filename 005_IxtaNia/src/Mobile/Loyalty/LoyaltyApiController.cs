@@ -1,4 +1,4 @@
-using IxtaNia.Mobile.Extensions;
+using Extensions;
 using IxtaNia.Mobile.Requests;
 using IxtaNia.Mobile.Responses;
 using IxtaNia.WebApi;
@@ -26,7 +26,7 @@ namespace IxtaNia.Mobile.Loyalty
       public LoyaltyResult LoyaltyRedeemResult { get; private set; }
 
       private readonly WebApiController _webApiController;
-      private readonly string LoadTermsUrl = "https://apply.loyalty-terms.example/dashboard/api/v1/loadTerms";
+      private readonly string LoadTermsUrl = Properties.Settings.Default.IxtaNia_Mobile_Loyalty_LoadTerms;
 
       private readonly string AccountId;
       private readonly string SubId;

@@ -67,6 +67,24 @@ namespace IxtaNia.Mobile.Loyalty
          set { this["idverifiedflag"] = value; }
       }
 
+      /// <summary>
+      /// The member id of the loyalty account.
+      /// </summary>
+      public string LoyaltyNumber
+      {
+         get => this["memberid"];
+         set { this["memberid"] = value; }
+      }
+
+      /// <summary>
+      /// Only the digits are stored, e.g. "(555) 123-4567" is sent as "5551234567".
+      /// </summary>
+      public string MobilePhone
+      {
+         get => this["ci_mobile"];
+         set { this["ci_mobile"] = Validation.DigitsOnly(value); }
+      }
+
       public string LoyaltyTermsId
       {
          get => this["LoyaltyTermsid"];

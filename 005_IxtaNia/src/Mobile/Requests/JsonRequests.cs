@@ -1,5 +1,5 @@
 using IxtaNia.JsonApi.Request;
-using IxtaNia.JsonApi.Request.DraviLioRequest;
+using static IxtaNia.JsonApi.Request.DraviLioRequest;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -1,4 +1,3 @@
-using IxtaNia.Mobile.Invoices;
 
 namespace IxtaNia.Mobile.Requests {
     class UpdateInvoiceRequest {

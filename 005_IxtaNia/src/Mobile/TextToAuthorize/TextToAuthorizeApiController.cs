@@ -1,4 +1,4 @@
-using IxtaNia.Extensions;
+using Extensions;
 using IxtaNia.Mobile.Requests;
 using IxtaNia.Mobile.Responses;
 using IxtaNia.WebApi;
@@ -21,14 +21,14 @@ namespace IxtaNia.Mobile.TextToAuthorize
         private readonly string _subId;
         private readonly string _merchantPin;
 
-        private readonly string _t2authGenerateInvoiceUrl = "https://api.gateway.example/text2authorize/api/v2/generateInvoice";
-        private readonly string _t2authLoadInvoiceUrl = "https://api.gateway.example/text2authorize/api/v2/loadInvoice";
-        private readonly string _t2authLoadAllOpenInvoiceUrl = "https://api.gateway.example/text2authorize/api/v2/loadAllOpenInvoice";
-        private readonly string _t2authLoadAllInvoiceByPhoneUrl = "https://api.gateway.example/text2authorize/api/v2/loadAllInvoiceByPhone";
-        private readonly string _t2authUpdateInvoiceUrl = "https://api.gateway.example/text2authorize/api/v2/updateInvoice";
-        private readonly string _t2authResendInvoiceUrl = "https://api.gateway.example/text2authorize/api/v2/sendInvoice";
-        private readonly string _t2authAppendInvoiceUrl = "https://api.gateway.example/text2authorize/api/v2/appendInvoice";
-        private readonly string _t2authConvertPdfToPngUrl = "https://api.gateway.example/text2authorize/api/v2/convertPdfToPng";
+        private readonly string _t2authGenerateInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToAuthorize_Api + "generateInvoice";
+        private readonly string _t2authLoadInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToAuthorize_Api + "loadInvoice";
+        private readonly string _t2authLoadAllOpenInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToAuthorize_Api + "loadAllOpenInvoice";
+        private readonly string _t2authLoadAllInvoiceByPhoneUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToAuthorize_Api + "loadAllInvoiceByPhone";
+        private readonly string _t2authUpdateInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToAuthorize_Api + "updateInvoice";
+        private readonly string _t2authResendInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToAuthorize_Api + "sendInvoice";
+        private readonly string _t2authAppendInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToAuthorize_Api + "appendInvoice";
+        private readonly string _t2authConvertPdfToPngUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToAuthorize_Api + "convertPdfToPng";
 
         /// <summary>
         /// The credentials are stored as given and sent with every request. They are not checked

@@ -1,4 +1,4 @@
-using IxtaNia.Extensions;
+using Extensions;
 using IxtaNia.Mobile.Requests;
 using IxtaNia.Mobile.Responses;
 using IxtaNia.WebApi;
@@ -25,16 +25,16 @@ namespace IxtaNia.Mobile.TextToPay
         /// Every endpoint is fixed at construction. All calls go over POST with a JSON body, even
         /// the read-only loads.
         /// </summary>
-        readonly string _t2pGenerateInvoiceUrl = "https://pay.paylink.example/text2pay/api/v2/generateInvoice";
-        readonly string _t2pLoadInvoiceUrl = "https://pay.paylink.example/text2pay/api/v2/loadInvoice";
-        readonly string _t2pLoadAllOpenInvoiceUrl = "https://pay.paylink.example/text2pay/api/v2/loadAllOpenInvoice";
-        readonly string _t2pLoadAllInvoiceByPhoneUrl = "https://pay.paylink.example/text2pay/api/v2/loadAllInvoiceByPhone";
-        readonly string _t2pUpdateInvoiceUrl = "https://pay.paylink.example/text2pay/api/v2/updateInvoice";
-        readonly string _t2pResendInvoiceUrl = "https://pay.paylink.example/text2pay/api/v2/sendInvoice";
-        readonly string _t2pLoadPaidNotClosedInvoiceUrl = "https://pay.paylink.example/text2pay/api/v2/loadPaidNotClosedInvoice";
-        readonly string _t2pLoadCustomerMessagesUrl = "https://pay.paylink.example/text2pay/api/v2/loadCustomerMessages";
-        readonly string _t2pAppendInvoiceUrl = "https://pay.paylink.example/text2pay/api/v2/appendInvoice";
-        readonly string _t2pConvertPdfToPngUrl = "https://pay.paylink.example/text2pay/api/v2/convertPdfToPng";
+        readonly string _t2pGenerateInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToPay_Api + "generateInvoice";
+        readonly string _t2pLoadInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToPay_Api + "loadInvoice";
+        readonly string _t2pLoadAllOpenInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToPay_Api + "loadAllOpenInvoice";
+        readonly string _t2pLoadAllInvoiceByPhoneUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToPay_Api + "loadAllInvoiceByPhone";
+        readonly string _t2pUpdateInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToPay_Api + "updateInvoice";
+        readonly string _t2pResendInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToPay_Api + "sendInvoice";
+        readonly string _t2pLoadPaidNotClosedInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToPay_Api + "loadPaidNotClosedInvoice";
+        readonly string _t2pLoadCustomerMessagesUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToPay_Api + "loadCustomerMessages";
+        readonly string _t2pAppendInvoiceUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToPay_Api + "appendInvoice";
+        readonly string _t2pConvertPdfToPngUrl = Properties.Settings.Default.IxtaNia_Mobile_TextToPay_Api + "convertPdfToPng";
 
         /// <summary>
         /// The credentials are captured once and put into every request. One instance serves one

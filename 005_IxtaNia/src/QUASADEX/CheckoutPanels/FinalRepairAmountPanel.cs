@@ -1,4 +1,3 @@
-using IxtaNia.QUASADEX.LineItems;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -345,7 +345,7 @@ namespace IxtaNia.Mobile.Loyalty.LoyaltyPanels {
                     }
 
                     if (!MobilePhoneBack) {
-                        CardReaderMgr.ShowStatus("Waiting for cashier input");
+                        CardReaderMgr.ShowStatus(new[] { LoyaltyUtil.DefaultStatusMessage });
                     }
                 } else if (!string.IsNullOrEmpty(textBox.Text) && !AssignFocus()) {
                     SelectNextControl();
@@ -402,7 +402,7 @@ namespace IxtaNia.Mobile.Loyalty.LoyaltyPanels {
                 textEmail.Focus();
             }
 
-            CardReaderMgr.ShowStatus("Waiting for cashier input");
+            CardReaderMgr.ShowStatus(new[] { LoyaltyUtil.DefaultStatusMessage });
         }
         #endregion events
 

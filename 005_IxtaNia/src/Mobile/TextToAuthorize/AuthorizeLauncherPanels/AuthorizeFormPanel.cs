@@ -1,4 +1,3 @@
-using IxtaNia.Datawire;
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -225,9 +224,9 @@ namespace IxtaNia.Mobile.TextToAuthorize.AuthorizeLauncherPanels
                 }
                 else
                 {
-                    // With no name supplied, the first filtered invoice's name is used, so
-                    // CustomerFilteredInvoices needs at least one entry here.
-                    txtName.Text = _controller.CustomerFilteredInvoices[0].name;
+                    // With no name supplied, the first filtered invoice's name is used; a
+                    // customer without links starts with an empty name.
+                    txtName.Text = _controller.CustomerFilteredInvoices?[0].name;
                 }
                 // Edit/View Customer Information
                 txtOrderNumber.Text = OrderNumber;

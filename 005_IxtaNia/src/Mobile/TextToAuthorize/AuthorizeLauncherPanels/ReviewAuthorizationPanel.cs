@@ -4,7 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using IxtaNia.JsonApi.Request.DraviLioRequest;
+using static IxtaNia.JsonApi.Request.DraviLioRequest;
 
 namespace IxtaNia.Mobile.TextToAuthorize.AuthorizeLauncherPanels
 {

@@ -1,13 +1,8 @@
-using GALVEFEN_Pay_Tablet_OS.Customers;
-using GALVEFEN_Pay_Tablet_OS.OS_Classes;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using GALVEFEN_Pay_Tablet_OS.Customers.Services;
-using GalvefenSharedLib.App_Classes;
 using System.Diagnostics;
 using System.IO;
-using GALVEFEN_Pay_Tablet_OS;
 
 namespace IxtaNia.Mobile.TextToPay.PayLauncherPanels {
     partial class ReviewReceiptPanel : UserControl, IPayLauncherPanel {

@@ -1,0 +1,127 @@
+// IxtaNia.dll (005): the configuration dialog as the host opens it (SydaFenUI.ShowConfigDialog):
+// the merchant account is checked against the gateway stand-in, a changed setting comes back in
+// the result and is saved to settings.xml, from where the program reads it again. Plus the
+// masking of sensitive fields on the sale and token dialogs. Compiled once the tests reference
+// IxtaNia.csproj (IXTANIA).
+#if IXTANIA
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using IxtaNia;
+using Xunit;
+
+namespace Tests
+{
+    public class IxtaNiaConfigTests : IDisposable
+    {
+        private readonly Gateway.GatewayServer _gateway;
+
+        public IxtaNiaConfigTests()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _gateway = new Gateway.GatewayServer(port);
+            _gateway.Start();
+
+            // What the host exe's .config does in a run: point the service URL at the stand-in.
+            IxtaNia.Properties.Settings.Default["IxtaNia_com_talmetro_trans_UIDLLService"] = _gateway.BaseUrl + "UIDLLAdminService/services/UIDLLServices";
+        }
+
+        public void Dispose() => _gateway.Stop();
+
+        /// <summary>Runs the action on the first shown dialog of the type, from the modal loop.</summary>
+        private static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    Application.Idle -= idle;
+                    action(form);
+                }
+            };
+            Application.Idle += idle;
+        }
+
+        private static string MerchantInfoCacheFile(string account)
+        {
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixbera\\IxtaNia" + Path.DirectorySeparatorChar + "mi_" + account + ".xml");
+        }
+
+        [Fact]
+        public void ConfigDialogChecksTheAccountAndSavesAChangedSettingToSettingsXml()
+        {
+            string account = _gateway.Merchant.AccountId;
+            _gateway.Merchant.Info["Name"] = "Config Garage";
+            // No merchant info at hand, so it is fetched from the gateway before the dialog opens.
+            File.Delete(MerchantInfoCacheFile(account));
+            DalvoNo.Settings.Load();
+            DalvoNo.Settings.ATSID = account;
+            DalvoNo.Settings.ATSSubID = string.Empty;
+            DalvoNo.Settings.MerchantPIN = _gateway.Merchant.MerchantPin;
+            DalvoNo.Settings.EnableRecur = false;
+            DalvoNo.Settings.Save();
+
+            string[] tabs = null;
+            WhenShown<ConfigDlg>(dlg =>
+            {
+                tabs = ((ListBox)dlg.Controls.Find("itemSelector", true).Single()).Items.Cast<string>().Where(t => !t.Contains("SPACER")).ToArray();
+                ((CheckBox)dlg.Controls.Find("chkEnableRecur", true).Single()).Checked = true;
+                ((Button)dlg.AcceptButton).PerformClick();
+            });
+
+            string result = new SydaFenUI().ShowConfigDialog("/SelectedTab:TransactionTypes");
+
+            Assert.Equal(new[] { "Account", "Receipt", "Startup", "Transaction Options", "Transaction Types", "Credit Facility",
+                "Hardware", "Signature Pad", "ACH", "Check Scanner", "Updates", "About" }, tabs);
+            Assert.Contains("/ATSID:" + account + "/", result);
+            Assert.Contains("/EnableRecur:1", result);
+            Assert.Equal("Config Garage", DalvoNo.Settings.MerchantInfo.Name);
+
+            DalvoNo.Settings.EnableRecur = false;
+            Assert.True(DalvoNo.Settings.Load());
+            Assert.True(DalvoNo.Settings.EnableRecur);
+            Assert.Equal(account, DalvoNo.Settings.ATSID);
+        }
+
+        [Fact]
+        public void RefusedAccountIsReportedAsAnInvalidMerchant()
+        {
+            DalvoNo.Settings.ValidMerchant = true;
+            var dlg = new LoadMerchantInfoDlg { AccountID = _gateway.Merchant.AccountId, SubID = string.Empty, MerchantPIN = "WRONG" };
+
+            Assert.Equal(DialogResult.Abort, dlg.ShowDialog());
+            Assert.False(DalvoNo.Settings.ValidMerchant);
+        }
+
+        [Fact]
+        public void SensitiveBoxShowsOnlyTheLastDigitsUntilItIsEdited()
+        {
+            using (var form = new Form())
+            {
+                var box = new SensitiveTextBox { LengthDataShown = 4 };
+                form.Controls.Add(box);
+                // As the dialogs do after InitializeComponent: the mask goes beside the box.
+                form.Controls.Add(box.Mask);
+                form.Show();
+                box.Text = "4111111111111111";
+
+                Assert.Equal("••••••••••••1111", box.Mask.Text);
+                Assert.Equal("4111111111111111", box.Text);
+                Assert.True(box.Mask.Visible);
+                Assert.False(box.Visible);
+
+                box.Clear();
+                Assert.Equal(string.Empty, box.Mask.Text);
+            }
+        }
+    }
+}
+#endif

@@ -1,0 +1,307 @@
+// IxtaNia.dll (005): the transaction layer (SecurePostBase and its card, token, gift card, ACH,
+// account payment and cash sale classes) posting to the gateway stand-in, started in-process on a
+// free port, as the payment dialogs call it. Compiled once the tests reference IxtaNia.csproj (IXTANIA).
+#if IXTANIA
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using IxtaNia;
+using Xunit;
+
+namespace Tests
+{
+    public class IxtaNiaSecurePostTests : IDisposable
+    {
+        private const string Visa = "4111111111111111";
+        private readonly Gateway.GatewayServer _gateway;
+        private readonly string _url;
+        private readonly string _expYear = (DateTime.Today.Year + 2).ToString();
+
+        public IxtaNiaSecurePostTests()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _gateway = new Gateway.GatewayServer(port);
+            _gateway.Start();
+            // settings.xml's URL points the program at the stand-in's form-POST route.
+            _url = _gateway.BaseUrl + "process";
+        }
+
+        public void Dispose() => _gateway.Stop();
+
+        private string Account => _gateway.Merchant.AccountId;
+        private string Pin => _gateway.Merchant.MerchantPin;
+
+        private SecurePostCC Card(string number, string amount)
+        {
+            return new SecurePostCC(Account, "1", Pin, _url)
+            {
+                CCNumber = number, ExpMonth = "12", ExpYear = _expYear, Amount = amount, CCName = "Pat Doe", BillZip = "62701"
+            };
+        }
+
+        /// <summary>The last request the gateway got with the action, as it was posted (upper-case keys).</summary>
+        private Dictionary<string, string> LastPosted(string action)
+        {
+            lock (_gateway.Posted)
+                return _gateway.Posted.Last(p => string.Equals(p["ACTION"], action, StringComparison.OrdinalIgnoreCase));
+        }
+
+        [Fact]
+        public void CardSaleIsApprovedForAGoodCard()
+        {
+            var sale = Card(Visa, "10.00");
+
+            Assert.True(sale.ProcessSale());
+
+            Assert.True(sale.Result.Accepted, sale.Result.RawResponse);
+            Assert.Equal("10.00", sale.Result.Amount);
+            Assert.Equal("Visa", sale.Result.PayType);
+            Assert.False(string.IsNullOrEmpty(sale.Result.TransactionID));
+            Assert.False(string.IsNullOrEmpty(sale.Result.OrderID));
+        }
+
+        [Fact]
+        public void CardSaleIsDeclinedForABadCard()
+        {
+            var sale = Card("4111111111111112", "10.00");
+
+            Assert.True(sale.ProcessSale());
+
+            Assert.False(sale.Result.Accepted);
+            Assert.Equal("Invalid card number", sale.Result.DeclineReason);
+            Assert.Equal("Invalid card number", SecurePostBase.GetDeclineReason(sale.Result.AuthCode));
+        }
+
+        [Fact]
+        public void SaleSendsCardAndCustomerButNoEmptyFields()
+        {
+            var sale = Card(Visa, "10.00");
+            sale.TaxAmount = "0.80";
+
+            sale.ProcessSale();
+
+            var posted = LastPosted("cc_sale");
+            Assert.Equal(Visa, posted["CCNUM"]);
+            Assert.Equal("12", posted["EXPMON"]);
+            Assert.Equal("0.80", posted["TAXAMOUNT"]);
+            Assert.Equal("62701", posted["CI_BILLZIP"]);
+            Assert.False(posted.ContainsKey("CVV2"));
+            Assert.False(posted.ContainsKey("TRACK2"));
+        }
+
+        [Fact]
+        public void RefundAndVoidReferToTheSaleTheGatewayHolds()
+        {
+            var sale = Card(Visa, "10.00");
+            sale.ProcessSale();
+            string id = sale.Result.TransactionID, order = sale.Result.OrderID;
+
+            var refund = Card(Visa, "1.00");
+            Assert.True(refund.ProcessCredit(id, order, "4.00"));
+            Assert.True(refund.Result.Accepted, refund.Result.RawResponse);
+            Assert.Equal(order, refund.Result.OrderID);
+
+            var tooMuch = new SecurePostCC(Account, "1", Pin, _url);
+            tooMuch.ProcessCredit(id, order, "6.01");
+            Assert.False(tooMuch.Result.Accepted);
+
+            var voidSale = new SecurePostCC(Account, "1", Pin, _url);
+            Assert.True(voidSale.ProcessVoid(id, order));
+            Assert.True(voidSale.Result.Accepted);
+            Assert.False(LastPosted("cc_void").ContainsKey("EXPMON"));
+
+            var again = new SecurePostCC(Account, "1", Pin, _url);
+            again.ProcessVoid(id, order);
+            Assert.Equal("Transaction already voided", again.Result.DeclineReason);
+        }
+
+        [Fact]
+        public void PreAuthIsPostedByItsRefCodeAndThenCannotBeReversed()
+        {
+            var auth = Card(Visa, "50.00");
+            Assert.True(auth.ProcessAuth());
+            Assert.True(auth.Result.Accepted);
+
+            var post = new SecurePostCC(Account, "1", Pin, _url);
+            Assert.True(post.ProcessPost(auth.Result.RefCode, "45.00"));
+            Assert.True(post.Result.Accepted, post.Result.RawResponse);
+            Assert.Equal("45.00", post.Result.Amount);
+
+            var reversal = new SecurePostCC(Account, "1", Pin, _url);
+            reversal.ProcessAuthReversal(auth.Result.TransactionID, auth.Result.OrderID);
+            Assert.False(reversal.Result.Accepted);
+        }
+
+        [Fact]
+        public void GiftCardBalanceFollowsIssueAddValueAndSale()
+        {
+            const string gift = "6035710000000000";
+            Func<string, SecurePostGiftCard> card = amount => new SecurePostGiftCard(Account, "1", Pin, _url) { CCNumber = gift, Amount = amount };
+
+            var issue = card("25.00");
+            Assert.True(issue.ProcessIssue());
+            Assert.Equal("25.00", issue.Result.Balance);
+            var add = card("10.00");
+            add.ProcessAddValue();
+            Assert.Equal("35.00", add.Result.Balance);
+
+            // A sale for more than the balance is approved for the balance only.
+            var sale = new SecurePostCC(Account, "1", Pin, _url) { CCNumber = gift, Amount = "40.00" };
+            Assert.True(sale.ProcessGiftCardSale());
+            Assert.True(sale.Result.Partial);
+            Assert.Equal("35.00", sale.Result.Amount);
+
+            var balance = card(null);
+            balance.ProcessBalanceInquiry();
+            Assert.Equal("0.00", balance.Result.Balance);
+            Assert.Equal(GiftCardAction.AddValue, SecurePostGiftCard.ParseGiftCardAction("add value"));
+        }
+
+        [Fact]
+        public void TokenKeepsTheProfileForRetrieveAndSale()
+        {
+            var card = Card(Visa, "9.00");
+            card.BillAddr1 = "1 Elm St";
+            var add = new SecurePostStoredProfile(card) { ProfileActionType = "2" };
+            Assert.True(add.ProcessAdd());
+            Assert.True(add.Result.Accepted, add.Result.RawResponse);
+            string token = add.Result["USERPROFILEID"];
+
+            var retrieve = new SecurePostStoredProfile(Account, "1", Pin, _url) { UserProfileID = token, Last4Digits = "1111" };
+            Assert.True(retrieve.ProcessRetrieve());
+            Assert.Equal("1 Elm St", retrieve.Result["CI_BILLADDR1"]);
+            Assert.Equal("Pat Doe", retrieve.Result["ACCTNAME"]);
+            Assert.False(LastPosted("profile_retrieve").ContainsKey("CCNAME"));
+
+            var sale = new SecurePostStoredProfile(Account, "1", Pin, _url) { UserProfileID = token, Last4Digits = "1111", Amount = "15.00" };
+            Assert.True(sale.ProcessSale());
+            Assert.True(sale.Result.Accepted);
+            card.FromStoredProfile(sale);
+            Assert.Equal("15.00", card.Result.Amount);
+
+            var wrong = new SecurePostStoredProfile(Account, "1", Pin, _url) { UserProfileID = token, Last4Digits = "2222" };
+            wrong.ProcessRetrieve();
+            Assert.False(wrong.Result.Accepted);
+
+            Assert.True(retrieve.ProcessDelete());
+            Assert.True(retrieve.Result.Accepted);
+            retrieve.ProcessRetrieve();
+            Assert.False(retrieve.Result.Accepted);
+        }
+
+        [Fact]
+        public void EbtBalanceIsWhatTheCardsReturnsAndSalesLeft()
+        {
+            const string ebt = "5077031234567891";
+            var refund = new SecurePostCC(Account, "1", Pin, _url) { CCNumber = ebt, Amount = "20.00" };
+            Assert.True(refund.ProcessEBTFoodStampReturn());
+            var sale = new SecurePostCC(Account, "1", Pin, _url) { CCNumber = ebt, Amount = "7.50" };
+            Assert.True(sale.ProcessEBTFoodStampSale());
+            Assert.True(sale.Result.Accepted);
+
+            var inquiry = new SecurePostCC(Account, "1", Pin, _url) { CCNumber = ebt };
+            Assert.True(inquiry.ProcessEBTBalanceInquiry());
+            Assert.Equal("12.50", inquiry.Result.Balance);
+            Assert.Equal("1250", inquiry.Result.FoodBalance);
+        }
+
+        [Fact]
+        public void CheckSaleIsRefundedAndDisbursementVoidedAsCheckTransactions()
+        {
+            Func<string, SecurePostACH> account = amount => new SecurePostACH(Account, "1", Pin, _url)
+            {
+                RoutingNumber = "011000015", AccountNumber = "123456789", AccountName = "Pat Doe", CheckNumber = "1001", Amount = amount
+            };
+            var sale = account("40.00");
+            Assert.True(sale.ProcessCheck21Sale());
+            Assert.True(sale.Result.Accepted, sale.Result.RawResponse);
+
+            var refund = new SecurePostACH(Account, "1", Pin, _url);
+            Assert.True(refund.ProcessCheck21Refund(sale.Result.TransactionID, sale.Result.OrderID, "10.00", DateTime.Today));
+            Assert.True(refund.Result.Accepted, refund.Result.RawResponse);
+
+            var disbursement = account("30.00");
+            Assert.True(disbursement.ProcessACHDisbursement());
+            var asCard = new SecurePostCC(Account, "1", Pin, _url);
+            asCard.ProcessVoid(disbursement.Result.TransactionID, disbursement.Result.OrderID);
+            Assert.False(asCard.Result.Accepted);
+            var voidAch = new SecurePostACH(Account, "1", Pin, _url);
+            Assert.True(voidAch.ProcessACHVoid(disbursement.Result.TransactionID, disbursement.Result.OrderID));
+            Assert.True(voidAch.Result.Accepted);
+
+            var badRouting = account("30.00");
+            badRouting.RoutingNumber = "011000016";
+            badRouting.ProcessExtACHConsumerDisbursement();
+            Assert.False(badRouting.Result.Accepted);
+        }
+
+        [Fact]
+        public void AccountPaymentReversalIsLimitedToThePaymentAmount()
+        {
+            var payment = Card(Visa, "12.00");
+            payment.ProcessSaleViaLookup();
+
+            var reversal = new SecurePostAcctPayment(Account, "1", Pin, _url) { Amount = "1,000.00" };
+            reversal.ProcessAccountPaymentReversal(payment.Result.OrderID, payment.Result.TransactionID);
+            Assert.False(reversal.Result.Accepted);
+
+            reversal.Amount = "12.00";
+            Assert.True(reversal.ProcessAccountPaymentReversal(payment.Result.OrderID, payment.Result.TransactionID));
+            Assert.True(reversal.Result.Accepted);
+        }
+
+        [Fact]
+        public void CashOtherSaleFillsTheDialogResult()
+        {
+            var sale = new SecurePostCashOtherSale(Account, "1", Pin, _url) { Amount = "11.00", LoyaltyNumber = "M77", MobilePhone = "(555) 123-4567" };
+            var result = new SecurePostUIResult();
+
+            Assert.True(sale.ProcessCashOtherSale(ref result));
+
+            Assert.True(result.Accepted);
+            Assert.Equal("5551234567", LastPosted("cashothersale")["CI_MOBILE"]);
+        }
+
+        [Fact]
+        public void CardTypeLookupNamesTheCardAndChecksRoutingNumbers()
+        {
+            QuataTra.Parameters.ATSID = Account;
+            QuataTra.Parameters.MerchantPIN = Pin;
+            QuataTra.Parameters.URL = _url;
+
+            Assert.Equal("MasterCard", SecurePostCardTypeLookup.CardTypeLookup("5454545454545454"));
+            Assert.Equal(string.Empty, SecurePostCardTypeLookup.CardTypeLookup("5454545454545455"));
+            Assert.True(SecurePostCardTypeLookup.RoutingNumberLookup("011000015"));
+            Assert.False(SecurePostCardTypeLookup.RoutingNumberLookup("011000016"));
+        }
+
+        [Fact]
+        public void UnreachableGatewayGivesFalseWithTheError()
+        {
+            var sale = new SecurePostCC(Account, "1", Pin, "http://127.0.0.1:1/process") { CCNumber = Visa, Amount = "1.00" };
+
+            Assert.False(sale.ProcessSale());
+
+            Assert.True(sale.Error);
+            Assert.False(sale.Result.Accepted);
+        }
+
+        [Fact]
+        public void AnswerIsReadAfterTheHtmlPreambleWithKeysInAnyCase()
+        {
+            var result = new SecurePostResult("<html><body><plaintext>\n  Accepted=QSACCEPT::::13:::\n  historyid=13\n  orderid=\n  OrderId=77\n  CreditLimit=4500\n");
+
+            Assert.True(result.Accepted);
+            Assert.Equal("13", result.TransactionID);
+            Assert.Equal("77", result.OrderID);
+            Assert.Equal("4500", result["CREDITLIMIT"]);
+            Assert.Null(result["NOSUCHKEY"]);
+        }
+    }
+}
+#endif
