@@ -67,6 +67,8 @@ namespace Tests
             DalvoNo.Settings.ATSSubID = string.Empty;
             DalvoNo.Settings.MerchantPIN = _gateway.Merchant.MerchantPin;
             DalvoNo.Settings.EnableRecur = false;
+            // No password prompt in front of the dialog.
+            DalvoNo.Settings.ConfigPassword = string.Empty;
             DalvoNo.Settings.Save();
 
             string[] tabs = null;
@@ -106,7 +108,9 @@ namespace Tests
         {
             using (var form = new Form())
             {
-                var box = new SensitiveTextBox { LengthDataShown = 4 };
+                var amount = new TextBox { TabIndex = 0 };
+                var box = new SensitiveTextBox { LengthDataShown = 4, TabIndex = 1 };
+                form.Controls.Add(amount);
                 form.Controls.Add(box);
                 // As the dialogs do after InitializeComponent: the mask goes beside the box.
                 form.Controls.Add(box.Mask);

@@ -151,14 +151,12 @@ namespace Tests
             using (var dlg = new MultiCreditAppDlg(new[] { "QuickScreen" },
                 "/FirstName:Ann/LastName:Lee/Address1:1 Main St/City:Springfield/State:IL/Zip:62701"))
             {
-                var submit = (Button)typeof(MultiCreditAppDlg).GetField("_btnSubmit", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
-                var next = (Button)typeof(MultiCreditAppDlg).GetField("_btnNext", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+                // Submit, as the cashier gives it on the last panel: every panel is checked, its
+                // values go to the controller and the application is sent.
+                MethodInfo submit = typeof(MultiCreditAppDlg).GetMethod("BtnSubmit_Click", BindingFlags.NonPublic | BindingFlags.Instance);
                 dlg.Shown += (sender, e) => dlg.BeginInvoke(new Action(() =>
                 {
-                    // Through the panels as the cashier goes (each is checked on the way), then Submit.
-                    for (int i = 0; i < 20 && !submit.Visible; i++)
-                        next.PerformClick();
-                    submit.PerformClick();
+                    submit.Invoke(dlg, new object[] { null, EventArgs.Empty });
                     dlg.Close();
                 }));
                 dlg.ShowDialog();

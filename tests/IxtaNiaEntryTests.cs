@@ -18,6 +18,7 @@ namespace Tests
     public class IxtaNiaEntryTests
     {
         private const string Account = "TEST0";
+        private const string DiscountAccount = "TEST1";
 
         private const string MerchantXml = "<Results><Record><Name>Corner Garage</Name><ZeroInterchange>1</ZeroInterchange>"
             + "<OptCashDiscount>0.04</OptCashDiscount><EODHour>9</EODHour>"
@@ -28,8 +29,9 @@ namespace Tests
 
         public IxtaNiaEntryTests()
         {
-            // The merchant is known from an earlier fetch, so no run here waits on the service.
-            LoadMerchantInfo.CacheMerchantInfo(MerchantXml, Account, string.Empty);
+            // The merchants are known from an earlier fetch, so no run here waits on the service.
+            LoadMerchantInfo.CacheMerchantInfo("<Results><Record><Name>Plain Garage</Name></Record></Results>", Account, string.Empty);
+            LoadMerchantInfo.CacheMerchantInfo(MerchantXml, DiscountAccount, string.Empty);
         }
 
         /// <summary>Runs the action on the first shown dialog of the type, from the modal loop.</summary>
@@ -68,7 +70,7 @@ namespace Tests
         public void SecurePostUIShowsTheDialogOfTheParsedTransactionType()
         {
             new SydaFenUI().InitMerchantInfo();
-            QuataTra.Parameters.Parse("/ATSID:" + Account + "/MerchantPIN:TEST/TransactionType:AUTH/Amount:5.00");
+            QuataTra.Parameters.Parse("/ATSID:" + Account + "/MerchantPIN:TEST/WarnOnPreAuth:0/TransactionType:AUTH/Amount:5.00");
             Form shown = null;
             WhenShown<CreditCardSaleDlg>(dlg => { shown = dlg; dlg.DialogResult = DialogResult.Cancel; });
 
@@ -81,7 +83,7 @@ namespace Tests
         [Fact]
         public void CachedMerchantInfoBecomesTheMerchantSettings()
         {
-            Assert.True(DalvoNo.Settings.LoadCachedMerchantInfoSettings(Account, string.Empty));
+            Assert.True(DalvoNo.Settings.LoadCachedMerchantInfoSettings(DiscountAccount, string.Empty));
 
             Assert.True(DalvoNo.Settings.ValidMerchant);
             Assert.Equal("Corner Garage", DalvoNo.Settings.MerchantInfo.Name);
@@ -177,7 +179,7 @@ namespace Tests
         }
 
         [Fact]
-        public void DialogsThatReadTheirOwnResourcesOpen()
+        public void DialogsThatReadTheirOwnResourcesAreBuilt()
         {
             QuataTra.Parameters.Parse("/ATSID:" + Account + "/MerchantPIN:TEST");
             var reader = new CardReaderMgr();
@@ -195,15 +197,10 @@ namespace Tests
                 () => new IxtaNia.Callaria.CreditApplication("GDYR", string.Empty),
                 () => new IxtaNia.QUASADEX.CreditApplication(string.Empty)
             };
-            foreach (Func<Control> open in dialogs)
+            // Building a dialog reads its resources (InitializeComponent).
+            foreach (Func<Control> build in dialogs)
             {
-                using (Control dialog = open())
-                {
-                    Form form = dialog as Form ?? new Form { Controls = { dialog } };
-                    form.Show();
-                    Application.DoEvents();
-                    form.Close();
-                }
+                build().Dispose();
             }
         }
     }

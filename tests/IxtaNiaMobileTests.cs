@@ -1,7 +1,8 @@
 // IxtaNia.dll (005): the mobile jobs against the gateway stand-in (started in-process on a free
 // port): the loyalty dialog of ShowLoyalty enrolling a customer and earning points on the
-// subtotal, a later visit redeeming them, the cash/other sale earning on the member's balance, and
-// the rule deciding when an Authorize Link may become a Pay Link.
+// subtotal, a later visit redeeming them, the cash/other sale earning on the member's balance, the
+// loyalty summary pop-up (006) a redemption starts, and the rule deciding when an Authorize Link
+// may become a Pay Link.
 // Compiled once the tests reference IxtaNia.csproj (IXTANIA).
 #if IXTANIA
 using System;
@@ -38,7 +39,8 @@ namespace Tests
             IxtaNia.Properties.Settings.Default["IxtaNia_com_talmetro_trans_UIDLLService"] = _gateway.BaseUrl + "UIDLLAdminService/services/UIDLLServices";
             IxtaNia.Properties.Settings.Default["IxtaNia_Mobile_Loyalty_LoadTerms"] = _gateway.BaseUrl + "dashboard/api/v1/loadTerms";
             _init = "/ATSID:" + _gateway.Merchant.AccountId + "/MerchantPIN:" + _gateway.Merchant.MerchantPin
-                + "/URL:" + _gateway.BaseUrl + "process/RawResults:1";
+                // A slash inside an init-string value is written doubled.
+                + "/URL:" + (_gateway.BaseUrl + "process").Replace("/", "//") + "/RawResults:1";
         }
 
         public void Dispose() => _gateway.Stop();
@@ -119,10 +121,15 @@ namespace Tests
                     panel.FirstName = "Pat";
                     panel.LastName = "Doe";
                     panel.MobilePhone = Phone;
-                    // The cashier picks the retail customer type.
+                    // The cashier picks the first customer type, with the ID check it may ask for.
                     var types = (ComboBox)panel.Controls.Find("comboCustomerTypes", true)[0];
-                    types.SelectedIndex = 1;
-                    types.SelectedIndex = 0;
+                    if (types.Items.Count > 0)
+                    {
+                        types.SelectedIndex = -1;
+                        types.SelectedIndex = 0;
+                    }
+                    var idCheck = (CheckBox)panel.Controls.Find("checkBoxIDReq", true)[0];
+                    if (idCheck.Visible) idCheck.Checked = true;
                     Next(dlg);
                 },
                 [typeof(SubtotalPanel)] = (dlg, card) => EnterSubtotal(dlg, card, "120.50"),
@@ -131,7 +138,6 @@ namespace Tests
 
             string enrolled = RunLoyaltyDialog(() => new SydaFenUI().ShowLoyalty(_init + "/MobilePhone:" + Phone), steps, DialogResult.No);
 
-            Assert.Contains("MEMBERID=", enrolled);
             string member = Value(enrolled, "MEMBERID");
             Assert.Matches("^[0-9]{12}$", member);
             Assert.Equal("Pat Doe", Value(enrolled, "ACCTNAME"));
@@ -153,22 +159,54 @@ namespace Tests
             var earn = new SecurePostLoyalty(_gateway.Merchant.AccountId, "1", _gateway.Merchant.MerchantPin, url) { MobilePhone = Phone, Amount = "150.00" };
             Assert.True(earn.ProcessAdd() && earn.Result.Accepted, earn.Result?.RawResponse);
 
-            SummaryPanel summary = null;
+            string newSubtotal = null, pointsEarned = null;
             var steps = new Dictionary<Type, Action<LoyaltyDlg, UserControl>>
             {
                 [typeof(SubtotalPanel)] = (dlg, card) => EnterSubtotal(dlg, card, "20.00"),
-                [typeof(SummaryPanel)] = (dlg, card) => { summary = (SummaryPanel)card; Next(dlg); }
+                [typeof(SummaryPanel)] = (dlg, card) =>
+                {
+                    newSubtotal = card.Controls.Find("labelNewSubtotalValue", true)[0].Text;
+                    pointsEarned = card.Controls.Find("labelPointsEarned", true)[0].Text;
+                    Next(dlg);
+                }
             };
 
             // 150 points are worth $7.50; the customer takes them off the $20.00 subtotal.
             string redeemed = RunLoyaltyDialog(() => new SydaFenUI().ShowLoyalty(_init + "/MobilePhone:" + Phone), steps, DialogResult.Yes);
 
-            Assert.Contains("POINTSREDEEMED=", redeemed);
             Assert.Equal("150", Value(redeemed, "POINTSREDEEMED"));
             Assert.Equal("7.50", Value(redeemed, "AMOUNT"));
-            Assert.EndsWith("12.50", summary.Controls.Find("labelNewSubtotalValue", true)[0].Text);
+            Assert.EndsWith("12.50", newSubtotal);
             // Points are earned on the $12.50 left to pay.
-            Assert.Equal("12 Points", summary.Controls.Find("labelPointsEarned", true)[0].Text);
+            Assert.Equal("12 Points", pointsEarned);
+        }
+
+        [Fact]
+        public void RedemptionStartsTheSummaryPopUpWithTheRunsFigures()
+        {
+            string url = _gateway.BaseUrl + "process";
+            Func<SecurePostLoyalty> post = () => new SecurePostLoyalty(_gateway.Merchant.AccountId, "1", _gateway.Merchant.MerchantPin, url) { MobilePhone = Phone };
+            SecurePostLoyalty enroll = post(), earn = post(), balance = post(), redeem = post();
+            enroll.AccountName = "Lee Roe";
+            earn.Amount = "150.00";
+            redeem.Amount = "20.00";
+            redeem.RedemptionAmount = "7.50";
+            Assert.True(enroll.ProcessEnroll() && earn.ProcessAdd() && balance.ProcessBalanceInquiry() && redeem.ProcessRedeem());
+
+            LoyaltyUtil.LaunchLoyaltySummaryProcessAsync("Lee Roe", "WO-5", "20.00", 7.50m, new LoyaltyResult(balance), new LoyaltyResult(redeem)).Wait();
+
+            // The pop-up (LoyaltySummary.exe beside the library) removes its file once it shows.
+            for (int i = 0; i < 300 && System.IO.File.Exists(LoyaltyUtil.LoyaltySummaryDTOFilename); i++) Thread.Sleep(100);
+            Thread.Sleep(500);
+            var xwininfo = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });
+            string windows = xwininfo.StandardOutput.ReadToEnd();
+            xwininfo.WaitForExit();
+            foreach (var popUp in System.Diagnostics.Process.GetProcesses().Where(p =>
+                System.IO.File.Exists("/proc/" + p.Id + "/cmdline") && System.IO.File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("LoyaltySummary.exe")))
+                popUp.Kill();
+
+            foreach (string shown in new[] { "\"Lee Roe\"", "\"WO-5\"", "\"" + balance.Result["MEMBERID"] + "\"", "\"150 Points\"" })
+                Assert.Contains(shown, windows);
         }
 
         [Fact]

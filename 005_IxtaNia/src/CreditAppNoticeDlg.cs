@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -8,68 +9,79 @@ namespace IxtaNia
     /// Layout shared by the lenders' credit-application result dialogs (approved, accepted,
     /// declined, pending, referred): an icon and a heading, read-only value rows, message text and
     /// a row of buttons that close the dialog with their DialogResult. Each lender's dialog builds
-    /// its content in its constructor.
+    /// its content in its constructor; the rows are placed top to bottom when the dialog loads.
     /// </summary>
     internal class CreditAppNoticeDlg : Form
     {
-        private readonly TableLayoutPanel _table;
-        private readonly FlowLayoutPanel _buttons;
+        private const int ContentLeft = 56, ContentWidth = 340, LabelWidth = 130, Gap = 8;
+
         private readonly PictureBox _icon;
         private readonly Label _heading;
+        private readonly List<Control[]> _rows = new List<Control[]>();
+        private readonly List<Button> _buttons = new List<Button>();
 
         protected CreditAppNoticeDlg(string title, Image icon, string heading)
         {
             SuspendLayout();
             Text = title;
-            Font = new Font("Microsoft Sans Serif", 8.25F);
             AutoScaleMode = AutoScaleMode.Font;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
-            Padding = new Padding(8);
 
-            _table = new TableLayoutPanel
-            {
-                AutoSize = true,
-                AutoSizeMode = AutoSizeMode.GrowAndShrink,
-                ColumnCount = 3,
-                Dock = DockStyle.Fill
-            };
-            _table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 44F));
-            _table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
-            _table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
+            _icon = new PictureBox { Image = icon, Location = new Point(12, 12), Size = new Size(32, 32), SizeMode = PictureBoxSizeMode.Zoom };
+            _heading = new Label { Text = heading, AutoSize = false, Font = new Font(Font, FontStyle.Bold) };
+            Controls.Add(_icon);
+            Controls.Add(_heading);
 
-            _icon = new PictureBox { Image = icon, Size = new Size(32, 32), SizeMode = PictureBoxSizeMode.Zoom, Margin = new Padding(3, 3, 9, 3) };
-            _heading = new Label
-            {
-                Text = heading,
-                AutoSize = true,
-                MaximumSize = new Size(340, 0),
-                Font = new Font(Font, FontStyle.Bold),
-                Anchor = AnchorStyles.Left,
-                Margin = new Padding(3, 10, 3, 10)
-            };
-            _table.Controls.Add(_icon, 0, 0);
-            _table.Controls.Add(_heading, 1, 0);
-            _table.SetColumnSpan(_heading, 2);
-
-            _buttons = new FlowLayoutPanel
-            {
-                AutoSize = true,
-                AutoSizeMode = AutoSizeMode.GrowAndShrink,
-                FlowDirection = FlowDirection.RightToLeft,
-                Anchor = AnchorStyles.Right,
-                Margin = new Padding(3, 9, 3, 3)
-            };
-
-            Controls.Add(_table);
             Load += CreditAppNoticeDlg_Load;
             Shown += (sender, e) => PInvoke.SetForegroundWindow(Handle);
             ResumeLayout(false);
+        }
+
+        protected string Heading
+        {
+            get => _heading.Text;
+            set { _heading.Text = value; PlaceRows(); }
+        }
+
+        /// <summary>A labelled read-only box (confirmation number, account number, limit, ...); returns the box.</summary>
+        protected TextBox AddValue(string label, string value)
+        {
+            Label caption = new Label { Text = label, AutoSize = true, MaximumSize = new Size(LabelWidth, 0) };
+            TextBox box = new TextBox { Text = value ?? string.Empty, ReadOnly = true, Width = ContentWidth - LabelWidth - Gap, TabStop = false };
+            Controls.Add(caption);
+            Controls.Add(box);
+            _rows.Add(new Control[] { caption, box });
+            return box;
+        }
+
+        /// <summary>A paragraph of text under the values.</summary>
+        protected Label AddMessage(string text)
+        {
+            Label message = new Label { Text = text ?? string.Empty, AutoSize = false };
+            message.TextChanged += (sender, e) => PlaceRows();
+            Controls.Add(message);
+            _rows.Add(new Control[] { message });
+            return message;
+        }
+
+        /// <summary>
+        /// A button closing the dialog with the result. Buttons stand right to left in the order
+        /// added; the first one added is the default (Enter) button.
+        /// </summary>
+        protected Button AddButton(string text, DialogResult result)
+        {
+            Button button = new Button { Text = text, DialogResult = result, AutoSize = true, MinimumSize = new Size(75, 23) };
+            Controls.Add(button);
+            _buttons.Add(button);
+            if (AcceptButton == null)
+                AcceptButton = button;
+            if (result == DialogResult.Cancel || result == DialogResult.Abort || result == DialogResult.OK && CancelButton == null)
+                CancelButton = button;
+            return button;
         }
 
         private void CreditAppNoticeDlg_Load(object sender, EventArgs e)
@@ -81,62 +93,53 @@ namespace IxtaNia
                 TopLevel = true;
                 TopMost = true;
             }
+            PlaceRows();
         }
 
-        protected string Heading
+        /// <summary>Places the heading, rows and buttons top to bottom and sizes the dialog to them.</summary>
+        private void PlaceRows()
         {
-            get => _heading.Text;
-            set => _heading.Text = value;
-        }
-
-        private int NextRow()
-        {
-            int row = _table.RowCount;
-            _table.RowCount = row + 1;
-            _table.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            return row;
-        }
-
-        /// <summary>A labelled read-only box (confirmation number, account number, limit, ...); returns the box.</summary>
-        protected TextBox AddValue(string label, string value)
-        {
-            int row = NextRow();
-            Label caption = new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Right };
-            TextBox box = new TextBox { Text = value ?? string.Empty, ReadOnly = true, Width = 180, TabStop = false, Anchor = AnchorStyles.Left };
-            _table.Controls.Add(caption, 1, row);
-            _table.Controls.Add(box, 2, row);
-            return box;
-        }
-
-        /// <summary>A paragraph of text under the values.</summary>
-        protected Label AddMessage(string text)
-        {
-            int row = NextRow();
-            Label message = new Label { Text = text ?? string.Empty, AutoSize = true, MaximumSize = new Size(340, 0), Margin = new Padding(3, 6, 3, 3) };
-            _table.Controls.Add(message, 1, row);
-            _table.SetColumnSpan(message, 2);
-            return message;
-        }
-
-        /// <summary>
-        /// A button closing the dialog with the result. Buttons are laid out right to left in the
-        /// order added; the first one added is the default (Enter) button.
-        /// </summary>
-        protected Button AddButton(string text, DialogResult result)
-        {
-            if (_buttons.Parent == null)
+            SuspendLayout();
+            int y = 12;
+            Wrap(_heading);
+            _heading.Location = new Point(ContentLeft, y + Math.Max(0, (32 - _heading.Height) / 2));
+            y = Math.Max(y + 32, _heading.Bottom) + Gap;
+            foreach (Control[] row in _rows)
             {
-                int row = NextRow();
-                _table.Controls.Add(_buttons, 0, row);
-                _table.SetColumnSpan(_buttons, 3);
+                if (row.Length == 2)
+                {
+                    row[0].Location = new Point(ContentLeft, y + 3);
+                    row[1].Location = new Point(ContentLeft + LabelWidth + Gap, y);
+                    y = Math.Max(row[0].Top + row[0].PreferredSize.Height, row[1].Bottom) + 4;
+                }
+                else
+                {
+                    Wrap((Label)row[0]);
+                    row[0].Location = new Point(ContentLeft, y + 4);
+                    y = row[0].Bottom + 4;
+                }
             }
-            Button button = new Button { Text = text, DialogResult = result, AutoSize = true, MinimumSize = new Size(75, 23) };
-            _buttons.Controls.Add(button);
-            if (AcceptButton == null)
-                AcceptButton = button;
-            if (result == DialogResult.Cancel || result == DialogResult.Abort || result == DialogResult.OK && CancelButton == null)
-                CancelButton = button;
-            return button;
+            y += Gap;
+            int x = ContentLeft + ContentWidth;
+            foreach (Button button in _buttons)
+            {
+                Size size = button.GetPreferredSize(Size.Empty);
+                size = new Size(Math.Max(75, size.Width), Math.Max(23, size.Height));
+                x -= size.Width;
+                button.Bounds = new Rectangle(new Point(x, y), size);
+                x -= 6;
+            }
+            if (_buttons.Count > 0)
+                y += 23;
+            ClientSize = new Size(ContentLeft + ContentWidth + 12, y + 12);
+            ResumeLayout(false);
+        }
+
+        /// <summary>A label as wide as the content, as high as its text wrapped to that width.</summary>
+        private static void Wrap(Label label)
+        {
+            Size text = TextRenderer.MeasureText(label.Text, label.Font, new Size(ContentWidth, 0), TextFormatFlags.WordBreak);
+            label.Size = new Size(ContentWidth, text.Height + 2);
         }
 
         /// <summary>The reason text of a customer message or decline code, as the GardaTro declined dialog picks it.</summary>

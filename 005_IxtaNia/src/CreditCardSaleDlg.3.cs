@@ -640,7 +640,7 @@ namespace IxtaNia
 				SetError(txtSSN, "Invalid SSN.");
 			else
 			{
-				txtSSN.Text = error;
+				txtSSN.Text = error ?? string.Empty; // Mono's MaskedTextBox does not take null
 				ClearError(txtSSN);
 			}
 		}

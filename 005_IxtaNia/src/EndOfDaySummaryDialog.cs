@@ -527,8 +527,10 @@ namespace IxtaNia
             this.Text = "End of Day Reports - " + _selectedDate;
             lblDate.Text = _selectedDate;
 
-            // Set the center justified style to the two datagridview controls
-            DataGridViewCellStyle centerJustifiedCellStyle = new DataGridViewCellStyle { Alignment = DataGridViewContentAlignment.MiddleCenter };
+            // Set the center justified style to the two datagridview controls. It carries the grid's
+            // font: Mono does not fill a default style's missing font, and the Details buttons
+            // fail to paint without one.
+            DataGridViewCellStyle centerJustifiedCellStyle = new DataGridViewCellStyle { Font = dgvEodSummary.Font, Alignment = DataGridViewContentAlignment.MiddleCenter };
             dgvEodSummary.DefaultCellStyle = centerJustifiedCellStyle;
             dgvEodSummary.ColumnHeadersDefaultCellStyle = centerJustifiedCellStyle;
             dgvEodSummary.SortCompare += new DataGridViewSortCompareEventHandler(DataGridView_CustomSort);

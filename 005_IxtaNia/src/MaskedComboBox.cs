@@ -131,6 +131,15 @@ namespace IxtaNia
             base.OnTextChanged(e);
         }
 
+        // A new selection sets Text (the Windows combo box does this itself; Mono's does not)
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            string item = SelectedIndex == -1 ? string.Empty : GetItemText(SelectedItem);
+            if (item != Text)
+                Text = item;
+            base.OnSelectedIndexChanged(e);
+        }
+
         //On Getting focus
         protected override void OnGotFocus(EventArgs e)
         {

@@ -187,11 +187,17 @@ namespace IxtaNia
         internal static decimal ParseAmount(string amount)
         {
             decimal value;
-            if (!string.IsNullOrEmpty(amount) && decimal.TryParse(amount, NumberStyles.Currency, CultureInfo.CurrentCulture, out value))
+            if (string.IsNullOrEmpty(amount))
+            {
+                return 0m;
+            }
+            if (decimal.TryParse(amount, NumberStyles.Currency, CultureInfo.CurrentCulture, out value))
             {
                 return value;
             }
-            return 0m;
+            // A symbol of another culture ("$12.34" read where the symbol differs) is dropped.
+            string number = System.Text.RegularExpressions.Regex.Replace(amount, @"[^0-9.,()\-]", string.Empty);
+            return decimal.TryParse(number, NumberStyles.Currency, CultureInfo.InvariantCulture, out value) ? value : 0m;
         }
 
         internal static rListBoxItem CreateListItem(int id, EODDetail detail)

@@ -104,6 +104,19 @@ namespace IxtaNia
             base.OnTextChanged(e);
         }
 
+        protected override void OnGotFocus(EventArgs e)
+        {
+            // The box being edited is the one shown, whatever order the mask's own focus events
+            // came in.
+            if (Mask.Parent != null)
+            {
+                TakeCell(this, Mask);
+                Show();
+                Mask.Hide();
+            }
+            base.OnGotFocus(e);
+        }
+
         protected override void OnLostFocus(EventArgs e)
         {
             // Hand the place back to the mask once editing is over.
@@ -156,6 +169,10 @@ namespace IxtaNia
                 Mask.TabIndex = TabIndex;
                 Mask.Enabled = Enabled;
                 Mask.BorderStyle = BorderStyle;
+                if (Parent is TableLayoutPanel table && Mask.Parent == table)
+                {
+                    table.SetColumnSpan(Mask, table.GetColumnSpan(this));
+                }
                 ShowMask();
             }
         }
@@ -173,8 +190,26 @@ namespace IxtaNia
         private void ShowMask()
         {
             UpdateMask();
+            TakeCell(Mask, this);
             Hide();
             Mask.Show();
+        }
+
+        /// <summary>
+        /// In a table, the shown one of the pair takes the cell and the hidden one gives it up
+        /// (some layout engines still give a hidden control a cell of its own).
+        /// </summary>
+        private void TakeCell(Control shown, Control hidden)
+        {
+            if (Parent is TableLayoutPanel table && shown.Parent == table && hidden.Parent == table)
+            {
+                TableLayoutPanelCellPosition cell = table.GetCellPosition(hidden);
+                if (cell.Column >= 0 && cell.Row >= 0)
+                {
+                    table.SetCellPosition(hidden, new TableLayoutPanelCellPosition(-1, -1));
+                    table.SetCellPosition(shown, cell);
+                }
+            }
         }
 
         /// <summary>

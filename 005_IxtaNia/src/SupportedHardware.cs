@@ -195,7 +195,7 @@ namespace IxtaNia
                 try
                 {
                     WebClient client = new WebClient();
-                    string url = "https://www.hardware-catalog.example/docs/downloads/fm/SydaFenUISupportedHardware64.xml";
+                    string url = Properties.Settings.Default.IxtaNia_HardwareCatalog;
                     // Any download failure is swallowed. With no file, the catalog lists stay
                     // empty and the other lists hold only built-in, registry and local entries.
                     client.DownloadFile(url, _supportedHardwareXMLFilename);

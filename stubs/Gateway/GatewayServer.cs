@@ -24,6 +24,8 @@ namespace Gateway
         public readonly List<Dictionary<string, string>> Posted = new List<Dictionary<string, string>>();
 
         public int Port { get; }
+        /// <summary>Prints each request on the console (the stand-in's own program turns it on).</summary>
+        public bool LogRequests { get; set; }
         public string BaseUrl => "http://127.0.0.1:" + Port + "/";
 
         public GatewayServer(int port)
@@ -87,7 +89,8 @@ namespace Gateway
                 lock (_lock)
                     foreach (var r in _routes)
                         if (path.StartsWith(r.Key)) { route = r.Value; break; }
-                Console.WriteLine("{0} {1} {2}", DateTime.Now.ToString("HH:mm:ss"), ctx.Request.HttpMethod, ctx.Request.Url.PathAndQuery);
+                if (LogRequests)
+                    Console.WriteLine("{0} {1} {2}", DateTime.Now.ToString("HH:mm:ss"), ctx.Request.HttpMethod, ctx.Request.Url.PathAndQuery);
                 if (route == null)
                     Write(ctx.Response, 404, "text/plain", "no route for " + path);
                 else
@@ -114,7 +117,7 @@ namespace Gateway
         public static int Main(string[] args)
         {
             int port = args.Length > 0 ? int.Parse(args[0]) : 8700;
-            var server = new GatewayServer(port);
+            var server = new GatewayServer(port) { LogRequests = true };
             server.Start();
             Console.WriteLine("Gateway stand-in listening on " + server.BaseUrl);
             Thread.Sleep(Timeout.Infinite);

@@ -244,10 +244,15 @@ namespace Gateway
             return null;
         }
 
+        /// <summary>
+        /// An amount in cents. A field sent twice arrives comma-joined; the last one sent counts
+        /// (the program posts the redemption amount once as entered and then in cents).
+        /// </summary>
         private static decimal Cents(Dictionary<string, string> r, string key)
         {
             decimal cents;
-            return decimal.TryParse(Field(r, key), NumberStyles.Number, Inv, out cents) ? cents / 100m : 0m;
+            string value = Field(r, key).Split(',').Last().Trim();
+            return decimal.TryParse(value, NumberStyles.Integer, Inv, out cents) ? cents / 100m : 0m;
         }
 
         private static string Field(Dictionary<string, string> r, string key)

@@ -283,7 +283,7 @@ namespace IxtaNia.Callaria
             // DateTime.MinValue means no date came in the init params. Empty text lets the mask
             // show instead of 01/01/0001.
             txtDOB.Text = m_CreditApp.DOB == DateTime.MinValue ? "" : m_CreditApp.DOB.ToString("MM/dd/yyyy");
-            txtSSN.Text = m_CreditApp.SSNum;
+            txtSSN.Text = m_CreditApp.SSNum ?? string.Empty;
             txtDLNum.Text = m_CreditApp.DLNum;
             SelectState(cmbDLState, m_CreditApp.DLNumState);
             
@@ -305,7 +305,7 @@ namespace IxtaNia.Callaria
                 }
             }
 
-            txtCompanyPhone.Text = m_CreditApp.CompanyPhone;
+            txtCompanyPhone.Text = m_CreditApp.CompanyPhone ?? string.Empty;
             txtEmail.Text = m_CreditApp.Email;
             txtIncome.Text = m_CreditApp.YearlyIncome;
             txtOtherIncome.Text = m_CreditApp.OtherIncomeAmount;
@@ -316,7 +316,7 @@ namespace IxtaNia.Callaria
             txtBillAddr2.Text = m_CreditApp.Address2;
             txtBillCity.Text = m_CreditApp.City;
             SelectState(cmbBillState, m_CreditApp.State);
-            txtBillZip.Text = m_CreditApp.Zip;
+            txtBillZip.Text = m_CreditApp.Zip ?? string.Empty;
             // Only "O" moves off the default driver license, and only "R" or "X" off the default
             // Own. CheckAddressTab maps the radios back to these same letters.
             if (m_CreditApp.PhotoIDType == "O") radioOtherID.Checked = true;

@@ -66,7 +66,7 @@ namespace IxtaNia.CreditFacility
             SuspendLayout();
             Text = "Credit Application";
             Icon = Properties.Resources.DraviLio;
-            ClientSize = new Size(760, 560);
+            ClientSize = new Size(800, 560);
             MinimumSize = new Size(640, 480);
             MaximizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
@@ -74,7 +74,7 @@ namespace IxtaNia.CreditFacility
 
             _selector = new CreditSelector { Dock = DockStyle.Left, Width = 170, IntegralHeight = false, ItemHeight = 28 };
             _title = new Label { Dock = DockStyle.Top, Height = 30, Font = new Font(Font.FontFamily, 11F, FontStyle.Bold), TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(6, 0, 0, 0) };
-            _content = new Panel { Dock = DockStyle.Fill, AutoScroll = true, Padding = new Padding(6) };
+            _content = new Panel { Dock = DockStyle.Fill, Padding = new Padding(6) };
 
             _btnBack = NewButton("< Back", BtnBack_Click);
             _btnNext = NewButton("Next >", BtnNext_Click);
@@ -448,8 +448,13 @@ namespace IxtaNia.CreditFacility
                 _content.SuspendLayout();
                 if (panel.Parent != _content)
                 {
+                    // The panel fills the content area and scrolls its own fields: sized by the
+                    // dialog, not by its content, so its layout cannot feed back on its size.
                     panel.Visible = false;
-                    panel.Dock = DockStyle.Top;
+                    panel.AutoSize = false;
+                    panel.AutoScroll = true;
+                    panel.Dock = DockStyle.Fill;
+                    FixFilledSizes(panel);
                     _content.Controls.Add(panel);
                 }
                 if (_shownPanel != null && !_shownPanel.IsDisposed)
@@ -476,6 +481,21 @@ namespace IxtaNia.CreditFacility
                 _btnSubmit.Visible = last;
             }
             AcceptButton = last ? _btnSubmit : _btnNext;
+        }
+
+        /// <summary>
+        /// A control that fills its parent takes the parent's size; sizing it to its own content
+        /// as well (AutoSize) makes the two chase each other under Mono's layout, the panels
+        /// growing without end. The filled ones keep the parent's size only.
+        /// </summary>
+        private static void FixFilledSizes(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child.Dock == DockStyle.Fill && child.AutoSize)
+                    child.AutoSize = false;
+                FixFilledSizes(child);
+            }
         }
 
         #endregion

@@ -243,7 +243,7 @@ namespace IxtaNia.LORVALIN
             // DateTime.MinValue means no date was passed in, so the mask is left empty.
             txtDOB.Text = (CreditApp.DOB == DateTime.MinValue ? "" : CreditApp.DOB.ToString("MM/dd/yyyy"));
 
-            txtSSN.Text = CreditApp.SSNum;
+            txtSSN.Text = CreditApp.SSNum ?? string.Empty;
             txtDLNum.Text = CreditApp.DLNum;
             SelectState(cmbDLState, CreditApp.DLNumState);
 
@@ -261,7 +261,7 @@ namespace IxtaNia.LORVALIN
             }
             if (!string.IsNullOrEmpty(CreditApp.CompanyPhone))
             {
-                txtCompanyPhone.Text = CreditApp.CompanyPhone;
+                txtCompanyPhone.Text = CreditApp.CompanyPhone ?? string.Empty;
                 txtCompanyPhone_Validated(txtCompanyPhone, null);
             }
             txtEmail.Text = CreditApp.Email;
@@ -280,7 +280,7 @@ namespace IxtaNia.LORVALIN
             }
             if (!string.IsNullOrEmpty(CreditApp.Zip))
             {
-                txtBillZip.Text = CreditApp.Zip;
+                txtBillZip.Text = CreditApp.Zip ?? string.Empty;
                 txtBillZip_Validated(txtBillZip, null);
             }
             SelectState(cmbBillState, CreditApp.State);
@@ -306,7 +306,7 @@ namespace IxtaNia.LORVALIN
             txtPrevCity.Text = CreditApp.PrevCity;
             cmbPrevState.Text = CreditApp.PrevState;
             SelectState(cmbPrevState, CreditApp.PrevState);
-            txtPrevZip.Text = CreditApp.PrevZip;
+            txtPrevZip.Text = CreditApp.PrevZip ?? string.Empty;
 
             if (!string.IsNullOrEmpty(CreditApp.MailAddress1))
             {
@@ -315,7 +315,7 @@ namespace IxtaNia.LORVALIN
                 txtShipAddr2.Text = CreditApp.MailAddress2;
                 txtShipCity.Text = CreditApp.MailCity;
                 SelectState(cmbShipState, CreditApp.MailState);
-                txtShipZip.Text = CreditApp.MailZip;
+                txtShipZip.Text = CreditApp.MailZip ?? string.Empty;
             }
 
             txtSalesRep.Text = CreditApp.SalesRep;

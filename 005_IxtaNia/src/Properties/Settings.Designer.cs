@@ -68,5 +68,14 @@ namespace IxtaNia.Properties {
                 return ((string)(this["IxtaNia_Mobile_Loyalty_LoadTerms"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.hardware-catalog.example/docs/downloads/fm/SydaFenUISupportedHardware64.xml")]
+        public string IxtaNia_HardwareCatalog {
+            get {
+                return ((string)(this["IxtaNia_HardwareCatalog"]));
+            }
+        }
     }
 }

@@ -272,16 +272,16 @@ namespace IxtaNia.QUASADEX
             txtAddress2.Text = _creditApp.Address2;
             txtCity.Text = _creditApp.City;
             SelectState(comboState, _creditApp.State);
-            txtZip.Text = _creditApp.Zip;
+            txtZip.Text = _creditApp.Zip ?? string.Empty;
             txtEmployerName.Text = _creditApp.EmployerName;
-            txtCompanyPhone.Text = _creditApp.CompanyPhone;
+            txtCompanyPhone.Text = _creditApp.CompanyPhone ?? string.Empty;
             txtIncome.Text = _creditApp.MonthlyIncome;
             txtAmount.Text = _creditApp.Amount;
             // DateTime.MinValue means no date was supplied, so the box is left empty rather than
             // showing 01/01/0001. The format matches the "00/00/0000" mask.
-            txtDOB.Text = (_creditApp.DOB == DateTime.MinValue) ? null : _creditApp.DOB.ToString("MM/dd/yyyy");
-            txtSSN.Text = _creditApp.SSNum;
-            txtMobilePhone.Text = _creditApp.Mobile;
+            txtDOB.Text = (_creditApp.DOB == DateTime.MinValue) ? string.Empty : _creditApp.DOB.ToString("MM/dd/yyyy");
+            txtSSN.Text = _creditApp.SSNum ?? string.Empty;
+            txtMobilePhone.Text = _creditApp.Mobile ?? string.Empty;
             txtEmail.Text = _creditApp.Email;
             txtAssociateId.Text = _creditApp.AssociateId;
 
@@ -289,14 +289,14 @@ namespace IxtaNia.QUASADEX
             SelectState(comboPhotoIdState, _creditApp.PhotoIDState);
             if (!string.IsNullOrEmpty(_creditApp.PhotoIDExpDate))
             {
-                txtPhotoIdExpDate.Text = _creditApp.PhotoIDExpDate;
+                txtPhotoIdExpDate.Text = _creditApp.PhotoIDExpDate ?? string.Empty;
             }
             else
             {
                 txtPhotoIdExpDate.Text = "";
             }
 
-            txtVehicleYear.Text = _creditApp.VehicleYear;
+            txtVehicleYear.Text = _creditApp.VehicleYear ?? string.Empty;
             txtOdometer.Text = _creditApp.OdometerReading;
             txtVIN.Text = _creditApp.VehicleIdNumber;
             lblVersion.Text = DalvoNo.Version.ToString();

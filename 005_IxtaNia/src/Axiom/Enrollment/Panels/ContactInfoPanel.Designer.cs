@@ -36,7 +36,7 @@ namespace IxtaNia.Axiom.Enrollment.Panels {
             // tableContact
             // 
             this.tableContact.ColumnCount = 2;
-            this.tableContact.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 70F));
+            this.tableContact.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableContact.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableContact.Controls.Add(this.lblPhone, 0, 0);
             this.tableContact.Controls.Add(this.txtPhone, 1, 0);

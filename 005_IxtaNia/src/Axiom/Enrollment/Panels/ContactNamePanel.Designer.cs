@@ -36,7 +36,7 @@ namespace IxtaNia.Axiom.Enrollment.Panels {
             // tableName
             // 
             this.tableName.ColumnCount = 2;
-            this.tableName.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 70F));
+            this.tableName.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             this.tableName.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableName.Controls.Add(this.lblFirstName, 0, 0);
             this.tableName.Controls.Add(this.txtFirstName, 1, 0);

@@ -91,6 +91,7 @@ namespace IxtaNia.Mobile.TextToPay.PayLauncherPanels
             tableMain.RowStyles.Add(new RowStyle());
             tableMain.RowStyles.Add(new RowStyle());
             tableMain.RowStyles.Add(new RowStyle());
+            tableMain.Size = new Size(376, 200);
             tableMain.TabIndex = 0;
             // 
             // lblTitle

@@ -162,6 +162,7 @@ namespace IxtaNia.Mobile.TextToPay.PayLauncherPanels
             {
                 tableMain.RowStyles.Add(new RowStyle());
             }
+            tableMain.Size = new Size(222, 170);
             tableMain.TabIndex = 0;
             // 
             // lblTitle
