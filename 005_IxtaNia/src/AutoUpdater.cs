@@ -34,6 +34,8 @@ namespace IxtaNia
                 }
 
                 di.Create();
+                // Exists keeps the value read before Create until refreshed.
+                di.Refresh();
             }
             catch (Exception e)
             {

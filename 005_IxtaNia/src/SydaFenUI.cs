@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Security;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
@@ -699,12 +701,24 @@ namespace IxtaNia
 
         /// <summary>
         /// Writes the embedded updater and its update file (a module entry per driver: the target
-        /// file, the catalogue package) to a temp folder and starts it.
+        /// file, the catalogue package) to a temp folder and starts it. Beside it go what it needs
+        /// to start: the assemblies it reads its own resources with, and its config, which binds
+        /// them and names the catalogue this library reads (the folder of IxtaNia_HardwareCatalog).
         /// </summary>
         private static void StartUpdater(List<AvailableHardwareInfo> updates, List<string> targets)
         {
             string dir = Path.Combine(Path.GetTempPath(), "IxberaUpdate");
             string updater = ExtractUpdater(dir);
+            Assembly resourceReader = typeof(System.Resources.Extensions.DeserializingResourceReader).Assembly;
+            CopyBeside(resourceReader, dir);
+            AssemblyName reader = resourceReader.GetName();
+            string catalogue = Properties.Settings.Default.IxtaNia_HardwareCatalog;
+            File.WriteAllText(updater + ".config", string.Format(
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings><add key=\"CatalogBaseUrl\" value=\"{0}\" /></appSettings>"
+                + "<runtime><assemblyBinding xmlns=\"urn:schemas-microsoft-com:asm.v1\"><dependentAssembly><assemblyIdentity name=\"{1}\" publicKeyToken=\"{2}\" culture=\"neutral\" />"
+                + "<bindingRedirect oldVersion=\"0.0.0.0-{3}\" newVersion=\"{3}\" /></dependentAssembly></assemblyBinding></runtime></configuration>",
+                SecurityElement.Escape(catalogue.Substring(0, catalogue.LastIndexOf('/') + 1)), reader.Name,
+                BitConverter.ToString(reader.GetPublicKeyToken()).Replace("-", string.Empty).ToLowerInvariant(), reader.Version));
 
             string updateFile = Path.Combine(dir, "update.xml");
             XmlDocument doc = new XmlDocument();
@@ -720,6 +734,19 @@ namespace IxtaNia
             doc.Save(updateFile);
 
             Process.Start(updater, "\"" + updateFile + "\"");
+        }
+
+        /// <summary>
+        /// Copies the assembly, and the assemblies it references, that ship beside this library into
+        /// the folder.
+        /// </summary>
+        private static void CopyBeside(Assembly assembly, string dir)
+        {
+            if (Path.GetDirectoryName(assembly.Location) != Path.GetDirectoryName(typeof(SydaFenUI).Assembly.Location))
+                return;
+            File.Copy(assembly.Location, Path.Combine(dir, Path.GetFileName(assembly.Location)), true);
+            foreach (AssemblyName reference in assembly.GetReferencedAssemblies())
+                CopyBeside(Assembly.Load(reference), dir);
         }
 
         /// <summary>

@@ -14,7 +14,9 @@
 // loans and leases then go through their checkout steps (repair order, down payment, e-sign,
 // contract, close) as the program requests them; the e-sign and contract steps of JalnoLio Finance
 // and GardaTro are made through the admin service (Soap.cs) and read back from LenderApps.
-// Applications are kept in memory while the stand-in runs.
+// Applications are kept in memory while the stand-in runs. The DigniFi content service (vehicle
+// makes and models, the state's loan disclosure, the e-sign disclosure) is answered under
+// /api/makes, /disclosure and /esign_disclosure.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -39,6 +41,9 @@ namespace Gateway
         {
             CreditApps = new CreditAppLenders(this);
             CreditApps.RegisterWith(PostService);
+            Map("/api/makes", CreditAppLenders.VehicleMakes);
+            Map("/disclosure", CreditAppLenders.Disclosure);
+            Map("/esign_disclosure", CreditAppLenders.EsignDisclosure);
         }
     }
 
@@ -561,6 +566,60 @@ namespace Gateway
                     entry["CREDITLIMIT"] = app.Limit.ToString("0", Inv);
                 }
             }
+        }
+
+        #endregion
+
+        #region DigniFi content
+
+        private static readonly string[][] Makes =
+        {
+            new[] { "1", "Acura", "acura", "ILX", "MDX" }, new[] { "2", "Ford", "ford", "F-150", "Focus", "Escape" },
+            new[] { "3", "Honda", "honda", "Accord", "Civic", "CR-V" }, new[] { "4", "Toyota", "toyota", "Camry", "Corolla", "RAV4" }
+        };
+
+        /// <summary>GET /api/makes: the makes; /api/makes/{id}/models: that make's models (JSON arrays).</summary>
+        public static void VehicleMakes(System.Net.HttpListenerRequest request, string body, System.Net.HttpListenerResponse response)
+        {
+            string[] parts = request.Url.AbsolutePath.Trim('/').Split('/');
+            if (parts.Length == 2)
+            {
+                GatewayServer.Write(response, 200, "application/json", "[" + string.Join(",", Makes.Select(m =>
+                    "{\"id\":" + m[0] + ",\"name\":\"" + m[1] + "\",\"nice_name\":\"" + m[2] + "\"}")) + "]");
+                return;
+            }
+            string[] make = parts.Length == 4 && parts[3] == "models" ? Makes.FirstOrDefault(m => m[0] == parts[2]) : null;
+            if (make == null)
+            {
+                GatewayServer.Write(response, 404, "application/json", "{\"error\":\"Not found\"}");
+                return;
+            }
+            GatewayServer.Write(response, 200, "application/json", "[" + string.Join(",", make.Skip(3).Select((model, i) =>
+                "{\"id\":" + (int.Parse(make[0], Inv) * 100 + i + 1) + ",\"name\":\"" + model + "\",\"nice_name\":\"" + model.ToLowerInvariant() + "\"}")) + "]");
+        }
+
+        /// <summary>GET /disclosure?state=XX[&amp;format=txt|&amp;html=true]: the state's loan disclosure; an unknown state gets 404.</summary>
+        public static void Disclosure(System.Net.HttpListenerRequest request, string body, System.Net.HttpListenerResponse response)
+        {
+            string state = (request.QueryString["state"] ?? string.Empty).Trim().ToUpperInvariant();
+            if (state.Length != 2 || !state.All(char.IsLetter))
+            {
+                GatewayServer.Write(response, 404, "text/plain", "No disclosure for this state");
+                return;
+            }
+            string text = "Loan disclosure for " + state + ": the lender offers lease-to-own and installment loans for vehicle repairs "
+                + "at an annual percentage rate of " + Apr.ToString("0.00", Inv) + "%. Payments are made every two weeks.";
+            if (request.QueryString["html"] == "true")
+                GatewayServer.Write(response, 200, "text/html", "<html><body><h3>Disclosure (" + state + ")</h3><p>" + text + "</p></body></html>");
+            else
+                GatewayServer.Write(response, 200, "text/plain", text);
+        }
+
+        /// <summary>GET /esign_disclosure?format=txt|html: the e-sign disclosure, as a quoted string.</summary>
+        public static void EsignDisclosure(System.Net.HttpListenerRequest request, string body, System.Net.HttpListenerResponse response)
+        {
+            string text = "I agree to receive the loan documents electronically and to sign them electronically.";
+            GatewayServer.Write(response, 200, "application/json", "\"" + (request.QueryString["format"] == "html" ? "<p>" + text + "</p>" : text) + "\"");
         }
 
         #endregion

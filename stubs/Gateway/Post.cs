@@ -13,6 +13,12 @@
 // AUTHCODE, REFCODE, AMOUNT, PAYTYPE, ACCOUNTNUMBER (masked), STATUS (Accepted/Declined),
 // TRANSACTIONTYPE and TIMESTAMP (MM/dd/yyyy HH:mm:ss), ACCEPTED or DECLINED, and, once later
 // requests refer to it, VOIDED=1, REVERSED=1, CAPTURED=1, REFUNDED=<total> or SIGNATURE=1.
+//
+// It also holds the merchant's private-label (store card) accounts (StoreAccounts): an account
+// lookup finds one by its program, the holder's SSN and billing ZIP, a balance inquiry by its card
+// number. A sale on the account (by card, or by lookup) raises its balance up to the credit limit,
+// a credit to it (the account payment) lowers it, and a void, refund or payment reversal gives
+// the move back.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -29,12 +35,36 @@ namespace Gateway
         /// <summary>The form-POST transaction service; other route files may Register more actions.</summary>
         internal PostTransactionService PostService { get; private set; }
 
+        /// <summary>The private-label accounts of the merchant's customers (lock Posted to change them while running).</summary>
+        public readonly List<StoreAccount> StoreAccounts = new List<StoreAccount>
+        {
+            new StoreAccount("GDYR", "7000123412341237", "123456789", "Pat", "Doe", "100 Elm St", "Springfield", "IL", "62704", "2175550123", 412.50m, 2500m),
+            new StoreAccount("GEMY", "7000567856785673", "987654321", "Lee", "Roe", "7 Oak Ave", "Chatham", "IL", "62629", "2175550177", 0m, 1500m)
+        };
+
         partial void AddPostRoutes()
         {
             PostService = new PostTransactionService(this);
             Map("/process", PostService.Answer);
             AddCreditAppRoutes();
         }
+    }
+
+    /// <summary>A private-label account: its program (the gateway's card type code), card, holder and ledger.</summary>
+    public sealed class StoreAccount
+    {
+        public string CardType, CardNumber, SSN, FirstName, LastName, Address1, Address2 = "", City, State, Zip, Phone;
+        public string ExpMonth = "12", ExpYear = (DateTime.Today.Year + 3).ToString(CultureInfo.InvariantCulture);
+        public decimal Balance, CreditLimit;
+
+        public StoreAccount(string cardType, string cardNumber, string ssn, string firstName, string lastName, string address1,
+            string city, string state, string zip, string phone, decimal balance, decimal creditLimit)
+        {
+            CardType = cardType; CardNumber = cardNumber; SSN = ssn; FirstName = firstName; LastName = lastName;
+            Address1 = address1; City = city; State = state; Zip = zip; Phone = phone; Balance = balance; CreditLimit = creditLimit;
+        }
+
+        public decimal OpenToBuy => CreditLimit - Balance;
     }
 
     /// <summary>The answer to one posted request, in the order its lines are written.</summary>
@@ -125,7 +155,7 @@ namespace Gateway
 
             Register("cc_sale", r => Charge(r, "SALE", false));
             Register("cc_auth", r => Charge(r, "AUTH", false));
-            Register("cc_salevialookup", r => Charge(r, "SALE", false));
+            Register("cc_salevialookup", SaleViaLookup);
             Register("cc_pinlessdebitsale", r => Charge(r, "SALE", false, payType: "Debit"));
             Register("cc_giftcardsale", GiftCardSale);
             Register("cc_credit", r => Field(r, "HISTORYKEYID").Length > 0 ? Refund(r, "CREDIT", false) : Charge(r, "CREDIT", false));
@@ -166,6 +196,8 @@ namespace Gateway
             Register("ach_disbursement", r => Ach(r, "DISBURSEMENT"));
             Register("extach_consumerdisbursement", r => Ach(r, "DISBURSEMENT"));
 
+            Register("account_lookup", AccountLookup);
+            Register("sv_balanceinquiry", StoreBalanceInquiry);
             Register("accountpayment_reversal", AccountPaymentReversal);
             Register("cashothersale", CashOtherSale);
             Register("cardtypelookup", CardTypeLookup);
@@ -239,9 +271,14 @@ namespace Gateway
             else if (!Amount(r, "AMOUNT", out amount)) return PostReply.Decline(BadAmount, "Invalid amount");
             if (amount <= 0) return PostReply.Decline(BadAmount, "Invalid amount");
 
+            StoreAccount store = giftOrEbt ? null : _server.StoreAccounts.FirstOrDefault(a => a.CardNumber == card.Number);
+            if (store != null && type != "CREDIT" && amount > store.OpenToBuy) return PostReply.Decline(NoFunds, "Exceeds available credit");
+
             string code = Field(r, "VOICEAUTHCODE").Length > 0 ? Field(r, "VOICEAUTHCODE") : NewCode();
             PostReply reply = PostReply.Accept(type, code);
-            CardLines(reply, r, card, payType);
+            CardLines(reply, r, card, store != null ? ProgramName(store.CardType) : payType);
+            if (store != null)
+                MoveStoreBalance(reply, store, type == "SALE" ? amount : type == "CREDIT" ? -amount : 0m);
             reply.Set("amount", amount.ToString("0.00", Inv));
             reply.Set("refcode", (_nextHistoryId).ToString(Inv));
             reply.Set("historyid", (_nextHistoryId++).ToString(Inv));
@@ -348,6 +385,8 @@ namespace Gateway
             PostReply bad;
             Dictionary<string, string> original = Original(r, false, out bad);
             if (original == null) return bad;
+            if (Field(original, "TRANSACTIONTYPE") != "CREDIT" || Field(original, "STOREDELTA").Length == 0)
+                return PostReply.Decline(NotAllowed, "Not an account payment");
             if (Field(original, "REVERSED") == "1") return PostReply.Decline(AlreadyVoided, "Payment already reversed");
             decimal paid, amount;
             Amount(original, "AMOUNT", out paid);
@@ -355,6 +394,7 @@ namespace Gateway
             if (amount <= 0) return PostReply.Decline(BadAmount, "Invalid amount");
             if (amount > paid) return PostReply.Decline(OverAmount, "Amount exceeds the payment");
             original["REVERSED"] = "1";
+            Unwind(original, amount / paid);
             PostReply reply = PostReply.Accept("REVERSAL", NewCode());
             FollowUp(reply, original);
             reply.Set("amount", amount.ToString("0.00", Inv));
@@ -409,6 +449,9 @@ namespace Gateway
                 GiftCard gift;
                 if (_giftCards.TryGetValue(Field(original, "CARD"), out gift)) gift.Balance -= decimal.Round(delta * share, 2);
             }
+            StoreAccount store;
+            if (Amount(original, "STOREDELTA", out delta) && (store = _server.StoreAccounts.FirstOrDefault(a => a.CardNumber == Field(original, "CARD"))) != null)
+                store.Balance -= decimal.Round(delta * share, 2);
             long cents;
             long[] ledger;
             if (long.TryParse(Field(original, "EBTDELTA"), NumberStyles.Integer, Inv, out cents) && _ebt.TryGetValue(Field(original, "CARD"), out ledger))
@@ -698,6 +741,100 @@ namespace Gateway
         {
             action = action.ToLowerInvariant();
             return action.StartsWith("ach_") || action.StartsWith("extach_") || action.StartsWith("check21_");
+        }
+
+        #endregion
+
+        #region Store accounts
+
+        /// <summary>Finds the account of the program (cctype), SSN (ci_ssnum) and billing ZIP (ci_billzip) given.</summary>
+        private StoreAccount FindStoreAccount(Dictionary<string, string> r)
+        {
+            string type = Field(r, "CCTYPE"), ssn = Digits(Field(r, "CI_SSNUM")), zip = Digits(Field(r, "CI_BILLZIP"));
+            if (zip.Length > 5) zip = zip.Substring(0, 5);
+            return _server.StoreAccounts.FirstOrDefault(a => string.Equals(a.CardType, type, StringComparison.OrdinalIgnoreCase)
+                && a.SSN == ssn && a.Zip == zip);
+        }
+
+        private PostReply AccountLookup(Dictionary<string, string> r)
+        {
+            StoreAccount account = FindStoreAccount(r);
+            return account == null ? PostReply.Decline(NotFound, "Account not found") : StoreLines(PostReply.Accept("LOOKUP", NewCode()), account);
+        }
+
+        /// <summary>A balance inquiry on a store card, keyed (ccnum) or swiped.</summary>
+        private PostReply StoreBalanceInquiry(Dictionary<string, string> r)
+        {
+            Card card;
+            PostReply bad = ReadCard(r, false, out card);
+            if (bad != null) return bad;
+            StoreAccount account = _server.StoreAccounts.FirstOrDefault(a => a.CardNumber == card.Number);
+            if (account == null) return PostReply.Decline(NotFound, "Account not found");
+            PostReply reply = StoreLines(PostReply.Accept("BALANCE", NewCode()), account);
+            reply.Set("entrymethod", card.EntryMethod);
+            return reply;
+        }
+
+        /// <summary>A sale on the account found by lookup, charged to its card.</summary>
+        private PostReply SaleViaLookup(Dictionary<string, string> r)
+        {
+            StoreAccount account = FindStoreAccount(r);
+            if (account == null) return PostReply.Decline(NotFound, "Account not found");
+            var charge = new Dictionary<string, string>(r, StringComparer.OrdinalIgnoreCase);
+            charge["CCNUM"] = account.CardNumber;
+            charge["EXPMON"] = account.ExpMonth;
+            charge["EXPYEAR"] = account.ExpYear;
+            charge["CCNAME"] = account.FirstName + " " + account.LastName;
+            PostReply reply = Charge(charge, "SALE", false);
+            if (reply.Approved) reply.Set("entrymethod", "LOOKUP");
+            return reply;
+        }
+
+        /// <summary>Moves the account's balance by delta and keeps the move with the transaction (for voids and reversals).</summary>
+        private static void MoveStoreBalance(PostReply reply, StoreAccount account, decimal delta)
+        {
+            account.Balance += delta;
+            reply.Kept["STOREDELTA"] = delta.ToString("0.00", Inv);
+            reply.Set("balance", account.Balance.ToString("0.00", Inv));
+            reply.Set("opentobuy", decimal.ToInt64(account.OpenToBuy * 100m).ToString(Inv));
+        }
+
+        /// <summary>The account's holder, card (masked) and ledger: balance and credit limit in dollars, open to buy in cents.</summary>
+        private static PostReply StoreLines(PostReply reply, StoreAccount account)
+        {
+            reply.Set("paytype", ProgramName(account.CardType));
+            reply.Set("lender", ProgramName(account.CardType));
+            reply.Set("accountnumber", Mask(account.CardNumber));
+            reply.Set("last4digits", Last4(account.CardNumber));
+            reply.Set("acctname", account.FirstName + " " + account.LastName);
+            reply.Set("firstname", account.FirstName);
+            reply.Set("lastname", account.LastName);
+            reply.Set("address1", account.Address1);
+            reply.Set("address2", account.Address2);
+            reply.Set("city", account.City);
+            reply.Set("state", account.State);
+            reply.Set("zipcode", account.Zip);
+            reply.Set("phone", account.Phone);
+            reply.Set("balance", account.Balance.ToString("0.00", Inv));
+            reply.Set("creditlimit", account.CreditLimit.ToString("0.00", Inv));
+            reply.Set("opentobuy", decimal.ToInt64(account.OpenToBuy * 100m).ToString(Inv));
+            return reply;
+        }
+
+        /// <summary>The program's card type name, as the program names it, from the gateway's code.</summary>
+        private static string ProgramName(string cardType)
+        {
+            switch (cardType.ToUpperInvariant())
+            {
+                case "GDYR": return "Goodyear";
+                case "SERV": return "Service Central";
+                case "DRVE": return "Drive Card";
+                case "GEMY": return "NorleTra";
+                case "ALNC": return "ComenityCapital";
+                case "FTVA": return "Cydetec Retail Credit";
+                case "GNES": return "Genesis Credit";
+            }
+            return cardType;
         }
 
         #endregion

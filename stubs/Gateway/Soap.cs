@@ -5,6 +5,9 @@
 // processGardaTro). It is not the real service. Each operation is answered from its request,
 // from the merchant settings held here (Merchant) and from the transactions posted to this
 // stand-in (Posted); documents, codes and messages it hands out are kept in memory while it runs.
+// The reporting service takes the merchant's reporting key (accountkey) and a session key, the
+// account ID and the time (Unix seconds) encrypted with the merchant's TripleDES key, and checks
+// both against its own copies (Merchant.ReportingKey, Merchant.TripleDesKey).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Runtime.Serialization.Json;
+using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
 using System.Xml.Linq;
@@ -31,6 +35,7 @@ namespace Gateway
             var backOffice = new SoapBackOffice(this);
             Map("/UIDLLAdminService/", backOffice.AnswerAdmin);
             Map("/report/", backOffice.AnswerReport);
+            Map("/mobile/terms", (request, body, response) => Write(response, 200, "text/plain", Merchant.MobileTerms));
         }
     }
 
@@ -141,6 +146,7 @@ namespace Gateway
                 case "loadEsignAgree": return LoadEsignAgree;
                 case "loadLocation": return LoadLocation;
                 case "loadMerchantInfo3": return LoadMerchantInfo;
+                case "loadMobileUpgradeInfo": return LoadMobileUpgradeInfo;
                 case "loadProductFm": return LoadProductFm;
                 case "loadShowDocument": return LoadShowDocument;
                 case "loanOpenApplications": return LoanOpenApplications;
@@ -150,6 +156,7 @@ namespace Gateway
                 case "sendSmsMessage": return SendSmsMessage;
                 case "updateMemberTerms": return UpdateMemberTerms;
                 case "updateSign": return UpdateSign;
+                case "upgradeToMobile": return UpgradeToMobile;
                 case "uploadWorkOrder": return UploadWorkOrder;
             }
             return null;
@@ -350,6 +357,42 @@ namespace Gateway
             if (!Merchant.Accepts(info, true)) return BadMerchant;
             details = Results(new[] { Merchant.InfoRecord() });
             return Accepted;
+        }
+
+        /// <summary>The MOBILE upgrade offer (pricing and terms) for a merchant that may upgrade, asked with a field sales PIN.</summary>
+        private string LoadMobileUpgradeInfo(Dictionary<string, string> info, out string details)
+        {
+            details = null;
+            string refusal = MobileUpgradeRefusal(info);
+            if (refusal != null) return refusal;
+            details = Results(new[] { Record(new XElement("pricingtable", Merchant.MobilePricing),
+                new XElement("termstext", Merchant.MobileTerms), new XElement("termsurl", BaseUrl + "mobile/terms")) });
+            return Accepted;
+        }
+
+        /// <summary>The accepted upgrade: needs the approver's name; the merchant's info then has MOBILE on.</summary>
+        private string UpgradeToMobile(Dictionary<string, string> info, out string details)
+        {
+            details = null;
+            string refusal = MobileUpgradeRefusal(info);
+            if (refusal != null) return refusal;
+            if (Get(info, "approvedby").Length == 0) return "Declined: The upgrade must be approved by name";
+            lock (Merchant.Info)
+            {
+                Merchant.Info["MobileFlag"] = "true";
+                Merchant.Info["MobileUpgradeAllowed"] = "false";
+            }
+            Console.WriteLine("MOBILE upgrade of {0} approved by {1} ({2})", Get(info, "acctid"), Get(info, "approvedby"), Get(info, "notes"));
+            return Accepted;
+        }
+
+        private string MobileUpgradeRefusal(Dictionary<string, string> info)
+        {
+            if (!Merchant.Accepts(info, true)) return BadMerchant;
+            if (!Merchant.FieldSalesPins.Contains(Get(info, "fieldsalespin"))) return "Declined: Invalid field sales PIN";
+            if (Merchant.Info["MobileFlag"] == "true") return "Declined: MOBILE is already enabled";
+            if (Merchant.Info["MobileUpgradeAllowed"] != "true") return "Declined: This account cannot be upgraded to MOBILE";
+            return null;
         }
 
         private string LoadCardid(Dictionary<string, string> info, out string details)
@@ -698,8 +741,9 @@ namespace Gateway
             Dictionary<string, string> info = Fields(call);
             var key = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
             {
-                { "acctid", Get(info, "accountkey") }, { "subid", Get(info, "subid") }, { "merchantpin", Get(info, "merchantpin") }
+                { "acctid", SessionAccount(Get(info, "sessionkey")) }, { "subid", Get(info, "subid") }
             };
+            if (Get(info, "accountkey") != Merchant.ReportingKey) key["acctid"] = string.Empty;
             switch (call.Name.LocalName)
             {
                 case "TransactionReportInfo":
@@ -723,6 +767,32 @@ namespace Gateway
                     return;
             }
             WriteFault(response, "Client", "Unknown operation " + call.Name.LocalName);
+        }
+
+        /// <summary>
+        /// The account ID a session key carries: hex of "&lt;account&gt;:&lt;Unix seconds&gt;" encrypted with
+        /// the merchant's TripleDES key (ECB, PKCS7; the key is the hex setting's characters as UTF-8).
+        /// Empty when it does not decrypt or is more than ten minutes off the clock.
+        /// </summary>
+        private string SessionAccount(string sessionKey)
+        {
+            try
+            {
+                var key = new StringBuilder();
+                for (int i = 0; i + 1 < Merchant.TripleDesKey.Length; i += 2)
+                    key.Append((char)Convert.ToInt32(Merchant.TripleDesKey.Substring(i, 2), 16));
+                byte[] data = FromHex(sessionKey);
+                if (data == null || data.Length == 0) return string.Empty;
+                string plain;
+                using (var des = new TripleDESCryptoServiceProvider { Key = Encoding.UTF8.GetBytes(key.ToString()), Mode = CipherMode.ECB, Padding = PaddingMode.PKCS7 })
+                    plain = Encoding.UTF8.GetString(des.CreateDecryptor().TransformFinalBlock(data, 0, data.Length));
+                int colon = plain.LastIndexOf(':');
+                long seconds;
+                if (colon <= 0 || !long.TryParse(plain.Substring(colon + 1), NumberStyles.Integer, Inv, out seconds)) return string.Empty;
+                long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+                return Math.Abs(now - seconds) <= 600 ? plain.Substring(0, colon) : string.Empty;
+            }
+            catch (CryptographicException) { return string.Empty; }
         }
 
         /// <summary>The rows of a transaction report: the posted transactions the request's dates, result and type flags select.</summary>
@@ -1059,6 +1129,15 @@ namespace Gateway
     {
         public string AccountId = "TEST0";
         public string MerchantPin = "TEST";
+
+        /// <summary>The merchant's reporting keys, the settings SoapReportingKey and TripleDesKey (hex) of the program.</summary>
+        public string ReportingKey = "RPT-TEST0";
+        public string TripleDesKey = "5374616e64496e5265706f7274696e674b65793031323334";
+
+        /// <summary>The field sales PINs that may offer the MOBILE upgrade, and what the offer shows.</summary>
+        public readonly List<string> FieldSalesPins = new List<string> { "7777" };
+        public string MobilePricing = "Text to Pay: $0.25 per link\nText to Apply: no charge\nLoyalty: $29.00 per month";
+        public string MobileTerms = "MOBILE services are billed monthly with the account's other fees and may be cancelled at any time with 30 days notice.";
 
         /// <summary>Lenders whose approved applications stay open until a repair order is closed.</summary>
         public static readonly string[] LoanLenders = { "CFSS", "AMFF", "EZPY", "ACMA" };

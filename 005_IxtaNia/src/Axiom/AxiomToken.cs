@@ -10,7 +10,7 @@ namespace IxtaNia.Axiom
     // Obtains and caches an Authorization API token.
     internal class AxiomToken
     {
-        private static readonly string Url = "https://auth.dealer-service.example/api/v0/token";
+        private static readonly string Url = Properties.Settings.Default.IxtaNia_Axiom_Token;
         /// <summary>
         /// The client id sent is I[0], I[1] and I[2] joined in that order. S is joined the same way
         /// for the secret.

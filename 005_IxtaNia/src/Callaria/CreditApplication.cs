@@ -554,7 +554,7 @@ namespace IxtaNia.Callaria
 
             // The text is rewritten only when the date is valid, so an invalid entry stays visible
             // for correction.
-            if (bValid) ctrl.Text = strConvDOB;
+            if (bValid) ctrl.Text = strConvDOB ?? string.Empty;
 
             errors.SetError(ctrl, strErrTxt);
 
@@ -583,7 +583,7 @@ namespace IxtaNia.Callaria
 
             bool bValid = FieldValidation.ValidatePhone(ctrl.Text, bRequired, out strErrTxt, out strConvPhone);
 
-            if (bValid) ctrl.Text = strConvPhone;
+            if (bValid) ctrl.Text = strConvPhone ?? string.Empty;
 
             errors.SetError(ctrl, strErrTxt);
 
@@ -685,7 +685,7 @@ namespace IxtaNia.Callaria
 
             bool bValid = FieldValidation.ValidateZip(ctrl.Text.Trim(), bRequired, out strErrTxt, out strConvZip);
 
-            if (bValid) ctrl.Text = strConvZip;
+            if (bValid) ctrl.Text = strConvZip ?? string.Empty;
 
             errors.SetError(lbl, strErrTxt);
 

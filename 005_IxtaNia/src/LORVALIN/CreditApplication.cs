@@ -576,7 +576,7 @@ namespace IxtaNia.LORVALIN
             // /". That text is treated as no entry so the required rule decides.
             if (text == "/  /") text = null;
             bool ok = FieldValidation.ValidateDOB(text, required, out msg, out valid);
-            if (ok) ctrl.Text = valid;
+            if (ok) ctrl.Text = valid ?? string.Empty;
             errors.SetError(ctrl, msg);
             return ok;
         }
@@ -597,7 +597,7 @@ namespace IxtaNia.LORVALIN
         {
             string msg, valid;
             bool ok = FieldValidation.ValidatePhone(ctrl.Text, required, out msg, out valid);
-            if (ok) ctrl.Text = valid;
+            if (ok) ctrl.Text = valid ?? string.Empty;
             errors.SetError(ctrl, msg);
             return ok;
         }
@@ -625,7 +625,7 @@ namespace IxtaNia.LORVALIN
         {
             string msg, valid;
             bool ok = FieldValidation.ValidateEmail(ctrl.Text, required, out msg, out valid);
-            if (ok) ctrl.Text = valid;
+            if (ok) ctrl.Text = valid ?? string.Empty;
             errors.SetError(ctrl, msg);
             return ok;
         }

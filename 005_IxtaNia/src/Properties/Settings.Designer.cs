@@ -77,5 +77,23 @@ namespace IxtaNia.Properties {
                 return ((string)(this["IxtaNia_HardwareCatalog"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://auth.dealer-service.example/api/v0/token")]
+        public string IxtaNia_Axiom_Token {
+            get {
+                return ((string)(this["IxtaNia_Axiom_Token"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string IxtaNia_QUASADEX_Api {
+            get {
+                return ((string)(this["IxtaNia_QUASADEX_Api"]));
+            }
+        }
     }
 }

@@ -28,6 +28,19 @@ namespace IxtaNia.QUASADEX
         public VehicleMake[] VehicleMakes { get { return _vehicleMakes; } }
         public VehicleModel[] VehicleModels { get { return _vehicleModels; } }
 
+        /// <summary>
+        /// The address on the service the IxtaNia_QUASADEX_Api setting names (its scheme, host and
+        /// port, e.g. "http://127.0.0.1:8700/"); the built-in address when the setting is empty.
+        /// </summary>
+        static string Address(string url)
+        {
+            string service = Properties.Settings.Default.IxtaNia_QUASADEX_Api;
+            if (string.IsNullOrEmpty(service))
+                return url;
+            System.Uri builtIn = new System.Uri(url);
+            return service.TrimEnd('/') + builtIn.PathAndQuery;
+        }
+
         public QuasadexApi()
         {
             _vehicleMakesCacheFilename = Path.Combine(Path.GetTempPath(), "quasadex.makes.json");
@@ -87,7 +100,7 @@ namespace IxtaNia.QUASADEX
 
             using (var httpClient = new HttpClient())
             {
-                data = await httpClient.GetStringAsync(QuasadexMakesUrl);
+                data = await httpClient.GetStringAsync(Address(QuasadexMakesUrl));
             }
 
             if (!string.IsNullOrEmpty(data))
@@ -156,7 +169,7 @@ namespace IxtaNia.QUASADEX
         async Task<int> FetchVehicleModels(int vehicleMakeId)
         {
             string data = null;
-            string url = string.Format(QuasadexModelsUrl, vehicleMakeId);
+            string url = Address(string.Format(QuasadexModelsUrl, vehicleMakeId));
 
             using (var httpClient = new HttpClient())
             {
@@ -203,7 +216,7 @@ namespace IxtaNia.QUASADEX
 
             using (var httpClient = new HttpClient())
             {
-                string url = string.Format(html ? QuasadexDisclosureHtmlUrl : QuasadexDisclosureTextUrl, state);
+                string url = Address(string.Format(html ? QuasadexDisclosureHtmlUrl : QuasadexDisclosureTextUrl, state));
 
                 using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, new System.Uri(url)))
                 {
@@ -223,7 +236,7 @@ namespace IxtaNia.QUASADEX
 
             using (var httpClient = new HttpClient())
             {
-                string url = string.Format(QuasadexEsignDisclosureUrl, html ? "html" : "txt");
+                string url = Address(string.Format(QuasadexEsignDisclosureUrl, html ? "html" : "txt"));
 
                 using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, new System.Uri(url)))
                 {

@@ -1,0 +1,401 @@
+// IxtaNia.dll (005): the jobs around the payment dialogs, each run from the way in the host uses
+// (SydaFenUI): the hardware catalogue and a driver download from the configuration dialog, the
+// driver update through 001's Updater, the card-ID promotions of a private-label sale, the tread
+// loyalty enrollment offered on a sale and the recurring billing set up with a sale. The gateway
+// stand-in runs in-process on a free port; the hardware catalogue is a local file
+// (tests/IxtaNiaMiscJobsData holds the driver package). Compiled once the tests reference
+// IxtaNia.csproj (IXTANIA).
+#if IXTANIA
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Threading;
+using System.Windows.Forms;
+using IxtaNia;
+using Xunit;
+
+namespace Tests
+{
+    public class IxtaNiaMiscJobsTests : IDisposable
+    {
+        private const string Driver = "Test Pin Pad";
+        private readonly Gateway.GatewayServer _gateway;
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "misc-" + Guid.NewGuid().ToString("N"));
+        private readonly string _expYear = (DateTime.Today.Year + 2).ToString();
+
+        public IxtaNiaMiscJobsTests()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _gateway = new Gateway.GatewayServer(port);
+            _gateway.Start();
+            Directory.CreateDirectory(_dir);
+
+            // What the host exe's .config does in a run: point the services at the stand-in and
+            // the hardware catalogue at a local file.
+            IxtaNia.Properties.Settings.Default["IxtaNia_com_talmetro_trans_UIDLLService"] = _gateway.BaseUrl + "UIDLLAdminService/services/UIDLLServices";
+            IxtaNia.Properties.Settings.Default["IxtaNia_HardwareCatalog"] = new Uri(Path.Combine(_dir, "SydaFenUISupportedHardware64.xml")).AbsoluteUri;
+
+            // The merchant info is fetched from the stand-in as the program starts.
+            File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
+            DalvoNo.Settings.Load();
+            DalvoNo.Settings.ATSID = _gateway.Merchant.AccountId;
+            DalvoNo.Settings.ATSSubID = string.Empty;
+            DalvoNo.Settings.MerchantPIN = _gateway.Merchant.MerchantPin;
+            DalvoNo.Settings.ConfigPassword = string.Empty;
+            DalvoNo.Settings.Save();
+        }
+
+        public void Dispose()
+        {
+            _gateway.Stop();
+            DalvoNo.Settings.AddOnProduct = null;
+            File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
+            File.Delete(AppDataFile("hardware.xml"));
+            File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr"));
+            // The catalogue the program keeps for the day came from this test's files.
+            foreach (string file in Directory.GetFiles(Path.GetTempPath(), "atsdevices-*.xml"))
+                File.Delete(file);
+            SupportedHardware.Reload();
+        }
+
+        private static string DataFile(string name, [CallerFilePath] string file = null) => Path.Combine(Path.GetDirectoryName(file), "IxtaNiaMiscJobsData", name);
+
+        private static string AppDataFile(string name) =>
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixbera", "IxtaNia", name);
+
+        /// <summary>The host's init string for the stand-in's merchant ("//" stands for a "/" in a value).</summary>
+        private string InitParams(string more) =>
+            "/ATSID:" + _gateway.Merchant.AccountId + "/MerchantPIN:" + _gateway.Merchant.MerchantPin + "/URL:" + (_gateway.BaseUrl + "process").Replace("/", "//") + more;
+
+        /// <summary>
+        /// Writes the hardware catalogue offering the driver in the given version, with the package
+        /// beside it, and makes the program read it afresh (the catalogue is kept for the day).
+        /// </summary>
+        private void PublishDriver(string version)
+        {
+            string package = Path.Combine(_dir, "TestPinPad.zip");
+            File.Copy(DataFile("TestPinPad.zip"), package, true);
+            string md5;
+            using (var hash = MD5.Create())
+                md5 = BitConverter.ToString(hash.ComputeHash(File.ReadAllBytes(package))).Replace("-", "").ToLower();
+            File.WriteAllText(Path.Combine(_dir, "SydaFenUISupportedHardware64.xml"),
+                "<SydaFenUISupportedHardware><CardReaders><Hardware><Name>" + Driver + "</Name>"
+                + "<Version date=\"01/02/2025\" size=\"1 KB\">" + version + "</Version>"
+                + "<Package href=\"" + new Uri(package).AbsoluteUri + "\" md5=\"" + md5 + "\">TestPinPad.zip</Package>"
+                + "</Hardware></CardReaders></SydaFenUISupportedHardware>");
+            foreach (string file in Directory.GetFiles(Path.GetTempPath(), "atsdevices-*.xml"))
+                File.Delete(file);
+            SupportedHardware.Reload();
+        }
+
+        /// <summary>
+        /// Answers the dialogs the program opens, in the given order, from inside their modal loops:
+        /// a WinForms timer looks at the top dialog and posts the step's action to it, so the
+        /// action runs outside the tick and any dialog it opens is answered too. After the time
+        /// limit it closes every open form, so a run that waits on an unexpected dialog ends.
+        /// </summary>
+        private sealed class DialogScript : IDisposable
+        {
+            private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> _steps = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+            private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 50 };
+            private readonly DateTime _deadline;
+            private readonly List<Form> _answered = new List<Form>();
+
+            /// <summary>The texts of the message boxes answered, in order.</summary>
+            public readonly List<string> Messages = new List<string>();
+            public bool TimedOut { get; private set; }
+            public int Left => _steps.Count;
+
+            public DialogScript(int seconds = 90)
+            {
+                _deadline = DateTime.Now.AddSeconds(seconds);
+                _timer.Tick += Tick;
+                _timer.Start();
+            }
+
+            public DialogScript On<T>(Action<T> action) where T : Form => On<T>(f => true, action);
+
+            /// <summary>A dialog of the type, once it is ready (its own Shown work done).</summary>
+            public DialogScript On<T>(Func<T, bool> ready, Action<T> action) where T : Form
+            {
+                _steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T && ready((T)f), f => action((T)f)));
+                return this;
+            }
+
+            /// <summary>A message box: its text is kept and the button pressed.</summary>
+            public DialogScript Answer(string button)
+            {
+                _steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f =>
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                    f.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+                }));
+                return this;
+            }
+
+            private void Tick(object sender, EventArgs e)
+            {
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (DateTime.Now > _deadline)
+                {
+                    TimedOut = true;
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToList())
+                    {
+                        form.DialogResult = DialogResult.Cancel;
+                        form.Close();
+                    }
+                    return;
+                }
+                if (top == null || _steps.Count == 0 || !_steps[0].Key(top))
+                    return;
+                Action<Form> action = _steps[0].Value;
+                _steps.RemoveAt(0);
+                _answered.Add(top);
+                top.BeginInvoke((Action)(() => action(top)));
+            }
+
+            /// <summary>Every dialog of the script was answered, in time.</summary>
+            public void AssertDone()
+            {
+                Assert.False(TimedOut, "timed out with " + _steps.Count + " dialogs unanswered");
+                Assert.Equal(0, _steps.Count);
+            }
+
+            /// <summary>
+            /// Also disposes the dialogs answered (the program leaves modal dialogs to the
+            /// finalizer, which under Mono must not run after the display is gone).
+            /// </summary>
+            public void Dispose()
+            {
+                _timer.Stop();
+                _timer.Dispose();
+                foreach (Form form in _answered.Where(f => !f.IsDisposed))
+                    form.Dispose();
+            }
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        /// <summary>Keys a good card into the sale dialog and presses Process.</summary>
+        private void KeyCardAndProcess(CreditCardSaleDlg dlg)
+        {
+            dlg.txtCCNumber.Text = "4111111111111111";
+            dlg.txtCCName.Text = "Pat Doe";
+            dlg.cmbExpMo.Text = "12";
+            dlg.cmbExpYr.Text = _expYear;
+            Find<TextBox>(dlg, "txtBillZip").Text = "62701";
+            dlg.btnProcess.PerformClick();
+        }
+
+        private void MerchantAddOnProductCache(string productXml)
+        {
+            Assert.True(IxtaNia.Axiom.MerchantAddOnProduct.CacheMerchantAddOnProductXml(productXml, _gateway.Merchant.AccountId, string.Empty));
+        }
+
+        private Dictionary<string, string> LastPosted(string action)
+        {
+            lock (_gateway.Posted)
+                return _gateway.Posted.Last(p => string.Equals(p["ACTION"], action, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>The processes this test run started whose command line names the file.</summary>
+        private static List<Process> ChildProcesses(string file)
+        {
+            var children = new List<Process>();
+            int self = Process.GetCurrentProcess().Id;
+            foreach (string dir in Directory.GetDirectories("/proc"))
+            {
+                int pid;
+                if (!int.TryParse(Path.GetFileName(dir), out pid))
+                    continue;
+                try
+                {
+                    string stat = File.ReadAllText(dir + "/stat");
+                    // The parent id is the second field after the command name in parentheses.
+                    int parent = int.Parse(stat.Substring(stat.LastIndexOf(')') + 2).Split(' ')[1]);
+                    if (parent == self && File.ReadAllText(dir + "/cmdline").Contains(file))
+                        children.Add(Process.GetProcessById(pid));
+                }
+                catch (Exception) { }
+            }
+            return children;
+        }
+
+        [Fact]
+        public void DriverUpdateInTheCatalogueIsHandedToTheUpdaterWhichDownloadsAndUnpacksIt()
+        {
+            // An installed driver (the program's local hardware settings), older than the catalogue's.
+            string driver = Path.Combine(_dir, "TestPinPad.dll");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Topaz.dll"), driver);
+            Directory.CreateDirectory(Path.GetDirectoryName(AppDataFile("hardware.xml")));
+            File.WriteAllText(AppDataFile("hardware.xml"), "<configuration><CR_TestPinPad><setting name=\"HardwareName\" value=\"" + Driver
+                + "\" /><setting name=\"Location\" value=\"" + driver + "\" /></CR_TestPinPad></configuration>");
+            PublishDriver("9.0.0.0");
+            string work = Path.Combine(Path.GetTempPath(), "IxberaUpdate");
+            if (Directory.Exists(work))
+                Directory.Delete(work, true);
+            var host = new SydaFenUI();
+
+            Assert.Equal("RESULT=SUCCESS\r\nDETAIL=Updates available: " + Driver + " 9.0.0.0\r\n", host.CheckForUpdates(false));
+            Assert.Equal("Update in progress", host.CheckForUpdate());
+
+            // The updater runs on its own: it finds the package in the catalogue, checks and unpacks
+            // it, then fails to start its installer and waits for the user, so it is ended here.
+            string unpacked = Path.Combine(work, "TestPinPad", "TestPinPad.msi");
+            for (int i = 0; i < 600 && !File.Exists(unpacked); i++)
+                Thread.Sleep(100);
+            List<Process> updaters = ChildProcesses(Path.Combine(work, "Updater.exe"));
+            foreach (Process updater in updaters)
+                updater.Kill();
+            Assert.Single(updaters);
+            Assert.True(File.Exists(unpacked));
+        }
+
+        [Fact]
+        public void ConfigDialogOffersTheCatalogueDriverAndItsDownloadStopsAtTheSetupThatCannotRunHere()
+        {
+            PublishDriver("2.0.0.0");
+            // As on a machine where no driver was downloaded before.
+            if (Directory.Exists(Path.Combine(Path.GetTempPath(), "Ixbera")))
+                Directory.Delete(Path.Combine(Path.GetTempPath(), "Ixbera"), true);
+            string[] readers = null;
+            using (var script = new DialogScript()
+                .On<ConfigDlg>(dlg =>
+                {
+                    var combo = Find<ComboBox>(dlg, "cmbCardReader");
+                    readers = combo.Items.Cast<string>().ToArray();
+                    combo.SelectedItem = "* " + Driver;
+                    Find<Button>(dlg, "btnDownload").PerformClick();
+                    dlg.DialogResult = DialogResult.Cancel;
+                })
+                .Answer("Cancel"))
+            {
+                string result = new SydaFenUI().ShowConfigDialog(InitParams("/SelectedTab:Hardware"));
+
+                Assert.False(script.TimedOut, "dialogs left: " + script.Left);
+                Assert.Equal(string.Empty, result);
+                Assert.Equal(new[] { "ERROR: Access denied" }, script.Messages);
+            }
+            Assert.Contains("* " + Driver, readers);
+            Assert.Contains("MagTek USB Swipe Reader", readers);
+            // The package was downloaded and unpacked; its installer is not a program this machine runs.
+            Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "Ixbera", "setup.exe")));
+        }
+
+        [Fact]
+        public void SaleWithRecurringBillingSendsTheScheduleWithTheCharge()
+        {
+            string result;
+            using (var script = new DialogScript()
+                .On<CreditCardSaleDlg>(KeyCardAndProcess)
+                .On<AcceptedDlg>(dlg => dlg.DialogResult = DialogResult.OK))
+            {
+                result = new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:25.00/EnableRecur:1/RecurCreate:1/RecurBillingCycle:2/RecurBillMax:6/RecurAmount:20.00"));
+                script.AssertDone();
+            }
+
+            Assert.StartsWith("RESULT=SUCCESS\r\n", result);
+            Dictionary<string, string> posted = LastPosted("cc_sale");
+            Assert.Equal("25.00", posted["AMOUNT"]);
+            Assert.Equal("1", posted["RECURCREATE"]);
+            Assert.Equal("2", posted["RECURBILLINGCYCLE"]);
+            Assert.Equal("6", posted["RECURBILLINGMAX"]);
+            Assert.Equal("20.00", posted["RECURAMOUNT"]);
+            // The first charge of the schedule is tomorrow at the earliest.
+            Assert.Equal("1", posted["RECURSTART"]);
+        }
+
+        [Fact]
+        public void TreadLoyaltyIsOfferedOnATireSaleOfAnAximMerchantAndItsEnrollmentChargesTheProductFee()
+        {
+            _gateway.Merchant.CardIdTypes["AXIM"] = new[] { "AXIM" };
+            _gateway.Merchant.Info["TreadLoyaltyAmount"] = "500";
+            // The merchant's add-on product is known from an earlier fetch (the program keeps it 12 hours).
+            MerchantAddOnProductCache("<product><planid>2110</planid><plandescription>Tread Loyalty</plandescription><classguideid>31</classguideid>"
+                + "<classguides><classguide><classguideid>31</classguideid><classcode>T</classcode></classguide></classguides>"
+                + "<termrates><terms><termskeyid>7001</termskeyid><termmonths>36</termmonths><retailrate>49.99</retailrate></terms></termrates></product>");
+            decimal fee = 0m;
+            string result;
+            using (var script = new DialogScript()
+                .Answer("Yes")
+                .On<IxtaNia.Axiom.Enrollment.EnrollmentPrompt>(prompt => Find<Button>(prompt, "btnYes").PerformClick())
+                .On<CreditCardSaleDlg>(KeyCardAndProcess)
+                .On<IxtaNia.Axiom.Enrollment.EnrollmentForm>(form => Find<Label>(form, "txtFee").Text == 49.99m.ToString("c"), form =>
+                {
+                    fee = form.Controls.Find("cardLayout", true).Single().Controls.OfType<IxtaNia.Axiom.Enrollment.Panels.EnrollmentFeePanel>().Single().EnrollmentFee;
+                    form.DialogResult = DialogResult.Cancel;
+                })
+                .Answer("Yes")
+                .Answer("OK")
+                .On<AcceptedDlg>(dlg => dlg.DialogResult = DialogResult.OK))
+            {
+                result = new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:600.00"));
+                script.AssertDone();
+                Assert.Equal(new[] { "Does this order include 4 tires?", "Are you sure you want to cancel Tread Loyalty enrollment?", "1stMILE Tread Loyalty enrollment canceled!" }, script.Messages);
+            }
+
+            Assert.Equal("2110", DalvoNo.Settings.AddOnProduct.PlanId);
+            Assert.Equal(49.99m, fee);
+            Assert.StartsWith("RESULT=SUCCESS\r\n", result);
+            Assert.Equal("600.00", LastPosted("cc_sale")["AMOUNT"]);
+        }
+
+        [Fact]
+        public void AddOnProductOfAnAximMerchantIsFetchedFromTheServiceAndKept()
+        {
+            _gateway.Merchant.CardIdTypes["AXIM"] = new[] { "AXIM" };
+            _gateway.Merchant.AddOnProducts.Add(new Dictionary<string, string> { { "planid", "2110" }, { "plandescription", "Tread Loyalty" }, { "classguideid", "31" } });
+            File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr"));
+            DalvoNo.Settings.AddOnProduct = null;
+            using (var script = new DialogScript())
+            {
+                // The program starting on the merchant of its settings.
+                new SydaFenUI().InitMerchantInfo();
+                script.AssertDone();
+            }
+
+            Assert.Equal("Tread Loyalty", DalvoNo.Settings.AddOnProduct.PlanDescription);
+            Assert.True(File.Exists(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr")));
+        }
+
+        [Fact]
+        public void CardIdInfoOfAPrivateLabelCardComesFromTheServiceAndIsKeptForTheDay()
+        {
+            // The minimum purchase of each promotion, in hundredths.
+            _gateway.Merchant.CardIdPromoCodes["GEMY"] = new[] { "0000|Standard Purchase|0", "0006|6 Months No Interest|19900", "0112|12 Months No Interest|75000" };
+            File.Delete(AppDataFile("cardidinf.xml"));
+            // As the sale dialog asks for it once it knows the card (LoadCardIdInfo), with the cache on (MP).
+            QuataTra.Parameters.Parse(InitParams("/MP:98052"));
+            var info = new IxtaNia.CardIdInfo.CardIdInfo(_gateway.Merchant.AccountId, string.Empty, "GEMY");
+            using (var script = new DialogScript())
+            {
+                info.Load(_gateway.Merchant.MerchantPin);
+                script.AssertDone();
+            }
+
+            Assert.Equal(new[] { "0000 Standard Purchase 0.00", "0006 6 Months No Interest 199.00", "0112 12 Months No Interest 750.00" },
+                info.PromoCodes.Select(p => p.Code + " " + p.Description + " " + p.Amount.ToString("0.00")));
+            // The fields of this card's credit application are the program's own set.
+            Assert.Equal(IxtaNia.CardIdInfo.FieldOption.Required, info.FieldOptions["appdlexpdate"]);
+
+            // Read again the same day, it comes from the program's cache, not the service.
+            _gateway.Merchant.CardIdPromoCodes["GEMY"] = new[] { "0000|Standard Purchase|0" };
+            var again = new IxtaNia.CardIdInfo.CardIdInfo(_gateway.Merchant.AccountId, string.Empty, "GEMY");
+            again.Load(_gateway.Merchant.MerchantPin);
+            Assert.Equal(3, again.PromoCodes.Count);
+            Assert.Equal(750.00m, again.GetPromoCode("0112").Amount);
+        }
+    }
+}
+#endif
