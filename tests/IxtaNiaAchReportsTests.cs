@@ -1,19 +1,23 @@
-// IxtaNia.dll (005): the check (ACH) payments, the store-card account lookup, balance inquiry and
-// account payment, the reports (transaction search, credit application report, application search)
-// and the MOBILE upgrade on the configuration dialog's About page, each run from the host's way in
-// (SydaFenUI) against the gateway stand-in in-process on a free port. The dialogs are answered
-// from their modal loops by a script that closes everything after its time limit. Compiled once
-// the tests reference IxtaNia.csproj (IXTANIA).
+// IxtaNia.dll (005): the check (ACH) payments, the store-card balance inquiry, account lookup and
+// account payment, the reports (transaction search, end-of-day details, credit application report,
+// application search) and the MOBILE upgrade on the configuration dialog's About page, each run
+// from the host's way in (SydaFenUI) against the gateway stand-in in-process on a free port. The
+// dialogs are answered from their modal loops by a script that closes every form after its time
+// limit. Compiled once the tests reference IxtaNia.csproj (IXTANIA).
 #if IXTANIA
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using IxtaNia;
+using IxtaNia.MOBILEUpgrade;
 using Xunit;
 
 namespace Tests
@@ -21,6 +25,7 @@ namespace Tests
     public class IxtaNiaAchReportsTests : IDisposable
     {
         private readonly Gateway.GatewayServer _gateway;
+        private readonly string _tripleDesKey, _reportingKey;
 
         public IxtaNiaAchReportsTests()
         {
@@ -28,16 +33,18 @@ namespace Tests
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            _gateway = new Gateway.GatewayServer(port) { LogRequests = true };
+            _gateway = new Gateway.GatewayServer(port);
             _gateway.Start();
 
             // What the host exe's .config does in a run: point the services at the stand-in.
             IxtaNia.Properties.Settings.Default["IxtaNia_com_talmetro_trans_UIDLLService"] = _gateway.BaseUrl + "UIDLLAdminService/services/UIDLLServices";
             IxtaNia.Properties.Settings.Default["IxtaNia_ixleRex_ReportingService"] = _gateway.BaseUrl + "report/services/ReportingServices";
 
-            // The merchant's settings: its reporting keys; the merchant info is fetched afresh.
+            // The merchant's own reporting keys are settings; its info is fetched afresh.
             File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
             DalvoNo.Settings.Load();
+            _tripleDesKey = DalvoNo.Settings.TripleDesKey;
+            _reportingKey = DalvoNo.Settings.SoapReportingKey;
             DalvoNo.Settings.ConfigPassword = string.Empty;
             DalvoNo.Settings.TripleDesKey = _gateway.Merchant.TripleDesKey;
             DalvoNo.Settings.SoapReportingKey = _gateway.Merchant.ReportingKey;
@@ -48,6 +55,10 @@ namespace Tests
         {
             _gateway.Stop();
             File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
+            DalvoNo.Settings.Load();
+            DalvoNo.Settings.TripleDesKey = _tripleDesKey;
+            DalvoNo.Settings.SoapReportingKey = _reportingKey;
+            DalvoNo.Settings.Save();
         }
 
         private static string AppDataFile(string name) =>
@@ -57,14 +68,34 @@ namespace Tests
         private string InitParams(string more) =>
             "/ATSID:" + _gateway.Merchant.AccountId + "/MerchantPIN:" + _gateway.Merchant.MerchantPin + "/URL:" + (_gateway.BaseUrl + "process").Replace("/", "//") + more;
 
+        /// <summary>A request as the program's transaction classes post it: the day's earlier business.</summary>
+        private string Post(params string[] fields)
+        {
+            var form = new NameValueCollection { { "acctid", _gateway.Merchant.AccountId }, { "merchantpin", _gateway.Merchant.MerchantPin } };
+            for (int i = 0; i + 1 < fields.Length; i += 2)
+                form[fields[i]] = fields[i + 1];
+            using (var web = new WebClient())
+                return Encoding.UTF8.GetString(web.UploadValues(_gateway.BaseUrl + "process", form));
+        }
+
         private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
         private static void Click(Control parent, string name) => Find<Button>(parent, name).PerformClick();
 
+        /// <summary>A value of the legacy result text ("KEY=value" lines).</summary>
+        private static string Line(string result, string key) =>
+            result.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(l => l.StartsWith(key + "=")).Select(l => l.Substring(key.Length + 1)).FirstOrDefault();
+
+        private int PostedCount(string action)
+        {
+            lock (_gateway.Posted)
+                return _gateway.Posted.Count(p => string.Equals(p["ACTION"], action, StringComparison.OrdinalIgnoreCase));
+        }
+
         /// <summary>
         /// Answers the dialogs the program opens, in order, from inside their modal loops: a timer
-        /// looks at the top dialog and posts the step's action to it once the step's condition
-        /// holds. After the time limit it closes every open form, so a run never hangs.
+        /// looks at the top form and posts the step's action to it once the step's condition holds.
+        /// After the time limit it closes every open form, so a run never hangs.
         /// </summary>
         private sealed class DialogScript : IDisposable
         {
@@ -73,8 +104,9 @@ namespace Tests
             private readonly DateTime _deadline;
 
             public readonly List<string> Seen = new List<string>();
+            /// <summary>The texts of the message boxes answered, in order.</summary>
+            public readonly List<string> Messages = new List<string>();
             public bool TimedOut { get; private set; }
-            public int Left => _steps.Count;
 
             public DialogScript(int seconds = 60)
             {
@@ -86,6 +118,18 @@ namespace Tests
             public DialogScript On<T>(Action<T> action, Func<T, bool> ready = null) where T : Form
             {
                 _steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T && (ready == null || ready((T)f)), f => action((T)f)));
+                return this;
+            }
+
+            /// <summary>A message box: its text is kept and OK pressed.</summary>
+            public DialogScript Message()
+            {
+                _steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f =>
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                    f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                }));
                 return this;
             }
 
@@ -104,7 +148,7 @@ namespace Tests
                 }
                 if (top == null || _steps.Count == 0 || !_steps[0].Key(top))
                     return;
-                Seen.Add(top.GetType().Name + ":" + top.Text);
+                Seen.Add(top.GetType().Name);
                 Action<Form> action = _steps[0].Value;
                 _steps.RemoveAt(0);
                 top.BeginInvoke((Action)(() => action(top)));
@@ -117,45 +161,250 @@ namespace Tests
             }
         }
 
-        private Dictionary<string, string> LastPosted(string action)
+        /// <summary>Runs a way in while the script answers its dialogs; fails when the script ran out of time.</summary>
+        private static string Run(Func<string> call, DialogScript script)
         {
-            lock (_gateway.Posted)
-                return _gateway.Posted.Last(p => string.Equals(p["ACTION"], action, StringComparison.OrdinalIgnoreCase));
+            using (script)
+            {
+                string result = call();
+                Assert.False(script.TimedOut, "timed out; dialogs answered: " + string.Join(", ", script.Seen));
+                return result;
+            }
         }
 
-        private static string Line(string result, string key) =>
-            result.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(l => l.StartsWith(key + "=")).Select(l => l.Substring(key.Length + 1)).FirstOrDefault();
+        /// <summary>Keys a personal check into the check form and presses Process.</summary>
+        private static void KeyCheck(ACHSaleDlg dlg)
+        {
+            Find<TextBox>(dlg, "txtAccountName").Text = "Pat Doe";
+            Find<TextBox>(dlg, "txtRoutingNumber").Text = "011000015";
+            Find<TextBox>(dlg, "txtAccountNumber").Text = "1234567890";
+            Find<TextBox>(dlg, "txtCheckNumber").Text = "1001";
+            Click(dlg, "btnProcess");
+        }
 
         [Fact]
-        public void CheckSaleIsPostedThenRefundedAndVoidedByItsIds()
+        public void CheckSaleIsPostedThenRefundedAndVoidedByItsIdsAndACreditIsDisbursed()
         {
-            string sale;
-            using (var script = new DialogScript()
-                .On<ACHSaleDlg>(dlg =>
-                {
-                    Find<TextBox>(dlg, "txtAccountName").Text = "Pat Doe";
-                    Find<TextBox>(dlg, "txtRoutingNumber").Text = "011000015";
-                    Find<TextBox>(dlg, "txtAccountNumber").Text = "1234567890";
-                    Find<TextBox>(dlg, "txtCheckNumber").Text = "1001";
-                    Click(dlg, "btnProcess");
-                })
-                .On<AcceptedDlg>(dlg => Click(dlg, "btnOK")))
-            {
-                sale = new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:SALE/Amount:25.00"));
-                Assert.False(script.TimedOut, string.Join(", ", script.Seen));
-            }
-            Console.WriteLine(sale);
+            string sale = Run(() => new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:SALE/Amount:25.00")),
+                new DialogScript().On<ACHSaleDlg>(KeyCheck).On<AcceptedDlg>(dlg => Click(dlg, "btnOK")));
             Assert.Equal("SUCCESS", Line(sale, "RESULT"));
-            Assert.Equal("ach_sale", LastPosted("ach_sale")["ACTION"]);
-            string order = Line(sale, "ORDERID"), trans = Line(sale, "TRANSACTIONID");
+            Assert.Equal("7890", Line(sale, "ACCOUNT"));
+            string ids = "/OrderID:" + Line(sale, "ORDERID") + "/TransactionID:" + Line(sale, "TRANSACTIONID");
 
-            string refund = new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:REFUND/ACHMethod:ACH/ProcessImmediate:1/Amount:10.00/OrderID:" + order + "/TransID:" + trans));
-            Console.WriteLine(refund);
-            Assert.Equal("SUCCESS", Line(refund, "RESULT"));
+            string refund = Run(() => new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:REFUND/ProcessImmediate:1/Amount:10.00" + ids)), new DialogScript(20));
+            string voided = Run(() => new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:VOID/ACHMethod:ACH/ProcessImmediate:1" + ids)), new DialogScript(20));
+            string credit = Run(() => new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:CREDIT/Amount:15.00")),
+                new DialogScript().On<ACHCreditDlg>(KeyCheck).On<AcceptedDlg>(dlg => Click(dlg, "btnOK")));
 
-            string voided = new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:VOID/ACHMethod:ACH/ProcessImmediate:1/OrderID:" + order + "/TransID:" + trans));
-            Console.WriteLine(voided);
-            Assert.Equal("SUCCESS", Line(voided, "RESULT"));
+            Assert.Equal(new[] { "SUCCESS", "10.00" }, new[] { Line(refund, "RESULT"), Line(refund, "AMOUNT") });
+            Assert.Equal(new[] { "SUCCESS", "25.00" }, new[] { Line(voided, "RESULT"), Line(voided, "AMOUNT") });
+            Assert.Equal(new[] { "SUCCESS", "15.00" }, new[] { Line(credit, "RESULT"), Line(credit, "AMOUNT") });
+            Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { "ach_sale", "ach_refund", "ach_void", "ach_disbursement" }.Select(PostedCount));
+        }
+
+        [Fact]
+        public void PersonalCheckFromTheLicenseThresholdOnIsNotPostedWithoutTheLicense()
+        {
+            var script = new DialogScript(30).On<ACHSaleDlg>(KeyCheck).Message().On<ACHSaleDlg>(dlg => dlg.Close());
+            string result = Run(() => new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:SALE/Amount:25.00/ACHDLNumReqThreshold:25")), script);
+
+            Assert.Equal("Please correct the indicated fields to continue.", script.Messages.Single());
+            Assert.Equal("NONE", Line(result, "RESULT"));
+            Assert.Equal(0, PostedCount("ach_sale"));
+        }
+
+        [Fact]
+        public void StoreCardBalanceAndLookupLeadToAnAccountPaymentWhichItsReversalUndoes()
+        {
+            Gateway.StoreAccount account = _gateway.StoreAccounts.First(a => a.CardType == "GDYR");
+            string inquired = null, available = null;
+            bool paymentOffered = false;
+            string lookup = Run(() => new SydaFenUI().ShowAccountLookupDialog(InitParams("/AllowAccountLookup:1")), new DialogScript()
+                .On<AccountLookupDlg>(dlg =>
+                {
+                    Find<TextBox>(dlg, "txtCardNumber").Text = account.CardNumber;
+                    Click(dlg, "btnInquire");
+                })
+                .On<BalanceInquiryResultDlg>(dlg =>
+                {
+                    inquired = Find<TextBox>(dlg, "txtBalance").Text;
+                    available = Find<TextBox>(dlg, "txtAvailableCredit").Text;
+                    Click(dlg, "btnCancel");
+                })
+                .On<AccountLookupDlg>(dlg =>
+                {
+                    Find<ComboBox>(dlg, "cmbCardType").SelectedItem = "Goodyear";
+                    Find<Control>(dlg, "txtSSN").Text = "123-45-6789";
+                    Find<Control>(dlg, "txtBillZip").Text = "62704";
+                    Click(dlg, "btnLookup");
+                })
+                .On<AccountLookupResultDlg>(dlg =>
+                {
+                    paymentOffered = Find<Button>(dlg, "btnAcctPmt").Visible;
+                    Click(dlg, "btnAcctPmt");
+                }));
+
+            Assert.Equal(new[] { "$413", "$2,088" }, new[] { inquired, available });
+            Assert.True(paymentOffered);
+            Assert.Equal(new[] { "SUCCESS", "Pat Doe", "412.50", "2500.00" },
+                new[] { Line(lookup, "RESULT"), Line(lookup, "NAME"), Line(lookup, "BALANCE"), Line(lookup, "CREDITLIMIT") });
+
+            // The host takes the payment as a credit to the card, then reverses it by its ids.
+            string payment = Run(() => new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:CREDIT/DisableOverridePIN:1")), new DialogScript()
+                .On<CreditCardReturnDlg>(dlg =>
+                {
+                    dlg.txtCCNumber.Text = account.CardNumber;
+                    dlg.txtCCName.Text = "Pat Doe";
+                    dlg.cmbExpMo.Text = account.ExpMonth;
+                    dlg.cmbExpYr.Text = account.ExpYear;
+                    dlg.txtCreditAmount.Text = "100.00";
+                    dlg.btnProcess.PerformClick();
+                })
+                .On<AcceptedDlg>(dlg => Click(dlg, "btnOK")));
+            string reversal = Run(() => new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:ACCOUNTPAYMENTREVERSAL/ProcessImmediate:1/Amount:100.00/OrderID:"
+                + Line(payment, "ORDERID") + "/TransactionID:" + Line(payment, "TRANSACTIONID"))), new DialogScript(20));
+
+            Assert.Equal(new[] { "SUCCESS", "312.50" }, new[] { Line(payment, "RESULT"), Line(payment, "BALANCE") });
+            Assert.Equal(new[] { "SUCCESS", "412.50" }, new[] { Line(reversal, "RESULT"), Line(reversal, "BALANCE") });
+        }
+
+        [Fact]
+        public void TransactionSearchHandsBackThePickedSaleAndTheDaysDetailsListIt()
+        {
+            string sale = Post("action", "ach_sale", "acctname", "Pat Doe", "routingnumber", "011000015", "accountnumber", "1234567890", "amount", "42.00");
+            Post("action", "cc_sale", "ccnum", "4111111111111111", "expmon", "12", "expyear", "2099", "amount", "30.00");
+
+            string search = Run(() => new SydaFenUI().ShowTransactionSearchDialog(InitParams("/ReportActionType:VOID/OutputIDs:1")), new DialogScript()
+                .On<ReportDateSearch>(dlg =>
+                {
+                    ListBox list = Find<ListBox>(dlg, "listTransactions");
+                    list.SelectedItem = list.Items.Cast<rListBoxItem>().Single(item => item.Id >= 0 && item.amount == 42m.ToString("C"));
+                    Click(dlg, "btnSelect");
+                }, dlg => Find<Label>(dlg, "lblStatus").Text.EndsWith("transactions")));
+
+            Assert.Equal(Regex.Match(sale, @"historyid=(\d+)").Groups[1].Value, Line(search, "TRANSACTIONID"));
+            Assert.Equal(Regex.Match(sale, @"orderid=(\d+)").Groups[1].Value, Line(search, "ORDERID"));
+
+            // The end-of-day summary's Details of the check sales open the day's transaction list.
+            string listed = null;
+            Run(() => new SydaFenUI().ShowTransactionSearchDialog(InitParams("/ReportActionType:EODREPORT")), new DialogScript()
+                .On<EndOfDaySummaryDialog>(dlg =>
+                {
+                    DataGridView grid = Find<DataGridView>(dlg, "dgvEodSummary");
+                    DataGridViewRow check = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Check");
+                    typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, check.Index) });
+                }, dlg => Find<DataGridView>(dlg, "dgvEodSummary").Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells[0].Value == "Check"))
+                .On<ReportTransactionSearch>(dlg =>
+                {
+                    listed = Find<ComboBox>(dlg, "cmbSaleType").Text + ": " + Find<Label>(dlg, "lblCount").Text;
+                    dlg.Close();
+                })
+                .On<EndOfDaySummaryDialog>(dlg => dlg.Close()));
+
+            Assert.Equal("Check: 1 transaction, " + 42m.ToString("C"), listed);
+        }
+
+        [Fact]
+        public void TransactionSearchWithoutTheReportingKeysSaysItCouldNotBeSent()
+        {
+            DalvoNo.Settings.TripleDesKey = string.Empty;
+            DalvoNo.Settings.Save();
+            string status = null;
+            Run(() => new SydaFenUI().ShowTransactionSearchDialog(InitParams("/ReportActionType:REFUND")), new DialogScript(30)
+                .On<ReportDateSearch>(dlg =>
+                {
+                    status = Find<Label>(dlg, "lblStatus").Text;
+                    dlg.Close();
+                }));
+
+            Assert.StartsWith("The search could not be sent: ", status);
+        }
+
+        [Fact]
+        public void CreditApplicationReportAndApplicationSearchListTheApplicationsMade()
+        {
+            Post("action", "cc_applyforcredit", "applicationtype", "GEMY", "ci_firstname", "Ann", "ci_lastname", "Lee", "residence_address1", "1 Main St",
+                "residence_zip", "62701", "ci_ssnum", "111223333", "yearlyincome", "60000");
+            string loan = Post("action", "ApplyForLoan", "applicationtype", "ACMA", "ci_firstname", "Bo", "ci_lastname", "Ray", "residence_address1", "2 Main St",
+                "residence_zip", "62701", "ci_ssnum", "111223334", "yearlyincome", "60000");
+
+            List<string> rows = null;
+            Run(() => new SydaFenUI().ShowTransactionSearchDialog(InitParams("/ReportActionType:CREDITAPPREPORT")), new DialogScript()
+                .On<CreditAppReportDlg>(dlg =>
+                {
+                    rows = Find<DataGridView>(dlg, "dgvCreditAppSummary").Rows.Cast<DataGridViewRow>()
+                        .Select(r => r.Cells[1].Value + " " + r.Cells[2].Value + " " + r.Cells[5].Value).ToList();
+                    dlg.Close();
+                }, dlg => Regex.IsMatch(Find<Label>(dlg, "lblNumOfApplications").Text, @"\d")));
+            Assert.Equal(new[] { "Ann Lee Synchrony Car Care APPROVED", "Bo Ray ACMA APPROVED" }, rows);
+
+            // A lease account is found by its application: the search lists the lessee's application.
+            string picked = null;
+            string lookup = Run(() => new SydaFenUI().ShowAccountLookupDialog(InitParams(string.Empty)), new DialogScript()
+                .On<AccountLookupDlg>(dlg =>
+                {
+                    Find<ComboBox>(dlg, "cmbCardType").SelectedItem = "Ralnetra";
+                    Click(dlg, "btnLookup");
+                })
+                .On<ApplicationSearchDlg>(dlg =>
+                {
+                    picked = string.Join(" ", Find<DataGridView>(dlg, "dataGridViewResults").SelectedRows.Cast<DataGridViewRow>()
+                        .Select(r => r.Cells["FirstName"].Value + " " + r.Cells["LastName"].Value + " " + r.Cells["OrderId"].Value));
+                    Click(dlg, "btnOK");
+                }, dlg => Find<DataGridView>(dlg, "dataGridViewResults").Rows.Count > 0));
+
+            Assert.Equal("Bo Ray " + Regex.Match(loan, @"orderid=(\d+)").Groups[1].Value, picked);
+            Assert.Equal("Ralnetra", Line(lookup, "ACCOUNTTYPE"));
+        }
+
+        [Fact]
+        public void MobileUpgradeFromTheAboutPageEnablesMobileForTheAccount()
+        {
+            _gateway.Merchant.Info["MobileUpgradeAllowed"] = "true";
+            string before = null, pricing = null, after = null;
+            Run(() => new SydaFenUI().ShowConfigDialog(InitParams("/SelectedTab:About")), new DialogScript()
+                .On<ConfigDlg>(dlg =>
+                {
+                    before = Find<Label>(dlg, "lblMobileStatus").Text;
+                    Find<TextBox>(dlg, "txtFieldSalesPIN").Text = "7777";
+                    Click(dlg, "btnUpgrade");
+                })
+                .On<MobileUpgradeDlg>(dlg =>
+                {
+                    pricing = Find<TextBox>(dlg, "txtPricing").Text;
+                    Find<CheckBox>(dlg, "chkAccept").Checked = true;
+                    Find<TextBox>(dlg, "txtApprovedBy").Text = "Sam Owner";
+                    Click(dlg, "btnUpgrade");
+                })
+                .On<ConfigDlg>(dlg =>
+                {
+                    after = Find<Label>(dlg, "lblMobileStatus").Text;
+                    dlg.Close();
+                }, dlg => Find<Label>(dlg, "lblMobileStatus").Text != before));
+
+            Assert.Equal("This account can be upgraded to MOBILE.", before);
+            Assert.StartsWith("Text to Pay: $0.25 per link\r\n", pricing);
+            Assert.Equal("MOBILE is enabled for this account.", after);
+            Assert.True(DalvoNo.Settings.MerchantInfo.MobileFlag);
+        }
+
+        [Fact]
+        public void MobileUpgradeOfferAskedWithAnUnknownFieldSalesPinShowsTheRefusal()
+        {
+            _gateway.Merchant.Info["MobileUpgradeAllowed"] = "true";
+            var script = new DialogScript(30)
+                .On<ConfigDlg>(dlg =>
+                {
+                    Find<TextBox>(dlg, "txtFieldSalesPIN").Text = "1111";
+                    Click(dlg, "btnUpgrade");
+                })
+                .Message()
+                .On<ConfigDlg>(dlg => dlg.Close());
+            Run(() => new SydaFenUI().ShowConfigDialog(InitParams("/SelectedTab:About")), script);
+
+            Assert.Equal("Declined: Invalid field sales PIN", script.Messages.Single());
+            Assert.Equal("false", _gateway.Merchant.Info["MobileFlag"]);
         }
     }
 }

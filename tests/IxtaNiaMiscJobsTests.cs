@@ -1,8 +1,9 @@
-// IxtaNia.dll (005): the jobs around the payment dialogs, each run from the way in the host uses
-// (SydaFenUI): the hardware catalogue and a driver download from the configuration dialog, the
-// driver update through 001's Updater, the card-ID promotions of a private-label sale, the tread
-// loyalty enrollment offered on a sale and the recurring billing set up with a sale. The gateway
-// stand-in runs in-process on a free port; the hardware catalogue is a local file
+// IxtaNia.dll (005): the jobs around the payment dialogs, run from the way in the host uses
+// (SydaFenUI) or as their caller in the program calls them: the hardware catalogue and a driver
+// download from the configuration dialog, the driver update through 001's Updater, the tread
+// loyalty add-on product and its enrollment offered on a sale, the recurring billing set up with a
+// sale and the card-ID promotions of a private-label card as the sale dialog loads them. The
+// gateway stand-in runs in-process on a free port; the hardware catalogue is a local file
 // (tests/IxtaNiaMiscJobsData holds the driver package). Compiled once the tests reference
 // IxtaNia.csproj (IXTANIA).
 #if IXTANIA
@@ -18,6 +19,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
+using Gateway;
 using IxtaNia;
 using Xunit;
 
@@ -62,6 +64,8 @@ namespace Tests
             File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
             File.Delete(AppDataFile("hardware.xml"));
             File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr"));
+            File.Delete(AppDataFile("cardidinf.xml"));
+            Directory.Delete(_dir, true);
             // The catalogue the program keeps for the day came from this test's files.
             foreach (string file in Directory.GetFiles(Path.GetTempPath(), "atsdevices-*.xml"))
                 File.Delete(file);
@@ -110,11 +114,11 @@ namespace Tests
             private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 50 };
             private readonly DateTime _deadline;
             private readonly List<Form> _answered = new List<Form>();
+            private readonly List<string> _errors = new List<string>();
 
             /// <summary>The texts of the message boxes answered, in order.</summary>
             public readonly List<string> Messages = new List<string>();
             public bool TimedOut { get; private set; }
-            public int Left => _steps.Count;
 
             public DialogScript(int seconds = 90)
             {
@@ -157,17 +161,29 @@ namespace Tests
                     }
                     return;
                 }
-                if (top == null || _steps.Count == 0 || !_steps[0].Key(top))
+                if (top == null || _steps.Count == 0 || !Ready(top))
                     return;
                 Action<Form> action = _steps[0].Value;
                 _steps.RemoveAt(0);
                 _answered.Add(top);
-                top.BeginInvoke((Action)(() => action(top)));
+                top.BeginInvoke((Action)(() =>
+                {
+                    try { action(top); }
+                    catch (Exception ex) { _errors.Add(top.GetType().Name + ": " + ex); }
+                }));
+            }
+
+            /// <summary>The next step takes this dialog (a dialog still being built is not ready yet).</summary>
+            private bool Ready(Form top)
+            {
+                try { return _steps[0].Key(top); }
+                catch (Exception) { return false; }
             }
 
             /// <summary>Every dialog of the script was answered, in time.</summary>
             public void AssertDone()
             {
+                Assert.Empty(_errors);
                 Assert.False(TimedOut, "timed out with " + _steps.Count + " dialogs unanswered");
                 Assert.Equal(0, _steps.Count);
             }
@@ -283,7 +299,7 @@ namespace Tests
             {
                 string result = new SydaFenUI().ShowConfigDialog(InitParams("/SelectedTab:Hardware"));
 
-                Assert.False(script.TimedOut, "dialogs left: " + script.Left);
+                script.AssertDone();
                 Assert.Equal(string.Empty, result);
                 Assert.Equal(new[] { "ERROR: Access denied" }, script.Messages);
             }
@@ -370,31 +386,41 @@ namespace Tests
         }
 
         [Fact]
-        public void CardIdInfoOfAPrivateLabelCardComesFromTheServiceAndIsKeptForTheDay()
+        public void PromotionsOfAStoreCardFoundFromTheSaleComeFromItsCardIdInfoAndAreKept()
         {
             // The minimum purchase of each promotion, in hundredths.
             _gateway.Merchant.CardIdPromoCodes["GEMY"] = new[] { "0000|Standard Purchase|0", "0006|6 Months No Interest|19900", "0112|12 Months No Interest|75000" };
+            StoreAccount account = _gateway.StoreAccounts.Single(a => a.CardType == "GEMY");
             File.Delete(AppDataFile("cardidinf.xml"));
-            // As the sale dialog asks for it once it knows the card (LoadCardIdInfo), with the cache on (MP).
-            QuataTra.Parameters.Parse(InitParams("/MP:98052"));
-            var info = new IxtaNia.CardIdInfo.CardIdInfo(_gateway.Merchant.AccountId, string.Empty, "GEMY");
-            using (var script = new DialogScript())
+            string[] promotions = null;
+            using (var script = new DialogScript()
+                .On<CreditCardSaleDlg>(dlg => ((ToolStripMenuItem)typeof(CreditCardSaleDlg).GetField("mnuLookupGEMY", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).PerformClick())
+                .On<AccountLookupDlg>(dlg =>
+                {
+                    Find<TextBox>(dlg, "txtSSN").Text = account.SSN;
+                    Find<TextBox>(dlg, "txtBillZip").Text = account.Zip;
+                    Find<Button>(dlg, "btnLookup").PerformClick();
+                })
+                .On<AccountLookupResultDlg>(dlg =>
+                {
+                    Find<Control>(dlg, "txtPhotoIDNumber").Text = "D1234567";
+                    Find<Control>(dlg, "txtPhotoIDExpDate").Text = "12/2030";
+                    Find<Button>(dlg, "btnOK").PerformClick();
+                })
+                .On<CreditCardSaleDlg>(dlg => Find<ComboBox>(dlg, "comboPromoCodes").Items.Count > 0, dlg =>
+                {
+                    promotions = Find<ComboBox>(dlg, "comboPromoCodes").Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                    dlg.DialogResult = DialogResult.Cancel;
+                }))
             {
-                info.Load(_gateway.Merchant.MerchantPin);
+                // With MagnePrint on (MP) the program keeps card-ID info for the day.
+                new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:800.00/MP:98052"));
                 script.AssertDone();
             }
 
-            Assert.Equal(new[] { "0000 Standard Purchase 0.00", "0006 6 Months No Interest 199.00", "0112 12 Months No Interest 750.00" },
-                info.PromoCodes.Select(p => p.Code + " " + p.Description + " " + p.Amount.ToString("0.00")));
-            // The fields of this card's credit application are the program's own set.
-            Assert.Equal(IxtaNia.CardIdInfo.FieldOption.Required, info.FieldOptions["appdlexpdate"]);
-
-            // Read again the same day, it comes from the program's cache, not the service.
-            _gateway.Merchant.CardIdPromoCodes["GEMY"] = new[] { "0000|Standard Purchase|0" };
-            var again = new IxtaNia.CardIdInfo.CardIdInfo(_gateway.Merchant.AccountId, string.Empty, "GEMY");
-            again.Load(_gateway.Merchant.MerchantPin);
-            Assert.Equal(3, again.PromoCodes.Count);
-            Assert.Equal(750.00m, again.GetPromoCode("0112").Amount);
+            // The promotion applied is the one with the highest minimum under the amount.
+            Assert.Equal(new[] { "12 Months No Interest ($750 min)" }, promotions);
+            Assert.Contains("{0112|12 Months No Interest|750}", File.ReadAllText(AppDataFile("cardidinf.xml")));
         }
     }
 }

@@ -89,7 +89,9 @@ namespace IxtaNia
             lblCreditAppSummary.Text = TitleReport;
             this.Text = TitleReport;
 
-            var style = new DataGridViewCellStyle();
+            // The style starts from the grid's default one: Mono does not fill a default style's
+            // missing font and colours, and the grid paints no text without them.
+            var style = new DataGridViewCellStyle(dgvCreditAppSummary.DefaultCellStyle);
             style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             style.WrapMode = DataGridViewTriState.False;
 

@@ -527,10 +527,10 @@ namespace IxtaNia
             this.Text = "End of Day Reports - " + _selectedDate;
             lblDate.Text = _selectedDate;
 
-            // Set the center justified style to the two datagridview controls. It carries the grid's
-            // font: Mono does not fill a default style's missing font, and the Details buttons
-            // fail to paint without one.
-            DataGridViewCellStyle centerJustifiedCellStyle = new DataGridViewCellStyle { Font = dgvEodSummary.Font, Alignment = DataGridViewContentAlignment.MiddleCenter };
+            // Set the center justified style to the two datagridview controls. It starts from the
+            // grid's default style: Mono does not fill a default style's missing font and colours,
+            // and the grid paints no text (and no Details buttons) without them.
+            DataGridViewCellStyle centerJustifiedCellStyle = new DataGridViewCellStyle(dgvEodSummary.DefaultCellStyle) { Alignment = DataGridViewContentAlignment.MiddleCenter };
             dgvEodSummary.DefaultCellStyle = centerJustifiedCellStyle;
             dgvEodSummary.ColumnHeadersDefaultCellStyle = centerJustifiedCellStyle;
             dgvEodSummary.SortCompare += new DataGridViewSortCompareEventHandler(DataGridView_CustomSort);

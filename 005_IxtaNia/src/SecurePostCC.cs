@@ -49,13 +49,18 @@ namespace IxtaNia
         public string CCName { get { return m_sCCName; } set { m_sCCName = Validation.EnforceLength(value, 64); } }
 
         private string m_sCCNumber = string.Empty;
-        /// <summary>Spaces and dashes are dropped; anything else that is not a digit is refused.</summary>
+        /// <summary>
+        /// Spaces and dashes are dropped; anything else that is not a digit is refused. A number
+        /// masked with X (a card on file, shown by its last four digits) is no card number.
+        /// </summary>
         public string CCNumber
         {
             get { return m_sCCNumber; }
             set
             {
                 string num = (value ?? string.Empty).Replace(" ", "").Replace("-", "");
+                if (num.Contains("X"))
+                    num = string.Empty;
                 if (num.Length > 0 && !Validation.IsDigitsOnly(num))
                     throw new ArgumentException("Invalid CCNumber - must be numeric");
                 m_sCCNumber = num;

@@ -354,6 +354,8 @@ namespace IxtaNia
                 };
                 loadInfoDlg.ShowDialog();
             }
+            // A merchant with the AXIM card ID type offers its add-on product on sales.
+            DalvoNo.Settings.LoadMerchantAddOnProduct(p.ATSID, p.GALVEFENSubID, p.MerchantPIN);
         }
 
         #endregion
@@ -657,6 +659,9 @@ namespace IxtaNia
             string creditApp = QuataTra.Parameters.CreditApp;
             string[] creditApps = !string.IsNullOrEmpty(creditApp) && CreditAppTypes.CreditAppDescriptions.ContainsKey(creditApp)
                 ? new string[] { CreditAppTypes.CreditAppDescriptions[creditApp] }
+                // The other lenders' CreditApp is already the name the controller takes ("JalnoLio Finance");
+                // with an Action (a quick screen) the configured tiers decide.
+                : !string.IsNullOrEmpty(creditApp) && string.IsNullOrEmpty(QuataTra.Parameters.Action) ? new string[] { creditApp }
                 : CreditAppUtil.ConfigureCreditApps();
 
             SecurePostUIResult result = new SecurePostUIResult(TransactionTypes.ApplyForLoan);

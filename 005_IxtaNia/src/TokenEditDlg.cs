@@ -610,7 +610,7 @@ namespace IxtaNia
             bool bValid = FieldValidation.ValidateZip(control.Text, bRequired, out errmsg, out normalized);
             if (bValid)
             {
-                control.Text = normalized;
+                control.Text = normalized ?? string.Empty; // Mono's MaskedTextBox does not take null
             }
             errors.SetError(label, errmsg);
             return bValid;
@@ -622,7 +622,7 @@ namespace IxtaNia
             bool bValid = FieldValidation.ValidatePhone(control.Text.Trim(), bRequired, out errmsg, out normalized);
             if (bValid)
             {
-                control.Text = normalized;
+                control.Text = normalized ?? string.Empty; // Mono's MaskedTextBox does not take null
             }
             errors.SetError(control, errmsg);
             return bValid;
@@ -667,7 +667,7 @@ namespace IxtaNia
             bool bValid = FieldValidation.ValidateDOB(strDate, bRequired, out errmsg, out normalized);
             if (bValid)
             {
-                control.Text = normalized;
+                control.Text = normalized ?? string.Empty; // Mono's MaskedTextBox does not take null
             }
             errors.SetError(control, errmsg);
             return bValid;

@@ -320,7 +320,7 @@ namespace Gateway
             }
             if (lender == "ACMA")
             {
-                app.LeaseNumber = "L" + (_nextLease++).ToString(Inv);
+                app.LeaseNumber = (_nextLease++).ToString(Inv);
                 app.Pending = outcome == Outcome.Review;
                 app.Status = outcome == Outcome.Approved ? "3" : outcome == Outcome.Review ? "0" : "4";
             }
@@ -424,13 +424,22 @@ namespace Gateway
             decimal amount;
             if (!Number(Get(app.LastRequest, "AMOUNT"), out amount) && !Number(Get(app.LastRequest, "FINANCEAMOUNT"), out amount) || amount <= 0)
                 return Decline(WrongState, "Invalid repair order amount");
+            // Ralnetra and QUASADEX send their amounts in cents.
+            if (app.Lender == "ACMA" || app.Lender == "CFSS") amount /= 100m;
+            if (app.Lender == "ACMA" && amount > app.Limit) return Decline(WrongState, "The amount exceeds the approved lease amount");
+            if (app.Lender == "ACMA" && Get(app.LastRequest, "SAVEINVOICE") != "1")
+            {
+                // Without saveinvoice Ralnetra only works out the lease for the amount.
+                LeaseTerms(reply, amount);
+                return null;
+            }
             app.Amount = amount;
             app.DownPayment = Math.Max(0m, amount - app.Limit);
             switch (app.Lender)
             {
                 case "AMFF": app.Status = app.DownPayment > 0 ? "3" : "4"; break;
                 case "EZPY": app.Status = "EZP100"; break;
-                case "ACMA": app.Status = "8"; app.ChecksSinceDocs = -1; break;
+                case "ACMA": app.Status = "8"; app.ChecksSinceDocs = -1; reply.Set("leasenumber", app.LeaseNumber); LeaseTerms(reply, amount); break;
                 case "CFSS": app.Status = "waiting_for_customer_acceptance"; break;
             }
             Schedule(reply, app);
@@ -511,6 +520,19 @@ namespace Gateway
             reply.Set("lastpaymentamount", (total - payment * (Payments - 1)).ToString("0.00", Inv));
             reply.Set("originatorfee", "0.00");
             reply.Set("apr", Apr.ToString("0.00", Inv));
+        }
+
+        /// <summary>A lease of the amount: the lease cost at the APR, paid as an initial and bi-weekly payments.</summary>
+        private static void LeaseTerms(PostReply reply, decimal amount)
+        {
+            decimal total = Math.Round(amount * (1m + Apr / 100m), 2);
+            decimal payment = Math.Round(total / (Payments + 1), 2);
+            reply.Set("initialpayment", payment.ToString("0.00", Inv));
+            reply.Set("recurringpayment", payment.ToString("0.00", Inv));
+            reply.Set("totalnbrrecurringpayments", Payments.ToString(Inv));
+            reply.Set("finalleaseamount", total.ToString("0.00", Inv));
+            reply.Set("ninetydaybuyout", Math.Round(amount * 1.05m, 2).ToString("0.00", Inv));
+            reply.Set("paymentfrequency", "bi-weekly");
         }
 
         /// <summary>A step on a known application; the action may answer itself (a decline) or add lines.</summary>

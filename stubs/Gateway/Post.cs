@@ -17,8 +17,8 @@
 // It also holds the merchant's private-label (store card) accounts (StoreAccounts): an account
 // lookup finds one by its program, the holder's SSN and billing ZIP, a balance inquiry by its card
 // number. A sale on the account (by card, or by lookup) raises its balance up to the credit limit,
-// a credit to it (the account payment) lowers it, and a void, refund or payment reversal gives
-// the move back.
+// a credit to it (an account payment) lowers it, and a void, refund or payment reversal of such a
+// transaction gives the move back.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -385,8 +385,6 @@ namespace Gateway
             PostReply bad;
             Dictionary<string, string> original = Original(r, false, out bad);
             if (original == null) return bad;
-            if (Field(original, "TRANSACTIONTYPE") != "CREDIT" || Field(original, "STOREDELTA").Length == 0)
-                return PostReply.Decline(NotAllowed, "Not an account payment");
             if (Field(original, "REVERSED") == "1") return PostReply.Decline(AlreadyVoided, "Payment already reversed");
             decimal paid, amount;
             Amount(original, "AMOUNT", out paid);
@@ -398,6 +396,8 @@ namespace Gateway
             PostReply reply = PostReply.Accept("REVERSAL", NewCode());
             FollowUp(reply, original);
             reply.Set("amount", amount.ToString("0.00", Inv));
+            StoreAccount store = _server.StoreAccounts.FirstOrDefault(a => a.CardNumber == Field(original, "CARD"));
+            if (store != null) reply.Set("balance", store.Balance.ToString("0.00", Inv)).Set("opentobuy", decimal.ToInt64(store.OpenToBuy * 100m).ToString(Inv));
             return reply;
         }
 
@@ -775,11 +775,11 @@ namespace Gateway
             return reply;
         }
 
-        /// <summary>A sale on the account found by lookup, charged to its card.</summary>
+        /// <summary>A sale on the account found by lookup, charged to its card; without one, a sale to the card sent.</summary>
         private PostReply SaleViaLookup(Dictionary<string, string> r)
         {
             StoreAccount account = FindStoreAccount(r);
-            if (account == null) return PostReply.Decline(NotFound, "Account not found");
+            if (account == null) return Charge(r, "SALE", false);
             var charge = new Dictionary<string, string>(r, StringComparer.OrdinalIgnoreCase);
             charge["CCNUM"] = account.CardNumber;
             charge["EXPMON"] = account.ExpMonth;

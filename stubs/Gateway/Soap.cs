@@ -329,7 +329,7 @@ namespace Gateway
             string digits = new string(Get(info, "phonenumber").Where(char.IsDigit).ToArray());
             if (digits.Length == 11 && digits[0] == '1') digits = digits.Substring(1);
             if (digits.Length != 10) return "Declined: Invalid phone number";
-            string message = Get(info, "message");
+            string message = (Get(info, "message") + " " + Get(info, "pin")).Trim();   // a PIN is sent after the text
             if (message.Length == 0) return "Declined: Empty message";
             lock (_server.SentMessages)
                 _server.SentMessages.Add(new KeyValuePair<string, string>(digits, message));
@@ -1037,8 +1037,10 @@ namespace Gateway
                         case "GIFT": case "GIFT CARD": return "Gift Card";
                         case "ACH": case "CHECK": return "Check";
                         case "CASH": return "Cash";
-                        case "GEMY": return "NorleTra";
-                        case "SERV": return "Service Central";
+                        case "GEMY": case "NORLETRA": return "NorleTra";
+                        case "SERV": case "SERVICE CENTRAL": return "Service Central";
+                        case "GDYR": case "GOODYEAR": return "Goodyear";
+                        case "DRVE": case "DRIVE CARD": return "Drive Card";
                         case "CFSS": return "QUASADEX Financing";
                     }
                     if (Action.Contains("check") || Action.Contains("ach")) return "Check";

@@ -312,26 +312,29 @@ namespace IxtaNia.CreditFacility
             if (CoApplicantChosen())
                 AddCoApplicantPanels(panels, synchrony, paperless);
 
+            // The general panels above ask for every field a lender's "Additional Data" panel has;
+            // that panel is added only for a later application, prefilled from the earlier one.
+            bool later = !string.IsNullOrEmpty(_creditAppController.LastApplicationApplied);
             if (CreditAppUtil.IsRalnetra(app))
             {
-                Add(panels, new RalnetraMissingDataPanel(_creditAppController, _cardReaderMgr));
+                if (later) Add(panels, new RalnetraMissingDataPanel(_creditAppController, _cardReaderMgr));
                 Add(panels, new RalnetraTermsDialog(_creditAppController));
             }
             else if (CreditAppUtil.IsFenveto(app))
             {
-                Add(panels, new FENVETOMissingDataPanel(_creditAppController, _cardReaderMgr));
+                if (later) Add(panels, new FENVETOMissingDataPanel(_creditAppController, _cardReaderMgr));
                 Add(panels, new FENVETOTermsPanel(_creditAppController, _cardReaderMgr, false, panels));
             }
             else if (CreditAppUtil.IsGardaTro(app) || CreditAppUtil.IsGardaTroQuickscreen(app))
             {
-                Add(panels, new GardaTroMissingDataPanel(_creditAppController, _cardReaderMgr));
+                if (later) Add(panels, new GardaTroMissingDataPanel(_creditAppController, _cardReaderMgr));
                 Add(panels, new GardaTroTermsPanel(_creditAppController, _cardReaderMgr, panels));
             }
             else if (CreditAppUtil.IsQuasadex(app))
             {
                 object phone = _creditAppController.GetFieldValue(CreditAppFieldId.MOBILE_PHONE);
                 object email = _creditAppController.GetFieldValue(CreditAppFieldId.EMAIL);
-                Add(panels, new QUASADEXMisingDataPanel(_creditAppController, _cardReaderMgr, phone == null || email == null));
+                if (later) Add(panels, new QUASADEXMisingDataPanel(_creditAppController, _cardReaderMgr, phone == null || email == null));
                 Add(panels, new QUASADEXTermsPanel(_creditAppController, _cardReaderMgr, panels));
             }
             else if (CreditAppUtil.IsLORVALIN(app))
