@@ -356,6 +356,9 @@ namespace Tests
 
             Assert.Equal("Bo Ray " + Regex.Match(loan, @"orderid=(\d+)").Groups[1].Value, picked);
             Assert.Equal("Ralnetra", Line(lookup, "ACCOUNTTYPE"));
+            // The host gets the picked application by its IDs.
+            Assert.Equal(Regex.Match(loan, @"orderid=(\d+)").Groups[1].Value, Line(lookup, "ORDERID"));
+            Assert.Equal(Regex.Match(loan, @"historyid=(\d+)").Groups[1].Value, Line(lookup, "TRANSACTIONID"));
         }
 
         [Fact]

@@ -19,6 +19,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Gateway;
 using IxtaNia;
 using Xunit;
@@ -28,6 +29,10 @@ namespace Tests
     public class IxtaNiaMiscJobsTests : IDisposable
     {
         private const string Driver = "Test Pin Pad";
+        /// <summary>The merchant's tread loyalty add-on product: plan 2110, one class guide, one term rate of $49.99.</summary>
+        private const string TreadLoyaltyProduct = "<product><planid>2110</planid><plandescription>Tread Loyalty</plandescription><classguideid>31</classguideid>"
+            + "<classguides><classguide><classguideid>31</classguideid><classcode>T</classcode></classguide></classguides>"
+            + "<termrates><terms><termskeyid>7001</termskeyid><termmonths>36</termmonths><retailrate>49.99</retailrate></terms></termrates></product>";
         private readonly Gateway.GatewayServer _gateway;
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "misc-" + Guid.NewGuid().ToString("N"));
         private readonly string _expYear = (DateTime.Today.Year + 2).ToString();
@@ -338,9 +343,7 @@ namespace Tests
             _gateway.Merchant.CardIdTypes["AXIM"] = new[] { "AXIM" };
             _gateway.Merchant.Info["TreadLoyaltyAmount"] = "500";
             // The merchant's add-on product is known from an earlier fetch (the program keeps it 12 hours).
-            MerchantAddOnProductCache("<product><planid>2110</planid><plandescription>Tread Loyalty</plandescription><classguideid>31</classguideid>"
-                + "<classguides><classguide><classguideid>31</classguideid><classcode>T</classcode></classguide></classguides>"
-                + "<termrates><terms><termskeyid>7001</termskeyid><termmonths>36</termmonths><retailrate>49.99</retailrate></terms></termrates></product>");
+            MerchantAddOnProductCache(TreadLoyaltyProduct);
             decimal fee = 0m;
             string result;
             using (var script = new DialogScript()
@@ -371,7 +374,7 @@ namespace Tests
         public void AddOnProductOfAnAximMerchantIsFetchedFromTheServiceAndKept()
         {
             _gateway.Merchant.CardIdTypes["AXIM"] = new[] { "AXIM" };
-            _gateway.Merchant.AddOnProducts.Add(new Dictionary<string, string> { { "planid", "2110" }, { "plandescription", "Tread Loyalty" }, { "classguideid", "31" } });
+            _gateway.Merchant.AddOnProducts.Add(XElement.Parse(TreadLoyaltyProduct));
             File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr"));
             DalvoNo.Settings.AddOnProduct = null;
             using (var script = new DialogScript())
@@ -382,14 +385,14 @@ namespace Tests
             }
 
             Assert.Equal("Tread Loyalty", DalvoNo.Settings.AddOnProduct.PlanDescription);
+            // The enrollment fee is the product's first term rate.
+            Assert.Equal(49.99m, DalvoNo.Settings.AddOnProductRate);
             Assert.True(File.Exists(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr")));
         }
 
         [Fact]
         public void PromotionsOfAStoreCardFoundFromTheSaleComeFromItsCardIdInfoAndAreKept()
         {
-            // The minimum purchase of each promotion, in hundredths.
-            _gateway.Merchant.CardIdPromoCodes["GEMY"] = new[] { "0000|Standard Purchase|0", "0006|6 Months No Interest|19900", "0112|12 Months No Interest|75000" };
             StoreAccount account = _gateway.StoreAccounts.Single(a => a.CardType == "GEMY");
             File.Delete(AppDataFile("cardidinf.xml"));
             string[] promotions = null;
@@ -421,6 +424,31 @@ namespace Tests
             // The promotion applied is the one with the highest minimum under the amount.
             Assert.Equal(new[] { "12 Months No Interest ($750 min)" }, promotions);
             Assert.Contains("{0112|12 Months No Interest|750}", File.ReadAllText(AppDataFile("cardidinf.xml")));
+        }
+
+        [Fact]
+        public void AKeyedStoreCardIsKnownByItsProgramAndOffersItsPromotions()
+        {
+            StoreAccount account = _gateway.StoreAccounts.Single(a => a.CardType == "GEMY");
+            string[] promotions = null;
+            using (var script = new DialogScript()
+                .On<CreditCardSaleDlg>(dlg =>
+                {
+                    // The number typed, then the box left.
+                    dlg.txtCCNumber.Text = account.CardNumber;
+                    typeof(CreditCardSaleDlg).GetMethod("txtCCNumber_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { dlg.txtCCNumber, EventArgs.Empty });
+                })
+                .On<CreditCardSaleDlg>(dlg => Find<ComboBox>(dlg, "comboPromoCodes").Items.Count > 0, dlg =>
+                {
+                    promotions = Find<ComboBox>(dlg, "comboPromoCodes").Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                    dlg.DialogResult = DialogResult.Cancel;
+                }))
+            {
+                new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:300.00"));
+                script.AssertDone();
+            }
+
+            Assert.Equal(new[] { "6 Months No Interest ($199 min)" }, promotions);
         }
     }
 }

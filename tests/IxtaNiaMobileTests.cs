@@ -1,8 +1,8 @@
 // IxtaNia.dll (005): the mobile jobs against the gateway stand-in (started in-process on a free
 // port): the loyalty dialog of ShowLoyalty enrolling a customer and earning points on the
 // subtotal, a later visit redeeming them, the cash/other sale earning on the member's balance, the
-// loyalty summary pop-up (006) a redemption starts, and the rule deciding when an Authorize Link
-// may become a Pay Link.
+// loyalty summary pop-up (006) a redemption starts, the Text to Authorize dialog opening on the
+// host's customer and order, and the rule deciding when an Authorize Link may become a Pay Link.
 // Compiled once the tests reference IxtaNia.csproj (IXTANIA).
 #if IXTANIA
 using System;
@@ -207,6 +207,38 @@ namespace Tests
 
             foreach (string shown in new[] { "\"Lee Roe\"", "\"WO-5\"", "\"" + balance.Result["MEMBERID"] + "\"", "\"150 Points\"" })
                 Assert.Contains(shown, windows);
+        }
+
+        [Fact]
+        public void TextToAuthorizeStartsOnTheCustomerAndOrderTheHostGave()
+        {
+            string phone = null, email = null;
+            IxtaNia.Mobile.TextToAuthorize.AuthorizeLauncherPanels.AuthorizeFormPanel form = null;
+            DateTime deadline = DateTime.Now.AddSeconds(30);
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                // The landing card's boxes are read, the order card's values kept, then the dialog is closed.
+                timer.Tick += (s, e) =>
+                {
+                    AuthorizeLauncherDlg dlg = Application.OpenForms.OfType<AuthorizeLauncherDlg>().FirstOrDefault(f => f.Visible);
+                    var cards = dlg?.Controls.Find("cardLayout", true).FirstOrDefault() as CardLayout;
+                    if (cards?.CurrentControl == null && DateTime.Now < deadline)
+                        return;
+                    timer.Stop();
+                    if (cards?.CurrentControl != null)
+                    {
+                        phone = cards.CurrentControl.Controls.Find("txtMobilePhone", true)[0].Text;
+                        email = cards.CurrentControl.Controls.Find("txtEmail", true)[0].Text;
+                        form = (IxtaNia.Mobile.TextToAuthorize.AuthorizeLauncherPanels.AuthorizeFormPanel)cards.Get("INFORMATION");
+                    }
+                    dlg?.Close();
+                };
+                timer.Start();
+                new SydaFenUI().ShowTextToAuthorize(_init + "/MobilePhone:" + Phone + "/Email:lee@example.com/CCName:Lee Roe/MerchantOrderNumber:WO-9/TaxAmount:8.00/Amount:108.00");
+            }
+
+            Assert.Equal(new[] { "217-555-0142", "lee@example.com" }, new[] { phone, email });
+            Assert.Equal(new object[] { "Lee Roe", "WO-9", 8.00m, 108.00m }, new object[] { form.CustomerName, form.OrderNumber, form.TaxAmount, form.TotalAmount });
         }
 
         [Fact]

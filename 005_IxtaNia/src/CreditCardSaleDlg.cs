@@ -12,6 +12,7 @@ namespace IxtaNia
 		public CreditCardSaleDlg(ref SecurePostUIResult result)
 		{
 			InitializeComponent();
+			MonoLayout.Apply(this, new SizeF(6F, 13F));
 
 			// __ no Token masking control available on Designer - add it to the layout
 			tableToken.Controls.Add(txtToken.Mask, 1, 0);

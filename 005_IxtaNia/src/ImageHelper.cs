@@ -91,7 +91,7 @@ namespace IxtaNia
                         {
                             // Writes beside the source as name_anno.ext and adds it to TempFiles
                             // so it is deleted later.
-                            path = Path.GetDirectoryName(strPathToImgFile) + "\\" + Path.GetFileNameWithoutExtension(strPathToImgFile) + "_anno" + Path.GetExtension(strPathToImgFile);
+                            path = Path.Combine(Path.GetDirectoryName(strPathToImgFile), Path.GetFileNameWithoutExtension(strPathToImgFile) + "_anno" + Path.GetExtension(strPathToImgFile));
                             outputImage.Save(path);
                             TempFiles.Files.Add(path);
                         }

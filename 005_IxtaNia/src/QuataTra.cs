@@ -2878,8 +2878,8 @@ namespace IxtaNia
                         case "SALE":
                             this["TransactionType"] = value;
                             break;
-                        // AUTH is stored as PREAUTH, POST as POSTAUTH and RETURN as REFUND. Any
-                        // unknown type becomes SALE.
+                        // AUTH is stored as PREAUTH, POST as POSTAUTH, RETURN as REFUND and
+                        // VOICEPOST as VAC. Any unknown type becomes SALE.
                         case "AUTH":
                             this["TransactionType"] = "PREAUTH";
                             break;
@@ -2900,6 +2900,9 @@ namespace IxtaNia
                             break;
                         case "RETURN":
                             this["TransactionType"] = "REFUND";
+                            break;
+                        case "VOICEPOST":
+                            this["TransactionType"] = "VAC";
                             break;
                         default:
                             this["TransactionType"] = "SALE";

@@ -110,6 +110,12 @@ namespace IxtaNia
                 AuthorizeLauncherDlg dlg = string.IsNullOrEmpty(p.LinkCode)
                     ? new AuthorizeLauncherDlg(p.BillAddr1, p.BillAddr2, p.BillCity, p.BillState, p.BillZip, p.LineItems)
                     : new AuthorizeLauncherDlg(p.LinkCode, p.BillAddr1, p.BillAddr2, p.BillCity, p.BillState, p.BillZip, p.LineItems);
+                dlg.MobilePhone = p.MobilePhone;
+                dlg.Email = p.Email;
+                dlg.CustomerName = p.CCName;
+                dlg.OrderNumber = p.MerchantOrderNumber;
+                dlg.TaxAmount = p.TaxAmount;
+                dlg.TotalAmount = p.Amount;
                 if (!(p.ProcessImmediate && dlg.ProcessImmediate()))
                     ShowForm(dlg);
                 return dlg.BuildResultString();
@@ -519,7 +525,7 @@ namespace IxtaNia
             switch (transactionType)
             {
                 case "VAC":
-                    return TransactionTypes.Verification;
+                    return TransactionTypes.VoicePost;
                 case "BALANCEINQUIRY":
                     return TransactionTypes.BalanceInquiry;
                 case "TERMINALPROMPT":
@@ -572,7 +578,8 @@ namespace IxtaNia
 
         /// <summary>
         /// The account lookup; a Sale or Authorization chosen on the account found opens the card
-        /// dialog for it (the lookup has put the account into the parameters).
+        /// dialog for it (the lookup has put the account into the parameters). A financing
+        /// application picked in the application search is returned by its IDs.
         /// </summary>
         private static SecurePostUIResult ShowAccountLookup()
         {
@@ -586,6 +593,11 @@ namespace IxtaNia
             }
             if (dlg.AccountPayment)
                 dlg.Result.TransactionType = TransactionTypes.AccountPayment;
+            if (dlg.ApplicationSearchResultRecord != null)
+            {
+                dlg.Result.OrderID = dlg.ApplicationSearchResultRecord.OrderId;
+                dlg.Result.TransactionID = dlg.ApplicationSearchResultRecord.TransactionId;
+            }
             return dlg.Result;
         }
 

@@ -858,11 +858,13 @@ namespace Gateway
         {
             Card card;
             PostReply bad = ReadCard(r, false, out card);
-            if (bad != null) return bad;
+            // A number that fails the checks is still named by its brand: the program always reads PAYTYPE.
+            if (bad != null) return bad.Set("paytype", PayType(card.Number));
             PostReply reply = PostReply.Accept("LOOKUP", "");
             GiftCard gift;
             bool isGift = _giftCards.TryGetValue(card.Number, out gift) && gift.Active;
-            reply.Set("paytype", isGift ? "Gift Card" : PayType(card.Number));
+            StoreAccount store = _server.StoreAccounts.FirstOrDefault(a => a.CardNumber == card.Number);
+            reply.Set("paytype", isGift ? "Gift Card" : store != null ? ProgramName(store.CardType) : PayType(card.Number));
             reply.Set("prepaidflag", isGift ? "1" : "0");
             reply.Set("accountnumber", Mask(card.Number));
             reply.Set("last4digits", Last4(card.Number));

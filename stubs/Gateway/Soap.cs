@@ -421,8 +421,7 @@ namespace Gateway
         {
             details = null;
             if (!Merchant.Accepts(info, true)) return BadMerchant;
-            details = Results(new[] { Record(new XElement("products",
-                Merchant.AddOnProducts.Select(p => new XElement("product", p.Select(f => new XElement(f.Key, f.Value)))))) });
+            details = Results(new[] { Record(new XElement("products", Merchant.AddOnProducts.Select(p => new XElement(p)))) });
             return Accepted;
         }
 
@@ -431,9 +430,9 @@ namespace Gateway
             details = null;
             if (!Merchant.Accepts(info, true)) return BadMerchant;
             string planId = Get(info, "planid");
-            Dictionary<string, string> product = Merchant.AddOnProducts.FirstOrDefault(p => p.ContainsKey("planid") && p["planid"] == planId);
+            XElement product = Merchant.AddOnProducts.FirstOrDefault(p => (string)p.Element("planid") == planId);
             if (product == null) return "Declined: Plan " + planId + " is not offered to this merchant";
-            details = Results(new[] { Record(new XElement("product", product.Select(f => new XElement(f.Key, f.Value)))) });
+            details = Results(new[] { Record(new XElement(product)) });
             return Accepted;
         }
 
@@ -1170,7 +1169,7 @@ namespace Gateway
         /// <summary>Card ID types the merchant takes, with the payment types accepted on each.</summary>
         public readonly Dictionary<string, string[]> CardIdTypes = new Dictionary<string, string[]>
         {
-            { "GEMY", new[] { "GEMY" } }
+            { "GEMY", new[] { "GEMY" } }, { "AMFF", new[] { "AMFF" } }, { "EZPY", new[] { "EZPY" } }
         };
 
         /// <summary>Credit application processors by tier: application type, payment type, text-to-apply.</summary>
@@ -1205,14 +1204,14 @@ namespace Gateway
             { "GEMY", "appfirstname:2|applastname:2|appmiddlename:1|appssn:2|appdob:2|appphone:1|appaddress:2|appaddress2:1|appcity:2|appstate:2|appzip:2|appcellphone:1|appbusinessphone:1|apprentorown:1|appincome:2|coappfirstname:2|coapplastname:2|coappmiddlename:1|coappdob:2|coappssn:2|coappphone:1|coappaddress:2|coappaddress2:1|coappcity:2|coappstate:2|coappzip:2|coappcellphone:1|coapprentorown:1|coappincome:2|coappbusinessphone:1|saleamount:1" }
         };
 
-        /// <summary>Promotional plans by card ID type ("code|description|amount").</summary>
+        /// <summary>Promotional plans by card ID type ("code|description|amount", the minimum purchase in hundredths).</summary>
         public readonly Dictionary<string, string[]> CardIdPromoCodes = new Dictionary<string, string[]>
         {
-            { "GEMY", new[] { "0000|Standard Purchase|0", "0006|6 Months No Interest|199", "0112|12 Months No Interest|750" } }
+            { "GEMY", new[] { "0000|Standard Purchase|0", "0006|6 Months No Interest|19900", "0112|12 Months No Interest|75000" } }
         };
 
-        /// <summary>Add-on products the merchant may sell, by their product fields.</summary>
-        public readonly List<Dictionary<string, string>> AddOnProducts = new List<Dictionary<string, string>>();
+        /// <summary>Add-on products the merchant may sell: product elements with their fields, classguides and termrates.</summary>
+        public readonly List<XElement> AddOnProducts = new List<XElement>();
 
         /// <summary>The request names this merchant: its account ID and, when asked, its merchant PIN.</summary>
         public bool Accepts(Dictionary<string, string> request, bool checkPin)

@@ -526,7 +526,7 @@ namespace IxtaNia.CreditFacility
             foreach (UserControl panel in _panels)
             {
                 ICreditApplicationPanel appPanel = panel as ICreditApplicationPanel;
-                if (appPanel != null && !appPanel.ValidatePanel(true))
+                if (appPanel != null && !WhileShown(panel, () => appPanel.ValidatePanel(true)))
                 {
                     _selector.SelectedItem = panel;
                     ChangePanel(panel, true, false);
@@ -536,7 +536,7 @@ namespace IxtaNia.CreditFacility
             foreach (UserControl panel in _panels)
             {
                 ICreditApplicationPanel appPanel = panel as ICreditApplicationPanel;
-                if (appPanel != null && !appPanel.ApplyCreditAppValues())
+                if (appPanel != null && !WhileShown(panel, appPanel.ApplyCreditAppValues))
                 {
                     _selector.SelectedItem = panel;
                     ChangePanel(panel, true, false);
@@ -647,6 +647,26 @@ namespace IxtaNia.CreditFacility
             }
             if (updated == DialogResult.OK)
                 DialogResult = DialogResult.Yes;
+        }
+
+        /// <summary>
+        /// A panel checks and sets only the fields it shows (Visible), and a panel the cashier
+        /// left is hidden; it is shown again while the action runs.
+        /// </summary>
+        private static bool WhileShown(UserControl panel, Func<bool> action)
+        {
+            bool hidden = panel.Parent != null && !panel.Visible;
+            if (hidden)
+                panel.Visible = true;
+            try
+            {
+                return action();
+            }
+            finally
+            {
+                if (hidden)
+                    panel.Visible = false;
+            }
         }
 
         private void BtnDone_Click(object sender, EventArgs e)

@@ -1,0 +1,431 @@
+// IxtaNia.dll (005): the card payment jobs (sale keyed and swiped, decline, pre-auth and post,
+// voice auth capture, refund, void, EBT, pinless debit, gift card, token add and sale, account
+// payment reversal, signature capture), each run from the host's way in (SydaFenUI, as 007's
+// RequestProcessor calls it) to the legacy result text, against the gateway stand-in in-process on
+// a free port. The dialogs are filled and their buttons pressed from their modal loops by a script
+// that closes every form after its time limit. Compiled once the tests reference IxtaNia.csproj (IXTANIA).
+#if IXTANIA
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using IxtaNia;
+using Xunit;
+
+namespace Tests
+{
+    public class IxtaNiaCardJobsTests : IDisposable
+    {
+        private const string Visa = "4111111111111111";
+        /// <summary>What a magnetic reader types for the card: tracks 1 and 2, expiring in December two years on.</summary>
+        private static readonly string Track = string.Format("%B4111111111111111^DOE/PAT^{0:00}121010000000000000000?;4111111111111111={0:00}121010000000000000?", (DateTime.Today.Year + 2) % 100);
+        private readonly Gateway.GatewayServer _gateway;
+
+        public IxtaNiaCardJobsTests()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _gateway = new Gateway.GatewayServer(port);
+            _gateway.Start();
+
+            // What the host exe's .config does in a run: the merchant info comes from the stand-in.
+            IxtaNia.Properties.Settings.Default["IxtaNia_com_talmetro_trans_UIDLLService"] = _gateway.BaseUrl + "UIDLLAdminService/services/UIDLLServices";
+        }
+
+        public void Dispose() => _gateway.Stop();
+
+        /// <summary>The host's init string for the stand-in's merchant ("//" stands for a "/" in a value).</summary>
+        private string InitParams(string more) =>
+            "/ATSID:" + _gateway.Merchant.AccountId + "/MerchantPIN:" + _gateway.Merchant.MerchantPin + "/URL:" + (_gateway.BaseUrl + "process").Replace("/", "//") + more;
+
+        private string Card(string more, Script script) => Run(() => new SydaFenUI().ShowCreditCardForm(InitParams(more)), script);
+
+        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        private static void Click(Control parent, string name) => Find<Button>(parent, name).PerformClick();
+
+        /// <summary>Keys the card, its holder and an expiry two years on into the sale dialog.</summary>
+        private static void Key(Form dlg, string number)
+        {
+            Find<TextBox>(dlg, "txtCCNumber").Text = number;
+            Find<TextBox>(dlg, "txtCCName").Text = "Pat Doe";
+            Find<ComboBox>(dlg, "cmbExpMo").SelectedIndex = 11;
+            Find<ComboBox>(dlg, "cmbExpYr").SelectedIndex = 2;
+        }
+
+        private static void KeyAndProcess(Form dlg, string number)
+        {
+            Key(dlg, number);
+            Click(dlg, "btnProcess");
+        }
+
+        /// <summary>Runs with the signature pad set to the mouse (a setting of the configuration dialog), then puts the setting back.</summary>
+        private static string WithMousePad(Func<string> run)
+        {
+            DalvoNo.Settings.Load();
+            string pad = DalvoNo.Settings.SignaturePad;
+            DalvoNo.Settings.SignaturePad = SignaturePadMgr.MOUSE;
+            DalvoNo.Settings.Save();
+            try
+            {
+                return run();
+            }
+            finally
+            {
+                DalvoNo.Settings.Load();
+                DalvoNo.Settings.SignaturePad = pad;
+                DalvoNo.Settings.Save();
+            }
+        }
+
+        /// <summary>Signs the form's mouse signature pad: a stroke across it with the button held down.</summary>
+        private static void Sign(Form form)
+        {
+            Control pad = form.Controls.Find("picboxSignature", true).Single();
+            Action<string, int, int> mouse = (name, x, y) => typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(pad, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            mouse("OnMouseDown", 10, 10);
+            for (int x = 20; x < 200; x += 10)
+                mouse("OnMouseMove", x, 10 + x % 40);
+            mouse("OnMouseUp", 200, 20);
+        }
+
+        /// <summary>A value of the legacy result text ("KEY=value" lines).</summary>
+        private static string Line(string result, string key) =>
+            result.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Where(l => l.StartsWith(key + "=")).Select(l => l.Substring(key.Length + 1)).FirstOrDefault();
+
+        /// <summary>The last request the gateway got with the action, as posted plus its answer (upper-case keys).</summary>
+        private Dictionary<string, string> LastPosted(string action)
+        {
+            lock (_gateway.Posted)
+                return _gateway.Posted.Last(p => string.Equals(p["ACTION"], action, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// Answers the dialogs the program opens, in order, from inside their modal loops: a timer
+        /// looks at the top form and posts the step's action to it once the top form is the step's.
+        /// After the time limit it closes every open form, so a run never hangs. At the end it
+        /// disposes every form it saw (Mono's finalizer of an undisposed owned form lays out its
+        /// disposed owner and ends the process).
+        /// </summary>
+        private sealed class Script : IDisposable
+        {
+            private readonly List<KeyValuePair<string, Action<Form>>> _steps = new List<KeyValuePair<string, Action<Form>>>();
+            private readonly List<Form> _forms = new List<Form>();
+            private readonly Timer _timer = new Timer { Interval = 50 };
+            private readonly DateTime _deadline;
+
+            public readonly List<string> Seen = new List<string>();
+            /// <summary>The texts of the forms answered by Text (message boxes, result dialogs).</summary>
+            public readonly List<string> Texts = new List<string>();
+            /// <summary>What the steps threw.</summary>
+            public readonly List<string> Errors = new List<string>();
+            public bool TimedOut { get; private set; }
+
+            public Script(int seconds = 40)
+            {
+                _deadline = DateTime.Now.AddSeconds(seconds);
+                _timer.Tick += Tick;
+                _timer.Start();
+            }
+
+            /// <summary>A step on the form of the type name when it is on top.</summary>
+            public Script On(string form, Action<Form> action)
+            {
+                _steps.Add(new KeyValuePair<string, Action<Form>>(form, action));
+                return this;
+            }
+
+            /// <summary>Presses the form's OK button.</summary>
+            public Script Ok(string form) => On(form, f => Click(f, "btnOK"));
+
+            /// <summary>Keeps the text shown by a message box or a result dialog, then presses its button.</summary>
+            public Script Text(string form, string button)
+            {
+                return On(form, f =>
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Texts.Add(text != null ? (string)text.GetValue(f) : string.Join("\n", f.Controls.Find("txtDetails", true).Concat(f.Controls.Find("txtDeclineDetails", true)).Select(c => c.Text)));
+                    f.Controls.Find(button, true).OfType<Button>().Concat(f.Controls.OfType<Button>().Where(b => b.Text == button)).First().PerformClick();
+                });
+            }
+
+            private void Tick(object sender, EventArgs e)
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !_forms.Contains(f)).ToList())
+                    _forms.Add(form);
+                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                if (DateTime.Now > _deadline)
+                {
+                    TimedOut = true;
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToList())
+                    {
+                        form.DialogResult = DialogResult.Cancel;
+                        form.Close();
+                    }
+                    return;
+                }
+                if (top == null || _steps.Count == 0 || top.GetType().Name != _steps[0].Key)
+                    return;
+                Seen.Add(top.GetType().Name);
+                Action<Form> action = _steps[0].Value;
+                _steps.RemoveAt(0);
+                top.BeginInvoke((Action)(() =>
+                {
+                    try { action(top); }
+                    catch (Exception ex) { Errors.Add(top.GetType().Name + ": " + ex); }
+                }));
+            }
+
+            public void Dispose()
+            {
+                _timer.Stop();
+                _timer.Dispose();
+                foreach (Form form in Enumerable.Reverse(_forms))
+                    form.Dispose();
+            }
+        }
+
+        /// <summary>Runs a way in while the script answers its dialogs; fails when the script ran out of time.</summary>
+        private static string Run(Func<string> call, Script script)
+        {
+            using (script)
+            {
+                string result = call();
+                Assert.True(script.Errors.Count == 0, string.Join("\n", script.Errors));
+                Assert.False(script.TimedOut, "timed out; dialogs answered: " + string.Join(", ", script.Seen));
+                return result;
+            }
+        }
+
+        private string Sale(string amount) =>
+            Card("/TransactionType:SALE/Amount:" + amount, new Script().On("CreditCardSaleDlg", f => KeyAndProcess(f, Visa)).Ok("AcceptedDlg"));
+
+        [Fact]
+        public void KeyedSaleIsApprovedWithTheExpiryChosen()
+        {
+            bool onScreen = false;
+            string sale = Card("/TransactionType:SALE/Amount:12.34", new Script().On("CreditCardSaleDlg", f =>
+            {
+                // The whole form fits the screen, with the expiry month and year side by side.
+                onScreen = f.Height <= Screen.PrimaryScreen.Bounds.Height && Find<ComboBox>(f, "cmbExpYr").Top == Find<ComboBox>(f, "cmbExpMo").Top;
+                KeyAndProcess(f, Visa);
+            }).Ok("AcceptedDlg"));
+
+            Assert.True(onScreen);
+            Assert.Equal("SUCCESS", Line(sale, "RESULT"));
+            Assert.Equal(LastPosted("cc_sale")["AUTHCODE"], Line(sale, "APPROVALCODE"));
+            Assert.Equal("12.34", Line(sale, "AMOUNT"));
+            Assert.Equal("1111", Line(sale, "ACCOUNT"));
+            Assert.Equal("KEYED", Line(sale, "ENTRYMETHOD"));
+            Assert.Equal("12/" + (DateTime.Today.Year + 2), Line(sale, "EXPIRATION"));
+        }
+
+        [Fact]
+        public void SaleOverTheCardsAvailableCreditIsDeclined()
+        {
+            lock (_gateway.Posted)
+                _gateway.StoreAccounts.Add(new Gateway.StoreAccount("Visa", "4000300011112220", "123456789", "Pat", "Doe", "1 Elm St", "Springfield", "IL", "62704", "2175550100", 0m, 100m));
+            var script = new Script().On("CreditCardSaleDlg", f => KeyAndProcess(f, "4000300011112220")).Text("DeclinedDlg", "btnCancel");
+
+            string sale = Card("/TransactionType:SALE/Amount:150.00", script);
+
+            Assert.Equal("DECLINED", Line(sale, "RESULT"));
+            Assert.Equal("Exceeds available credit", Line(sale, "DETAIL"));
+            Assert.Contains("Exceeds available credit", script.Texts.Single());
+        }
+
+        [Fact]
+        public void SaleSignedOnTheMousePadIsSentWithItsSignature()
+        {
+            string sale = WithMousePad(() => Card("/TransactionType:SALE/Amount:12.34/ReturnImageEncoding:base64",
+                new Script().On("CreditCardSaleDlg", f => { Key(f, Visa); Sign(f); Click(f, "btnProcess"); }).Ok("AcceptedDlg")));
+
+            Assert.Equal("SUCCESS", Line(sale, "RESULT"));
+            Assert.Equal("jpg", LastPosted("cc_sale")["SIGNATURETYPE"]);
+            Assert.Matches("^[0-9A-F]{200,}$", LastPosted("cc_sale")["SIGNATURE"]);
+        }
+
+        [Fact]
+        public void SwipedCardIsReadFromTheKeyboardWedgeAndSold()
+        {
+            var script = new Script()
+                .On("CreditCardSaleDlg", f => Click(f, "btnSwipe"))
+                .On("SwipeDlg", f => Find<TextBox>(f, "txtSwipe").Text = Track)
+                .On("CreditCardSaleDlg", f => Click(f, "btnProcess"))
+                .Ok("AcceptedDlg");
+
+            string sale = Card("/TransactionType:SALE/Amount:9.99", script);
+
+            Assert.Equal("SUCCESS", Line(sale, "RESULT"));
+            Assert.Equal("PAT DOE", Line(sale, "NAME"));
+            Assert.Equal(Track, LastPosted("cc_sale")["SWIPEDATA"]);
+            Assert.Equal("1", LastPosted("cc_sale")["CARDPRESENT"]);
+        }
+
+        [Fact]
+        public void PreAuthIsPostedLaterForLessByItsRefCode()
+        {
+            var script = new Script().Text("MessageBoxForm", "Yes").On("CreditCardAuthDlg", f => KeyAndProcess(f, Visa)).Ok("AcceptedDlg");
+            string auth = Card("/TransactionType:PREAUTH/Amount:50.00", script);
+            Assert.Equal("SUCCESS", Line(auth, "RESULT"));
+            Assert.Contains("Authorization", script.Texts.Single());
+
+            string post = Card("/TransactionType:POSTAUTH/Amount:45.00/RefCode:" + Line(auth, "REFCODE"),
+                new Script().On("CreditCardPostDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
+
+            Assert.Equal("SUCCESS", Line(post, "RESULT"));
+            Assert.Equal("45.00", Line(post, "AMOUNT"));
+            Assert.Equal(Line(auth, "ORDERID"), Line(post, "ORDERID"));
+            Assert.Equal("1", LastPosted("cc_auth")["CAPTURED"]);
+        }
+
+        [Fact]
+        public void VoiceAuthCaptureSendsTheCodeGivenByPhone()
+        {
+            var script = new Script().On("CreditCardSaleDlg", f =>
+            {
+                Find<CheckBox>(f, "ttVAC").Checked = true;
+                Find<TextBox>(f, "txtVoiceAuthCode").Text = "VA1234";
+                KeyAndProcess(f, Visa);
+            }).Ok("AcceptedDlg");
+
+            string sale = Card("/TransactionType:VAC/Amount:33.00", script);
+
+            Assert.Equal("SUCCESS", Line(sale, "RESULT"));
+            Assert.Equal("VA1234", Line(sale, "APPROVALCODE"));
+            Assert.Equal("VA1234", LastPosted("cc_sale")["VOICEAUTHCODE"]);
+        }
+
+        [Fact]
+        public void RefundOfAHeldSaleIsLimitedToWhatIsLeft()
+        {
+            string sale = Sale("20.00");
+            string ids = "/OrderID:" + Line(sale, "ORDERID") + "/TransactionID:" + Line(sale, "TRANSACTIONID");
+
+            string refund = Card("/TransactionType:REFUND/Amount:15.00" + ids,
+                new Script().On("CreditCardReturnDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
+            var declined = new Script().On("CreditCardReturnDlg", f => Click(f, "btnProcess")).Text("DeclinedDlg", "btnOK");
+            string again = Card("/TransactionType:REFUND/Amount:10.00" + ids, declined);
+
+            Assert.Equal(new[] { "SUCCESS", "15.00", Line(sale, "ORDERID") }, new[] { Line(refund, "RESULT"), Line(refund, "AMOUNT"), Line(refund, "ORDERID") });
+            Assert.Equal("DECLINED", Line(again, "RESULT"));
+            Assert.Equal("Amount exceeds what is left to refund", Line(again, "DETAIL"));
+        }
+
+        [Fact]
+        public void VoidCancelsTheSaleItNames()
+        {
+            string sale = Sale("20.00");
+
+            string voided = Card("/TransactionType:VOID/OrderID:" + Line(sale, "ORDERID") + "/TransactionID:" + Line(sale, "TRANSACTIONID"),
+                new Script().On("TransVoidDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
+
+            Assert.Equal(new[] { "SUCCESS", "20.00" }, new[] { Line(voided, "RESULT"), Line(voided, "AMOUNT") });
+            Assert.Equal("1", LastPosted("cc_sale")["VOIDED"]);
+        }
+
+        [Fact]
+        public void EbtFoodStampSaleAndBalanceInquiry()
+        {
+            const string ebt = "5077081234567896";
+            string sale = Card("/TransactionType:SALE/Amount:12.34/EnableEBT:1/TransactionSubType:EBT_FOODSTAMPSALE",
+                new Script().On("CreditCardSaleDlg", f => KeyAndProcess(f, ebt)).Ok("AcceptedDlg"));
+
+            var balance = new Script()
+                .On("CreditCardSaleDlg", f => Find<ComboBox>(f, "cmbEBTType").SelectedIndex = 4)
+                .On("EbtBalanceInquiryDlg", f => { Find<TextBox>(f, "textBoxCCNum").Text = ebt; Click(f, "btnCheckBalance"); })
+                .Text("InfoDialog", "btnOK")
+                .On("EbtBalanceInquiryDlg", f => f.Close())
+                .On("CreditCardSaleDlg", f => Click(f, "btnCancel"));
+            string cancelled = Card("/TransactionType:SALE/Amount:1.00/EnableEBT:1/TransactionSubType:EBT", balance);
+
+            Assert.Equal(new[] { "SUCCESS", "EBT" }, new[] { Line(sale, "RESULT"), Line(sale, "ACCOUNTTYPE") });
+            Assert.NotNull(LastPosted("ebt_foodstampsale"));
+            Assert.Equal(ebt, LastPosted("ebt_balanceinquiry")["CCNUM"]);
+            Assert.StartsWith("EBT Balance: $", balance.Texts.Single());
+            Assert.Equal("NONE", Line(cancelled, "RESULT"));
+        }
+
+        [Fact]
+        public void LoanRepaymentMerchantSellsByPinlessDebit()
+        {
+            string sale = Card("/TransactionType:SALE/Amount:12.34/MerchantIndustry:Loan Repayment/BillingAccountNumber:778899",
+                new Script().On("CreditCardSaleDlg", f => KeyAndProcess(f, Visa)).Ok("AcceptedDlg"));
+
+            Assert.Equal(new[] { "SUCCESS", "Debit" }, new[] { Line(sale, "RESULT"), Line(sale, "ACCOUNTTYPE") });
+            Assert.Equal("778899", LastPosted("cc_pinlessdebitsale")["BILLINGACCOUNTNUMBER"]);
+        }
+
+        [Fact]
+        public void GiftCardIssuedThenAnsweredWithItsBalance()
+        {
+            const string gift = "6035710000000000";
+            string issued = Run(() => new SydaFenUI().ShowGiftCardDialog(InitParams("/GiftCardAction:ISS/Amount:25.00")),
+                new Script().On("GiftCardDlg", f => { Find<TextBox>(f, "txtCCNumber").Text = gift; Click(f, "btnIssue"); }).Ok("AcceptedDlg"));
+            string balance = Run(() => new SydaFenUI().ShowGiftCardDialog(InitParams("/GiftCardAction:BAL")),
+                new Script().On("GiftCardDlg", f => { Find<TextBox>(f, "txtCCNumber").Text = gift; Click(f, "btnBalanceInquiry"); })
+                    .On("GiftCardDlg", f => f.Close()));
+
+            Assert.Equal(new[] { "SUCCESS", "25.00" }, new[] { Line(issued, "RESULT"), Line(issued, "BALANCE") });
+            Assert.Equal(new[] { "SUCCESS", "25.00" }, new[] { Line(balance, "RESULT"), Line(balance, "BALANCE") });
+        }
+
+        [Fact]
+        public void CardAddedOnFileIsSoldByItsTokenWithoutTheCardNumber()
+        {
+            var add = new Script()
+                .On("TokenLookupDlg", f => Click(f, "btnAdd"))
+                .On("TokenEditDlg", f => { Key(f, Visa); Click(f, "btnSave"); })
+                .Ok("AcceptedDlg");
+            string token = Run(() => new SydaFenUI().ShowTokenLookupDialog(InitParams("/AllowTokenization:1")), add);
+            Assert.Equal("SUCCESS", Line(token, "RESULT"));
+
+            string sale = Card("/TransactionType:SALE/Amount:7.50/AllowTokenization:1/Token:" + Line(token, "TOKEN") + "/Last4Digits:1111",
+                new Script().On("CreditCardSaleDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
+
+            Assert.Equal(new[] { "SUCCESS", "7.50", "TOKEN" }, new[] { Line(sale, "RESULT"), Line(sale, "AMOUNT"), Line(sale, "ENTRYMETHOD") });
+            Assert.Equal(Line(token, "TOKEN"), Line(sale, "TOKEN"));
+            Assert.False(LastPosted("profile_saleupdate").ContainsKey("CCNUM"));
+        }
+
+        [Fact]
+        public void AccountPaymentIsReversedByItsIds()
+        {
+            var payment = new SecurePostCC(_gateway.Merchant.AccountId, string.Empty, _gateway.Merchant.MerchantPin, _gateway.BaseUrl + "process")
+            {
+                CCNumber = "7000123412341237", ExpMonth = "12", ExpYear = (DateTime.Today.Year + 2).ToString()
+            };
+            Assert.True(payment.ProcessCredit("40.00") && payment.Result.Accepted, payment.Result.RawResponse);
+
+            string reversal = Card("/TransactionType:ACCOUNTPAYMENTREVERSAL/Amount:40.00/OrderID:" + payment.Result.OrderID + "/TransactionID:" + payment.Result.TransactionID,
+                new Script().On("AccountPaymentReversalDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
+
+            Assert.Equal(new[] { "SUCCESS", "40.00" }, new[] { Line(reversal, "RESULT"), Line(reversal, "AMOUNT") });
+            Assert.Equal("1", LastPosted("cc_credit")["REVERSED"]);
+        }
+
+        [Fact]
+        public void SignatureDrawnWithTheMouseIsReturnedAsAnEncodedImage()
+        {
+            var script = new Script().On("SignatureCaptureDlg", f => { Sign(f); Click(f, "btnAccept"); });
+
+            string image = WithMousePad(() => Run(() => new SydaFenUI().ShowSignatureCaptureDialog(InitParams("/ReturnImageFormat:png")), script));
+
+            using (var png = new Bitmap(new MemoryStream(Convert.FromBase64String(image))))
+            {
+                Assert.True(png.RawFormat.Equals(System.Drawing.Imaging.ImageFormat.Png));
+                // The stroke passes (100, 30).
+                Assert.Contains(Enumerable.Range(95, 10), x => Enumerable.Range(25, 10).Any(y => png.GetPixel(x, y).R < 128));
+            }
+        }
+    }
+}
+#endif
