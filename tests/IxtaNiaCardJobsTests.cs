@@ -1,6 +1,7 @@
 // IxtaNia.dll (005): the card payment jobs (sale keyed and swiped, decline, pre-auth and post,
 // voice auth capture, refund, void, EBT, pinless debit, gift card, token add and sale, account
-// payment reversal, signature capture), each run from the host's way in (SydaFenUI, as 007's
+// payment reversal, signature capture, AVS/CVV override PIN and reversal, partial approval, the
+// signature required after an approval), each run from the host's way in (SydaFenUI, as 007's
 // RequestProcessor calls it) to the legacy result text, against the gateway stand-in in-process on
 // a free port. The dialogs are filled and their buttons pressed from their modal loops by a script
 // that closes every form after its time limit. Compiled once the tests reference IxtaNia.csproj (IXTANIA).
@@ -251,6 +252,101 @@ namespace Tests
             Assert.Equal("SUCCESS", Line(sale, "RESULT"));
             Assert.Equal("jpg", LastPosted("cc_sale")["SIGNATURETYPE"]);
             Assert.Matches("^[0-9A-F]{200,}$", LastPosted("cc_sale")["SIGNATURE"]);
+        }
+
+        /// <summary>
+        /// Gives the stand-in the billing address of a Visa card (its AVS check compares against it),
+        /// then keys the card with a ZIP that is not its own and processes the payment.
+        /// </summary>
+        private void KeyWrongZip(Form dlg)
+        {
+            const string card = "4000300011112220";
+            lock (_gateway.Posted)
+                _gateway.StoreAccounts.Add(new Gateway.StoreAccount("Visa", card, "123456789", "Pat", "Doe", "1 Elm St", "Springfield", "IL", "62704", "2175550100", 0m, 5000m));
+            Key(dlg, card);
+            Find<TextBox>(dlg, "txtBillZip").Text = "99999";
+            Click(dlg, "btnProcess");
+        }
+
+        /// <summary>Opens the override PIN entry of the AVS/CVV dialog and submits the PIN.</summary>
+        private static void OverridePin(Form dlg, string pin)
+        {
+            Click(dlg, "btnOverride");
+            Find<TextBox>(dlg, "txtPin").Text = pin;
+            Click(dlg, "btnSubmitPin");
+        }
+
+        [Fact]
+        public void AvsFailureIsKeptWithTheSupervisorsOverridePin()
+        {
+            var script = new Script().On("CreditCardSaleDlg", KeyWrongZip).On("TimeoutOverridePinDialog", f => OverridePin(f, "1234")).Ok("AcceptedDlg");
+
+            string sale = Card("/TransactionType:SALE/Amount:25.00/EnableAvsOverride:1", script);
+
+            Assert.Equal("SUCCESS", Line(sale, "RESULT"));
+            Assert.Equal("N", LastPosted("cc_sale")["AVSRESULT"]);
+            Assert.False(LastPosted("cc_sale").ContainsKey("VOIDED"));
+        }
+
+        /// <summary>After a refused PIN the operator voids: a pre-auth is reversed, and the host is told it was declined.</summary>
+        [Fact]
+        public void AvsFailedPreAuthIsReversedWhenTheOverridePinIsRefused()
+        {
+            string error = null;
+            var script = new Script()
+                .Text("MessageBoxForm", "Yes")
+                .On("CreditCardAuthDlg", KeyWrongZip)
+                .On("TimeoutOverridePinDialog", f => OverridePin(f, "9999"))
+                .On("TimeoutOverridePinDialog", f => { error = Find<Label>(f, "lblError").Text; Click(f, "btnVoid"); })
+                .Ok("AcceptedDlg");
+
+            string auth = Card("/TransactionType:PREAUTH/Amount:25.00/EnableAvsOverride:1", script);
+
+            Assert.Equal("PIN Error: Invalid PIN", error);
+            Assert.Equal("DECLINED", Line(auth, "RESULT"));
+            Assert.Equal("1", LastPosted("cc_auth")["REVERSED"]);
+            Assert.Equal(LastPosted("cc_auth")["HISTORYID"], LastPosted("cc_authreversal")["HISTORYKEYID"]);
+        }
+
+        [Fact]
+        public void GiftCardSaleOverItsBalanceIsVoidedThenTakenInPart()
+        {
+            const string gift = "6035710000000000";
+            var issue = new SecurePostGiftCard(_gateway.Merchant.AccountId, string.Empty, _gateway.Merchant.MerchantPin, _gateway.BaseUrl + "process") { CCNumber = gift, Amount = "10.00" };
+            Assert.True(issue.ProcessIssue(), issue.LastError);
+            var texts = new List<string>();
+            Action<Form, string> answer = (f, button) => { texts.Add(Find<TextBox>(f, "txtDetails").Text); Click(f, button); };
+            var script = new Script()
+                .On("CreditCardSaleDlg", f => KeyAndProcess(f, gift))
+                .On("PartialApprovalDlg", f => answer(f, "btnVoid"))
+                .On("PartialVoidedDlg", f => Click(f, "btnRetry"))
+                .On("CreditCardSaleDlg", f => KeyAndProcess(f, gift))
+                .On("PartialApprovalDlg", f => answer(f, "btnAccept"))
+                .On("PartialAcceptedDlg", f => answer(f, "btnDone"));
+
+            string sale = Card("/TransactionType:SALE/Amount:25.00/HandlePartialApproval:1", script);
+
+            // The void gave the first 10.00 back to the card, so the second try takes it again.
+            Assert.Equal(new[] { "SUCCESS", "1", "10.00", "0.00" }, new[] { Line(sale, "RESULT"), Line(sale, "PARTIAL_APPROVAL"), Line(sale, "AMOUNT"), Line(sale, "BALANCE") });
+            lock (_gateway.Posted)
+                Assert.Equal(new[] { "1", null }, _gateway.Posted.Where(p => p["ACTION"] == "cc_giftcardsale").Select(p => p.ContainsKey("VOIDED") ? p["VOIDED"] : null));
+            Assert.Matches(@"Remaining balance: \D?15\.00", texts.Last());
+        }
+
+        [Fact]
+        public void SignatureRequiredAfterTheApprovalIsTakenOnTheMousePadAndUploaded()
+        {
+            var script = new Script()
+                .On("CreditCardSaleDlg", f => KeyAndProcess(f, Visa))
+                .On("SigRequiredDlg", f => { Sign(f); Click(f, "btnAccept"); })
+                .Ok("AcceptedDlg");
+
+            string sale = WithMousePad(() => Card("/TransactionType:SALE/Amount:12.34/RequireSignature:1", script));
+
+            Assert.Equal("SUCCESS", Line(sale, "RESULT"));
+            Assert.False(LastPosted("cc_sale").ContainsKey("SIGNATURETYPE"));
+            Assert.Equal(Line(sale, "TRANSACTIONID"), LastPosted("cc_uploadsignature")["HISTORYKEYID"]);
+            Assert.Matches("^[0-9A-F]{200,}$", LastPosted("cc_uploadsignature")["SIGNATURE"]);
         }
 
         [Fact]

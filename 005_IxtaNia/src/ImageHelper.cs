@@ -56,8 +56,10 @@ namespace IxtaNia
                 int newHeight = (int)(height * resizeFactor);
 
                 bmResize = new Bitmap(nWidth, nHeight);
-                // Copies the source DPI so the scaled image keeps the same physical size setting.
-                bmResize.SetResolution(img.HorizontalResolution, img.VerticalResolution);
+                // Copies the source DPI so the scaled image keeps the same physical size setting
+                // (a bitmap Mono wrote carries none, and a zero DPI cannot be set).
+                if (img.HorizontalResolution > 0 && img.VerticalResolution > 0)
+                    bmResize.SetResolution(img.HorizontalResolution, img.VerticalResolution);
                 using (Graphics g = Graphics.FromImage(bmResize))
                 {
                     g.Clear(Color.White);

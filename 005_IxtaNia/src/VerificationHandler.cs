@@ -482,13 +482,17 @@ namespace IxtaNia
         async Task<string> OverrideTransaction(string overridePin, OverridePinPermissions permissionType)
         {
             string errorMessage = null;
-            bool result = await CheckOverridePin(overridePin, permissionType);
+            // As in VoidTransaction, the progress dialog is shown while the check runs, so the PIN
+            // is checked (and a refused one handled) before the caller goes on.
+            Task<bool> checkPinTask = CheckOverridePin(overridePin, permissionType);
 
             if (_webCallInProgress)
             {
                 _progressDlg.Text = "Verifying Override PIN";
                 _progressDlg.ShowDialog();
             }
+
+            bool result = await checkPinTask;
 
             if (!result)
             {

@@ -19,6 +19,12 @@
 // number. A sale on the account (by card, or by lookup) raises its balance up to the credit limit,
 // a credit to it (an account payment) lowers it, and a void, refund or payment reversal of such a
 // transaction gives the move back.
+//
+// A card charge that sends a billing address or ZIP (ci_billaddr1, ci_billzip) is answered with
+// AVSRESULT, and one that sends a CVV (cvv2) with CVV2RESULT, checked against the account the
+// stand-in holds for the card number (StoreAccounts, which a test may add any card to): AVS Y both
+// street and ZIP match, A only the street, Z only the ZIP, N neither, U no account held; CVV M the
+// account's CVV, N another one, U no account or no CVV held.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -54,7 +60,7 @@ namespace Gateway
     public sealed class StoreAccount
     {
         public string CardType, CardNumber, SSN, FirstName, LastName, Address1, Address2 = "", City, State, Zip, Phone;
-        public string ExpMonth = "12", ExpYear = (DateTime.Today.Year + 3).ToString(CultureInfo.InvariantCulture);
+        public string ExpMonth = "12", ExpYear = (DateTime.Today.Year + 3).ToString(CultureInfo.InvariantCulture), Cvv = "";
         public decimal Balance, CreditLimit;
 
         public StoreAccount(string cardType, string cardNumber, string ssn, string firstName, string lastName, string address1,
@@ -277,6 +283,7 @@ namespace Gateway
             string code = Field(r, "VOICEAUTHCODE").Length > 0 ? Field(r, "VOICEAUTHCODE") : NewCode();
             PostReply reply = PostReply.Accept(type, code);
             CardLines(reply, r, card, store != null ? ProgramName(store.CardType) : payType);
+            if (!giftOrEbt) Verify(reply, r, store);
             if (store != null)
                 MoveStoreBalance(reply, store, type == "SALE" ? amount : type == "CREDIT" ? -amount : 0m);
             reply.Set("amount", amount.ToString("0.00", Inv));
@@ -427,6 +434,20 @@ namespace Gateway
             else if (!allowVoided && Field(original, "VOIDED") == "1")
                 bad = PostReply.Decline(AlreadyVoided, "Transaction already voided");
             return bad == null ? original : null;
+        }
+
+        /// <summary>The AVS and CVV results of a charge, against the account held for the card (null: none held).</summary>
+        private static void Verify(PostReply reply, Dictionary<string, string> r, StoreAccount account)
+        {
+            string street = Field(r, "CI_BILLADDR1"), zip = Digits(Field(r, "CI_BILLZIP")), cvv = Field(r, "CVV2");
+            if (street.Length > 0 || zip.Length > 0)
+            {
+                bool streetMatch = account != null && string.Equals(street, account.Address1, StringComparison.OrdinalIgnoreCase);
+                bool zipMatch = account != null && zip.Length >= 5 && zip.Substring(0, 5) == account.Zip;
+                reply.Set("avsresult", account == null ? "U" : streetMatch && zipMatch ? "Y" : streetMatch ? "A" : zipMatch ? "Z" : "N");
+            }
+            if (cvv.Length > 0)
+                reply.Set("cvv2result", account == null || account.Cvv.Length == 0 ? "U" : cvv == account.Cvv ? "M" : "N");
         }
 
         /// <summary>A follow-up answer names the same order, card and account as the original.</summary>
