@@ -1,8 +1,10 @@
 // IxtaNia.dll (005): the credit applications, posted as the lenders' dialogs post them to the
 // gateway stand-in (started in-process on a free port): a Callaria card application, the Synchrony
 // quick screen followed by its full application, the JalnoLio Finance terms over the admin service,
-// and the credit facility dialog applying for the quick screen from its panels; plus the rules the
-// applications rest on (what a quick screen must carry, the agreements the applicant must make).
+// and the credit facility dialog applying for the quick screen from its panels; the entry points
+// opening the lender the host names (JalnoLio Finance, LORVALIN); plus the rules the applications
+// rest on (what a quick screen must carry, the agreements the applicant must make, the values of a
+// panel the cashier left still counting at Submit).
 // Compiled once the tests reference IxtaNia.csproj (IXTANIA).
 #if IXTANIA
 using System;
@@ -165,6 +167,135 @@ namespace Tests
                 Assert.True(dlg.Result.Accepted, dlg.Result.RawResponse);
                 Assert.Equal(CreditApplicationController.ControllerState.PRE_APPROVED, dlg._creditAppController.CurrentState);
                 Assert.Equal("cc_quickscreen", LastPosted("cc_quickscreen")["ACTION"]);
+            }
+        }
+
+        [Fact]
+        public void CreditAppNamedByItsLenderOpensThatLendersApplication()
+        {
+            // The merchant's first tier is Synchrony; the host asks for JalnoLio Finance by its code.
+            string title = null;
+            string result = RunWithTimer(() => new SydaFenUI().ShowCreditApplication(Init + "/CreditApp:AMFF" + Applicant), top =>
+            {
+                if (!(top is MultiCreditAppDlg))
+                    return false;
+                title = AllControls(top).OfType<Label>().First(l => l.Text.EndsWith(" Application")).Text;
+                top.Close();
+                return true;
+            });
+
+            Assert.Equal("JalnoLio Finance Application", title);
+            Assert.StartsWith("RESULT=", result);
+        }
+
+        [Fact]
+        public void LORVALINApplicationOpensWithAnEmptyOptionalPhone()
+        {
+            // The form checks every field when it is shown; the empty business phone must pass.
+            bool shown = false;
+            string result = RunWithTimer(() => new SydaFenUI().ShowLORVALINCreditApplication(Init + Applicant), top =>
+            {
+                if (top.GetType().FullName != "IxtaNia.LORVALIN.CreditApplication")
+                    return false;
+                shown = true;
+                top.Close();
+                return true;
+            });
+
+            Assert.True(shown, result);
+            Assert.StartsWith("RESULT=NONE", result);
+        }
+
+        [Fact]
+        public void LeaseApplicationKeepsTheIncomeOfAPanelTheCashierLeft()
+        {
+            _gateway.Merchant.CreditAppTiers[1].Add(new[] { "ACMA", "ACMA", "0" });
+            _gateway.Merchant.CardIdTypes["ACMA"] = new[] { "ACMA" };
+            IxtaNia.Properties.Settings.Default["IxtaNia_QUASADEX_Api"] = _gateway.BaseUrl;
+            QuataTra.Parameters.Parse(Init);
+            var entries = new Dictionary<string, string>
+            {
+                { "txtSecondaryPhone", "2175550122" }, { "txtDLNum", "D1234567" }, { "cmbDLState", "Illinois" },
+                { "txtRoutingNumber", "123456780" }, { "txtAccountNumber", "12345678" }, { "txtMonthlyGrossIncome", "3500" },
+                { "listIncomeSource", "Full-time job" }, { "listPayFrequency", "Weekly" }, { "chkDirectDeposit", "1" },
+                { "dateTimeLastPaydate", DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd") }, { "dateTimeNextPaydate", DateTime.Today.AddDays(4).ToString("yyyy-MM-dd") }
+            };
+            using (var dlg = new MultiCreditAppDlg(new[] { "ACMA" }, Applicant.Replace("/MonthlyIncome:3500", "")))
+            {
+                ListBox selector = AllControls(dlg).OfType<ListBox>().Single();
+                MethodInfo submit = typeof(MultiCreditAppDlg).GetMethod("BtnSubmit_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                var watchdog = new Timer { Interval = 60000 };
+                watchdog.Tick += (sender, e) => dlg.Close();
+                watchdog.Start();
+                dlg.Shown += (sender, e) => dlg.BeginInvoke(new Action(() =>
+                {
+                    // The cashier keys each panel's fields and goes on with Next; the income panel is
+                    // hidden by the time Submit is pressed on the last one.
+                    for (int i = 0; i < selector.Items.Count; i++)
+                    {
+                        selector.SelectedIndex = i;
+                        Enter((Control)selector.Items[i], entries);
+                    }
+                    submit.Invoke(dlg, new object[] { null, EventArgs.Empty });
+                    dlg.Close();
+                }));
+                dlg.ShowDialog();
+                watchdog.Dispose();
+
+                Assert.NotNull(dlg.Result);
+                Assert.True(dlg.Result.Accepted, dlg.Result.RawResponse);
+                Dictionary<string, string> posted = LastPosted("ApplyForLoan");
+                Assert.Equal("ACMA", posted["APPLICATIONTYPE"]);
+                Assert.Equal("6300", posted["CREDITLIMIT"]);
+            }
+        }
+
+        private string Init => "/ATSID:" + Account + "/MerchantPIN:" + Pin + "/URL:" + _url.Replace("/", "//");
+
+        private const string Applicant = "/FirstName:Ann/LastName:Lee/Address1:1 Main St/City:Springfield/State:IL/Zip:62701"
+            + "/SSN:123456789/DOB:1980-03-07/Phone:2175550111/Email:ann@example.com/MonthlyIncome:3500";
+
+        /// <summary>What the cashier types: each named control of the panel gets its entry.</summary>
+        private static void Enter(Control panel, Dictionary<string, string> entries)
+        {
+            foreach (Control c in AllControls(panel).ToList())
+            {
+                string value;
+                if (c.Name == null || !entries.TryGetValue(c.Name, out value))
+                    continue;
+                if (c is ComboBox combo) combo.SelectedIndex = combo.FindStringExact(value);
+                else if (c is CheckBox check) check.Checked = value == "1";
+                else if (c is DateTimePicker picker) picker.Value = DateTime.Parse(value);
+                else c.Text = value;
+            }
+        }
+
+        /// <summary>
+        /// Runs an entry point while a timer hands each new top form to the handler until it says
+        /// done; after a minute every open form is closed, so the test never hangs.
+        /// </summary>
+        private static string RunWithTimer(Func<string> entry, Func<Form, bool> handler)
+        {
+            DateTime deadline = DateTime.Now.AddSeconds(60);
+            bool done = false;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+                    if (top == null)
+                        return;
+                    if (DateTime.Now > deadline)
+                    {
+                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToList())
+                            form.Close();
+                        return;
+                    }
+                    if (!done)
+                        top.BeginInvoke(new Action(() => { if (!done) done = handler(top); }));
+                };
+                timer.Start();
+                return entry();
             }
         }
 

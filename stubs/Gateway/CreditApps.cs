@@ -6,15 +6,15 @@
 //   - approved otherwise, with a credit limit of 15% of the yearly income rounded down to $100,
 //     at least $500 and at most $10,000;
 //   - a yearly income under $12,000 is sent to review instead, where the lender's flow has one:
-//     referred (Synchrony Car Care, LORVALIN, Callaria, Comenity, JalnoLio Finance) or pending
-//     (Ralnetra, GardaTro, DigniFi), a pending application being approved at its next status
+//     referred (NorleTra (GEMY), LORVALIN, Callaria, ALNC, JalnoLio Finance) or pending
+//     (Ralnetra, GardaTro, QUASADEX), a pending application being approved at its next status
 //     request with half the limit.
-// The yearly income is YEARLYINCOME, or MONTHLYINCOME x 12, or PAYCHECKAMOUNT x 26 (Synchrony Car
-// Care sends the monthly net income under YEARLYINCOME, so there it is x 12 too). Approved
+// The yearly income is YEARLYINCOME, or MONTHLYINCOME x 12, or PAYCHECKAMOUNT x 26 (NorleTra
+// (GEMY) sends the monthly net income under YEARLYINCOME, so there it is x 12 too). Approved
 // loans and leases then go through their checkout steps (repair order, down payment, e-sign,
 // contract, close) as the program requests them; the e-sign and contract steps of JalnoLio Finance
 // and GardaTro are made through the admin service (Soap.cs) and read back from LenderApps.
-// Applications are kept in memory while the stand-in runs. The DigniFi content service (vehicle
+// Applications are kept in memory while the stand-in runs. The QUASADEX content service (vehicle
 // makes and models, the state's loan disclosure, the e-sign disclosure) is answered under
 // /api/makes, /disclosure and /esign_disclosure.
 using System;
@@ -311,7 +311,7 @@ namespace Gateway
 
             if (lender == "CFSS")
             {
-                // DigniFi checks the applicant first and decides after the phone is verified and
+                // QUASADEX checks the applicant first and decides after the phone is verified and
                 // the application submitted.
                 if (outcome == Outcome.Declined) return Lines(Decline(Incomplete, reason), app);
                 app.Status = "waiting_for_phone_verification";
@@ -495,7 +495,7 @@ namespace Gateway
                     break;
                 case "CFSS":
                     reply.Set("statusmessage", app.Status);
-                    reply.Set("lender", "DigniFi");
+                    reply.Set("lender", "QUASADEX");
                     break;
                 default:
                     reply.Set("loanstatus", app.Status);
@@ -554,7 +554,7 @@ namespace Gateway
         /// <summary>A new verification PIN, texted to the applicant's mobile phone.</summary>
         private void SendPin(Application app)
         {
-            app.Pin = _random.Next(1000, 9999).ToString(Inv);
+            app.Pin = _random.Next(100000, 999999).ToString(Inv);   // the program takes a 6-digit PIN
             string phone = Digits(app.Fields.Get("CI_MOBILE"));
             lock (_server.SentMessages)
                 _server.SentMessages.Add(new KeyValuePair<string, string>(phone, "Your verification PIN is " + app.Pin));
@@ -592,7 +592,7 @@ namespace Gateway
 
         #endregion
 
-        #region DigniFi content
+        #region QUASADEX content
 
         private static readonly string[][] Makes =
         {

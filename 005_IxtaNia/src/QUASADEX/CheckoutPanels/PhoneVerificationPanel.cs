@@ -53,7 +53,7 @@ namespace IxtaNia.QUASADEX.CheckoutPanels {
             txtVerificationPin.Clear();
             txtVerificationPin.Enabled = false;
             _mobilePhone = ParentCheckoutForm.ApplicationStatus.MobilePhone;
-            txtMobilePhone.Text = _mobilePhone;
+            txtMobilePhone.Text = _mobilePhone ?? string.Empty;
             if (string.IsNullOrEmpty(txtMobilePhone.Text)) {
                 txtMobilePhone.Focus();
             } else {
