@@ -1,7 +1,7 @@
 // IxtaNia.dll (005): the card payment jobs (sale keyed and swiped, decline, pre-auth and post,
 // voice auth capture, refund, void, EBT, pinless debit, gift card, token add and sale, account
 // payment reversal, signature capture, AVS/CVV override PIN and reversal, partial approval, the
-// signature required after an approval), each run from the host's way in (SydaFenUI, as 007's
+// signature required after an approval, a sale paid by an open QUASADEX loan through its checkout), each run from the host's way in (SydaFenUI, as 007's
 // RequestProcessor calls it) to the legacy result text, against the gateway stand-in in-process on
 // a free port. The dialogs are filled and their buttons pressed from their modal loops by a script
 // that closes every form after its time limit. Compiled once the tests reference IxtaNia.csproj (IXTANIA).
@@ -146,6 +146,19 @@ namespace Tests
 
             /// <summary>Presses the form's OK button.</summary>
             public Script Ok(string form) => On(form, f => Click(f, "btnOK"));
+
+            /// <summary>A step on the form of the type name once the condition holds on it; until then the step waits its turn.</summary>
+            public Script Until(string form, Func<Form, bool> ready, Action<Form> action)
+            {
+                Action<Form> step = null;
+                step = f =>
+                {
+                    if (ready(f)) { action(f); return; }
+                    Seen.RemoveAt(Seen.Count - 1);
+                    _steps.Insert(0, new KeyValuePair<string, Action<Form>>(form, step));
+                };
+                return On(form, step);
+            }
 
             /// <summary>Keeps the text shown by a message box or a result dialog, then presses its button.</summary>
             public Script Text(string form, string button)
@@ -521,6 +534,60 @@ namespace Tests
                 // The stroke passes (100, 30).
                 Assert.Contains(Enumerable.Range(95, 10), x => Enumerable.Range(25, 10).Any(y => png.GetPixel(x, y).R < 128));
             }
+        }
+
+        /// <summary>Whether the checkout dialog shows the panel of the loan status.</summary>
+        private static Func<Form, bool> Shows(string status) => f => f.Controls.Find(status, true).Any(c => c.Visible);
+
+        /// <summary>
+        /// A sale paid by an approved QUASADEX loan through its open-loan checkout: the phone verified
+        /// with the PIN texted to it, the repair order, a loan term, then the customer's e-sign.
+        /// </summary>
+        [Fact]
+        public void SaleIsPaidByAnOpenQuasadexLoanThroughItsCheckout()
+        {
+            // The merchant's loan set-up at the back office (the stand-in's merchant has none): a
+            // licence-fee merchant taking QUASADEX loans.
+            _gateway.Merchant.Info["LicenseFeeMerchant"] = "1";
+            _gateway.Merchant.CreditAppTiers[1].Add(new[] { "CFSS", "CFSS", "0" });
+            // Fetched afresh at the sale's start; the merchant info kept before is put back afterwards.
+            string cache = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixbera\\IxtaNia" + Path.DirectorySeparatorChar + "mi_" + _gateway.Merchant.AccountId + ".xml");
+            string kept = File.Exists(cache) ? File.ReadAllText(cache) : null;
+            File.Delete(cache);
+            var app = new IxtaNia.QUASADEX.SecurePostQuasadexCreditApp(_gateway.Merchant.AccountId, "", _gateway.Merchant.MerchantPin, _gateway.BaseUrl + "process");
+#pragma warning disable CS0618 // filled as the host's init string would
+            app.Parse("/FirstName:Ann/LastName:Lee/Address1:1 Main St/City:Springfield/State:IL/Zip:62701/SSN:123-45-6789/DOB:1980-03-07/Mobile:2175550133/MonthlyIncome:2800");
+#pragma warning restore CS0618
+            Assert.True(app.ProcessCreditApplication(), app.LastError);
+            Assert.True(app.Result.Accepted, app.Result.RawResponse);
+            Func<string> textedPin = () => { lock (_gateway.SentMessages) return _gateway.SentMessages.Last().Value.Split(' ').Last(); };
+
+            var script = new Script(90)
+                .Until("CreditCardSaleDlg", f => Find<Button>(f, "btnOpenLoans").Text.StartsWith("1 "), f => Click(f, "btnOpenLoans"))
+                .Ok("LoanOpenAppsDlg")
+                .Until("QuasadexCheckoutDlg", f => Find<MaskedTextBox>(f, "txtMobilePhone").Text.Any(char.IsDigit) && Find<Button>(f, "btnResendPin").Enabled, f => Click(f, "btnResendPin"))
+                .Text("MessageBoxForm", "OK")
+                .Until("QuasadexCheckoutDlg", f => Find<TextBox>(f, "txtVerificationPin").Enabled, f => { Find<TextBox>(f, "txtVerificationPin").Text = textedPin(); Click(f, "btnNext"); })
+                .Until("QuasadexCheckoutDlg", Shows("waiting_for_final_repair_amount"), f => { Find<TextBox>(f, "txtRONumber").Text = "RO1001"; Click(f, "btnNext"); })
+                .Until("QuasadexCheckoutDlg", f => Shows("waiting_for_customer_acceptance")(f) && Find<RadioButton>(f, "radioTerm2").Enabled, f => { Find<RadioButton>(f, "radioTerm2").Checked = true; Click(f, "btnNext"); })
+                .Until("QuasadexCheckoutDlg", f => Shows("waiting_for_esign")(f) && Find<Label>(f, "lblCounter").Text.StartsWith("Refreshing in 2"), f => Click(f, "btnRefresh"))
+                .Ok("AcceptedDlg");
+            string sale;
+            try
+            {
+                sale = Card("/TransactionType:SALE/Amount:1000.00", script);
+            }
+            finally
+            {
+                File.Delete(cache);
+                if (kept != null) File.WriteAllText(cache, kept);
+            }
+
+            Assert.Equal("SUCCESS", Line(sale, "RESULT"));
+            Assert.Equal("QUASADEX", Line(sale, "ACCOUNTTYPE"));
+            Assert.Equal("RO1001", LastPosted("UpdateRepairOrder")["RONUMBER"]);
+            Assert.Equal("L24", LastPosted("ApproveLoan")["LOANID"]);
+            Assert.Equal(LastPosted("CloseRepairOrder")["AUTHCODE"], Line(sale, "APPROVALCODE"));
         }
     }
 }

@@ -1,6 +1,7 @@
 // IxtaNia.dll (005): the credit applications, posted as the lenders' dialogs post them to the
 // gateway stand-in (started in-process on a free port): a Callaria card application, the Synchrony
 // quick screen followed by its full application, the JalnoLio Finance terms over the admin service,
+// the GardaTro contract signed with the code the lender texts,
 // and the credit facility dialog applying for the quick screen from its panels; the entry points
 // opening the lender the host names (JalnoLio Finance, LORVALIN); plus the rules the applications
 // rest on (what a quick screen must carry, the agreements the applicant must make, the values of a
@@ -125,6 +126,22 @@ namespace Tests
             var confirmed = client.processAmff(FenvetoApi.GetConfirmTermsRequest(location, terms.appReqId, true, false));
             Assert.StartsWith("200", confirmed.status);
             Assert.True(new FenvetoApi.ConfirmTermsResponse().FromJSON<FenvetoApi.ConfirmTermsResponse>(confirmed.additionaldetails).success);
+        }
+
+        [Fact]
+        public void GardaTroContractIsSignedWithTheCodeTextedAfterTheEsignOnly()
+        {
+            var client = IxtaNia.GardaTro.GardaTroApi.GetService();
+            string location = _gateway.Merchant.LenderLocations["EZPY"];
+            Assert.StartsWith("200", client.processGardaTro(IxtaNia.GardaTro.GardaTroApi.GetAcknowledgeEsignRequest(location, "G7000001")).status);
+            string code;
+            lock (_gateway.SentMessages)
+                code = _gateway.SentMessages.Last().Value.Split(' ').Last();
+
+            var wrong = client.processGardaTro(IxtaNia.GardaTro.GardaTroApi.GetUploadSignatureRequest(location, "G7000001", "c2ln", code == "100000" ? "100001" : "100000"));
+            Assert.Contains("\"is_correct_code\":false", wrong.additionaldetails);
+            var signed = client.processGardaTro(IxtaNia.GardaTro.GardaTroApi.GetUploadSignatureRequest(location, "G7000001", "c2ln", code));
+            Assert.Contains("\"signature_uploaded\":true", signed.additionaldetails);
         }
 
         [Fact]

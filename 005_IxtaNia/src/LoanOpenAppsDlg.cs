@@ -26,6 +26,11 @@ namespace IxtaNia
             _loanOpenApps = loanOpenApps;
 
             InitializeComponent();
+
+            // Mono sizes an auto-sized row to its text alone, without the cells' padding, and then
+            // paints no text in the smaller room left; there the cells go without padding.
+            if (Type.GetType("Mono.Runtime") != null)
+                dataGridViewResults.DefaultCellStyle.Padding = Padding.Empty;
         }
 
         #endregion // Constructor

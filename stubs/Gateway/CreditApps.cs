@@ -92,7 +92,7 @@ namespace Gateway
             post.Register("GetApplicationStatus", GetApplicationStatus);
             post.Register("SubmitApplication", r => Step(r, SubmitApplication));
             post.Register("GetMobilePhone", r => Step(r, (app, reply) => { reply.Set("mobilephone", app.Fields.Get("CI_MOBILE")); }));
-            post.Register("AddMobilePhone", r => Step(r, (app, reply) => { app.Fields["CI_MOBILE"] = Get(r, "CI_MOBILE"); SendPin(app); }));
+            post.Register("AddMobilePhone", r => Step(r, (app, reply) => { app.Fields["CI_MOBILE"] = Get(r, "CI_MOBILE"); }));
             post.Register("ResendMobilePin", r => Step(r, (app, reply) => SendPin(app)));
             post.Register("VerifyMobilePhone", r => Step(r, VerifyMobilePhone));
             post.Register("AddIdentification", r => Step(r, (app, reply) => { app.Fields["CI_DLNUM"] = Get(r, "CI_DLNUM"); app.Fields["IDENTIFIED"] = "1"; }));
@@ -311,8 +311,7 @@ namespace Gateway
 
             if (lender == "CFSS")
             {
-                // QUASADEX checks the applicant first and decides after the phone is verified and
-                // the application submitted.
+                // QUASADEX checks the applicant first and decides once the phone is verified.
                 if (outcome == Outcome.Declined) return Lines(Decline(Incomplete, reason), app);
                 app.Status = "waiting_for_phone_verification";
                 SendPin(app);
@@ -328,6 +327,9 @@ namespace Gateway
             {
                 app.Pending = outcome == Outcome.Review;
                 app.Status = outcome == Outcome.Approved ? "EZP005" : outcome == Outcome.Review ? "EZP001" : "EZP035";
+                // The lender texts the lease contract to this phone (admin service, Soap.cs).
+                lock (_server.LenderApps)
+                    _server.LenderApps["EZPY/" + app.ApplicationId] = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) { { "mobilephone", Digits(app.Fields.Get("CI_MOBILE")) } };
             }
             else if (lender == "AMFF")
             {
@@ -389,6 +391,9 @@ namespace Gateway
             // takes it as signed at the status request after the one that reported the documents.
             if (app.Lender == "ACMA" && app.Status == "8" && ++app.ChecksSinceDocs >= 1)
                 app.Status = "10";
+            // The same for the QUASADEX e-sign agreement texted once a loan term was chosen.
+            if (app.Lender == "CFSS" && app.Status == "waiting_for_esign" && ++app.ChecksSinceDocs >= 1)
+                app.Status = "complete";
         }
 
         private PostReply SubmitApplication(Application app, PostReply reply)
@@ -415,6 +420,8 @@ namespace Gateway
             if (app.Pin == null || Get(app.LastRequest, "PHONEPIN") != app.Pin)
                 return Decline(BadPin, "Incorrect verification PIN");
             app.Fields["PHONEVERIFIED"] = "1";
+            // At an open loan's checkout nothing else submits the application: the verified phone does.
+            if (app.Status == "waiting_for_phone_verification") SubmitApplication(app, reply);
             return null;
         }
 
@@ -496,6 +503,10 @@ namespace Gateway
                 case "CFSS":
                     reply.Set("statusmessage", app.Status);
                     reply.Set("lender", "QUASADEX");
+                    // The terms the customer chooses from: loan id:months:monthly payment:APR.
+                    if (app.Status == "waiting_for_customer_acceptance" && app.Amount > 0)
+                        reply.Set("loans", string.Join("|", new[] { 12, 24, 36 }.Select(m => "L" + m + ":" + m + ":"
+                            + Math.Round((app.Amount - app.DownPayment) * (1m + Apr / 100m * m / 12m) / m, 2).ToString("0.00", Inv) + ":" + Apr.ToString("0.00", Inv))));
                     break;
                 default:
                     reply.Set("loanstatus", app.Status);

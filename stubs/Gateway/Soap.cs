@@ -27,7 +27,7 @@ namespace Gateway
         /// <summary>The merchant the back office knows: its account, its info and its lender set-up.</summary>
         public readonly MerchantSettings Merchant = new MerchantSettings();
 
-        /// <summary>Text messages accepted by sendSmsMessage (phone number, message), oldest first.</summary>
+        /// <summary>Text messages accepted by sendSmsMessage or sent by a lender (phone number, message), oldest first.</summary>
         public readonly List<KeyValuePair<string, string>> SentMessages = new List<KeyValuePair<string, string>>();
 
         partial void AddSoapRoutes()
@@ -570,10 +570,16 @@ namespace Gateway
             {
                 case "POST esign/acknowledge":
                     application["esign"] = Value(data, "acknowledged_on");
+                    // The lender then texts the contract, with its confirmation code, to the customer.
+                    application["code"] = NewCode(6);
+                    string text = "Your GardaTro lease contract " + app + " is ready to sign. Confirmation code " + application["code"];
+                    lock (_server.SentMessages)
+                        _server.SentMessages.Add(new KeyValuePair<string, string>(Get(application, "mobilephone"), text));
+                    Console.WriteLine("SMS to {0}: {1}", Get(application, "mobilephone"), text);
                     details = JsonObject("acknowledged", true);
                     return "200 OK";
                 case "GET contract":
-                    application["code"] = NewCode(6);
+                    if (!application.ContainsKey("code")) application["code"] = NewCode(6);
                     details = JsonObject("contract", Pdf("Lease-purchase agreement " + app, "Merchant: " + Merchant.Info["Name"],
                         "Confirmation code: " + application["code"]), "code", application["code"]);
                     return "200 OK";
