@@ -631,8 +631,11 @@ namespace Gateway
                     application = LenderApplication("AMFF", app);
                     application["termscode"] = NewCode(6);
                     if (Value(data, "sendTerms") == "true" && Value(data, "mobilePhone").Length > 0)
+                    {
                         lock (_server.SentMessages)
                             _server.SentMessages.Add(new KeyValuePair<string, string>(Value(data, "mobilePhone"), "JalnoLio Finance terms code " + application["termscode"]));
+                        Console.WriteLine("SMS to {0}: JalnoLio Finance terms code {1}", Value(data, "mobilePhone"), application["termscode"]);
+                    }
                     details = JsonObject("success", true, "appReqId", app, "verificationCode", int.Parse(application["termscode"], Inv),
                         "termsAndConditionsPdf", Pdf("Terms and conditions of a lease-purchase agreement with " + Merchant.Info["Name"],
                             "Verification code: " + application["termscode"]));
@@ -646,6 +649,7 @@ namespace Gateway
                     application = LenderApplication("AMFF", app);
                     application["contractcode"] = NewCode(6);
                     string email = Value(data, "email") == "true" ? ApplicantEmail(app) : string.Empty;
+                    if (email.Length > 0) Console.WriteLine("E-mail to {0}: JalnoLio Finance contract, confirmation code {1}", email, application["contractcode"]);
                     details = JsonObject("success", true, "customerEmail", email, "verificationCode", int.Parse(application["contractcode"], Inv),
                         "contractPdf", Pdf("Lease-purchase agreement " + app, "Merchant: " + Merchant.Info["Name"], "Confirmation code: " + application["contractcode"]));
                     return "200 OK";
