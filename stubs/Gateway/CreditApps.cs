@@ -457,7 +457,7 @@ namespace Gateway
         {
             if (app.Lender != "AMFF" || app.Status != "3") return Decline(WrongState, "No down payment is due");
             string card = Digits(Get(app.LastRequest, "CCNUM"));
-            if (card.Length < 12 || !Luhn(card)) return Decline(WrongState, "Invalid card number");
+            if (!JsonLinkService.Luhn(card)) return Decline(WrongState, "Invalid card number");
             reply.Set("amount", app.DownPayment.ToString("0.00", Inv));
             app.Status = "4";
             return null;
@@ -719,29 +719,15 @@ namespace Gateway
             var digits = new System.Text.StringBuilder(prefix);
             while (digits.Length < 15) digits.Append((char)('0' + _random.Next(10)));
             for (int check = 0; check < 10; check++)
-                if (Luhn(digits.ToString() + check)) return digits.ToString() + check;
+                if (JsonLinkService.Luhn(digits.ToString() + check)) return digits.ToString() + check;
             return digits.ToString() + "0";
-        }
-
-        private static bool Luhn(string number)
-        {
-            int sum = 0;
-            bool doubled = false;
-            for (int i = number.Length - 1; i >= 0; i--)
-            {
-                int d = number[i] - '0';
-                if (doubled) { d *= 2; if (d > 9) d -= 9; }
-                sum += d;
-                doubled = !doubled;
-            }
-            return number.Length > 0 && sum % 10 == 0;
         }
 
         private string Code() => _random.Next(100000, 999999).ToString(Inv);
 
         private static string Get(Dictionary<string, string> r, string key) => r.Get(key);
 
-        private static string Digits(string text) => new string((text ?? string.Empty).Where(char.IsDigit).ToArray());
+        private static string Digits(string text) => JsonLinkService.Digits(text);
 
         private static bool Number(string text, out decimal value)
         {

@@ -453,6 +453,7 @@ namespace Gateway
             return Amount(text, out amount) ? amount : 0m;
         }
 
+        /// <summary>A card number of at least 12 digits that passes the Luhn check (the stand-in's one card check).</summary>
         internal static bool Luhn(string number)
         {
             if (number.Length < 12) return false;

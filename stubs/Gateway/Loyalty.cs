@@ -180,7 +180,7 @@ namespace Gateway
                         {
                             { "emailsubject", "Loyalty program terms" },
                             { "emailbody", "The loyalty program terms are attached." },
-                            { "filecontent", Convert.ToBase64String(TermsPdf()) },
+                            { "filecontent", SoapBackOffice.Pdf("Loyalty program terms " + TermsId) },
                             { "loyaltytermsid", TermsId },
                             { "loyaltytermsdate", TermsDate },
                             { "needupdatedloyaltyterms", member != null && member.TermsId == TermsId ? "0" : "1" }
@@ -266,32 +266,6 @@ namespace Gateway
         private string NewCode()
         {
             lock (_random) return _random.Next(100000, 1000000).ToString(Inv);
-        }
-
-        /// <summary>A one-page PDF that states the terms.</summary>
-        private static byte[] TermsPdf()
-        {
-            string content = "BT /F1 12 Tf 72 720 Td (Loyalty program terms " + TermsId + ") Tj ET";
-            var objects = new[]
-            {
-                "<< /Type /Catalog /Pages 2 0 R >>",
-                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
-                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 612 792] /Contents 4 0 R /Resources << /Font << /F1 5 0 R >> >> >>",
-                "<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream",
-                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>"
-            };
-            var sb = new StringBuilder("%PDF-1.4\n");
-            var offsets = new List<int>();
-            for (int i = 0; i < objects.Length; i++)
-            {
-                offsets.Add(sb.Length);
-                sb.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
-            }
-            int xref = sb.Length;
-            sb.Append("xref\n0 ").Append(objects.Length + 1).Append("\n0000000000 65535 f \n");
-            foreach (int offset in offsets) sb.Append(offset.ToString("D10", Inv)).Append(" 00000 n \n");
-            sb.Append("trailer\n<< /Size ").Append(objects.Length + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
-            return Encoding.ASCII.GetBytes(sb.ToString());
         }
 
         #endregion

@@ -930,7 +930,7 @@ namespace Gateway
                 return Field(r, "ENCRYPTEDSWIPEDATA").Length > 0
                     ? PostReply.Decline(Unreadable, "Unable to read the card data")
                     : PostReply.Decline(NoCard, "Card number missing");
-            if (!Luhn(card.Number)) return PostReply.Decline(BadCard, "Invalid card number");
+            if (card.Number.Length > 19 || !JsonLinkService.Luhn(card.Number)) return PostReply.Decline(BadCard, "Invalid card number");
             int month, year;
             bool hasExpiry = int.TryParse(card.Month, NumberStyles.Integer, Inv, out month) && int.TryParse(card.Year, NumberStyles.Integer, Inv, out year);
             if (!hasExpiry)
@@ -956,19 +956,6 @@ namespace Gateway
             reply.Kept["CARD"] = card.Number;
             if (card.EntryMethod == "EMV")
                 reply.Set("authresponsecode", reply.Approved ? "00" : "05");
-        }
-
-        private static bool Luhn(string number)
-        {
-            if (number.Length < 12 || number.Length > 19) return false;
-            int sum = 0;
-            for (int i = 0; i < number.Length; i++)
-            {
-                int d = number[number.Length - 1 - i] - '0';
-                if (i % 2 == 1) { d *= 2; if (d > 9) d -= 9; }
-                sum += d;
-            }
-            return sum % 10 == 0;
         }
 
         /// <summary>The card brand from the number's first digits, in the program's names.</summary>
@@ -1014,7 +1001,7 @@ namespace Gateway
 
         private static bool Approved(Dictionary<string, string> entry) => Field(entry, "ACCEPTED").Length > 0;
 
-        private static string Digits(string text) => new string((text ?? string.Empty).Where(char.IsDigit).ToArray());
+        private static string Digits(string text) => JsonLinkService.Digits(text);
 
         /// <summary>An amount as the program sends it ("12.50", "1,234.50", "$5").</summary>
         private static bool Amount(Dictionary<string, string> r, string key, out decimal amount)

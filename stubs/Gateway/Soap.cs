@@ -912,8 +912,8 @@ namespace Gateway
             return data;
         }
 
-        /// <summary>A one-page PDF showing the lines, base64 encoded, as the lender and loan-document answers carry it.</summary>
-        private static string Pdf(params string[] lines)
+        /// <summary>A one-page PDF showing the lines, base64 encoded, as the lender, loan-document and loyalty-terms answers carry it.</summary>
+        internal static string Pdf(params string[] lines)
         {
             var text = new StringBuilder("BT /F1 12 Tf 72 720 Td 16 TL\n");
             foreach (string line in lines)
