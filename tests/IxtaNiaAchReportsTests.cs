@@ -11,7 +11,6 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -29,19 +28,14 @@ namespace Tests
 
         public IxtaNiaAchReportsTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _gateway = new Gateway.GatewayServer(port);
-            _gateway.Start();
+            _gateway = Shared.StartGateway();
 
             // What the host exe's .config does in a run: point the services at the stand-in.
             IxtaNia.Properties.Settings.Default["IxtaNia_com_talmetro_trans_UIDLLService"] = _gateway.BaseUrl + "UIDLLAdminService/services/UIDLLServices";
             IxtaNia.Properties.Settings.Default["IxtaNia_ixleRex_ReportingService"] = _gateway.BaseUrl + "report/services/ReportingServices";
 
             // The merchant's own reporting keys are settings; its info is fetched afresh.
-            File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
+            File.Delete(Shared.AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
             DalvoNo.Settings.Load();
             _tripleDesKey = DalvoNo.Settings.TripleDesKey;
             _reportingKey = DalvoNo.Settings.SoapReportingKey;
@@ -54,15 +48,12 @@ namespace Tests
         public void Dispose()
         {
             _gateway.Stop();
-            File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
+            File.Delete(Shared.AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
             DalvoNo.Settings.Load();
             DalvoNo.Settings.TripleDesKey = _tripleDesKey;
             DalvoNo.Settings.SoapReportingKey = _reportingKey;
             DalvoNo.Settings.Save();
         }
-
-        private static string AppDataFile(string name) =>
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixbera", "IxtaNia", name);
 
         /// <summary>The host's init string for the stand-in's merchant ("//" stands for a "/" in a value).</summary>
         private string InitParams(string more) =>

@@ -11,8 +11,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using IxtaNia;
@@ -29,12 +27,7 @@ namespace Tests
 
         public IxtaNiaCardJobsTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _gateway = new Gateway.GatewayServer(port);
-            _gateway.Start();
+            _gateway = Shared.StartGateway();
 
             // What the host exe's .config does in a run: the merchant info comes from the stand-in.
             IxtaNia.Properties.Settings.Default["IxtaNia_com_talmetro_trans_UIDLLService"] = _gateway.BaseUrl + "UIDLLAdminService/services/UIDLLServices";
@@ -551,7 +544,7 @@ namespace Tests
             _gateway.Merchant.Info["LicenseFeeMerchant"] = "1";
             _gateway.Merchant.CreditAppTiers[1].Add(new[] { "CFSS", "CFSS", "0" });
             // Fetched afresh at the sale's start; the merchant info kept before is put back afterwards.
-            string cache = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixbera\\IxtaNia" + Path.DirectorySeparatorChar + "mi_" + _gateway.Merchant.AccountId + ".xml");
+            string cache = Shared.AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml");
             string kept = File.Exists(cache) ? File.ReadAllText(cache) : null;
             File.Delete(cache);
             var app = new IxtaNia.QUASADEX.SecurePostQuasadexCreditApp(_gateway.Merchant.AccountId, "", _gateway.Merchant.MerchantPin, _gateway.BaseUrl + "process");

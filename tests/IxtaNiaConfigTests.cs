@@ -7,8 +7,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using IxtaNia;
 using Xunit;
@@ -21,12 +19,7 @@ namespace Tests
 
         public IxtaNiaConfigTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _gateway = new Gateway.GatewayServer(port);
-            _gateway.Start();
+            _gateway = Shared.StartGateway();
 
             // What the host exe's .config does in a run: point the service URL at the stand-in.
             IxtaNia.Properties.Settings.Default["IxtaNia_com_talmetro_trans_UIDLLService"] = _gateway.BaseUrl + "UIDLLAdminService/services/UIDLLServices";
@@ -34,34 +27,13 @@ namespace Tests
 
         public void Dispose() => _gateway.Stop();
 
-        /// <summary>Runs the action on the first shown dialog of the type, from the modal loop.</summary>
-        private static void WhenShown<T>(Action<T> action) where T : Form
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    Application.Idle -= idle;
-                    action(form);
-                }
-            };
-            Application.Idle += idle;
-        }
-
-        private static string MerchantInfoCacheFile(string account)
-        {
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixbera\\IxtaNia" + Path.DirectorySeparatorChar + "mi_" + account + ".xml");
-        }
-
         [Fact]
         public void ConfigDialogChecksTheAccountAndSavesAChangedSettingToSettingsXml()
         {
             string account = _gateway.Merchant.AccountId;
             _gateway.Merchant.Info["Name"] = "Config Garage";
             // No merchant info at hand, so it is fetched from the gateway before the dialog opens.
-            File.Delete(MerchantInfoCacheFile(account));
+            File.Delete(Shared.AppDataFile("mi_" + account + ".xml"));
             DalvoNo.Settings.Load();
             DalvoNo.Settings.ATSID = account;
             DalvoNo.Settings.ATSSubID = string.Empty;
@@ -72,7 +44,7 @@ namespace Tests
             DalvoNo.Settings.Save();
 
             string[] tabs = null;
-            WhenShown<ConfigDlg>(dlg =>
+            Shared.WhenShown<ConfigDlg>(dlg =>
             {
                 tabs = ((ListBox)dlg.Controls.Find("itemSelector", true).Single()).Items.Cast<string>().Where(t => !t.Contains("SPACER")).ToArray();
                 ((CheckBox)dlg.Controls.Find("chkEnableRecur", true).Single()).Checked = true;

@@ -11,8 +11,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Extensions;
@@ -31,12 +29,7 @@ namespace Tests
 
         public IxtaNiaCreditAppTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _gateway = new Gateway.GatewayServer(port);
-            _gateway.Start();
+            _gateway = Shared.StartGateway();
             // What settings.xml and the host exe's .config do in a run: point the program at the stand-in.
             _url = _gateway.BaseUrl + "process";
             QuataTra.Parameters.ATSID = _gateway.Merchant.AccountId;

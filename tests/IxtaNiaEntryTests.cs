@@ -34,22 +34,6 @@ namespace Tests
             LoadMerchantInfo.CacheMerchantInfo(MerchantXml, DiscountAccount, string.Empty);
         }
 
-        /// <summary>Runs the action on the first shown dialog of the type, from the modal loop.</summary>
-        private static void WhenShown<T>(Action<T> action) where T : Form
-        {
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    Application.Idle -= idle;
-                    action(form);
-                }
-            };
-            Application.Idle += idle;
-        }
-
         [Fact]
         public void JsonSaleRequestOpensTheSaleDialogAndRepliesWithItsResult()
         {
@@ -57,7 +41,7 @@ namespace Tests
             File.WriteAllText(request, "{\"transactionType\":\"Sale\",\"merchant\":{\"acctID\":\"" + Account + "\",\"merchantPIN\":\"TEST\"},"
                 + "\"transaction\":{\"amount\":25.00}}");
             string amountShown = null;
-            WhenShown<CreditCardSaleDlg>(dlg => { amountShown = dlg.txtAmount.Text; dlg.DialogResult = DialogResult.Cancel; });
+            Shared.WhenShown<CreditCardSaleDlg>(dlg => { amountShown = dlg.txtAmount.Text; dlg.DialogResult = DialogResult.Cancel; });
 
             string reply = new DraviLio().Process(request);
 
@@ -72,7 +56,7 @@ namespace Tests
             new SydaFenUI().InitMerchantInfo();
             QuataTra.Parameters.Parse("/ATSID:" + Account + "/MerchantPIN:TEST/WarnOnPreAuth:0/TransactionType:AUTH/Amount:5.00");
             Form shown = null;
-            WhenShown<CreditCardSaleDlg>(dlg => { shown = dlg; dlg.DialogResult = DialogResult.Cancel; });
+            Shared.WhenShown<CreditCardSaleDlg>(dlg => { shown = dlg; dlg.DialogResult = DialogResult.Cancel; });
 
             SecurePostUIResult result = new SecurePostUI().ShowDialog();
 

@@ -12,8 +12,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
@@ -39,12 +37,7 @@ namespace Tests
 
         public IxtaNiaMiscJobsTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _gateway = new Gateway.GatewayServer(port);
-            _gateway.Start();
+            _gateway = Shared.StartGateway();
             Directory.CreateDirectory(_dir);
 
             // What the host exe's .config does in a run: point the services at the stand-in and
@@ -53,7 +46,7 @@ namespace Tests
             IxtaNia.Properties.Settings.Default["IxtaNia_HardwareCatalog"] = new Uri(Path.Combine(_dir, "SydaFenUISupportedHardware64.xml")).AbsoluteUri;
 
             // The merchant info is fetched from the stand-in as the program starts.
-            File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
+            File.Delete(Shared.AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
             DalvoNo.Settings.Load();
             DalvoNo.Settings.ATSID = _gateway.Merchant.AccountId;
             DalvoNo.Settings.ATSSubID = string.Empty;
@@ -66,10 +59,10 @@ namespace Tests
         {
             _gateway.Stop();
             DalvoNo.Settings.AddOnProduct = null;
-            File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
-            File.Delete(AppDataFile("hardware.xml"));
-            File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr"));
-            File.Delete(AppDataFile("cardidinf.xml"));
+            File.Delete(Shared.AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml"));
+            File.Delete(Shared.AppDataFile("hardware.xml"));
+            File.Delete(Shared.AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr"));
+            File.Delete(Shared.AppDataFile("cardidinf.xml"));
             Directory.Delete(_dir, true);
             // The catalogue the program keeps for the day came from this test's files.
             foreach (string file in Directory.GetFiles(Path.GetTempPath(), "atsdevices-*.xml"))
@@ -78,9 +71,6 @@ namespace Tests
         }
 
         private static string DataFile(string name, [CallerFilePath] string file = null) => Path.Combine(Path.GetDirectoryName(file), "IxtaNiaMiscJobsData", name);
-
-        private static string AppDataFile(string name) =>
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixbera", "IxtaNia", name);
 
         /// <summary>The host's init string for the stand-in's merchant ("//" stands for a "/" in a value).</summary>
         private string InitParams(string more) =>
@@ -259,8 +249,8 @@ namespace Tests
             // An installed driver (the program's local hardware settings), older than the catalogue's.
             string driver = Path.Combine(_dir, "TestPinPad.dll");
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Topaz.dll"), driver);
-            Directory.CreateDirectory(Path.GetDirectoryName(AppDataFile("hardware.xml")));
-            File.WriteAllText(AppDataFile("hardware.xml"), "<configuration><CR_TestPinPad><setting name=\"HardwareName\" value=\"" + Driver
+            Directory.CreateDirectory(Path.GetDirectoryName(Shared.AppDataFile("hardware.xml")));
+            File.WriteAllText(Shared.AppDataFile("hardware.xml"), "<configuration><CR_TestPinPad><setting name=\"HardwareName\" value=\"" + Driver
                 + "\" /><setting name=\"Location\" value=\"" + driver + "\" /></CR_TestPinPad></configuration>");
             PublishDriver("9.0.0.0");
             string work = Path.Combine(Path.GetTempPath(), "IxberaUpdate");
@@ -375,7 +365,7 @@ namespace Tests
         {
             _gateway.Merchant.CardIdTypes["AXIM"] = new[] { "AXIM" };
             _gateway.Merchant.AddOnProducts.Add(XElement.Parse(TreadLoyaltyProduct));
-            File.Delete(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr"));
+            File.Delete(Shared.AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr"));
             DalvoNo.Settings.AddOnProduct = null;
             using (var script = new DialogScript())
             {
@@ -387,14 +377,14 @@ namespace Tests
             Assert.Equal("Tread Loyalty", DalvoNo.Settings.AddOnProduct.PlanDescription);
             // The enrollment fee is the product's first term rate.
             Assert.Equal(49.99m, DalvoNo.Settings.AddOnProductRate);
-            Assert.True(File.Exists(AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr")));
+            Assert.True(File.Exists(Shared.AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr")));
         }
 
         [Fact]
         public void PromotionsOfAStoreCardFoundFromTheSaleComeFromItsCardIdInfoAndAreKept()
         {
             StoreAccount account = _gateway.StoreAccounts.Single(a => a.CardType == "GEMY");
-            File.Delete(AppDataFile("cardidinf.xml"));
+            File.Delete(Shared.AppDataFile("cardidinf.xml"));
             string[] promotions = null;
             using (var script = new DialogScript()
                 .On<CreditCardSaleDlg>(dlg => ((ToolStripMenuItem)typeof(CreditCardSaleDlg).GetField("mnuLookupGEMY", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).PerformClick())
@@ -423,7 +413,7 @@ namespace Tests
 
             // The promotion applied is the one with the highest minimum under the amount.
             Assert.Equal(new[] { "12 Months No Interest ($750 min)" }, promotions);
-            Assert.Contains("{0112|12 Months No Interest|750}", File.ReadAllText(AppDataFile("cardidinf.xml")));
+            Assert.Contains("{0112|12 Months No Interest|750}", File.ReadAllText(Shared.AppDataFile("cardidinf.xml")));
         }
 
         [Fact]

@@ -8,8 +8,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using IxtaNia;
@@ -29,12 +27,7 @@ namespace Tests
 
         public IxtaNiaMobileTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _gateway = new Gateway.GatewayServer(port);
-            _gateway.Start();
+            _gateway = Shared.StartGateway();
             // What the host exe's .config does in a run: point the program's services at the stand-in.
             IxtaNia.Properties.Settings.Default["IxtaNia_com_talmetro_trans_UIDLLService"] = _gateway.BaseUrl + "UIDLLAdminService/services/UIDLLServices";
             IxtaNia.Properties.Settings.Default["IxtaNia_Mobile_Loyalty_LoadTerms"] = _gateway.BaseUrl + "dashboard/api/v1/loadTerms";

@@ -5,8 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using IxtaNia;
 using Xunit;
 
@@ -21,12 +19,7 @@ namespace Tests
 
         public IxtaNiaSecurePostTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _gateway = new Gateway.GatewayServer(port);
-            _gateway.Start();
+            _gateway = Shared.StartGateway();
             // settings.xml's URL points the program at the stand-in's form-POST route.
             _url = _gateway.BaseUrl + "process";
         }

@@ -3,7 +3,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Threading;
@@ -20,10 +19,7 @@ namespace Tests
         // entries (package, md5) and returns its exit code; clicks OK once the run is over.
         private static int Run(string dir, params string[][] entries)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
+            int port = Shared.FreePort();
             string url = "http://127.0.0.1:" + port + "/";
 
             string catalogue = "<SydaFenUISupportedHardware>", update = "<update>";
