@@ -566,10 +566,7 @@ namespace Gateway
         private void SendPin(Application app)
         {
             app.Pin = _random.Next(100000, 999999).ToString(Inv);   // the program takes a 6-digit PIN
-            string phone = Digits(app.Fields.Get("CI_MOBILE"));
-            lock (_server.SentMessages)
-                _server.SentMessages.Add(new KeyValuePair<string, string>(phone, "Your verification PIN is " + app.Pin));
-            Console.WriteLine("Verification PIN for {0}: {1}", phone, app.Pin);
+            _server.SendText(Digits(app.Fields.Get("CI_MOBILE")), "Your verification PIN is " + app.Pin);
         }
 
         private bool TermsConfirmed(string appReqId)

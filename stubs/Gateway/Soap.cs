@@ -27,8 +27,16 @@ namespace Gateway
         /// <summary>The merchant the back office knows: its account, its info and its lender set-up.</summary>
         public readonly MerchantSettings Merchant = new MerchantSettings();
 
-        /// <summary>Text messages accepted by sendSmsMessage or sent by a lender (phone number, message), oldest first.</summary>
+        /// <summary>Text messages sent (phone number, message), oldest first: by sendSmsMessage and by the lenders.</summary>
         public readonly List<KeyValuePair<string, string>> SentMessages = new List<KeyValuePair<string, string>>();
+
+        /// <summary>Sends a text message: kept in SentMessages and shown on the console, where a person reads it.</summary>
+        internal void SendText(string phone, string message)
+        {
+            lock (SentMessages)
+                SentMessages.Add(new KeyValuePair<string, string>(phone, message));
+            Console.WriteLine("SMS to {0}: {1}", phone, message);
+        }
 
         partial void AddSoapRoutes()
         {
@@ -331,9 +339,7 @@ namespace Gateway
             if (digits.Length != 10) return "Declined: Invalid phone number";
             string message = (Get(info, "message") + " " + Get(info, "pin")).Trim();   // a PIN is sent after the text
             if (message.Length == 0) return "Declined: Empty message";
-            lock (_server.SentMessages)
-                _server.SentMessages.Add(new KeyValuePair<string, string>(digits, message));
-            Console.WriteLine("SMS to {0}: {1}", digits, message);
+            _server.SendText(digits, message);
             details = Results(new[] { Record(new XElement("phonenumber", digits), new XElement("status", "Accepted")) });
             return "Accepted: Message sent";
         }
@@ -572,10 +578,7 @@ namespace Gateway
                     application["esign"] = Value(data, "acknowledged_on");
                     // The lender then texts the contract, with its confirmation code, to the customer.
                     application["code"] = NewCode(6);
-                    string text = "Your GardaTro lease contract " + app + " is ready to sign. Confirmation code " + application["code"];
-                    lock (_server.SentMessages)
-                        _server.SentMessages.Add(new KeyValuePair<string, string>(Get(application, "mobilephone"), text));
-                    Console.WriteLine("SMS to {0}: {1}", Get(application, "mobilephone"), text);
+                    _server.SendText(Get(application, "mobilephone"), "Your GardaTro lease contract " + app + " is ready to sign. Confirmation code " + application["code"]);
                     details = JsonObject("acknowledged", true);
                     return "200 OK";
                 case "GET contract":
@@ -631,11 +634,7 @@ namespace Gateway
                     application = LenderApplication("AMFF", app);
                     application["termscode"] = NewCode(6);
                     if (Value(data, "sendTerms") == "true" && Value(data, "mobilePhone").Length > 0)
-                    {
-                        lock (_server.SentMessages)
-                            _server.SentMessages.Add(new KeyValuePair<string, string>(Value(data, "mobilePhone"), "JalnoLio Finance terms code " + application["termscode"]));
-                        Console.WriteLine("SMS to {0}: JalnoLio Finance terms code {1}", Value(data, "mobilePhone"), application["termscode"]);
-                    }
+                        _server.SendText(Value(data, "mobilePhone"), "JalnoLio Finance terms code " + application["termscode"]);
                     details = JsonObject("success", true, "appReqId", app, "verificationCode", int.Parse(application["termscode"], Inv),
                         "termsAndConditionsPdf", Pdf("Terms and conditions of a lease-purchase agreement with " + Merchant.Info["Name"],
                             "Verification code: " + application["termscode"]));
