@@ -18,6 +18,7 @@ using System.Windows.Forms;
 using IxtaNia;
 using IxtaNia.MOBILEUpgrade;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests
 {
@@ -83,86 +84,6 @@ namespace Tests
                 return _gateway.Posted.Count(p => string.Equals(p["ACTION"], action, StringComparison.OrdinalIgnoreCase));
         }
 
-        /// <summary>
-        /// Answers the dialogs the program opens, in order, from inside their modal loops: a timer
-        /// looks at the top form and posts the step's action to it once the step's condition holds.
-        /// After the time limit it closes every open form, so a run never hangs.
-        /// </summary>
-        private sealed class DialogScript : IDisposable
-        {
-            private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> _steps = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
-            private readonly Timer _timer = new Timer { Interval = 50 };
-            private readonly DateTime _deadline;
-
-            public readonly List<string> Seen = new List<string>();
-            /// <summary>The texts of the message boxes answered, in order.</summary>
-            public readonly List<string> Messages = new List<string>();
-            public bool TimedOut { get; private set; }
-
-            public DialogScript(int seconds = 60)
-            {
-                _deadline = DateTime.Now.AddSeconds(seconds);
-                _timer.Tick += Tick;
-                _timer.Start();
-            }
-
-            public DialogScript On<T>(Action<T> action, Func<T, bool> ready = null) where T : Form
-            {
-                _steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T && (ready == null || ready((T)f)), f => action((T)f)));
-                return this;
-            }
-
-            /// <summary>A message box: its text is kept and OK pressed.</summary>
-            public DialogScript Message()
-            {
-                _steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f =>
-                {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    Messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                    f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-                }));
-                return this;
-            }
-
-            private void Tick(object sender, EventArgs e)
-            {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                if (DateTime.Now > _deadline)
-                {
-                    TimedOut = true;
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToList())
-                    {
-                        form.DialogResult = DialogResult.Cancel;
-                        form.Close();
-                    }
-                    return;
-                }
-                if (top == null || _steps.Count == 0 || !_steps[0].Key(top))
-                    return;
-                Seen.Add(top.GetType().Name);
-                Action<Form> action = _steps[0].Value;
-                _steps.RemoveAt(0);
-                top.BeginInvoke((Action)(() => action(top)));
-            }
-
-            public void Dispose()
-            {
-                _timer.Stop();
-                _timer.Dispose();
-            }
-        }
-
-        /// <summary>Runs a way in while the script answers its dialogs; fails when the script ran out of time.</summary>
-        private static string Run(Func<string> call, DialogScript script)
-        {
-            using (script)
-            {
-                string result = call();
-                Assert.False(script.TimedOut, "timed out; dialogs answered: " + string.Join(", ", script.Seen));
-                return result;
-            }
-        }
-
         /// <summary>Keys a personal check into the check form and presses Process.</summary>
         private static void KeyCheck(ACHSaleDlg dlg)
         {
@@ -196,10 +117,10 @@ namespace Tests
         [Fact]
         public void PersonalCheckFromTheLicenseThresholdOnIsNotPostedWithoutTheLicense()
         {
-            var script = new DialogScript(30).On<ACHSaleDlg>(KeyCheck).Message().On<ACHSaleDlg>(dlg => dlg.Close());
+            var script = new DialogScript(30).On<ACHSaleDlg>(KeyCheck).Answer("OK").On<ACHSaleDlg>(dlg => dlg.Close());
             string result = Run(() => new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:SALE/Amount:25.00/ACHDLNumReqThreshold:25")), script);
 
-            Assert.Equal("Please correct the indicated fields to continue.", script.Messages.Single());
+            Assert.Equal("Please correct the indicated fields to continue.", script.Texts.Single());
             Assert.Equal("NONE", Line(result, "RESULT"));
             Assert.Equal(0, PostedCount("ach_sale"));
         }
@@ -393,11 +314,11 @@ namespace Tests
                     Find<TextBox>(dlg, "txtFieldSalesPIN").Text = "1111";
                     Click(dlg, "btnUpgrade");
                 })
-                .Message()
+                .Answer("OK")
                 .On<ConfigDlg>(dlg => dlg.Close());
             Run(() => new SydaFenUI().ShowConfigDialog(InitParams("/SelectedTab:About")), script);
 
-            Assert.Equal("Declined: Invalid field sales PIN", script.Messages.Single());
+            Assert.Equal("Declined: Invalid field sales PIN", script.Texts.Single());
             Assert.Equal("false", _gateway.Merchant.Info["MobileFlag"]);
         }
     }

@@ -15,6 +15,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using IxtaNia;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests
 {
@@ -39,7 +40,7 @@ namespace Tests
         private string InitParams(string more) =>
             "/ATSID:" + _gateway.Merchant.AccountId + "/MerchantPIN:" + _gateway.Merchant.MerchantPin + "/URL:" + (_gateway.BaseUrl + "process").Replace("/", "//") + more;
 
-        private string Card(string more, Script script) => Run(() => new SydaFenUI().ShowCreditCardForm(InitParams(more)), script);
+        private string Card(string more, DialogScript script) => Run(() => new SydaFenUI().ShowCreditCardForm(InitParams(more)), script);
 
         private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
@@ -102,124 +103,14 @@ namespace Tests
                 return _gateway.Posted.Last(p => string.Equals(p["ACTION"], action, StringComparison.OrdinalIgnoreCase));
         }
 
-        /// <summary>
-        /// Answers the dialogs the program opens, in order, from inside their modal loops: a timer
-        /// looks at the top form and posts the step's action to it once the top form is the step's.
-        /// After the time limit it closes every open form, so a run never hangs. At the end it
-        /// disposes every form it saw (Mono's finalizer of an undisposed owned form lays out its
-        /// disposed owner and ends the process).
-        /// </summary>
-        private sealed class Script : IDisposable
-        {
-            private readonly List<KeyValuePair<string, Action<Form>>> _steps = new List<KeyValuePair<string, Action<Form>>>();
-            private readonly List<Form> _forms = new List<Form>();
-            private readonly Timer _timer = new Timer { Interval = 50 };
-            private readonly DateTime _deadline;
-
-            public readonly List<string> Seen = new List<string>();
-            /// <summary>The texts of the forms answered by Text (message boxes, result dialogs).</summary>
-            public readonly List<string> Texts = new List<string>();
-            /// <summary>What the steps threw.</summary>
-            public readonly List<string> Errors = new List<string>();
-            public bool TimedOut { get; private set; }
-
-            public Script(int seconds = 40)
-            {
-                _deadline = DateTime.Now.AddSeconds(seconds);
-                _timer.Tick += Tick;
-                _timer.Start();
-            }
-
-            /// <summary>A step on the form of the type name when it is on top.</summary>
-            public Script On(string form, Action<Form> action)
-            {
-                _steps.Add(new KeyValuePair<string, Action<Form>>(form, action));
-                return this;
-            }
-
-            /// <summary>Presses the form's OK button.</summary>
-            public Script Ok(string form) => On(form, f => Click(f, "btnOK"));
-
-            /// <summary>A step on the form of the type name once the condition holds on it; until then the step waits its turn.</summary>
-            public Script Until(string form, Func<Form, bool> ready, Action<Form> action)
-            {
-                Action<Form> step = null;
-                step = f =>
-                {
-                    if (ready(f)) { action(f); return; }
-                    Seen.RemoveAt(Seen.Count - 1);
-                    _steps.Insert(0, new KeyValuePair<string, Action<Form>>(form, step));
-                };
-                return On(form, step);
-            }
-
-            /// <summary>Keeps the text shown by a message box or a result dialog, then presses its button.</summary>
-            public Script Text(string form, string button)
-            {
-                return On(form, f =>
-                {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    Texts.Add(text != null ? (string)text.GetValue(f) : string.Join("\n", f.Controls.Find("txtDetails", true).Concat(f.Controls.Find("txtDeclineDetails", true)).Select(c => c.Text)));
-                    f.Controls.Find(button, true).OfType<Button>().Concat(f.Controls.OfType<Button>().Where(b => b.Text == button)).First().PerformClick();
-                });
-            }
-
-            private void Tick(object sender, EventArgs e)
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !_forms.Contains(f)).ToList())
-                    _forms.Add(form);
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                if (DateTime.Now > _deadline)
-                {
-                    TimedOut = true;
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToList())
-                    {
-                        form.DialogResult = DialogResult.Cancel;
-                        form.Close();
-                    }
-                    return;
-                }
-                if (top == null || _steps.Count == 0 || top.GetType().Name != _steps[0].Key)
-                    return;
-                Seen.Add(top.GetType().Name);
-                Action<Form> action = _steps[0].Value;
-                _steps.RemoveAt(0);
-                top.BeginInvoke((Action)(() =>
-                {
-                    try { action(top); }
-                    catch (Exception ex) { Errors.Add(top.GetType().Name + ": " + ex); }
-                }));
-            }
-
-            public void Dispose()
-            {
-                _timer.Stop();
-                _timer.Dispose();
-                foreach (Form form in Enumerable.Reverse(_forms))
-                    form.Dispose();
-            }
-        }
-
-        /// <summary>Runs a way in while the script answers its dialogs; fails when the script ran out of time.</summary>
-        private static string Run(Func<string> call, Script script)
-        {
-            using (script)
-            {
-                string result = call();
-                Assert.True(script.Errors.Count == 0, string.Join("\n", script.Errors));
-                Assert.False(script.TimedOut, "timed out; dialogs answered: " + string.Join(", ", script.Seen));
-                return result;
-            }
-        }
-
         private string Sale(string amount) =>
-            Card("/TransactionType:SALE/Amount:" + amount, new Script().On("CreditCardSaleDlg", f => KeyAndProcess(f, Visa)).Ok("AcceptedDlg"));
+            Card("/TransactionType:SALE/Amount:" + amount, new DialogScript(40).On("CreditCardSaleDlg", f => KeyAndProcess(f, Visa)).Ok("AcceptedDlg"));
 
         [Fact]
         public void KeyedSaleIsApprovedWithTheExpiryChosen()
         {
             bool onScreen = false;
-            string sale = Card("/TransactionType:SALE/Amount:12.34", new Script().On("CreditCardSaleDlg", f =>
+            string sale = Card("/TransactionType:SALE/Amount:12.34", new DialogScript(40).On("CreditCardSaleDlg", f =>
             {
                 // The whole form fits the screen, with the expiry month and year side by side.
                 onScreen = f.Height <= Screen.PrimaryScreen.Bounds.Height && Find<ComboBox>(f, "cmbExpYr").Top == Find<ComboBox>(f, "cmbExpMo").Top;
@@ -240,7 +131,7 @@ namespace Tests
         {
             lock (_gateway.Posted)
                 _gateway.StoreAccounts.Add(new Gateway.StoreAccount("Visa", "4000300011112220", "123456789", "Pat", "Doe", "1 Elm St", "Springfield", "IL", "62704", "2175550100", 0m, 100m));
-            var script = new Script().On("CreditCardSaleDlg", f => KeyAndProcess(f, "4000300011112220")).Text("DeclinedDlg", "btnCancel");
+            var script = new DialogScript(40).On("CreditCardSaleDlg", f => KeyAndProcess(f, "4000300011112220")).Text("DeclinedDlg", "btnCancel");
 
             string sale = Card("/TransactionType:SALE/Amount:150.00", script);
 
@@ -253,7 +144,7 @@ namespace Tests
         public void SaleSignedOnTheMousePadIsSentWithItsSignature()
         {
             string sale = WithMousePad(() => Card("/TransactionType:SALE/Amount:12.34/ReturnImageEncoding:base64",
-                new Script().On("CreditCardSaleDlg", f => { Key(f, Visa); Sign(f); Click(f, "btnProcess"); }).Ok("AcceptedDlg")));
+                new DialogScript(40).On("CreditCardSaleDlg", f => { Key(f, Visa); Sign(f); Click(f, "btnProcess"); }).Ok("AcceptedDlg")));
 
             Assert.Equal("SUCCESS", Line(sale, "RESULT"));
             Assert.Equal("jpg", LastPosted("cc_sale")["SIGNATURETYPE"]);
@@ -285,7 +176,7 @@ namespace Tests
         [Fact]
         public void AvsFailureIsKeptWithTheSupervisorsOverridePin()
         {
-            var script = new Script().On("CreditCardSaleDlg", KeyWrongZip).On("TimeoutOverridePinDialog", f => OverridePin(f, "1234")).Ok("AcceptedDlg");
+            var script = new DialogScript(40).On("CreditCardSaleDlg", KeyWrongZip).On("TimeoutOverridePinDialog", f => OverridePin(f, "1234")).Ok("AcceptedDlg");
 
             string sale = Card("/TransactionType:SALE/Amount:25.00/EnableAvsOverride:1", script);
 
@@ -299,7 +190,7 @@ namespace Tests
         public void AvsFailedPreAuthIsReversedWhenTheOverridePinIsRefused()
         {
             string error = null;
-            var script = new Script()
+            var script = new DialogScript(40)
                 .Text("MessageBoxForm", "Yes")
                 .On("CreditCardAuthDlg", KeyWrongZip)
                 .On("TimeoutOverridePinDialog", f => OverridePin(f, "9999"))
@@ -322,7 +213,7 @@ namespace Tests
             Assert.True(issue.ProcessIssue(), issue.LastError);
             var texts = new List<string>();
             Action<Form, string> answer = (f, button) => { texts.Add(Find<TextBox>(f, "txtDetails").Text); Click(f, button); };
-            var script = new Script()
+            var script = new DialogScript(40)
                 .On("CreditCardSaleDlg", f => KeyAndProcess(f, gift))
                 .On("PartialApprovalDlg", f => answer(f, "btnVoid"))
                 .On("PartialVoidedDlg", f => Click(f, "btnRetry"))
@@ -342,7 +233,7 @@ namespace Tests
         [Fact]
         public void SignatureRequiredAfterTheApprovalIsTakenOnTheMousePadAndUploaded()
         {
-            var script = new Script()
+            var script = new DialogScript(40)
                 .On("CreditCardSaleDlg", f => KeyAndProcess(f, Visa))
                 .On("SigRequiredDlg", f => { Sign(f); Click(f, "btnAccept"); })
                 .Ok("AcceptedDlg");
@@ -358,7 +249,7 @@ namespace Tests
         [Fact]
         public void SwipedCardIsReadFromTheKeyboardWedgeAndSold()
         {
-            var script = new Script()
+            var script = new DialogScript(40)
                 .On("CreditCardSaleDlg", f => Click(f, "btnSwipe"))
                 .On("SwipeDlg", f => Find<TextBox>(f, "txtSwipe").Text = Track)
                 .On("CreditCardSaleDlg", f => Click(f, "btnProcess"))
@@ -375,13 +266,13 @@ namespace Tests
         [Fact]
         public void PreAuthIsPostedLaterForLessByItsRefCode()
         {
-            var script = new Script().Text("MessageBoxForm", "Yes").On("CreditCardAuthDlg", f => KeyAndProcess(f, Visa)).Ok("AcceptedDlg");
+            var script = new DialogScript(40).Text("MessageBoxForm", "Yes").On("CreditCardAuthDlg", f => KeyAndProcess(f, Visa)).Ok("AcceptedDlg");
             string auth = Card("/TransactionType:PREAUTH/Amount:50.00", script);
             Assert.Equal("SUCCESS", Line(auth, "RESULT"));
             Assert.Contains("Authorization", script.Texts.Single());
 
             string post = Card("/TransactionType:POSTAUTH/Amount:45.00/RefCode:" + Line(auth, "REFCODE"),
-                new Script().On("CreditCardPostDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
+                new DialogScript(40).On("CreditCardPostDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
 
             Assert.Equal("SUCCESS", Line(post, "RESULT"));
             Assert.Equal("45.00", Line(post, "AMOUNT"));
@@ -392,7 +283,7 @@ namespace Tests
         [Fact]
         public void VoiceAuthCaptureSendsTheCodeGivenByPhone()
         {
-            var script = new Script().On("CreditCardSaleDlg", f =>
+            var script = new DialogScript(40).On("CreditCardSaleDlg", f =>
             {
                 Find<CheckBox>(f, "ttVAC").Checked = true;
                 Find<TextBox>(f, "txtVoiceAuthCode").Text = "VA1234";
@@ -413,8 +304,8 @@ namespace Tests
             string ids = "/OrderID:" + Line(sale, "ORDERID") + "/TransactionID:" + Line(sale, "TRANSACTIONID");
 
             string refund = Card("/TransactionType:REFUND/Amount:15.00" + ids,
-                new Script().On("CreditCardReturnDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
-            var declined = new Script().On("CreditCardReturnDlg", f => Click(f, "btnProcess")).Text("DeclinedDlg", "btnOK");
+                new DialogScript(40).On("CreditCardReturnDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
+            var declined = new DialogScript(40).On("CreditCardReturnDlg", f => Click(f, "btnProcess")).Text("DeclinedDlg", "btnOK");
             string again = Card("/TransactionType:REFUND/Amount:10.00" + ids, declined);
 
             Assert.Equal(new[] { "SUCCESS", "15.00", Line(sale, "ORDERID") }, new[] { Line(refund, "RESULT"), Line(refund, "AMOUNT"), Line(refund, "ORDERID") });
@@ -428,7 +319,7 @@ namespace Tests
             string sale = Sale("20.00");
 
             string voided = Card("/TransactionType:VOID/OrderID:" + Line(sale, "ORDERID") + "/TransactionID:" + Line(sale, "TRANSACTIONID"),
-                new Script().On("TransVoidDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
+                new DialogScript(40).On("TransVoidDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
 
             Assert.Equal(new[] { "SUCCESS", "20.00" }, new[] { Line(voided, "RESULT"), Line(voided, "AMOUNT") });
             Assert.Equal("1", LastPosted("cc_sale")["VOIDED"]);
@@ -439,9 +330,9 @@ namespace Tests
         {
             const string ebt = "5077081234567896";
             string sale = Card("/TransactionType:SALE/Amount:12.34/EnableEBT:1/TransactionSubType:EBT_FOODSTAMPSALE",
-                new Script().On("CreditCardSaleDlg", f => KeyAndProcess(f, ebt)).Ok("AcceptedDlg"));
+                new DialogScript(40).On("CreditCardSaleDlg", f => KeyAndProcess(f, ebt)).Ok("AcceptedDlg"));
 
-            var balance = new Script()
+            var balance = new DialogScript(40)
                 .On("CreditCardSaleDlg", f => Find<ComboBox>(f, "cmbEBTType").SelectedIndex = 4)
                 .On("EbtBalanceInquiryDlg", f => { Find<TextBox>(f, "textBoxCCNum").Text = ebt; Click(f, "btnCheckBalance"); })
                 .Text("InfoDialog", "btnOK")
@@ -460,7 +351,7 @@ namespace Tests
         public void LoanRepaymentMerchantSellsByPinlessDebit()
         {
             string sale = Card("/TransactionType:SALE/Amount:12.34/MerchantIndustry:Loan Repayment/BillingAccountNumber:778899",
-                new Script().On("CreditCardSaleDlg", f => KeyAndProcess(f, Visa)).Ok("AcceptedDlg"));
+                new DialogScript(40).On("CreditCardSaleDlg", f => KeyAndProcess(f, Visa)).Ok("AcceptedDlg"));
 
             Assert.Equal(new[] { "SUCCESS", "Debit" }, new[] { Line(sale, "RESULT"), Line(sale, "ACCOUNTTYPE") });
             Assert.Equal("778899", LastPosted("cc_pinlessdebitsale")["BILLINGACCOUNTNUMBER"]);
@@ -471,9 +362,9 @@ namespace Tests
         {
             const string gift = "6035710000000000";
             string issued = Run(() => new SydaFenUI().ShowGiftCardDialog(InitParams("/GiftCardAction:ISS/Amount:25.00")),
-                new Script().On("GiftCardDlg", f => { Find<TextBox>(f, "txtCCNumber").Text = gift; Click(f, "btnIssue"); }).Ok("AcceptedDlg"));
+                new DialogScript(40).On("GiftCardDlg", f => { Find<TextBox>(f, "txtCCNumber").Text = gift; Click(f, "btnIssue"); }).Ok("AcceptedDlg"));
             string balance = Run(() => new SydaFenUI().ShowGiftCardDialog(InitParams("/GiftCardAction:BAL")),
-                new Script().On("GiftCardDlg", f => { Find<TextBox>(f, "txtCCNumber").Text = gift; Click(f, "btnBalanceInquiry"); })
+                new DialogScript(40).On("GiftCardDlg", f => { Find<TextBox>(f, "txtCCNumber").Text = gift; Click(f, "btnBalanceInquiry"); })
                     .On("GiftCardDlg", f => f.Close()));
 
             Assert.Equal(new[] { "SUCCESS", "25.00" }, new[] { Line(issued, "RESULT"), Line(issued, "BALANCE") });
@@ -483,7 +374,7 @@ namespace Tests
         [Fact]
         public void CardAddedOnFileIsSoldByItsTokenWithoutTheCardNumber()
         {
-            var add = new Script()
+            var add = new DialogScript(40)
                 .On("TokenLookupDlg", f => Click(f, "btnAdd"))
                 .On("TokenEditDlg", f => { Key(f, Visa); Click(f, "btnSave"); })
                 .Ok("AcceptedDlg");
@@ -491,7 +382,7 @@ namespace Tests
             Assert.Equal("SUCCESS", Line(token, "RESULT"));
 
             string sale = Card("/TransactionType:SALE/Amount:7.50/AllowTokenization:1/Token:" + Line(token, "TOKEN") + "/Last4Digits:1111",
-                new Script().On("CreditCardSaleDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
+                new DialogScript(40).On("CreditCardSaleDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
 
             Assert.Equal(new[] { "SUCCESS", "7.50", "TOKEN" }, new[] { Line(sale, "RESULT"), Line(sale, "AMOUNT"), Line(sale, "ENTRYMETHOD") });
             Assert.Equal(Line(token, "TOKEN"), Line(sale, "TOKEN"));
@@ -508,7 +399,7 @@ namespace Tests
             Assert.True(payment.ProcessCredit("40.00") && payment.Result.Accepted, payment.Result.RawResponse);
 
             string reversal = Card("/TransactionType:ACCOUNTPAYMENTREVERSAL/Amount:40.00/OrderID:" + payment.Result.OrderID + "/TransactionID:" + payment.Result.TransactionID,
-                new Script().On("AccountPaymentReversalDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
+                new DialogScript(40).On("AccountPaymentReversalDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
 
             Assert.Equal(new[] { "SUCCESS", "40.00" }, new[] { Line(reversal, "RESULT"), Line(reversal, "AMOUNT") });
             Assert.Equal("1", LastPosted("cc_credit")["REVERSED"]);
@@ -517,7 +408,7 @@ namespace Tests
         [Fact]
         public void SignatureDrawnWithTheMouseIsReturnedAsAnEncodedImage()
         {
-            var script = new Script().On("SignatureCaptureDlg", f => { Sign(f); Click(f, "btnAccept"); });
+            var script = new DialogScript(40).On("SignatureCaptureDlg", f => { Sign(f); Click(f, "btnAccept"); });
 
             string image = WithMousePad(() => Run(() => new SydaFenUI().ShowSignatureCaptureDialog(InitParams("/ReturnImageFormat:png")), script));
 
@@ -555,15 +446,15 @@ namespace Tests
             Assert.True(app.Result.Accepted, app.Result.RawResponse);
             Func<string> textedPin = () => { lock (_gateway.SentMessages) return _gateway.SentMessages.Last().Value.Split(' ').Last(); };
 
-            var script = new Script(90)
-                .Until("CreditCardSaleDlg", f => Find<Button>(f, "btnOpenLoans").Text.StartsWith("1 "), f => Click(f, "btnOpenLoans"))
+            var script = new DialogScript(90)
+                .On("CreditCardSaleDlg", f => Click(f, "btnOpenLoans"), f => Find<Button>(f, "btnOpenLoans").Text.StartsWith("1 "))
                 .Ok("LoanOpenAppsDlg")
-                .Until("QuasadexCheckoutDlg", f => Find<MaskedTextBox>(f, "txtMobilePhone").Text.Any(char.IsDigit) && Find<Button>(f, "btnResendPin").Enabled, f => Click(f, "btnResendPin"))
+                .On("QuasadexCheckoutDlg", f => Click(f, "btnResendPin"), f => Find<MaskedTextBox>(f, "txtMobilePhone").Text.Any(char.IsDigit) && Find<Button>(f, "btnResendPin").Enabled)
                 .Text("MessageBoxForm", "OK")
-                .Until("QuasadexCheckoutDlg", f => Find<TextBox>(f, "txtVerificationPin").Enabled, f => { Find<TextBox>(f, "txtVerificationPin").Text = textedPin(); Click(f, "btnNext"); })
-                .Until("QuasadexCheckoutDlg", Shows("waiting_for_final_repair_amount"), f => { Find<TextBox>(f, "txtRONumber").Text = "RO1001"; Click(f, "btnNext"); })
-                .Until("QuasadexCheckoutDlg", f => Shows("waiting_for_customer_acceptance")(f) && Find<RadioButton>(f, "radioTerm2").Enabled, f => { Find<RadioButton>(f, "radioTerm2").Checked = true; Click(f, "btnNext"); })
-                .Until("QuasadexCheckoutDlg", f => Shows("waiting_for_esign")(f) && Find<Label>(f, "lblCounter").Text.StartsWith("Refreshing in 2"), f => Click(f, "btnRefresh"))
+                .On("QuasadexCheckoutDlg", f => { Find<TextBox>(f, "txtVerificationPin").Text = textedPin(); Click(f, "btnNext"); }, f => Find<TextBox>(f, "txtVerificationPin").Enabled)
+                .On("QuasadexCheckoutDlg", f => { Find<TextBox>(f, "txtRONumber").Text = "RO1001"; Click(f, "btnNext"); }, Shows("waiting_for_final_repair_amount"))
+                .On("QuasadexCheckoutDlg", f => { Find<RadioButton>(f, "radioTerm2").Checked = true; Click(f, "btnNext"); }, f => Shows("waiting_for_customer_acceptance")(f) && Find<RadioButton>(f, "radioTerm2").Enabled)
+                .On("QuasadexCheckoutDlg", f => Click(f, "btnRefresh"), f => Shows("waiting_for_esign")(f) && Find<Label>(f, "lblCounter").Text.StartsWith("Refreshing in 2"))
                 .Ok("AcceptedDlg");
             string sale;
             try

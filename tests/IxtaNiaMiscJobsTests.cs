@@ -97,105 +97,6 @@ namespace Tests
             SupportedHardware.Reload();
         }
 
-        /// <summary>
-        /// Answers the dialogs the program opens, in the given order, from inside their modal loops:
-        /// a WinForms timer looks at the top dialog and posts the step's action to it, so the
-        /// action runs outside the tick and any dialog it opens is answered too. After the time
-        /// limit it closes every open form, so a run that waits on an unexpected dialog ends.
-        /// </summary>
-        private sealed class DialogScript : IDisposable
-        {
-            private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> _steps = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
-            private readonly System.Windows.Forms.Timer _timer = new System.Windows.Forms.Timer { Interval = 50 };
-            private readonly DateTime _deadline;
-            private readonly List<Form> _answered = new List<Form>();
-            private readonly List<string> _errors = new List<string>();
-
-            /// <summary>The texts of the message boxes answered, in order.</summary>
-            public readonly List<string> Messages = new List<string>();
-            public bool TimedOut { get; private set; }
-
-            public DialogScript(int seconds = 90)
-            {
-                _deadline = DateTime.Now.AddSeconds(seconds);
-                _timer.Tick += Tick;
-                _timer.Start();
-            }
-
-            public DialogScript On<T>(Action<T> action) where T : Form => On<T>(f => true, action);
-
-            /// <summary>A dialog of the type, once it is ready (its own Shown work done).</summary>
-            public DialogScript On<T>(Func<T, bool> ready, Action<T> action) where T : Form
-            {
-                _steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T && ready((T)f), f => action((T)f)));
-                return this;
-            }
-
-            /// <summary>A message box: its text is kept and the button pressed.</summary>
-            public DialogScript Answer(string button)
-            {
-                _steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f =>
-                {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    Messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                    f.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
-                }));
-                return this;
-            }
-
-            private void Tick(object sender, EventArgs e)
-            {
-                Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                if (DateTime.Now > _deadline)
-                {
-                    TimedOut = true;
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToList())
-                    {
-                        form.DialogResult = DialogResult.Cancel;
-                        form.Close();
-                    }
-                    return;
-                }
-                if (top == null || _steps.Count == 0 || !Ready(top))
-                    return;
-                Action<Form> action = _steps[0].Value;
-                _steps.RemoveAt(0);
-                _answered.Add(top);
-                top.BeginInvoke((Action)(() =>
-                {
-                    try { action(top); }
-                    catch (Exception ex) { _errors.Add(top.GetType().Name + ": " + ex); }
-                }));
-            }
-
-            /// <summary>The next step takes this dialog (a dialog still being built is not ready yet).</summary>
-            private bool Ready(Form top)
-            {
-                try { return _steps[0].Key(top); }
-                catch (Exception) { return false; }
-            }
-
-            /// <summary>Every dialog of the script was answered, in time.</summary>
-            public void AssertDone()
-            {
-                Assert.Empty(_errors);
-                Assert.False(TimedOut, "timed out with " + _steps.Count + " dialogs unanswered");
-                Assert.Equal(0, _steps.Count);
-            }
-
-            /// <summary>
-            /// Also disposes the dialogs answered (the program leaves modal dialogs to the
-            /// finalizer, which under Mono must not run after the display is gone).
-            /// </summary>
-            public void Dispose()
-            {
-                _timer.Stop();
-                _timer.Dispose();
-                foreach (Form form in _answered.Where(f => !f.IsDisposed))
-                    form.Dispose();
-            }
-        }
-
         private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
         /// <summary>Keys a good card into the sale dialog and presses Process.</summary>
@@ -281,7 +182,7 @@ namespace Tests
             if (Directory.Exists(Path.Combine(Path.GetTempPath(), "Ixbera")))
                 Directory.Delete(Path.Combine(Path.GetTempPath(), "Ixbera"), true);
             string[] readers = null;
-            using (var script = new DialogScript()
+            using (var script = new DialogScript(90)
                 .On<ConfigDlg>(dlg =>
                 {
                     var combo = Find<ComboBox>(dlg, "cmbCardReader");
@@ -296,7 +197,7 @@ namespace Tests
 
                 script.AssertDone();
                 Assert.Equal(string.Empty, result);
-                Assert.Equal(new[] { "ERROR: Access denied" }, script.Messages);
+                Assert.Equal(new[] { "ERROR: Access denied" }, script.Texts);
             }
             Assert.Contains("* " + Driver, readers);
             Assert.Contains("MagTek USB Swipe Reader", readers);
@@ -308,7 +209,7 @@ namespace Tests
         public void SaleWithRecurringBillingSendsTheScheduleWithTheCharge()
         {
             string result;
-            using (var script = new DialogScript()
+            using (var script = new DialogScript(90)
                 .On<CreditCardSaleDlg>(KeyCardAndProcess)
                 .On<AcceptedDlg>(dlg => dlg.DialogResult = DialogResult.OK))
             {
@@ -336,22 +237,22 @@ namespace Tests
             MerchantAddOnProductCache(TreadLoyaltyProduct);
             decimal fee = 0m;
             string result;
-            using (var script = new DialogScript()
+            using (var script = new DialogScript(90)
                 .Answer("Yes")
                 .On<IxtaNia.Axiom.Enrollment.EnrollmentPrompt>(prompt => Find<Button>(prompt, "btnYes").PerformClick())
                 .On<CreditCardSaleDlg>(KeyCardAndProcess)
-                .On<IxtaNia.Axiom.Enrollment.EnrollmentForm>(form => Find<Label>(form, "txtFee").Text == 49.99m.ToString("c"), form =>
+                .On<IxtaNia.Axiom.Enrollment.EnrollmentForm>(form =>
                 {
                     fee = form.Controls.Find("cardLayout", true).Single().Controls.OfType<IxtaNia.Axiom.Enrollment.Panels.EnrollmentFeePanel>().Single().EnrollmentFee;
                     form.DialogResult = DialogResult.Cancel;
-                })
+                }, form => Find<Label>(form, "txtFee").Text == 49.99m.ToString("c"))
                 .Answer("Yes")
                 .Answer("OK")
                 .On<AcceptedDlg>(dlg => dlg.DialogResult = DialogResult.OK))
             {
                 result = new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:600.00"));
                 script.AssertDone();
-                Assert.Equal(new[] { "Does this order include 4 tires?", "Are you sure you want to cancel Tread Loyalty enrollment?", "1stMILE Tread Loyalty enrollment canceled!" }, script.Messages);
+                Assert.Equal(new[] { "Does this order include 4 tires?", "Are you sure you want to cancel Tread Loyalty enrollment?", "1stMILE Tread Loyalty enrollment canceled!" }, script.Texts);
             }
 
             Assert.Equal("2110", DalvoNo.Settings.AddOnProduct.PlanId);
@@ -367,7 +268,7 @@ namespace Tests
             _gateway.Merchant.AddOnProducts.Add(XElement.Parse(TreadLoyaltyProduct));
             File.Delete(Shared.AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr"));
             DalvoNo.Settings.AddOnProduct = null;
-            using (var script = new DialogScript())
+            using (var script = new DialogScript(90))
             {
                 // The program starting on the merchant of its settings.
                 new SydaFenUI().InitMerchantInfo();
@@ -386,7 +287,7 @@ namespace Tests
             StoreAccount account = _gateway.StoreAccounts.Single(a => a.CardType == "GEMY");
             File.Delete(Shared.AppDataFile("cardidinf.xml"));
             string[] promotions = null;
-            using (var script = new DialogScript()
+            using (var script = new DialogScript(90)
                 .On<CreditCardSaleDlg>(dlg => ((ToolStripMenuItem)typeof(CreditCardSaleDlg).GetField("mnuLookupGEMY", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).PerformClick())
                 .On<AccountLookupDlg>(dlg =>
                 {
@@ -400,11 +301,11 @@ namespace Tests
                     Find<Control>(dlg, "txtPhotoIDExpDate").Text = "12/2030";
                     Find<Button>(dlg, "btnOK").PerformClick();
                 })
-                .On<CreditCardSaleDlg>(dlg => Find<ComboBox>(dlg, "comboPromoCodes").Items.Count > 0, dlg =>
+                .On<CreditCardSaleDlg>(dlg =>
                 {
                     promotions = Find<ComboBox>(dlg, "comboPromoCodes").Items.Cast<object>().Select(i => i.ToString()).ToArray();
                     dlg.DialogResult = DialogResult.Cancel;
-                }))
+                }, dlg => Find<ComboBox>(dlg, "comboPromoCodes").Items.Count > 0))
             {
                 // With MagnePrint on (MP) the program keeps card-ID info for the day.
                 new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:800.00/MP:98052"));
@@ -421,18 +322,18 @@ namespace Tests
         {
             StoreAccount account = _gateway.StoreAccounts.Single(a => a.CardType == "GEMY");
             string[] promotions = null;
-            using (var script = new DialogScript()
+            using (var script = new DialogScript(90)
                 .On<CreditCardSaleDlg>(dlg =>
                 {
                     // The number typed, then the box left.
                     dlg.txtCCNumber.Text = account.CardNumber;
                     typeof(CreditCardSaleDlg).GetMethod("txtCCNumber_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { dlg.txtCCNumber, EventArgs.Empty });
                 })
-                .On<CreditCardSaleDlg>(dlg => Find<ComboBox>(dlg, "comboPromoCodes").Items.Count > 0, dlg =>
+                .On<CreditCardSaleDlg>(dlg =>
                 {
                     promotions = Find<ComboBox>(dlg, "comboPromoCodes").Items.Cast<object>().Select(i => i.ToString()).ToArray();
                     dlg.DialogResult = DialogResult.Cancel;
-                }))
+                }, dlg => Find<ComboBox>(dlg, "comboPromoCodes").Items.Count > 0))
             {
                 new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:300.00"));
                 script.AssertDone();
