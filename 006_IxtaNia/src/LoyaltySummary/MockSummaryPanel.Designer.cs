@@ -173,6 +173,7 @@ namespace LoyaltySummary
             this.flowPhoneNumber.Name = "flowPhoneNumber";
             this.flowPhoneNumber.Size = new System.Drawing.Size(104, 29);
             this.flowPhoneNumber.TabIndex = 1;
+            this.flowPhoneNumber.WrapContents = false;
             // 
             // labelPhoneNumber
             // 
@@ -550,8 +551,8 @@ namespace LoyaltySummary
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.Controls.Add(this.tableLayoutPanel2);
+            this.Dock = System.Windows.Forms.DockStyle.Fill;
             this.Margin = new System.Windows.Forms.Padding(0);
-            this.MaximumSize = new System.Drawing.Size(390, 390);
             this.MinimumSize = new System.Drawing.Size(390, 390);
             this.Name = "MockSummaryPanel";
             this.Size = new System.Drawing.Size(390, 390);
