@@ -376,9 +376,6 @@ namespace SecurePostListener
       {
         // request a new attempt after stopping, which will pick up the new settings
         this._attemptReconnect = true;
-
-        // stop the listener, resulting in a restart
-        this.BeginInvoke(new EventHandler(this.mnuStop_Click));
       }
 
       // handle response code for users that want to edit device settings as well
