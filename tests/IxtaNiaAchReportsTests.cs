@@ -126,12 +126,11 @@ namespace Tests
         }
 
         [Fact]
-        public void StoreCardBalanceAndLookupLeadToAnAccountPaymentWhichItsReversalUndoes()
+        public void BalanceInquiryFromTheCardFormAnswersTheStoreCardsBalanceAndChargesNothing()
         {
             Gateway.StoreAccount account = _gateway.StoreAccounts.First(a => a.CardType == "GDYR");
             string inquired = null, available = null;
-            bool paymentOffered = false;
-            string lookup = Run(() => new SydaFenUI().ShowAccountLookupDialog(InitParams("/AllowAccountLookup:1")), new DialogScript()
+            string balance = Run(() => new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:BALANCEINQUIRY/Amount:25.00")), new DialogScript()
                 .On<AccountLookupDlg>(dlg =>
                 {
                     Find<TextBox>(dlg, "txtCardNumber").Text = account.CardNumber;
@@ -143,6 +142,21 @@ namespace Tests
                     available = Find<TextBox>(dlg, "txtAvailableCredit").Text;
                     Click(dlg, "btnCancel");
                 })
+                .On<AccountLookupDlg>(dlg => dlg.Close(), dlg => dlg.Result.TransactionType == TransactionTypes.BalanceInquiry));
+
+            Assert.Equal(new[] { "$413", "$2,088" }, new[] { inquired, available });
+            Assert.Equal(new[] { "SUCCESS", "412.50", "1237" }, new[] { Line(balance, "RESULT"), Line(balance, "BALANCE"), Line(balance, "ACCOUNT") });
+            Assert.Equal(new[] { 1, 0 }, new[] { "sv_balanceinquiry", "cc_sale" }.Select(PostedCount));
+            Assert.Equal(412.50m, account.Balance);
+        }
+
+        [Fact]
+        public void AccountPaymentOnTheAccountLookedUpLowersItsBalanceAndItsReversalUndoesIt()
+        {
+            Gateway.StoreAccount account = _gateway.StoreAccounts.First(a => a.CardType == "GDYR");
+            bool paymentOffered = false, receiptOffered = false;
+            string heading = null;
+            string payment = Run(() => new SydaFenUI().ShowAccountLookupDialog(InitParams("/Amount:100.00")), new DialogScript()
                 .On<AccountLookupDlg>(dlg =>
                 {
                     Find<ComboBox>(dlg, "cmbCardType").SelectedItem = "Goodyear";
@@ -154,29 +168,20 @@ namespace Tests
                 {
                     paymentOffered = Find<Button>(dlg, "btnAcctPmt").Visible;
                     Click(dlg, "btnAcctPmt");
-                }));
-
-            Assert.Equal(new[] { "$413", "$2,088" }, new[] { inquired, available });
-            Assert.True(paymentOffered);
-            Assert.Equal(new[] { "SUCCESS", "Pat Doe", "412.50", "2500.00" },
-                new[] { Line(lookup, "RESULT"), Line(lookup, "NAME"), Line(lookup, "BALANCE"), Line(lookup, "CREDITLIMIT") });
-
-            // The host takes the payment as a credit to the card, then reverses it by its ids.
-            string payment = Run(() => new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:CREDIT/DisableOverridePIN:1")), new DialogScript()
-                .On<CreditCardReturnDlg>(dlg =>
-                {
-                    dlg.txtCCNumber.Text = account.CardNumber;
-                    dlg.txtCCName.Text = "Pat Doe";
-                    dlg.cmbExpMo.Text = account.ExpMonth;
-                    dlg.cmbExpYr.Text = account.ExpYear;
-                    dlg.txtCreditAmount.Text = "100.00";
-                    dlg.btnProcess.PerformClick();
                 })
-                .On<AcceptedDlg>(dlg => Click(dlg, "btnOK")));
+                .On<AcceptedDlg>(dlg =>
+                {
+                    heading = Find<Label>(dlg, "lblHeading").Text;
+                    receiptOffered = Find<Button>(dlg, "btnPrint").Visible;
+                    Click(dlg, "btnOK");
+                }));
             string reversal = Run(() => new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:ACCOUNTPAYMENTREVERSAL/ProcessImmediate:1/Amount:100.00/OrderID:"
                 + Line(payment, "ORDERID") + "/TransactionID:" + Line(payment, "TRANSACTIONID"))), new DialogScript(20));
 
-            Assert.Equal(new[] { "SUCCESS", "312.50" }, new[] { Line(payment, "RESULT"), Line(payment, "BALANCE") });
+            Assert.True(paymentOffered && receiptOffered);
+            Assert.Equal("Account Payment Accepted!", heading);
+            Assert.Equal(new[] { "SUCCESS", "ACCOUNTPAYMENT", "100.00", "312.50", "Pat Doe" },
+                new[] { Line(payment, "RESULT"), Line(payment, "TRANSACTIONTYPE"), Line(payment, "AMOUNT"), Line(payment, "BALANCE"), Line(payment, "NAME") });
             Assert.Equal(new[] { "SUCCESS", "412.50" }, new[] { Line(reversal, "RESULT"), Line(reversal, "BALANCE") });
         }
 

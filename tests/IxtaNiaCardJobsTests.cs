@@ -1,5 +1,5 @@
 // IxtaNia.dll (005): the card payment jobs (sale keyed and swiped, decline, pre-auth and post,
-// voice auth capture, refund, void, EBT, pinless debit, gift card, token add and sale, account
+// voice auth capture, refund, void, EBT, pinless debit and bill payment, gift card, token add and sale, account
 // payment reversal, signature capture, AVS/CVV override PIN and reversal, partial approval, the
 // signature required after an approval, a sale paid by an open QUASADEX loan through its checkout), each run from the host's way in (SydaFenUI, as 007's
 // RequestProcessor calls it) to the legacy result text, against the gateway stand-in in-process on
@@ -358,6 +358,18 @@ namespace Tests
         }
 
         [Fact]
+        public void BillPaymentIsPostedAsAPinlessDebitSale()
+        {
+            string title = null;
+            string payment = Card("/TransactionType:BILLPAYMENT/Amount:45.00/BillingAccountNumber:778899",
+                new DialogScript(40).On("CreditCardSaleDlg", f => { title = f.Text; KeyAndProcess(f, Visa); }).Ok("AcceptedDlg"));
+
+            Assert.Equal("Bill Payment", title);
+            Assert.Equal(new[] { "SUCCESS", "Debit" }, new[] { Line(payment, "RESULT"), Line(payment, "ACCOUNTTYPE") });
+            Assert.Equal("45.00", LastPosted("cc_pinlessdebitsale")["AMOUNT"]);
+        }
+
+        [Fact]
         public void GiftCardIssuedThenAnsweredWithItsBalance()
         {
             const string gift = "6035710000000000";
@@ -392,17 +404,14 @@ namespace Tests
         [Fact]
         public void AccountPaymentIsReversedByItsIds()
         {
-            var payment = new SecurePostCC(_gateway.Merchant.AccountId, string.Empty, _gateway.Merchant.MerchantPin, _gateway.BaseUrl + "process")
-            {
-                CCNumber = "7000123412341237", ExpMonth = "12", ExpYear = (DateTime.Today.Year + 2).ToString()
-            };
-            Assert.True(payment.ProcessCredit("40.00") && payment.Result.Accepted, payment.Result.RawResponse);
+            var payment = new SecurePostAcctPayment(_gateway.Merchant.AccountId, string.Empty, _gateway.Merchant.MerchantPin, _gateway.BaseUrl + "process") { Amount = "40.00" };
+            Assert.True(payment.ProcessAccountPayment("Goodyear", "123456789", "62704") && payment.Result.Accepted, payment.Result.RawResponse);
 
             string reversal = Card("/TransactionType:ACCOUNTPAYMENTREVERSAL/Amount:40.00/OrderID:" + payment.Result.OrderID + "/TransactionID:" + payment.Result.TransactionID,
                 new DialogScript(40).On("AccountPaymentReversalDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
 
             Assert.Equal(new[] { "SUCCESS", "40.00" }, new[] { Line(reversal, "RESULT"), Line(reversal, "AMOUNT") });
-            Assert.Equal("1", LastPosted("cc_credit")["REVERSED"]);
+            Assert.Equal("1", LastPosted("accountpayment")["REVERSED"]);
         }
 
         [Fact]

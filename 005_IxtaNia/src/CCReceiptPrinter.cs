@@ -129,6 +129,12 @@ namespace IxtaNia
 
         public static void PrintReceipt(object sender, PrintPageEventArgs e, SecurePostUIResult result)
         {
+            // The result dialogs print an account payment's own receipt.
+            if (result.TransactionType == TransactionTypes.AccountPayment)
+            {
+                AccountPaymentReceiptPrinter.PrintReceipt(sender, e, result);
+                return;
+            }
             _bPrintSigLine = true;
             accountType = result.AccountType;
 

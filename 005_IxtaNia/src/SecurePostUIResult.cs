@@ -507,8 +507,10 @@ namespace IxtaNia
         }
 
         /// <summary>
-        /// The legacy result text, "KEY=value" lines: RESULT and DETAIL always, then the fields
-        /// that have a value. With raw, every other key of the gateway answer follows as sent.
+        /// The legacy result text, "KEY=value" lines: RESULT and DETAIL always, then
+        /// TRANSACTIONTYPE=ACCOUNTPAYMENT for an account payment (its other lines are a lookup's),
+        /// then the fields that have a value. With raw, every other key of the gateway answer
+        /// follows as sent.
         /// </summary>
         internal string ToString(bool raw)
         {
@@ -517,6 +519,8 @@ namespace IxtaNia
 
             Line(sb, written, "RESULT", Result, true);
             Line(sb, written, "DETAIL", Detail, true);
+            if (TransactionType == TransactionTypes.AccountPayment)
+                Line(sb, written, "TRANSACTIONTYPE", "ACCOUNTPAYMENT");
             // A duplicate is marked in the approval code, where readers of the text look for it.
             string approval = AuthCode;
             if (Duplicate && !approval.Contains(":DUPLICATE"))

@@ -25,11 +25,11 @@ namespace IxtaNia
     /// Under a JSON request (DraviLio) the result also goes into DraviLioResponse.
     ///
     /// The card form picks its dialog by TransactionType:
-    ///   SALE, VAC, BALANCEINQUIRY, BILLPAYMENT, TERMINALPROMPT  CreditCardSaleDlg
+    ///   SALE, VAC, TERMINALPROMPT, BILLPAYMENT (pinless debit)  CreditCardSaleDlg
     ///   PREAUTH                  CreditCardAuthDlg        POSTAUTH       CreditCardPostDlg
     ///   REFUND, CREDIT           CreditCardReturnDlg      VOID           TransVoidDlg
     ///   ACCOUNTPAYMENTREVERSAL   AccountPaymentReversalDlg
-    ///   ACCOUNTPAYMENT           AccountLookupDlg         AUTHREVERSAL   the report (ShowReportDialog)
+    ///   ACCOUNTPAYMENT, BALANCEINQUIRY  AccountLookupDlg  AUTHREVERSAL   the report (ShowReportDialog)
     /// and the check form: REFUND ACHReturnDlg, CREDIT ACHCreditDlg, VOID TransVoidDlg, else ACHSaleDlg.
     /// With /ProcessImmediate:1 a dialog that can run without input does so.
     /// </summary>
@@ -505,6 +505,7 @@ namespace IxtaNia
                         ShowForm(reversalDlg);
                     break;
                 case "ACCOUNTPAYMENT":
+                case "BALANCEINQUIRY":
                     result = ShowAccountLookup();
                     break;
                 case "AUTHREVERSAL":
@@ -513,6 +514,7 @@ namespace IxtaNia
                 default:
                     result = new SecurePostUIResult(SaleType(p.TransactionType));
                     CreditCardSaleDlg saleDlg = new CreditCardSaleDlg(ref result);
+                    saleDlg.PinlessDebit = p.TransactionType == "BILLPAYMENT";
                     if (!(p.ProcessImmediate && saleDlg.ProcessImmediate()))
                         ShowForm(saleDlg);
                     break;
@@ -526,8 +528,6 @@ namespace IxtaNia
             {
                 case "VAC":
                     return TransactionTypes.VoicePost;
-                case "BALANCEINQUIRY":
-                    return TransactionTypes.BalanceInquiry;
                 case "TERMINALPROMPT":
                     return TransactionTypes.TerminalPrompt;
                 default:
@@ -578,8 +578,9 @@ namespace IxtaNia
 
         /// <summary>
         /// The account lookup; a Sale or Authorization chosen on the account found opens the card
-        /// dialog for it (the lookup has put the account into the parameters). A financing
-        /// application picked in the application search is returned by its IDs.
+        /// dialog for it (the lookup has put the account into the parameters), an Account Payment
+        /// pays the host's amount onto it. A financing application picked in the application
+        /// search is returned by its IDs.
         /// </summary>
         private static SecurePostUIResult ShowAccountLookup()
         {
@@ -592,13 +593,33 @@ namespace IxtaNia
                 return result;
             }
             if (dlg.AccountPayment)
-                dlg.Result.TransactionType = TransactionTypes.AccountPayment;
+                return ShowAccountPayment();
             if (dlg.ApplicationSearchResultRecord != null)
             {
                 dlg.Result.OrderID = dlg.ApplicationSearchResultRecord.OrderId;
                 dlg.Result.TransactionID = dlg.ApplicationSearchResultRecord.TransactionId;
             }
             return dlg.Result;
+        }
+
+        /// <summary>
+        /// Pays the amount onto the account just looked up (its program, SSN and ZIP are in the
+        /// parameters) and shows the result, whose receipt is the account payment's.
+        /// </summary>
+        private static SecurePostUIResult ShowAccountPayment()
+        {
+            QuataTra p = QuataTra.Parameters;
+            SecurePostAcctPayment sp = new SecurePostAcctPayment();
+            if (p.Amount > 0)
+                sp.Amount = p.Amount.ToString("0.00", CultureInfo.InvariantCulture);
+            SecurePostUIResult result = new SecurePostUIResult(TransactionTypes.AccountPayment);
+            if (sp.ProcessAccountPayment(p.CCType, p.SSN, p.BillZip))
+                result.Init(sp.Result);
+            else
+                result.SetError(sp.LastError);
+            if (new SimpleResultDlg(result).ShowDialog(null) == DialogResult.Yes)
+                ShowForm(new DetailedResultDlg(result));
+            return result;
         }
 
         /// <summary>

@@ -17,8 +17,8 @@
 // It also holds the merchant's private-label (store card) accounts (StoreAccounts): an account
 // lookup finds one by its program, the holder's SSN and billing ZIP, a balance inquiry by its card
 // number. A sale on the account (by card, or by lookup) raises its balance up to the credit limit,
-// a credit to it (an account payment) lowers it, and a void, refund or payment reversal of such a
-// transaction gives the move back.
+// a credit to it or an account payment (the account found as by lookup) lowers it, and a void,
+// refund or payment reversal of such a transaction gives the move back.
 //
 // A card charge that sends a billing address or ZIP (ci_billaddr1, ci_billzip) is answered with
 // AVSRESULT, and one that sends a CVV (cvv2) with CVV2RESULT, checked against the account the
@@ -204,6 +204,7 @@ namespace Gateway
 
             Register("account_lookup", AccountLookup);
             Register("sv_balanceinquiry", StoreBalanceInquiry);
+            Register("accountpayment", AccountPayment);
             Register("accountpayment_reversal", AccountPaymentReversal);
             Register("cashothersale", CashOtherSale);
             Register("cardtypelookup", CardTypeLookup);
@@ -793,6 +794,20 @@ namespace Gateway
             if (account == null) return PostReply.Decline(NotFound, "Account not found");
             PostReply reply = StoreLines(PostReply.Accept("BALANCE", NewCode()), account);
             reply.Set("entrymethod", card.EntryMethod);
+            return reply;
+        }
+
+        /// <summary>A payment of the amount onto the account found by lookup: its balance goes down by it.</summary>
+        private PostReply AccountPayment(Dictionary<string, string> r)
+        {
+            StoreAccount account = FindStoreAccount(r);
+            if (account == null) return PostReply.Decline(NotFound, "Account not found");
+            decimal amount;
+            if (!Amount(r, "AMOUNT", out amount) || amount <= 0) return PostReply.Decline(BadAmount, "Invalid amount");
+            PostReply reply = StoreLines(PostReply.Accept("ACCOUNTPAYMENT", NewCode()), account);
+            MoveStoreBalance(reply, account, -amount);
+            reply.Kept["CARD"] = account.CardNumber;
+            reply.Set("amount", amount.ToString("0.00", Inv));
             return reply;
         }
 
