@@ -390,6 +390,31 @@ namespace Tests
         }
 
         [Fact]
+        public void HostsExpiryShowsOnTheAddedAccountAndAnotherMonthIsSaved()
+        {
+            string year = (DateTime.Today.Year + 2).ToString();
+            object shown = null;
+            var add = new DialogScript(40)
+                .On("TokenLookupDlg", f => Click(f, "btnAdd"))
+                .On("TokenEditDlg", f =>
+                {
+                    // The cashier clicks the month: its list comes back with the host's month chosen.
+                    ComboBox month = Find<ComboBox>(f, "cmbExpMo");
+                    month.Focus();
+                    shown = month.SelectedItem;
+                    month.SelectedItem = "11";
+                    Find<TextBox>(f, "txtCCNumber").Text = Visa;
+                    Find<TextBox>(f, "txtCCName").Text = "Pat Doe";
+                    Click(f, "btnSave");
+                }, f => f.Text == "Add Account" && Find<ComboBox>(f, "cmbExpYr").Text == year)
+                .Ok("AcceptedDlg");
+            string token = Run(() => new SydaFenUI().ShowTokenLookupDialog(InitParams("/AllowTokenization:1/ExpMon:09/ExpYear:" + year)), add);
+
+            Assert.Equal("09", shown);
+            Assert.Equal("11/" + year.Substring(2), Line(token, "EXPIRATION"));
+        }
+
+        [Fact]
         public void AccountPaymentIsReversedByItsIds()
         {
             var payment = new SecurePostCC(_gateway.Merchant.AccountId, string.Empty, _gateway.Merchant.MerchantPin, _gateway.BaseUrl + "process")

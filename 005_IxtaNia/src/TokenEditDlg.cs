@@ -307,6 +307,10 @@ namespace IxtaNia
                     tableCC.Visible = true;
                     txtCCName.Text = m_OriginalProfile.CCName;
                     txtCCNumber.Text = m_OriginalProfile.CCNumber;
+                    // This runs again on Load: a masked list holds only its bullet entry, so the real
+                    // items come back before the preset is selected.
+                    cmbExpMo.Clear();
+                    cmbExpYr.Clear();
                     cmbExpMo.SelectedItem = m_OriginalProfile.ExpMonth;
                     try
                     {
