@@ -164,7 +164,9 @@ namespace Gateway
             Register("cc_salevialookup", SaleViaLookup);
             Register("cc_pinlessdebitsale", r => Charge(r, "SALE", false, payType: "Debit"));
             Register("cc_giftcardsale", GiftCardSale);
-            Register("cc_credit", r => Field(r, "HISTORYKEYID").Length > 0 ? Refund(r, "CREDIT", false) : Charge(r, "CREDIT", false));
+            Register("cc_credit", r => Field(r, "HISTORYKEYID").Length > 0 ? Refund(r, "CREDIT", false)
+                : Field(r, "OVERRIDEPIN").Length > 0 && _server.Merchant.OverridePinState(Field(r, "OVERRIDEPIN"), null) == 0 ? PostReply.Decline(NotAllowed, "Invalid override PIN")
+                : Charge(r, "CREDIT", false));
             Register("cc_void", r => Void(r, false));
             Register("cc_authreversal", AuthReversal);
             Register("cc_post", Post);

@@ -322,10 +322,7 @@ namespace Gateway
             if (!Merchant.Accepts(info, true)) return BadMerchant;
             int permission;
             int.TryParse(Get(info, "permissiontype"), out permission);
-            int[] allowed;
-            // 1 valid, 0 not a PIN of this merchant, 2 a PIN without this permission.
-            int state = !Merchant.OverridePins.TryGetValue(Get(info, "overridepin"), out allowed) ? 0
-                : allowed == null || allowed.Contains(permission) ? 1 : 2;
+            int state = Merchant.OverridePinState(Get(info, "overridepin"), permission);
             string message = state == 1 ? "PIN accepted" : state == 0 ? "Invalid PIN" : "PIN is not authorized";
             details = Results(new[] { Record(new XElement("status", state), new XElement("message", message)) });
             return Accepted;
@@ -1197,6 +1194,13 @@ namespace Gateway
 
         /// <summary>Supervisor override PINs and the permission types each may override (null: all).</summary>
         public readonly Dictionary<string, int[]> OverridePins = new Dictionary<string, int[]> { { "1234", null } };
+
+        /// <summary>1 valid, 0 not a PIN of this merchant, 2 a PIN without this permission (none named: any).</summary>
+        public int OverridePinState(string pin, int? permission)
+        {
+            int[] allowed;
+            return !OverridePins.TryGetValue(pin, out allowed) ? 0 : allowed == null || permission == null || allowed.Contains(permission.Value) ? 1 : 2;
+        }
 
         /// <summary>The merchant's location id at each lender (by application type).</summary>
         public readonly Dictionary<string, string> LenderLocations = new Dictionary<string, string> { { "EZPY", "4101" }, { "AMFF", "5201" } };
