@@ -3,7 +3,8 @@
 // quick screen followed by its full application, the JalnoLio Finance terms over the admin service,
 // the GardaTro contract signed with the code the lender texts,
 // and the credit facility dialog applying for the quick screen from its panels; the entry points
-// opening the lender the host names (JalnoLio Finance, LORVALIN); plus the rules the applications
+// opening the lender the host names (JalnoLio Finance, LORVALIN) and the host's Synchrony quick
+// screen, its offer declined; plus the rules the applications
 // rest on (what a quick screen must carry, the agreements the applicant must make, the values of a
 // panel the cashier left still counting at Submit).
 // Compiled once the tests reference IxtaNia.csproj (IXTANIA).
@@ -196,6 +197,27 @@ namespace Tests
 
             Assert.Equal("JalnoLio Finance Application", title);
             Assert.StartsWith("RESULT=", result);
+        }
+
+        [Fact]
+        public void HostsSynchronyQuickScreenIsSentAndItsOfferDeclined()
+        {
+            Func<Form, string, Button> button = (dlg, text) => AllControls(dlg).OfType<Button>().Single(b => b.Text == text);
+            string result = Shared.Run(() => new SydaFenUI().ShowCreditApplication(Init + "/CreditApp:GEMY/Action:QUICKSCREEN" + Applicant), new DialogScript()
+                .On<MultiCreditAppDlg>(dlg =>
+                {
+                    // The cashier goes to the quick screen's last panel and submits it.
+                    ListBox selector = AllControls(dlg).OfType<ListBox>().Single();
+                    selector.SelectedIndex = selector.Items.Count - 1;
+                    button(dlg, "Submit").PerformClick();
+                }, dlg => button(dlg, "Next >").Visible)
+                .On<MultiCreditAppDlg>(dlg => button(dlg, "Decline Offer").PerformClick(), dlg => button(dlg, "Decline Offer").Visible)
+                .On<MultiCreditAppDlg>(dlg => button(dlg, "Done").PerformClick(), dlg => button(dlg, "Done").Visible));
+
+            Assert.StartsWith("RESULT=SUCCESS", result);
+            Assert.Equal("Lee", LastPosted("cc_quickscreen")["CI_LASTNAME"]);
+            Assert.NotNull(LastPosted("cc_quickscreen_decline"));
+            Assert.Null(LastPosted("cc_applyforcredit"));
         }
 
         [Fact]

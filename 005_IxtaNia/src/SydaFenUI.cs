@@ -675,6 +675,9 @@ namespace IxtaNia
                 // with an Action (a quick screen) the configured tiers decide.
                 : !string.IsNullOrEmpty(creditApp) && string.IsNullOrEmpty(QuataTra.Parameters.Action) ? new string[] { creditApp }
                 : CreditAppUtil.ConfigureCreditApps();
+            // A quick screen asked of Synchrony (the first application) is applied for before its full application.
+            if (QuataTra.Parameters.Action == "QUICKSCREEN" && creditApps.Length > 0 && CreditAppUtil.IsSynchrony(creditApps[0]))
+                creditApps[0] = CreditAppUtil.QUICKSCREEN;
 
             SecurePostUIResult result = new SecurePostUIResult(TransactionTypes.ApplyForLoan);
             MultiCreditAppDlg credit = new MultiCreditAppDlg(creditApps, initParams);
