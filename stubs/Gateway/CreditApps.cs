@@ -514,6 +514,8 @@ namespace Gateway
                     break;
             }
             if (app.Amount > 0) Schedule(reply, app);
+            // Until a repair order sets the amount, JalnoLio Finance estimates the schedule of the approval limit.
+            else if (app.Lender == "AMFF" && app.Outcome == Outcome.Approved) Installments(reply, app.Limit, out _);
             return reply;
         }
 
@@ -521,16 +523,24 @@ namespace Gateway
         private static void Schedule(PostReply reply, Application app)
         {
             decimal financed = app.Amount - app.DownPayment;
-            decimal total = Math.Round(financed * (1m + Apr / 100m), 2);
-            decimal payment = Math.Round(total / Payments, 2);
+            decimal total;
+            decimal payment = Installments(reply, financed, out total);
             reply.Set("finalloanamount", financed.ToString("0.00", Inv));
             reply.Set("downpayment", app.DownPayment.ToString("0.00", Inv));
+            reply.Set("lastpaymentamount", (total - payment * (Payments - 1)).ToString("0.00", Inv));
+            reply.Set("originatorfee", "0.00");
+        }
+
+        /// <summary>The bi-weekly payments of the financed amount at the APR; gives the payment and the total paid.</summary>
+        private static decimal Installments(PostReply reply, decimal financed, out decimal total)
+        {
+            total = Math.Round(financed * (1m + Apr / 100m), 2);
+            decimal payment = Math.Round(total / Payments, 2);
             reply.Set("paymentfrequency", "Bi-Weekly");
             reply.Set("totalnbrrecurringpayments", Payments.ToString(Inv));
             reply.Set("paymentamount", payment.ToString("0.00", Inv));
-            reply.Set("lastpaymentamount", (total - payment * (Payments - 1)).ToString("0.00", Inv));
-            reply.Set("originatorfee", "0.00");
             reply.Set("apr", Apr.ToString("0.00", Inv));
+            return payment;
         }
 
         /// <summary>A lease of the amount: the lease cost at the APR, paid as an initial and bi-weekly payments.</summary>
