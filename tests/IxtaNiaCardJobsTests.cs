@@ -1,5 +1,5 @@
 // IxtaNia.dll (005): the card payment jobs (sale keyed and swiped, decline, pre-auth and post,
-// voice auth capture, refund, void, EBT, pinless debit, gift card, token add and sale, account
+// voice auth capture, refund, void, EBT, pinless debit and bill payment, gift card, token add and sale, account
 // payment reversal, signature capture, AVS/CVV override PIN and reversal, partial approval, the
 // signature required after an approval, a sale paid by an open QUASADEX loan through its checkout), each run from the host's way in (SydaFenUI, as 007's
 // RequestProcessor calls it) to the legacy result text, against the gateway stand-in in-process on
@@ -358,6 +358,18 @@ namespace Tests
         }
 
         [Fact]
+        public void BillPaymentIsPostedAsAPinlessDebitSale()
+        {
+            string title = null;
+            string payment = Card("/TransactionType:BILLPAYMENT/Amount:45.00/BillingAccountNumber:778899",
+                new DialogScript(40).On("CreditCardSaleDlg", f => { title = f.Text; KeyAndProcess(f, Visa); }).Ok("AcceptedDlg"));
+
+            Assert.Equal("Bill Payment", title);
+            Assert.Equal(new[] { "SUCCESS", "Debit" }, new[] { Line(payment, "RESULT"), Line(payment, "ACCOUNTTYPE") });
+            Assert.Equal("45.00", LastPosted("cc_pinlessdebitsale")["AMOUNT"]);
+        }
+
+        [Fact]
         public void GiftCardIssuedThenAnsweredWithItsBalance()
         {
             const string gift = "6035710000000000";
@@ -390,19 +402,41 @@ namespace Tests
         }
 
         [Fact]
+        public void HostsExpiryShowsOnTheAddedAccountAndAnotherMonthIsSaved()
+        {
+            string year = (DateTime.Today.Year + 2).ToString();
+            object shown = null;
+            var add = new DialogScript(40)
+                .On("TokenLookupDlg", f => Click(f, "btnAdd"))
+                .On("TokenEditDlg", f =>
+                {
+                    // The cashier clicks the month: its list comes back with the host's month chosen.
+                    ComboBox month = Find<ComboBox>(f, "cmbExpMo");
+                    month.Focus();
+                    shown = month.SelectedItem;
+                    month.SelectedItem = "11";
+                    Find<TextBox>(f, "txtCCNumber").Text = Visa;
+                    Find<TextBox>(f, "txtCCName").Text = "Pat Doe";
+                    Click(f, "btnSave");
+                }, f => f.Text == "Add Account" && Find<ComboBox>(f, "cmbExpYr").Text == year)
+                .Ok("AcceptedDlg");
+            string token = Run(() => new SydaFenUI().ShowTokenLookupDialog(InitParams("/AllowTokenization:1/ExpMon:09/ExpYear:" + year)), add);
+
+            Assert.Equal("09", shown);
+            Assert.Equal("11/" + year.Substring(2), Line(token, "EXPIRATION"));
+        }
+
+        [Fact]
         public void AccountPaymentIsReversedByItsIds()
         {
-            var payment = new SecurePostCC(_gateway.Merchant.AccountId, string.Empty, _gateway.Merchant.MerchantPin, _gateway.BaseUrl + "process")
-            {
-                CCNumber = "7000123412341237", ExpMonth = "12", ExpYear = (DateTime.Today.Year + 2).ToString()
-            };
-            Assert.True(payment.ProcessCredit("40.00") && payment.Result.Accepted, payment.Result.RawResponse);
+            var payment = new SecurePostAcctPayment(_gateway.Merchant.AccountId, string.Empty, _gateway.Merchant.MerchantPin, _gateway.BaseUrl + "process") { Amount = "40.00" };
+            Assert.True(payment.ProcessAccountPayment("Goodyear", "123456789", "62704") && payment.Result.Accepted, payment.Result.RawResponse);
 
             string reversal = Card("/TransactionType:ACCOUNTPAYMENTREVERSAL/Amount:40.00/OrderID:" + payment.Result.OrderID + "/TransactionID:" + payment.Result.TransactionID,
                 new DialogScript(40).On("AccountPaymentReversalDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
 
             Assert.Equal(new[] { "SUCCESS", "40.00" }, new[] { Line(reversal, "RESULT"), Line(reversal, "AMOUNT") });
-            Assert.Equal("1", LastPosted("cc_credit")["REVERSED"]);
+            Assert.Equal("1", LastPosted("accountpayment")["REVERSED"]);
         }
 
         [Fact]
