@@ -1,7 +1,7 @@
 // IxtaNia.dll (005): the card payment jobs (sale keyed and swiped, decline, pre-auth and post,
 // voice auth capture, refund, void, EBT, pinless debit, gift card, token add and sale, account
 // payment reversal, signature capture, AVS/CVV override PIN and reversal, partial approval, the
-// signature required after an approval, a sale paid by an open QUASADEX loan through its checkout), each run from the host's way in (SydaFenUI, as 007's
+// signature required after an approval, the receipt e-mailed to the customer, a sale paid by an open QUASADEX loan through its checkout), each run from the host's way in (SydaFenUI, as 007's
 // RequestProcessor calls it) to the legacy result text, against the gateway stand-in in-process on
 // a free port. The dialogs are filled and their buttons pressed from their modal loops by a script
 // that closes every form after its time limit. Compiled once the tests reference IxtaNia.csproj (IXTANIA).
@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using IxtaNia;
@@ -81,7 +82,7 @@ namespace Tests
         }
 
         /// <summary>Signs the form's mouse signature pad: a stroke across it with the button held down.</summary>
-        private static void Sign(Form form)
+        internal static void Sign(Form form)
         {
             Control pad = form.Controls.Find("picboxSignature", true).Single();
             Action<string, int, int> mouse = (name, x, y) => typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance)
@@ -472,6 +473,45 @@ namespace Tests
             Assert.Equal("RO1001", LastPosted("UpdateRepairOrder")["RONUMBER"]);
             Assert.Equal("L24", LastPosted("ApproveLoan")["LOANID"]);
             Assert.Equal(LastPosted("CloseRepairOrder")["AUTHCODE"], Line(sale, "APPROVALCODE"));
+        }
+
+        /// <summary>
+        /// The customer asks for the receipt by e-mail: it goes over STARTTLS to the mail server the
+        /// merchant info names (the stand-in's, on a free port), with the sale in its HTML.
+        /// </summary>
+        [Fact]
+        public void ReceiptIsEmailedToTheCustomerThroughTheMerchantsMailServer()
+        {
+            var mail = new Gateway.SmtpServer(FreePort());
+            _gateway.UseMailServer(mail);
+            mail.Start();
+            string cache = AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml");
+            File.Delete(cache);
+            // What "cert-sync --user" does for a run: this process trusts the mail server's certificate.
+            ServicePointManager.ServerCertificateValidationCallback = (s, cert, chain, errors) => cert.GetCertHashString() == mail.Certificate.GetCertHashString();
+            try
+            {
+                Card("/TransactionType:SALE/Amount:23.45/PromptCustomerReceipt:1/Email:ann@example.com", new DialogScript(60)
+                    .On("CreditCardSaleDlg", f => KeyAndProcess(f, Visa))
+                    .On("CustomerReceiptOptionsPrompt", f =>
+                    {
+                        Find<CheckBox>(f, "chkEmailReceipt").Checked = true;
+                        Find<CheckBox>(f, "chkPrintReceipt").Checked = false;
+                        Click(f, "btnOK");
+                    })
+                    .On("AcceptedDlg", f => Click(f, "btnOK"), f => mail.Messages.Count > 0));
+            }
+            finally
+            {
+                ServicePointManager.ServerCertificateValidationCallback = null;
+                mail.Stop();
+                File.Delete(cache);
+            }
+
+            string message = mail.Messages.Single();
+            Assert.Contains("To: ann@example.com", message);
+            Assert.Contains("text/html", message);
+            Assert.Contains("$ 23.45", message);
         }
     }
 }

@@ -3,13 +3,15 @@
 // quick screen followed by its full application, the JalnoLio Finance terms over the admin service,
 // the GardaTro contract signed with the code the lender texts,
 // and the credit facility dialog applying for the quick screen from its panels; the entry points
-// opening the lender the host names (JalnoLio Finance, LORVALIN); plus the rules the applications
+// opening the lender the host names (JalnoLio Finance, LORVALIN); the LORVALIN application past its
+// printed terms (the PDF printer .ci/run adds) to its decision; plus the rules the applications
 // rest on (what a quick screen must carry, the agreements the applicant must make, the values of a
 // panel the cashier left still counting at Submit).
 // Compiled once the tests reference IxtaNia.csproj (IXTANIA).
 #if IXTANIA
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -214,6 +216,45 @@ namespace Tests
 
             Assert.True(shown, result);
             Assert.StartsWith("RESULT=NONE", result);
+        }
+
+        [Fact]
+        public void LORVALINApplicationIsSubmittedOnceItsTermsArePrinted()
+        {
+            // What the host exe's .config does in a run: the lender's terms come from the stand-in,
+            // fetched afresh rather than from an earlier run's copy.
+            IxtaNia.Properties.Settings.Default["IxtaNia_LORVALIN_PrintTerms"] = _gateway.BaseUrl + "fastload-content/cca_html/";
+            string terms = Shared.AppDataFile("LORVALIN_CCA");
+            if (Directory.Exists(terms))
+                Directory.Delete(terms, true);
+            Func<Form, string, object> field = (f, name) => f.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            var script = new DialogScript(90)
+                .On("CreditApplication", f =>
+                {
+                    AllControls(f).OfType<Button>().Single(b => b.Name == "btnNext").PerformClick();
+                    AllControls(f).OfType<Button>().Single(b => b.Name == "btnNextAddr").PerformClick();
+                    AllControls(f).OfType<Button>().Single(b => b.Name == "btnPrint").PerformClick();
+                }, f => (bool)field(f, "_shown"))
+                // The print dialog, once it lists the printer.
+                .On("DialogForm", f => f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick(),
+                    f => f.Text == "Print" && AllControls(f).OfType<ComboBox>().Single().SelectedItem != null)
+                // What the applicant reads off the last printed page: the code the terms dialog printed.
+                .On("CreditApplication", f =>
+                {
+                    AllControls(f).OfType<TextBox>().Single(t => t.Name == "txtPrintCode").Text = (string)field(f, "_printCode");
+                    AllControls(f).OfType<Button>().Single(b => b.Name == "btnNextTerms").PerformClick();
+                    IxtaNiaCardJobsTests.Sign(f);
+                    AllControls(f).OfType<Button>().Single(b => b.Name == "btnSubmit").PerformClick();
+                }, f => (bool)field(f, "_printed"))
+                .On("CreditAppAcceptedDlg", f => f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick());
+
+            string result = Shared.Run(() => new SydaFenUI().ShowLORVALINCreditApplication(Init + Applicant + "/DLNum:D1234567/DLState:IL/YearsAtAddress:5"), script);
+
+            Assert.StartsWith("RESULT=ACCEPTED", result);
+            Dictionary<string, string> posted = LastPosted("cc_applyforcredit");
+            Assert.Equal("LORVALIN", posted["APPLICATIONTYPE"]);
+            Assert.Equal("CCA-2.1", posted["CREDITAPPVERSION"]);
+            Assert.Contains("CREDITLIMIT=6300", result);
         }
 
         [Fact]

@@ -8,7 +8,8 @@ namespace IxtaNia
     /// <summary>
     /// Displays a Transaction Accepted message with the amount and approval. Details returns
     /// DialogResult.Yes (the caller then opens the detailed result); OK returns DialogResult.OK.
-    /// Print prints the receipt, and AutoPrintReceipt prints it as soon as the dialog opens.
+    /// Print prints the receipt, and AutoPrintReceipt prints it as soon as the dialog opens
+    /// (PromptCustomerReceipt instead asks how the customer wants it: e-mailed, printed or both).
     /// </summary>
     internal partial class AcceptedDlg : Form
     {
@@ -90,6 +91,52 @@ namespace IxtaNia
             {
                 // Deferred so printing starts after Load has finished and the window exists.
                 BeginInvoke(new EventHandler(PrintReceipt));
+            }
+            else if (QuataTra.Parameters.PromptCustomerReceipt)
+            {
+                BeginInvoke(new EventHandler(PromptCustomerReceipt));
+            }
+        }
+
+        /// <summary>
+        /// The customer's receipt options, as the enrollment's receipt asks them: the receipt is
+        /// e-mailed (to the sale's address, or the one the cashier enters) and/or printed; a failed
+        /// e-mail is printed instead.
+        /// </summary>
+        private void PromptCustomerReceipt(object sender, EventArgs e)
+        {
+            var options = new Receipt.CustomerReceiptOptionsPrompt();
+            if (options.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+            bool print = options.PrintReceipt;
+            if (options.EmailReceipt)
+            {
+                if (string.IsNullOrEmpty(m_Result.Email))
+                {
+                    var emailPrompt = new Receipt.EmailPrompt { EmailAddress = QuataTra.Parameters.Email };
+                    if (emailPrompt.ShowDialog(this) == DialogResult.OK)
+                    {
+                        m_Result.Email = emailPrompt.EmailAddress;
+                    }
+                }
+                try
+                {
+                    if (!string.IsNullOrEmpty(m_Result.Email))
+                    {
+                        new Receipt.SendingEmailDlg(m_Result).ShowDialog(this);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error("Failed to send email receipt: " + ex.Message);
+                    print = true;
+                }
+            }
+            if (print)
+            {
+                btnPrint_Click(sender, e);
             }
         }
 

@@ -16,7 +16,9 @@
 // and GardaTro are made through the admin service (Soap.cs) and read back from LenderApps.
 // Applications are kept in memory while the stand-in runs. The QUASADEX content service (vehicle
 // makes and models, the state's loan disclosure, the e-sign disclosure) is answered under
-// /api/makes, /disclosure and /esign_disclosure.
+// /api/makes, /disclosure and /esign_disclosure; the LORVALIN lender's terms documents (the
+// version, the card agreement page to print with its page image, the text-to-apply pages and PDFs)
+// under /fastload-content/.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -44,6 +46,7 @@ namespace Gateway
             Map("/api/makes", CreditAppLenders.VehicleMakes);
             Map("/disclosure", CreditAppLenders.Disclosure);
             Map("/esign_disclosure", CreditAppLenders.EsignDisclosure);
+            Map("/fastload-content/", CreditAppLenders.LorvalinTerms);
         }
     }
 
@@ -650,6 +653,56 @@ namespace Gateway
         {
             string text = "I agree to receive the loan documents electronically and to sign them electronically.";
             GatewayServer.Write(response, 200, "application/json", "\"" + (request.QueryString["format"] == "html" ? "<p>" + text + "</p>" : text) + "\"");
+        }
+
+        /// <summary>The version of the LORVALIN terms the documents below carry.</summary>
+        internal const string LorvalinTermsVersion = "CCA-2.1";
+
+        private static readonly string[] LorvalinTermsText =
+        {
+            "LORVALIN Credit Card Agreement (" + LorvalinTermsVersion + ")",
+            "By signing the application you ask LORVALIN to open a credit card account in your name",
+            "and agree to these terms. Purchases carry an annual percentage rate of " + Apr.ToString("0.00", Inv) + "%.",
+            "A late payment fee of up to $40 applies. You may pay the balance at any time without penalty.",
+            "We obtain a credit report to decide on the application and share it as the privacy notice says."
+        };
+
+        /// <summary>
+        /// GET /fastload-content/...: the LORVALIN lender's terms. cca_html/version.txt is the terms
+        /// version; cca_html/cca_html.html the card agreement page to print, whose page image
+        /// (cca_html/cca_page1.png) is of letter proportions with room at its foot for the
+        /// verification code the program stamps there; any other .html is a short page of the terms
+        /// and any .pdf the same terms as a PDF.
+        /// </summary>
+        public static void LorvalinTerms(System.Net.HttpListenerRequest request, string body, System.Net.HttpListenerResponse response)
+        {
+            string path = request.Url.AbsolutePath.ToLowerInvariant();
+            if (path.EndsWith("/version.txt"))
+                GatewayServer.Write(response, 200, "text/plain", LorvalinTermsVersion + "\n");
+            else if (path.EndsWith(".html"))
+                GatewayServer.Write(response, 200, "text/html", "<html><head><title>" + LorvalinTermsText[0] + "</title></head><body><h1>" + LorvalinTermsText[0]
+                    + "</h1><p>" + string.Join(" ", LorvalinTermsText.Skip(1)) + "</p>" + (path.EndsWith("/cca_html.html") ? "<img src=\"cca_page1.png\" alt=\"Page 1\">" : "") + "</body></html>");
+            else if (path.EndsWith(".pdf"))
+                GatewayServer.Write(response, 200, "application/pdf", Convert.FromBase64String(SoapBackOffice.Pdf(LorvalinTermsText)));
+            else if (path.EndsWith("/cca_page1.png"))
+                GatewayServer.Write(response, 200, "image/png", LorvalinTermsPage());
+            else
+                GatewayServer.Write(response, 404, "text/plain", "No such document");
+        }
+
+        private static byte[] LorvalinTermsPage()
+        {
+            using (var page = new System.Drawing.Bitmap(1100, 1423))
+            using (var g = System.Drawing.Graphics.FromImage(page))
+            using (var font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 11))
+            using (var png = new System.IO.MemoryStream())
+            {
+                g.Clear(System.Drawing.Color.White);
+                for (int i = 0; i < LorvalinTermsText.Length; i++)
+                    g.DrawString(LorvalinTermsText[i], font, System.Drawing.Brushes.Black, 80, 100 + i * 40);
+                page.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                return png.ToArray();
+            }
         }
 
         #endregion

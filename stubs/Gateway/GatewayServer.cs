@@ -104,11 +104,14 @@ namespace Gateway
         }
 
         /// <summary>Writes a whole answer and closes the response.</summary>
-        public static void Write(HttpListenerResponse response, int status, string contentType, string text)
+        public static void Write(HttpListenerResponse response, int status, string contentType, string text) =>
+            Write(response, status, contentType + "; charset=utf-8", Encoding.UTF8.GetBytes(text ?? ""));
+
+        /// <summary>Writes a whole answer of bytes (a document or an image) and closes the response.</summary>
+        public static void Write(HttpListenerResponse response, int status, string contentType, byte[] data)
         {
-            byte[] data = Encoding.UTF8.GetBytes(text ?? "");
             response.StatusCode = status;
-            response.ContentType = contentType + "; charset=utf-8";
+            response.ContentType = contentType;
             response.ContentLength64 = data.Length;
             response.OutputStream.Write(data, 0, data.Length);
             response.OutputStream.Close();
@@ -120,6 +123,10 @@ namespace Gateway
             var server = new GatewayServer(port) { LogRequests = true };
             server.Start();
             Console.WriteLine("Gateway stand-in listening on " + server.BaseUrl);
+            var mail = new SmtpServer(args.Length > 1 ? int.Parse(args[1]) : 2525);
+            server.UseMailServer(mail);
+            mail.Start();
+            Console.WriteLine("Merchant's mail server (SMTP, STARTTLS) on 127.0.0.1:{0}; trust its certificate for a run with: cert-sync --user {1}", mail.Port, mail.CertificateFile);
             Thread.Sleep(Timeout.Infinite);
             return 0;
         }

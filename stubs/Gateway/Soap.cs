@@ -1168,11 +1168,11 @@ namespace Gateway
             { "Contactless", "" }
         };
 
-        /// <summary>E-mail accounts for receipts and terms (Server, Port, Sender, Password).</summary>
+        /// <summary>E-mail accounts for receipts and terms (Server, Port, Sender, Password; the merchant info carries the password encrypted).</summary>
         public readonly Dictionary<string, Dictionary<string, string>> Email = new Dictionary<string, Dictionary<string, string>>
         {
-            { "ReceiptEmail", new Dictionary<string, string> { { "Server", "127.0.0.1" }, { "Port", "25" }, { "Sender", "receipts@merchant.example" }, { "Password", "" } } },
-            { "TermsEmail", new Dictionary<string, string> { { "Server", "127.0.0.1" }, { "Port", "25" }, { "Sender", "terms@merchant.example" }, { "Password", "" } } }
+            { "ReceiptEmail", new Dictionary<string, string> { { "Server", "127.0.0.1" }, { "Port", "25" }, { "Sender", "receipts@merchant.example" }, { "Password", "receipts-2468" } } },
+            { "TermsEmail", new Dictionary<string, string> { { "Server", "127.0.0.1" }, { "Port", "25" }, { "Sender", "terms@merchant.example" }, { "Password", "terms-1357" } } }
         };
 
         /// <summary>Card ID types the merchant takes, with the payment types accepted on each.</summary>
@@ -1237,7 +1237,7 @@ namespace Gateway
         {
             return new XElement("Record",
                 Info.Select(p => new XElement(p.Key, p.Value)),
-                Email.Select(e => new XElement(e.Key, e.Value.Select(p => new XElement(p.Key, p.Value)))),
+                Email.Select(e => new XElement(e.Key, e.Value.Select(p => new XElement(p.Key, p.Key == "Password" ? SecurePostListener.SimpleAES.EncryptToString(p.Value) : p.Value)))),
                 new XElement("CardIdTypes", CardIdTypes.Select(c => new XElement("CardIdType",
                     new XElement("Name", c.Key),
                     new XElement("AcceptedPaymentTypes", c.Value.Select(p => new XElement("PaymentType", p)))))),

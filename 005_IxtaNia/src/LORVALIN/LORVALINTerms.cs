@@ -23,18 +23,24 @@ namespace IxtaNia.LORVALIN
         }
 
         /// <summary>
+        /// The lender's content service, the IxtaNia_LORVALIN_Terms setting; every document below
+        /// is on it.
+        /// </summary>
+        static string Content => Properties.Settings.Default.IxtaNia_LORVALIN_Terms;
+
+        /// <summary>
         /// Its trimmed text becomes PrintedTermsVersion.
         /// </summary>
-        const string LORVALIN_TERMS_VERSION_URL = "https://content.lender.example/fastload-content/cca_html/version.txt";
+        static string LORVALIN_TERMS_VERSION_URL => Content + "cca_html/version.txt";
 
-        const string LORVALIN_California_Print = "https://content.lender.example/fastload-content/t2a/ca_notice_at_collection_final.html";
-        const string LORVALIN_CCAgreement_Print = "https://content.lender.example/fastload-content/t2a/text_2_apply_cca_full_html/text_2_apply_cca_full_version.html";
-        const string LORVALIN_PrivacyNotice_Print = "https://content.lender.example/fastload-content/t2a/text_2_apply_privacy_notice.html";
+        static string LORVALIN_California_Print => Content + "t2a/ca_notice_at_collection_final.html";
+        static string LORVALIN_CCAgreement_Print => Content + "t2a/text_2_apply_cca_full_html/text_2_apply_cca_full_version.html";
+        static string LORVALIN_PrivacyNotice_Print => Content + "t2a/text_2_apply_privacy_notice.html";
 
-        const string LORVALIN_California_Email = "https://content.lender.example/fastload-content/t2a/ca_notice_at_collection_final.pdf";
-        const string LORVALIN_EConsent_Email = "https://content.lender.example/fastload-content/t2a/text_2_apply_electronic_consent_form.pdf";
-        const string LORVALIN_PrivacyNotice_Email = "https://content.lender.example/fastload-content/t2a/text_2_apply_privacy_notice.pdf";
-        const string LORVALIN_CCAFull_Email = "https://content.lender.example/fastload-content/t2a/text_2_apply_cca_full_version.pdf";
+        static string LORVALIN_California_Email => Content + "t2a/ca_notice_at_collection_final.pdf";
+        static string LORVALIN_EConsent_Email => Content + "t2a/text_2_apply_electronic_consent_form.pdf";
+        static string LORVALIN_PrivacyNotice_Email => Content + "t2a/text_2_apply_privacy_notice.pdf";
+        static string LORVALIN_CCAFull_Email => Content + "t2a/text_2_apply_cca_full_version.pdf";
 
         public string PrintedTermsVersion { get; private set; }
         public string PrintedCode { get; private set; }

@@ -22,9 +22,10 @@ namespace IxtaNia.LORVALIN
     internal class PrintTermsDlg : Form
     {
         private const string LORVALIN_TERMS_DIR = "LORVALIN_CCA";
-        private const string LORVALIN_TERMS_VERSION_URL = "https://terms.example/fastload-content/cca_html/version.txt";
+        // The terms pages are on the lender's service the IxtaNia_LORVALIN_PrintTerms setting names.
+        private static string LORVALIN_TERMS_VERSION_URL => Properties.Settings.Default.IxtaNia_LORVALIN_PrintTerms + "version.txt";
         private const string LORVALIN_TERMS_VERSION_FILE = "LORVALIN_CCA.version";
-        private const string LORVALIN_TERMS_HTML_URL = "https://terms.example/fastload-content/cca_html/cca_html.html";
+        private static string LORVALIN_TERMS_HTML_URL => Properties.Settings.Default.IxtaNia_LORVALIN_PrintTerms + "cca_html.html";
         private const string LORVALIN_TERMS_HTML_FILE = "LORVALIN_CCA.html";
         private const string LORVALIN_TERMS_IMG_LIST_FILE = "LORVALIN_CCA.img.txt";
 
@@ -75,7 +76,8 @@ namespace IxtaNia.LORVALIN
             }
 
             //The structure is: %appdata%\Ixbera\IxtaNia\LORVALIN_CCA
-            m_strTermsDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixbera\\IxtaNia\\");
+            // Built from its parts: the page images are opened by GDI+, which takes the path as it is.
+            m_strTermsDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixbera", "IxtaNia");
             m_strTermsDir = Path.Combine(m_strTermsDir, LORVALIN_TERMS_DIR);
             m_strTermsVersionFilename = Path.Combine(m_strTermsDir, LORVALIN_TERMS_VERSION_FILE);
             m_strTermsHtmlFilename = Path.Combine(m_strTermsDir, LORVALIN_TERMS_HTML_FILE);
@@ -181,7 +183,7 @@ namespace IxtaNia.LORVALIN
 
                 //Build the base address of the terms page so relative image links resolve
                 StringBuilder baseAddress = new StringBuilder();
-                baseAddress.Append(htmlUri.Scheme).Append("://").Append(htmlUri.Host);
+                baseAddress.Append(htmlUri.GetLeftPart(UriPartial.Authority));
                 for (int i = 0, n = htmlUri.Segments.Length - 1; i < n; i++) {
                     baseAddress.Append(htmlUri.Segments[i]);
                 }
@@ -544,9 +546,10 @@ namespace IxtaNia.LORVALIN
                 Graphics g = e.Graphics;
                 using (Image img = Image.FromFile(m_PrintImgFilenames[m_nPrintingImg]))
                 {
-                    // Drawn at the top-left of the page at the image's own size, with no fitting
-                    // to the page.
-                    g.DrawImage(img, 0, 0);
+                    // Drawn at the top-left of the page, as wide as the page: each image is a
+                    // whole page (Mono's GDI+ draws an image at one pixel per hundredth of an inch,
+                    // whatever its resolution, and would print a part of it).
+                    g.DrawImage(img, 0, 0, e.PageBounds.Width, img.Height * (float)e.PageBounds.Width / img.Width);
                 }
                 m_nPrintingImg++;
 

@@ -95,5 +95,23 @@ namespace IxtaNia.Properties {
                 return ((string)(this["IxtaNia_QUASADEX_Api"]));
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://content.lender.example/fastload-content/")]
+        public string IxtaNia_LORVALIN_Terms {
+            get {
+                return ((string)(this["IxtaNia_LORVALIN_Terms"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://terms.example/fastload-content/cca_html/")]
+        public string IxtaNia_LORVALIN_PrintTerms {
+            get {
+                return ((string)(this["IxtaNia_LORVALIN_PrintTerms"]));
+            }
+        }
     }
 }
