@@ -248,7 +248,17 @@ namespace Tests
                 }, f => (bool)field(f, "_printed"))
                 .On("CreditAppAcceptedDlg", f => f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick());
 
-            string result = Shared.Run(() => new SydaFenUI().ShowLORVALINCreditApplication(Init + Applicant + "/DLNum:D1234567/DLState:IL/YearsAtAddress:5"), script);
+            string result;
+            try
+            {
+                result = Shared.Run(() => new SydaFenUI().ShowLORVALINCreditApplication(Init + Applicant + "/DLNum:D1234567/DLState:IL/YearsAtAddress:5"), script);
+            }
+            finally
+            {
+                // Mono's printing status dialog is only hidden once the terms are printed.
+                foreach (Form status in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "PrintingDialog").ToList())
+                    status.Dispose();
+            }
 
             Assert.StartsWith("RESULT=ACCEPTED", result);
             Dictionary<string, string> posted = LastPosted("cc_applyforcredit");
