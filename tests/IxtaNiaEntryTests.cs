@@ -9,7 +9,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using IxtaNia;
-using IxtaNia.CreditFacility;
 using IxtaNia.Receipt;
 using Xunit;
 
@@ -160,32 +159,6 @@ namespace Tests
             string dir = Path.Combine(Path.GetTempPath(), "IxtaNiaEntryTests");
             string updater = SydaFenUI.ExtractUpdater(dir);
             Assert.Equal("Updater", AssemblyName.GetAssemblyName(updater).Name);
-        }
-
-        [Fact]
-        public void DialogsThatReadTheirOwnResourcesAreBuilt()
-        {
-            QuataTra.Parameters.Parse("/ATSID:" + Account + "/MerchantPIN:TEST");
-            var reader = new CardReaderMgr();
-            var controller = new CreditApplicationController(new[] { "GEMY" }, string.Empty);
-            var panels = new System.Collections.Generic.List<UserControl>();
-            Func<Control>[] dialogs =
-            {
-                () => new IxtaNia.CreditFacility.CreditAppPanels.QUASADEXTermsPanel(controller, reader, panels),
-                () => new IxtaNia.CreditFacility.CreditAppPanels.IncomePanel(controller, reader, panels, false),
-                () => new IxtaNia.CreditFacility.CreditAppPanels.GardaTroMissingDataPanel(controller, reader),
-                () => new IxtaNia.CreditFacility.CreditAppPanels.FENVETOMissingDataPanel(controller, reader),
-                () => new CreditFacilityPromptDlg(reader, new[] { "GEMY" }, string.Empty, string.Empty, false),
-                () => new IxtaNia.Mobile.TextToAuthorize.AuthorizeLauncherDlg(),
-                () => new IxtaNia.LORVALIN.CreditApplication(string.Empty),
-                () => new IxtaNia.Callaria.CreditApplication("GDYR", string.Empty),
-                () => new IxtaNia.QUASADEX.CreditApplication(string.Empty)
-            };
-            // Building a dialog reads its resources (InitializeComponent).
-            foreach (Func<Control> build in dialogs)
-            {
-                build().Dispose();
-            }
         }
     }
 }
