@@ -1,6 +1,7 @@
 // LoyaltySummary.exe (006): started as 005's LoyaltyUtil starts it, on a DTO file in the temp folder.
 // What the dialog shows is read off the X server's window names (xwininfo); Finish is clicked with XTest.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -25,6 +26,27 @@ namespace Tests
             return Process.Start(psi);
         }
 
+        /// <summary>
+        /// The X server's window tree (xwininfo -root -tree), read again until the condition holds on
+        /// it (a pop-up names its windows while it lays itself out) or 30 seconds have passed.
+        /// </summary>
+        internal static string WindowTree(Func<string, bool> shows)
+        {
+            string tree;
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (true)
+            {
+                var xwininfo = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });
+                tree = xwininfo.StandardOutput.ReadToEnd();
+                xwininfo.WaitForExit();
+                if (shows(tree) || DateTime.Now > end)
+                    return tree;
+                Thread.Sleep(100);
+            }
+        }
+
+        private static List<string> Names(string tree) => Regex.Matches(tree, "\"(.*)\": \\(").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+
         [Fact]
         public void ShowsTheSummaryAndFinishCloses()
         {
@@ -40,13 +62,11 @@ namespace Tests
                     for (int i = 0; i < 300 && File.Exists(file); i++) Thread.Sleep(100);
                     Assert.False(File.Exists(file));
 
-                    var xwininfo = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });
-                    string tree = xwininfo.StandardOutput.ReadToEnd();
-                    xwininfo.WaitForExit();
-                    var names = Regex.Matches(tree, "\"(.*)\": \\(").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
-                    foreach (string shown in new[] { "Jane Doe", "A-000123", "100200300400", "425-555-0134", "1450", "$70.00",
-                                                     "500 Points", "($5.00)", "$65.00", "65 Points", "$6.50" })
-                        Assert.Contains(shown, names);
+                    string[] texts = { "Jane Doe", "A-000123", "100200300400", "425-555-0134", "1450", "$70.00",
+                                       "500 Points", "($5.00)", "$65.00", "65 Points", "$6.50", "Finish in POS" };
+                    string tree = WindowTree(t => texts.All(Names(t).Contains));
+                    foreach (string shown in texts)
+                        Assert.Contains(shown, Names(tree));
 
                     Match finish = Regex.Match(tree, "\"Finish in POS\":.*\\+(\\d+)\\+(\\d+)\\s*$", RegexOptions.Multiline);
                     IntPtr display = XOpenDisplay(IntPtr.Zero);
