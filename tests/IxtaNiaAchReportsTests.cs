@@ -117,10 +117,17 @@ namespace Tests
         [Fact]
         public void PersonalCheckFromTheLicenseThresholdOnIsNotPostedWithoutTheLicense()
         {
-            var script = new DialogScript(30).On<ACHSaleDlg>(KeyCheck).Answer("OK").On<ACHSaleDlg>(dlg => dlg.Close());
+            ACHSaleDlg check = null;
+            string licence = null;
+            var script = new DialogScript(30)
+                .On<ACHSaleDlg>(dlg => KeyCheck(check = dlg))
+                // The field the message points at, while it shows.
+                .On("MessageBoxForm", box => licence = ((ErrorProvider)typeof(ACHSaleDlg).GetField("errors", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(check)).GetError(Find<TextBox>(check, "txtDLNumber")))
+                .Answer("OK");
             string result = Run(() => new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:SALE/Amount:25.00/ACHDLNumReqThreshold:25")), script);
 
             Assert.Equal("Please correct the indicated fields to continue.", script.Texts.Single());
+            Assert.Equal("This field is required.", licence);
             Assert.Equal("NONE", Line(result, "RESULT"));
             Assert.Equal(0, PostedCount("ach_sale"));
         }
@@ -206,7 +213,7 @@ namespace Tests
                     DataGridViewRow check = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Check");
                     typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
                         .Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, check.Index) });
-                }, dlg => Find<DataGridView>(dlg, "dgvEodSummary").Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells[0].Value == "Check"))
+                }, IxtaNiaSoapTests.Loaded)
                 .On<ReportTransactionSearch>(dlg =>
                 {
                     listed = Find<ComboBox>(dlg, "cmbSaleType").Text + ": " + Find<Label>(dlg, "lblCount").Text;

@@ -69,9 +69,8 @@ namespace Tests
         public void RefusedAccountIsReportedAsAnInvalidMerchant()
         {
             DalvoNo.Settings.ValidMerchant = true;
-            var dlg = new LoadMerchantInfoDlg { AccountID = _gateway.Merchant.AccountId, SubID = string.Empty, MerchantPIN = "WRONG" };
-
-            Assert.Equal(DialogResult.Abort, dlg.ShowDialog());
+            using (var dlg = new LoadMerchantInfoDlg { AccountID = _gateway.Merchant.AccountId, SubID = string.Empty, MerchantPIN = "WRONG" })
+                Assert.Equal("Abort", Shared.Run(() => dlg.ShowDialog().ToString(), new DialogScript()));
             Assert.False(DalvoNo.Settings.ValidMerchant);
         }
 

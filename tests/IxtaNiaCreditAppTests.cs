@@ -166,12 +166,11 @@ namespace Tests
                 // Submit, as the cashier gives it on the last panel: every panel is checked, its
                 // values go to the controller and the application is sent.
                 MethodInfo submit = typeof(MultiCreditAppDlg).GetMethod("BtnSubmit_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-                dlg.Shown += (sender, e) => dlg.BeginInvoke(new Action(() =>
+                Shared.Run(() => dlg.ShowDialog().ToString(), new DialogScript().On<MultiCreditAppDlg>(shown =>
                 {
-                    submit.Invoke(dlg, new object[] { null, EventArgs.Empty });
-                    dlg.Close();
+                    submit.Invoke(shown, new object[] { null, EventArgs.Empty });
+                    shown.Close();
                 }));
-                dlg.ShowDialog();
 
                 Assert.NotNull(dlg.Result);
                 Assert.True(dlg.Result.Accepted, dlg.Result.RawResponse);
@@ -185,14 +184,11 @@ namespace Tests
         {
             // The merchant's first tier is Synchrony; the host asks for JalnoLio Finance by its code.
             string title = null;
-            string result = RunWithTimer(() => new SydaFenUI().ShowCreditApplication(Init + "/CreditApp:AMFF" + Applicant), top =>
+            string result = Shared.Run(() => new SydaFenUI().ShowCreditApplication(Init + "/CreditApp:AMFF" + Applicant), new DialogScript().On<MultiCreditAppDlg>(dlg =>
             {
-                if (!(top is MultiCreditAppDlg))
-                    return false;
-                title = AllControls(top).OfType<Label>().First(l => l.Text.EndsWith(" Application")).Text;
-                top.Close();
-                return true;
-            });
+                title = AllControls(dlg).OfType<Label>().First(l => l.Text.EndsWith(" Application")).Text;
+                dlg.Close();
+            }));
 
             Assert.Equal("JalnoLio Finance Application", title);
             Assert.StartsWith("RESULT=", result);
@@ -202,17 +198,9 @@ namespace Tests
         public void LORVALINApplicationOpensWithAnEmptyOptionalPhone()
         {
             // The form checks every field when it is shown; the empty business phone must pass.
-            bool shown = false;
-            string result = RunWithTimer(() => new SydaFenUI().ShowLORVALINCreditApplication(Init + Applicant), top =>
-            {
-                if (top.GetType().FullName != "IxtaNia.LORVALIN.CreditApplication")
-                    return false;
-                shown = true;
-                top.Close();
-                return true;
-            });
+            string result = Shared.Run(() => new SydaFenUI().ShowLORVALINCreditApplication(Init + Applicant),
+                new DialogScript().On("CreditApplication", dlg => dlg.Close(), dlg => dlg.GetType().FullName == "IxtaNia.LORVALIN.CreditApplication"));
 
-            Assert.True(shown, result);
             Assert.StartsWith("RESULT=NONE", result);
         }
 
@@ -234,10 +222,7 @@ namespace Tests
             {
                 ListBox selector = AllControls(dlg).OfType<ListBox>().Single();
                 MethodInfo submit = typeof(MultiCreditAppDlg).GetMethod("BtnSubmit_Click", BindingFlags.NonPublic | BindingFlags.Instance);
-                var watchdog = new Timer { Interval = 60000 };
-                watchdog.Tick += (sender, e) => dlg.Close();
-                watchdog.Start();
-                dlg.Shown += (sender, e) => dlg.BeginInvoke(new Action(() =>
+                Shared.Run(() => dlg.ShowDialog().ToString(), new DialogScript().On<MultiCreditAppDlg>(shown =>
                 {
                     // The cashier keys each panel's fields and goes on with Next; the income panel is
                     // hidden by the time Submit is pressed on the last one.
@@ -246,11 +231,9 @@ namespace Tests
                         selector.SelectedIndex = i;
                         Enter((Control)selector.Items[i], entries);
                     }
-                    submit.Invoke(dlg, new object[] { null, EventArgs.Empty });
-                    dlg.Close();
+                    submit.Invoke(shown, new object[] { null, EventArgs.Empty });
+                    shown.Close();
                 }));
-                dlg.ShowDialog();
-                watchdog.Dispose();
 
                 Assert.NotNull(dlg.Result);
                 Assert.True(dlg.Result.Accepted, dlg.Result.RawResponse);
@@ -277,35 +260,6 @@ namespace Tests
                 else if (c is CheckBox check) check.Checked = value == "1";
                 else if (c is DateTimePicker picker) picker.Value = DateTime.Parse(value);
                 else c.Text = value;
-            }
-        }
-
-        /// <summary>
-        /// Runs an entry point while a timer hands each new top form to the handler until it says
-        /// done; after a minute every open form is closed, so the test never hangs.
-        /// </summary>
-        private static string RunWithTimer(Func<string> entry, Func<Form, bool> handler)
-        {
-            DateTime deadline = DateTime.Now.AddSeconds(60);
-            bool done = false;
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (sender, e) =>
-                {
-                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-                    if (top == null)
-                        return;
-                    if (DateTime.Now > deadline)
-                    {
-                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToList())
-                            form.Close();
-                        return;
-                    }
-                    if (!done)
-                        top.BeginInvoke(new Action(() => { if (!done) done = handler(top); }));
-                };
-                timer.Start();
-                return entry();
             }
         }
 

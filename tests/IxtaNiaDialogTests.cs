@@ -79,17 +79,16 @@ namespace Tests
                 Assert.Equal((int)PINOverrideResults.VoidPaymentResult, dlg.Result);
                 string errorAfterEmptySubmit = null;
                 bool stayedOpen = false;
-                dlg.Shown += (sender, e) => dlg.BeginInvoke(new Action(() =>
+                Shared.Run(() => dlg.ShowDialog().ToString(), new DialogScript().On<TimeoutOverridePinDialog>(shown =>
                 {
-                    ((Button)dlg.Controls.Find("btnOverride", true)[0]).PerformClick();
-                    var submit = (Button)dlg.Controls.Find("btnSubmitPin", true)[0];
+                    ((Button)shown.Controls.Find("btnOverride", true)[0]).PerformClick();
+                    var submit = (Button)shown.Controls.Find("btnSubmitPin", true)[0];
                     submit.PerformClick();
-                    errorAfterEmptySubmit = dlg.Error;
-                    stayedOpen = dlg.Visible;
-                    dlg.Controls.Find("txtPin", true)[0].Text = "4321";
+                    errorAfterEmptySubmit = shown.Error;
+                    stayedOpen = shown.Visible;
+                    shown.Controls.Find("txtPin", true)[0].Text = "4321";
                     submit.PerformClick();
                 }));
-                dlg.ShowDialog();
 
                 Assert.Equal("PIN cannot be empty", errorAfterEmptySubmit);
                 Assert.True(stayedOpen);

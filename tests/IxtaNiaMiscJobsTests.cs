@@ -122,7 +122,7 @@ namespace Tests
         }
 
         /// <summary>The processes this test run started whose command line names the file.</summary>
-        private static List<Process> ChildProcesses(string file)
+        internal static List<Process> ChildProcesses(string file)
         {
             var children = new List<Process>();
             int self = Process.GetCurrentProcess().Id;
@@ -281,6 +281,13 @@ namespace Tests
             Assert.True(File.Exists(Shared.AppDataFile("mi_" + _gateway.Merchant.AccountId + ".pr")));
         }
 
+        /// <summary>The sale dialog has cut its promotion list down to the one applied (RequirePromoCode), as it settles for a store card.</summary>
+        private static bool PromotionApplied(CreditCardSaleDlg dlg)
+        {
+            var promotions = Find<ComboBox>(dlg, "comboPromoCodes");
+            return promotions.Items.Count == 1 && promotions.SelectedIndex == 0;
+        }
+
         [Fact]
         public void PromotionsOfAStoreCardFoundFromTheSaleComeFromItsCardIdInfoAndAreKept()
         {
@@ -305,7 +312,7 @@ namespace Tests
                 {
                     promotions = Find<ComboBox>(dlg, "comboPromoCodes").Items.Cast<object>().Select(i => i.ToString()).ToArray();
                     dlg.DialogResult = DialogResult.Cancel;
-                }, dlg => Find<ComboBox>(dlg, "comboPromoCodes").Items.Count > 0))
+                }, PromotionApplied))
             {
                 // With MagnePrint on (MP) the program keeps card-ID info for the day.
                 new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:800.00/MP:98052"));
@@ -333,7 +340,7 @@ namespace Tests
                 {
                     promotions = Find<ComboBox>(dlg, "comboPromoCodes").Items.Cast<object>().Select(i => i.ToString()).ToArray();
                     dlg.DialogResult = DialogResult.Cancel;
-                }, dlg => Find<ComboBox>(dlg, "comboPromoCodes").Items.Count > 0))
+                }, PromotionApplied))
             {
                 new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:300.00"));
                 script.AssertDone();

@@ -54,6 +54,8 @@ namespace Tests
             };
             EventHandler idle = (s, e) =>
             {
+                if (!DialogScript.Settled())
+                    return;
                 Form question = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.Modal && !(f is LoyaltyDlg));
                 if (question != null)
                 {
@@ -190,15 +192,13 @@ namespace Tests
 
             // The pop-up (LoyaltySummary.exe beside the library) removes its file once it shows.
             for (int i = 0; i < 300 && System.IO.File.Exists(LoyaltyUtil.LoyaltySummaryDTOFilename); i++) Thread.Sleep(100);
-            Thread.Sleep(500);
-            var xwininfo = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });
-            string windows = xwininfo.StandardOutput.ReadToEnd();
-            xwininfo.WaitForExit();
-            foreach (var popUp in System.Diagnostics.Process.GetProcesses().Where(p =>
-                System.IO.File.Exists("/proc/" + p.Id + "/cmdline") && System.IO.File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("LoyaltySummary.exe")))
+            string[] shownTexts = { "\"Lee Roe\"", "\"WO-5\"", "\"" + balance.Result["MEMBERID"] + "\"", "\"150 Points\"" };
+            string windows = LoyaltySummaryTests.WindowTree(tree => shownTexts.All(tree.Contains));
+            // Only this run's pop-up: another run on the machine may be showing its own.
+            foreach (var popUp in IxtaNiaMiscJobsTests.ChildProcesses("LoyaltySummary.exe"))
                 popUp.Kill();
 
-            foreach (string shown in new[] { "\"Lee Roe\"", "\"WO-5\"", "\"" + balance.Result["MEMBERID"] + "\"", "\"150 Points\"" })
+            foreach (string shown in shownTexts)
                 Assert.Contains(shown, windows);
         }
 
@@ -207,28 +207,16 @@ namespace Tests
         {
             string phone = null, email = null;
             IxtaNia.Mobile.TextToAuthorize.AuthorizeLauncherPanels.AuthorizeFormPanel form = null;
-            DateTime deadline = DateTime.Now.AddSeconds(30);
-            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
-            {
-                // The landing card's boxes are read, the order card's values kept, then the dialog is closed.
-                timer.Tick += (s, e) =>
+            // The landing card's boxes are read, the order card's values kept, then the dialog is closed.
+            Shared.Run(() => new SydaFenUI().ShowTextToAuthorize(_init + "/MobilePhone:" + Phone + "/Email:lee@example.com/CCName:Lee Roe/MerchantOrderNumber:WO-9/TaxAmount:8.00/Amount:108.00"),
+                new DialogScript(30).On<AuthorizeLauncherDlg>(dlg =>
                 {
-                    AuthorizeLauncherDlg dlg = Application.OpenForms.OfType<AuthorizeLauncherDlg>().FirstOrDefault(f => f.Visible);
-                    var cards = dlg?.Controls.Find("cardLayout", true).FirstOrDefault() as CardLayout;
-                    if (cards?.CurrentControl == null && DateTime.Now < deadline)
-                        return;
-                    timer.Stop();
-                    if (cards?.CurrentControl != null)
-                    {
-                        phone = cards.CurrentControl.Controls.Find("txtMobilePhone", true)[0].Text;
-                        email = cards.CurrentControl.Controls.Find("txtEmail", true)[0].Text;
-                        form = (IxtaNia.Mobile.TextToAuthorize.AuthorizeLauncherPanels.AuthorizeFormPanel)cards.Get("INFORMATION");
-                    }
-                    dlg?.Close();
-                };
-                timer.Start();
-                new SydaFenUI().ShowTextToAuthorize(_init + "/MobilePhone:" + Phone + "/Email:lee@example.com/CCName:Lee Roe/MerchantOrderNumber:WO-9/TaxAmount:8.00/Amount:108.00");
-            }
+                    var cards = (CardLayout)dlg.Controls.Find("cardLayout", true)[0];
+                    phone = cards.CurrentControl.Controls.Find("txtMobilePhone", true)[0].Text;
+                    email = cards.CurrentControl.Controls.Find("txtEmail", true)[0].Text;
+                    form = (IxtaNia.Mobile.TextToAuthorize.AuthorizeLauncherPanels.AuthorizeFormPanel)cards.Get("INFORMATION");
+                    dlg.Close();
+                }, dlg => ((CardLayout)dlg.Controls.Find("cardLayout", true)[0]).CurrentControl != null));
 
             Assert.Equal(new[] { "217-555-0142", "lee@example.com" }, new[] { phone, email });
             Assert.Equal(new object[] { "Lee Roe", "WO-9", 8.00m, 108.00m }, new object[] { form.CustomerName, form.OrderNumber, form.TaxAmount, form.TotalAmount });

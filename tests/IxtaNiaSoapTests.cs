@@ -1,18 +1,17 @@
 // The back-office jobs of 005 that go over SOAP (UIDLLAdminService), run against the gateway
-// stand-in in-process on a free port: the end-of-day summary through IxtaNia's own dialog, and the
+// stand-in in-process on a free port: the end-of-day summary from the host's way in (SydaFenUI), and the
 // merchant info fetch through the program's fetch dialog into its merchant settings. Compiled once
 // the tests reference IxtaNia.csproj (IXTANIA).
 #if IXTANIA
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
 using IxtaNia;
 using Xunit;
@@ -45,12 +44,14 @@ namespace Tests
             Post("action", "cc_void", "historykeyid", HistoryId(amex));
             Post("action", "cc_sale", "ccnum", "4111111111111112", "amount", "99.00");
 
-            var dialog = new EndOfDaySummaryDialog(DateTime.Today.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
-            var grid = (DataGridView)typeof(EndOfDaySummaryDialog).GetField("dgvEodSummary", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-            dialog.Show();
-            WaitFor(() => grid.Rows.Count > 0 && !((string)grid.Rows[0].Cells[1].Value).Contains("XX"));
-            List<string> rows = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToList();
-            dialog.Close();
+            List<string> rows = null;
+            Shared.Run(() => new SydaFenUI().ShowTransactionSearchDialog("/ATSID:" + _gateway.Merchant.AccountId + "/MerchantPIN:" + _gateway.Merchant.MerchantPin + "/ReportActionType:EODREPORT"),
+                new DialogScript().On<EndOfDaySummaryDialog>(dialog =>
+                {
+                    var grid = (DataGridView)dialog.Controls.Find("dgvEodSummary", true).Single();
+                    rows = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToList();
+                    dialog.Close();
+                }, Loaded));
 
             Assert.Contains("Visa=" + 10m.ToString("C"), rows);
             Assert.Contains("MasterCard=" + 7.25m.ToString("C"), rows);
@@ -67,7 +68,7 @@ namespace Tests
 
             // As the configuration dialog checks an account: the dialog fetches, caches and loads it.
             using (var dialog = new LoadMerchantInfoDlg { AccountID = _gateway.Merchant.AccountId, SubID = string.Empty, MerchantPIN = _gateway.Merchant.MerchantPin })
-                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                Assert.Equal("OK", Shared.Run(() => dialog.ShowDialog().ToString(), new DialogScript()));
 
             Assert.True(DalvoNo.Settings.ValidMerchant);
             Assert.Equal("Corner Garage", DalvoNo.Settings.MerchantInfo.Name);
@@ -80,7 +81,7 @@ namespace Tests
         public void MerchantInfoFetchWithAWrongPinMakesTheMerchantInvalid()
         {
             using (var dialog = new LoadMerchantInfoDlg { AccountID = _gateway.Merchant.AccountId, SubID = string.Empty, MerchantPIN = "WRONG" })
-                Assert.Equal(DialogResult.Abort, dialog.ShowDialog());
+                Assert.Equal("Abort", Shared.Run(() => dialog.ShowDialog().ToString(), new DialogScript()));
 
             Assert.False(DalvoNo.Settings.ValidMerchant);
         }
@@ -101,16 +102,9 @@ namespace Tests
 
         private static string HistoryId(string answer) => Regex.Match(answer, @"historyid=(\d+)").Groups[1].Value;
 
-        private static void WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(condition(), "timed out");
-        }
+        /// <summary>The end-of-day dialog has done its loading: it ends by showing the summary tab, which greys the deposit tab.</summary>
+        internal static bool Loaded(EndOfDaySummaryDialog dialog) =>
+            dialog.Controls.Find("btnCashDiscountDeposit", true).Single().BackColor == Color.FromArgb(169, 169, 169);
     }
 }
 #endif

@@ -2,6 +2,7 @@
 // in-process on one, the program's data folder, and answering the dialogs the program opens.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -34,29 +35,36 @@ namespace Tests
         internal static string AppDataFile(string name) =>
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Ixbera", "IxtaNia", name);
 
-        /// <summary>Runs a way in while the script answers its dialogs; fails when a step threw or the script ran out of time.</summary>
+        /// <summary>Runs a way in while the script answers its dialogs; fails when a step threw, the script ran out of time or a step never ran.</summary>
         internal static string Run(Func<string> call, DialogScript script)
         {
             using (script)
             {
                 string result = call();
-                Assert.True(script.Errors.Count == 0, string.Join("\n", script.Errors));
-                Assert.False(script.TimedOut, "timed out; dialogs answered: " + string.Join(", ", script.Seen));
+                script.AssertDone();
                 return result;
             }
         }
 
-        /// <summary>Runs the action on the first shown dialog of the type, from the modal loop.</summary>
+        /// <summary>
+        /// Runs the action on the first shown dialog of the type, from the modal loop, once the program
+        /// has settled on it (see DialogScript.Settled). An action that throws closes the dialog.
+        /// </summary>
         internal static void WhenShown<T>(Action<T> action) where T : Form
         {
             EventHandler idle = null;
             idle = (s, e) =>
             {
                 T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
+                if (form != null && DialogScript.Settled())
                 {
                     Application.Idle -= idle;
-                    action(form);
+                    try { action(form); }
+                    catch (Exception ex)
+                    {
+                        Console.Error.WriteLine(typeof(T).Name + ": " + ex);
+                        form.DialogResult = DialogResult.Cancel;
+                    }
                 }
             };
             Application.Idle += idle;
@@ -64,16 +72,24 @@ namespace Tests
     }
 
     /// <summary>
-    /// Answers the dialogs the program opens, in order, from inside their modal loops: a timer
-    /// looks at the top form and posts the step's action to it once the form is the step's and the
-    /// step's condition holds (a dialog still doing its own Shown work is not ready yet). After the
-    /// time limit it closes every open form, so a run never hangs. At the end it disposes every form
-    /// it saw (Mono's finalizer of an undisposed owned form lays out its disposed owner and ends the
-    /// process).
+    /// Answers the dialogs the program opens, in order, from inside their modal loops: a timer posts a
+    /// try to the top form, which runs the step's action once the program has settled on a form of the
+    /// step (see Settled) and the step's condition holds on it. A step's condition describes the state
+    /// the dialog settles in, not the first sign of it. A step that throws, an error the program's
+    /// message loop did not handle, or the time limit closes every open form, so a failed test never
+    /// leaves a dialog behind. At the end it disposes every form it saw (Mono's finalizer of an
+    /// undisposed owned form lays out its disposed owner and ends the process).
     /// </summary>
     internal sealed class DialogScript : IDisposable
     {
-        private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> _steps = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+        private sealed class Step
+        {
+            public string Name;
+            public Func<Form, bool> Ready;
+            public Action<Form> Act;
+        }
+
+        private readonly List<Step> _steps = new List<Step>();
         private readonly List<Form> _forms = new List<Form>();
         private readonly Timer _timer = new Timer { Interval = 50 };
         private readonly DateTime _deadline;
@@ -81,7 +97,7 @@ namespace Tests
         public readonly List<string> Seen = new List<string>();
         /// <summary>The texts of the message boxes and result dialogs answered by Text or Answer, in order.</summary>
         public readonly List<string> Texts = new List<string>();
-        /// <summary>What the steps threw.</summary>
+        /// <summary>What the steps threw, and what the program threw into its message loop.</summary>
         public readonly List<string> Errors = new List<string>();
         public bool TimedOut { get; private set; }
 
@@ -90,19 +106,20 @@ namespace Tests
             _deadline = DateTime.Now.AddSeconds(seconds);
             _timer.Tick += Tick;
             _timer.Start();
+            Application.ThreadException += ThreadException;
         }
 
         /// <summary>A step on a dialog of the type, once the condition (if any) holds on it.</summary>
         public DialogScript On<T>(Action<T> action, Func<T, bool> ready = null) where T : Form
         {
-            _steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T && (ready == null || ready((T)f)), f => action((T)f)));
+            _steps.Add(new Step { Name = typeof(T).Name, Ready = f => f is T && (ready == null || ready((T)f)), Act = f => action((T)f) });
             return this;
         }
 
         /// <summary>A step on the form of the type name, once the condition (if any) holds on it.</summary>
         public DialogScript On(string form, Action<Form> action, Func<Form, bool> ready = null)
         {
-            _steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == form && (ready == null || ready(f)), action));
+            _steps.Add(new Step { Name = form, Ready = f => f.GetType().Name == form && (ready == null || ready(f)), Act = action });
             return this;
         }
 
@@ -123,49 +140,94 @@ namespace Tests
         /// <summary>A message box: its text is kept and the button pressed.</summary>
         public DialogScript Answer(string button) => Text("MessageBoxForm", button);
 
-        /// <summary>Every dialog of the script was answered, in time.</summary>
+        /// <summary>Every dialog of the script was answered, in time, and nothing threw.</summary>
         public void AssertDone()
         {
-            Assert.Empty(Errors);
-            Assert.False(TimedOut, "timed out with " + _steps.Count + " dialogs unanswered");
-            Assert.Equal(0, _steps.Count);
+            Assert.True(Errors.Count == 0, string.Join("\n", Errors));
+            Assert.False(TimedOut, "timed out; dialogs answered: " + string.Join(", ", Seen) + "; not reached: " + string.Join(", ", _steps.Select(s => s.Name)));
+            Assert.True(_steps.Count == 0, "steps that never ran: " + string.Join(", ", _steps.Select(s => s.Name)) + "; dialogs answered: " + string.Join(", ", Seen));
+        }
+
+        /// <summary>Mono's message loop of this thread: its ApplicationContext names the form whose modal loop runs now.</summary>
+        private static readonly Type LoopThread = typeof(Application).GetNestedType("MWFThread", BindingFlags.NonPublic);
+
+        /// <summary>
+        /// Whether the program has settled: the message loop running now is that of a dialog still
+        /// shown. Not so inside Application.DoEvents (the program is in the middle of its work), nor
+        /// in the last turns of the loop of a dialog that has just closed (its ShowDialog has not yet
+        /// returned to the code that opened it, which goes on with the dialog's result).
+        /// </summary>
+        internal static bool Settled()
+        {
+            if (new StackTrace().GetFrames().Select(f => f.GetMethod()).Any(m => m != null && m.Name == "DoEvents" && m.DeclaringType != null && m.DeclaringType.Assembly == typeof(Form).Assembly))
+                return false;
+            object thread = LoopThread?.GetProperty("Current", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static)?.GetValue(null);
+            Form loop = (thread?.GetType().GetProperty("Context", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(thread) as ApplicationContext)?.MainForm;
+            return loop == null || loop.Visible;
+        }
+
+        private void ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            Errors.Add("unhandled in the message loop: " + e.Exception);
         }
 
         private void Tick(object sender, EventArgs e)
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !_forms.Contains(f)).ToList())
                 _forms.Add(form);
-            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-            if (DateTime.Now > _deadline)
+            if (DateTime.Now > _deadline || Errors.Count > 0)
             {
-                TimedOut = true;
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible).Reverse().ToList())
-                {
-                    form.DialogResult = DialogResult.Cancel;
-                    form.Close();
-                }
+                TimedOut |= DateTime.Now > _deadline;
+                CloseAll();
                 return;
             }
-            if (top == null || _steps.Count == 0 || !Ready(top))
-                return;
-            Seen.Add(top.GetType().Name);
-            Action<Form> action = _steps[0].Value;
-            _steps.RemoveAt(0);
-            top.BeginInvoke((Action)(() =>
-            {
-                try { action(top); }
-                catch (Exception ex) { Errors.Add(top.GetType().Name + ": " + ex); }
-            }));
+            Form top = Top();
+            if (top != null && _steps.Count > 0)
+                top.BeginInvoke((Action)TryStep);
         }
 
-        private bool Ready(Form top)
+        private static Form Top() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !f.InvokeRequired);
+
+        /// <summary>Runs the next step when the program has settled on its form; posted, so it runs after what the program queued before it.</summary>
+        private void TryStep()
         {
-            try { return _steps[0].Key(top); }
-            catch (Exception) { return false; }
+            Form top = Top();
+            if (top == null || _steps.Count == 0 || Errors.Count > 0 || TimedOut || !Settled())
+                return;
+            Step step = _steps[0];
+            try
+            {
+                if (!step.Ready(top))
+                    return;
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            _steps.RemoveAt(0);
+            Seen.Add(top.GetType().Name);
+            try { step.Act(top); }
+            catch (Exception ex) { Errors.Add(top.GetType().Name + ": " + ex); }
+        }
+
+        /// <summary>
+        /// Cancels and closes every shown form, innermost first. A form that will not close (its
+        /// closing handler refused) is hidden, which ends its modal loop as well.
+        /// </summary>
+        private static void CloseAll()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !f.InvokeRequired).Reverse().ToList())
+            {
+                form.DialogResult = DialogResult.Cancel;
+                form.Close();
+                if (!form.IsDisposed && form.Visible)
+                    form.Hide();
+            }
         }
 
         public void Dispose()
         {
+            Application.ThreadException -= ThreadException;
             _timer.Stop();
             _timer.Dispose();
             foreach (Form form in Enumerable.Reverse(_forms).Where(f => !f.IsDisposed))
