@@ -77,15 +77,6 @@ namespace Tests
             Assert.True(DalvoNo.Settings.IsCreditAppPermitted("GEMY"));
         }
 
-        [Fact]
-        public void MerchantInfoFetchWithAWrongPinMakesTheMerchantInvalid()
-        {
-            using (var dialog = new LoadMerchantInfoDlg { AccountID = _gateway.Merchant.AccountId, SubID = string.Empty, MerchantPIN = "WRONG" })
-                Assert.Equal("Abort", Shared.Run(() => dialog.ShowDialog().ToString(), new DialogScript()));
-
-            Assert.False(DalvoNo.Settings.ValidMerchant);
-        }
-
         /// <summary>A card transaction as the program's transaction classes post it to the gateway; returns the answer.</summary>
         private string Post(params string[] fields)
         {

@@ -258,7 +258,8 @@ namespace SecurePostListener
                                     case "RESULT":
                                         switch (sVal)
                                         {
-                                            case "SUCCESS": m_sStatus = "Accepted"; break;
+                                            case "SUCCESS":
+                                            case "ACCEPTED": m_sStatus = "Accepted"; break; // an approved credit application
                                             case "DECLINED": m_sStatus = "Declined"; break;
                                             case "NONE": m_sStatus = "None"; break;
                                             default: m_sStatus = "Error"; break;
