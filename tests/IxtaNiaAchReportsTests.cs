@@ -115,6 +115,26 @@ namespace Tests
         }
 
         [Fact]
+        public void CheckSaleWithoutTheNameStaysOpenForItThenIsPostedOnce()
+        {
+            var script = new DialogScript(30)
+                .On<ACHSaleDlg>(dlg => Click(dlg, "btnProcess"))
+                .Answer("OK")
+                .On<ACHSaleDlg>(dlg =>
+                {
+                    Find<TextBox>(dlg, "txtAccountName").Text = "Pat Doe";
+                    Click(dlg, "btnProcess");
+                }, dlg => ((ErrorProvider)typeof(ACHSaleDlg).GetField("errors", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg))
+                    .GetError(Find<TextBox>(dlg, "txtAccountName")) == "This field is required.")
+                .On<AcceptedDlg>(dlg => Click(dlg, "btnOK"));
+            string sale = Run(() => new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:SALE/Amount:25.00/RoutingNumber:011000015/AccountNumber:1234567890/CheckNumber:1001")), script);
+
+            Assert.Equal("Please correct the indicated fields to continue.", script.Texts.Single());
+            Assert.Equal(new[] { "SUCCESS", "Pat Doe" }, new[] { Line(sale, "RESULT"), Line(sale, "NAME") });
+            Assert.Equal(1, PostedCount("ach_sale"));
+        }
+
+        [Fact]
         public void PersonalCheckFromTheLicenseThresholdOnIsNotPostedWithoutTheLicense()
         {
             var script = new DialogScript(30).On<ACHSaleDlg>(KeyCheck).Answer("OK").On<ACHSaleDlg>(dlg => dlg.Close());

@@ -305,7 +305,7 @@ namespace Tests
 
             string refund = Card("/TransactionType:REFUND/Amount:15.00" + ids,
                 new DialogScript(40).On("CreditCardReturnDlg", f => Click(f, "btnProcess")).Ok("AcceptedDlg"));
-            var declined = new DialogScript(40).On("CreditCardReturnDlg", f => Click(f, "btnProcess")).Text("DeclinedDlg", "btnOK");
+            var declined = new DialogScript(40).On("CreditCardReturnDlg", f => Click(f, "btnProcess")).Text("DeclinedDlg", "btnCancel");
             string again = Card("/TransactionType:REFUND/Amount:10.00" + ids, declined);
 
             Assert.Equal(new[] { "SUCCESS", "15.00", Line(sale, "ORDERID") }, new[] { Line(refund, "RESULT"), Line(refund, "AMOUNT"), Line(refund, "ORDERID") });

@@ -360,27 +360,25 @@ namespace IxtaNia
                 SimpleResultDlg rdDialog = new SimpleResultDlg(m_Result);
                 // Whatever the simple result dialog returns becomes this form's result and closes
                 // it; Yes opens the detailed view instead.
-                DialogResult = rdDialog.ShowDialog(this);
-                if (DialogResult == DialogResult.Yes)
+                DialogResult result = rdDialog.ShowDialog(this);
+                if (result == DialogResult.Yes)
                 {
                     // second leg of OR dialog output
                     DetailedResultDlg drDialog = new DetailedResultDlg(m_Result);
-                    DialogResult = drDialog.ShowDialog(this);
+                    result = drDialog.ShowDialog(this);
 
-                    if (DialogResult == DialogResult.Retry)
+                    if (result == DialogResult.Retry)
                     {
                         // keep the dialog open
-                        DialogResult = DialogResult.None;
+                        result = DialogResult.None;
                     }
                 }
+                DialogResult = result;
             }
             else
             {
                 // alert how many things went wrong!
                 MessageBox.Show("Please correct the indicated fields to continue.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // btnProcess has DialogResult OK, so a click would close the form by default;
-                // resetting to None keeps it open for corrections.
-                DialogResult = DialogResult.None;
             }
         }
 
@@ -545,7 +543,6 @@ namespace IxtaNia
             // btnProcess
             // 
             this.btnProcess.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.btnProcess.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnProcess.Location = new System.Drawing.Point(4, 4);
             this.btnProcess.Margin = new System.Windows.Forms.Padding(4);
             this.btnProcess.Name = "btnProcess";

@@ -300,7 +300,6 @@ namespace IxtaNia
             // 
             // btnProcess
             // 
-            this.btnProcess.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnProcess.Name = "btnProcess";
             this.btnProcess.Size = new System.Drawing.Size(89, 26);
             this.btnProcess.TabIndex = 0;

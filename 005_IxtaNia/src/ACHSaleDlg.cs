@@ -429,8 +429,6 @@ namespace IxtaNia
             if (!ValidateForm())
             {
                 MessageBox.Show(this, "Please correct the indicated fields to continue.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // btnProcess has DialogResult OK; None keeps the form open for corrections.
-                DialogResult = DialogResult.None;
                 return;
             }
 
@@ -451,21 +449,22 @@ namespace IxtaNia
             SimpleResultDlg rdDialog = new SimpleResultDlg(m_Result);
             // Whatever the simple result dialog returns becomes this form's result and closes
             // it; Yes opens the detailed view instead.
-            DialogResult = rdDialog.ShowDialog(this);
-            if (DialogResult == DialogResult.Yes)
+            DialogResult result = rdDialog.ShowDialog(this);
+            if (result == DialogResult.Yes)
             {
                 DetailedResultDlg drDialog = new DetailedResultDlg(m_Result);
-                DialogResult = drDialog.ShowDialog(this);
-                if (DialogResult == DialogResult.Retry)
+                result = drDialog.ShowDialog(this);
+                if (result == DialogResult.Retry)
                 {
                     // keep the dialog open
-                    DialogResult = DialogResult.None;
+                    result = DialogResult.None;
                 }
             }
             else if (rdDialog.Refocus == "MerchantOrderNumber")
             {
                 txtMerchantOrderNumber.Focus();
             }
+            DialogResult = result;
         }
 
         #endregion

@@ -209,32 +209,29 @@ namespace IxtaNia
 
                 ProcessAccountPaymentReversal(sp, this.txtOrderID.Text, this.txtTransID.Text);
 
-                // The result dialog's answer replaces the Process button's OK. Yes opens the
-                // details, and Retry there resets DialogResult to None so this dialog stays open
+                // The result dialog's answer becomes this dialog's result. Yes opens the
+                // details, and Retry there resets it to None so this dialog stays open
                 // for another attempt.
                 SimpleResultDlg rdlg = new SimpleResultDlg(m_Result);
 
-                DialogResult = rdlg.ShowDialog(this);
+                DialogResult result = rdlg.ShowDialog(this);
 
-                if (DialogResult == DialogResult.Yes)
+                if (result == DialogResult.Yes)
                 {
                     DetailedResultDlg drdlg = new DetailedResultDlg(m_Result);
 
-                    DialogResult = drdlg.ShowDialog(this);
+                    result = drdlg.ShowDialog(this);
 
-                    if (DialogResult == DialogResult.Retry)
+                    if (result == DialogResult.Retry)
                     {
-                        DialogResult = DialogResult.None;
-                        return;
+                        result = DialogResult.None;
                     }
                 }
+                DialogResult = result;
             }
             else
             {
                 MessageBox.Show("Please correct the indicated fields to continue.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // None cancels the close that the Process button's OK result would otherwise
-                // cause.
-                DialogResult = DialogResult.None;
             }
         }
 
@@ -333,7 +330,6 @@ namespace IxtaNia
             // btnProcess
             // 
             this.btnProcess.Anchor = System.Windows.Forms.AnchorStyles.None;
-            this.btnProcess.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnProcess.Location = new System.Drawing.Point(3, 3);
             this.btnProcess.Name = "btnProcess";
             this.btnProcess.Size = new System.Drawing.Size(67, 22);

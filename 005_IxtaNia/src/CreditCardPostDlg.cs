@@ -123,8 +123,6 @@ namespace IxtaNia {
             txtAmount_Validated(sender, e);
             txtRefCode_Validated(sender, e);
 
-            // btnProcess has DialogResult OK, so the form closes after this handler unless
-            // DialogResult is reset to None.
             if (string.IsNullOrEmpty(errors.GetError(txtAmount)) &&
                 string.IsNullOrEmpty(errors.GetError(txtRefCode))) {
                 SecurePostCC spcc = new SecurePostCC(QuataTra.Parameters.ATSID,
@@ -143,21 +141,21 @@ namespace IxtaNia {
 
                 SimpleResultDlg result = new SimpleResultDlg(m_Result);
                 // Any result other than None closes this form; Yes asks for the detail view.
-                DialogResult = result.ShowDialog(this);
+                DialogResult answer = result.ShowDialog(this);
 
-                if (DialogResult == DialogResult.Yes) {
+                if (answer == DialogResult.Yes) {
                     var detail = new DetailedResultDlg(m_Result);
-                    DialogResult = detail.ShowDialog(this);
+                    answer = detail.ShowDialog(this);
                     // Retry from the detail view keeps this form open.
-                    if (DialogResult == DialogResult.Retry) {
+                    if (answer == DialogResult.Retry) {
                         // Reject the submit
-                        DialogResult = DialogResult.None;
+                        answer = DialogResult.None;
                     }
                 }
+                DialogResult = answer;
             }
             else {
                 MessageBox.Show("Please correct the highlighted fields to continue.", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                DialogResult = DialogResult.None;
             }
         }
 
@@ -237,7 +235,6 @@ namespace IxtaNia {
             // btnProcess
             // 
             this.btnProcess.Anchor = AnchorStyles.None;
-            this.btnProcess.DialogResult = DialogResult.OK;
             this.btnProcess.Location = new Point(3, 3);
             this.btnProcess.Name = "btnProcess";
             this.btnProcess.Size = new Size(67, 21);

@@ -1340,8 +1340,7 @@ namespace IxtaNia
 		}
 
 		/// <summary>
-		/// btnProcess has DialogResult OK, so a click closes the dialog unless the handler resets
-		/// it. Every early exit below sets DialogResult.None to keep the dialog open. The order is
+		/// Every early exit below sets DialogResult.None to keep the dialog open. The order is
 		/// fixed: field validation first, then the required signature, then the override PIN, then
 		/// the request is built and sent.
 		/// </summary>
@@ -1715,19 +1714,20 @@ namespace IxtaNia
 			if (errDlg)
 			{
 				SimpleResultDlg dlg = new SimpleResultDlg(this._result);
-				this.DialogResult = dlg.ShowDialog(this);
+				DialogResult result = dlg.ShowDialog(this);
 
-				if (this.DialogResult == DialogResult.Yes)
+				if (result == DialogResult.Yes)
 				{
 					DetailedResultDlg crdlg = new DetailedResultDlg(this._result);
-					this.DialogResult = crdlg.ShowDialog(this);
-					if (this.DialogResult == DialogResult.Retry)
+					result = crdlg.ShowDialog(this);
+					if (result == DialogResult.Retry)
 					{
 						ClearSwipe();
 						Logger.Log("Allowing user to retry transaction");
-						this.DialogResult = DialogResult.None;	// put sale dlg back into play
+						result = DialogResult.None;	// put sale dlg back into play
 					}
 				}
+				this.DialogResult = result;
 			}
 		}
 
@@ -2090,7 +2090,6 @@ namespace IxtaNia
 			this.btnProcess.Anchor = System.Windows.Forms.AnchorStyles.None;
 			this.btnProcess.AutoSize = true;
 			this.btnProcess.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-			this.btnProcess.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnProcess.Location = new System.Drawing.Point(3, 3);
 			this.btnProcess.MinimumSize = new System.Drawing.Size(67, 22);
 			this.btnProcess.Name = "btnProcess";

@@ -309,27 +309,25 @@ namespace IxtaNia
 				// up with the results of the transaction.
 				//
 				SimpleResultDlg dlg = new SimpleResultDlg( m_Result );
-				// btnProcess has DialogResult OK, so the form closes with whatever result is
-				// stored here. Yes from the summary opens the detailed view.
-				DialogResult = dlg.ShowDialog( this );
-				if( DialogResult == DialogResult.Yes )
+				// The form closes with whatever result is stored here. Yes from the summary opens
+				// the detailed view.
+				DialogResult result = dlg.ShowDialog( this );
+				if( result == DialogResult.Yes )
 				{
 					DetailedResultDlg ddlg = new DetailedResultDlg( m_Result );
-					DialogResult = ddlg.ShowDialog( this );
-					if( DialogResult == DialogResult.Retry )
+					result = ddlg.ShowDialog( this );
+					if( result == DialogResult.Retry )
 					{
 						// Retry from the detailed view keeps this form open for another attempt.
-						DialogResult = DialogResult.None;
+						result = DialogResult.None;
 					}
 				}
+				DialogResult = result;
 			}
 			else
 			{
 				MessageBox.Show( "Please correct the indicated fields to continue.",
 					 Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
-				// Resetting to None stops the button's OK result from closing the form on invalid
-				// input.
-				DialogResult = DialogResult.None;
 			}
 		}
 
@@ -452,7 +450,6 @@ namespace IxtaNia
 			// btnProcess
 			// 
 			this.btnProcess.Anchor = System.Windows.Forms.AnchorStyles.None;
-			this.btnProcess.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.btnProcess.Location = new System.Drawing.Point(3, 3);
 			this.btnProcess.Name = "btnProcess";
 			this.btnProcess.Size = new System.Drawing.Size(67, 22);
