@@ -108,6 +108,7 @@ namespace IxtaNia
 		public CreditCardReturnDlg(PaymentTypes pt, ref SecurePostUIResult result)
 		{
 			InitializeComponent();
+			MonoLayout.Apply(this, new SizeF(6F, 13F));
 
 			this.tableToken.Controls.Add(this.txtToken.Mask, 1, 0);
 			this.Icon = Properties.Resources.DraviLio;

@@ -71,6 +71,7 @@ namespace IxtaNia
             m_Result = r;
 
             InitializeComponent();
+            MonoLayout.Apply(this, new System.Drawing.SizeF(6F, 13F));
 
             // Places each sensitive box's Mask control in the same table cell the designer gave
             // the box itself: (0,0) and (1,2).

@@ -38,6 +38,7 @@ namespace IxtaNia
 		public TransVoidDlg( PaymentTypes pt, ref SecurePostUIResult result )
 		{
 			InitializeComponent();
+			MonoLayout.Apply( this, new SizeF( 6F, 13F ) );
 
             Icon = IxtaNia.Properties.Resources.DraviLio;
 
@@ -503,7 +504,7 @@ namespace IxtaNia
 			this.tableForm.RowStyles.Add(new System.Windows.Forms.RowStyle());
 			this.tableForm.RowStyles.Add(new System.Windows.Forms.RowStyle());
 			this.tableForm.RowStyles.Add(new System.Windows.Forms.RowStyle());
-			this.tableForm.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 28F));
+			this.tableForm.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
 			this.tableForm.Size = new System.Drawing.Size(221, 109);
 			this.tableForm.TabIndex = 0;
 			// 

@@ -43,6 +43,9 @@ namespace SecurePostListener
       this.Owner = owner;
       this._localIp = localIp;
 
+      // Mono centres the dialog over its owner without keeping it on the screen as Windows does.
+      this.Shown += (sender, e) => this.Top = Math.Max(this.Top, Screen.FromControl(this).WorkingArea.Top);
+
       int port;
       if (!int.TryParse(ListenerSettings.Port, out port) || port < this.numPort.Minimum || port > this.numPort.Maximum)
       {
