@@ -114,6 +114,10 @@ namespace Tests
             Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { "ach_sale", "ach_refund", "ach_void", "ach_disbursement" }.Select(PostedCount));
         }
 
+        /// <summary>The error the check dialog shows beside the box.</summary>
+        private static string FieldError(ACHSaleDlg dlg, string box) =>
+            ((ErrorProvider)typeof(ACHSaleDlg).GetField("errors", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).GetError(Find<TextBox>(dlg, box));
+
         [Fact]
         public void CheckSaleWithoutTheNameStaysOpenForItThenIsPostedOnce()
         {
@@ -124,8 +128,7 @@ namespace Tests
                 {
                     Find<TextBox>(dlg, "txtAccountName").Text = "Pat Doe";
                     Click(dlg, "btnProcess");
-                }, dlg => ((ErrorProvider)typeof(ACHSaleDlg).GetField("errors", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg))
-                    .GetError(Find<TextBox>(dlg, "txtAccountName")) == "This field is required.")
+                }, dlg => FieldError(dlg, "txtAccountName") == "This field is required.")
                 .On<AcceptedDlg>(dlg => Click(dlg, "btnOK"));
             string sale = Run(() => new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:SALE/Amount:25.00/RoutingNumber:011000015/AccountNumber:1234567890/CheckNumber:1001")), script);
 
@@ -137,13 +140,16 @@ namespace Tests
         [Fact]
         public void PersonalCheckFromTheLicenseThresholdOnIsNotPostedWithoutTheLicense()
         {
-            ACHSaleDlg check = null;
             string licence = null;
             var script = new DialogScript(30)
-                .On<ACHSaleDlg>(dlg => KeyCheck(check = dlg))
-                // The field the message points at, while it shows.
-                .On("MessageBoxForm", box => licence = ((ErrorProvider)typeof(ACHSaleDlg).GetField("errors", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(check)).GetError(Find<TextBox>(check, "txtDLNumber")))
-                .Answer("OK");
+                .On<ACHSaleDlg>(KeyCheck)
+                .Answer("OK")
+                // Still open for the field the message points at; the cashier gives up.
+                .On<ACHSaleDlg>(dlg =>
+                {
+                    licence = FieldError(dlg, "txtDLNumber");
+                    Click(dlg, "btnCancel");
+                });
             string result = Run(() => new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:SALE/Amount:25.00/ACHDLNumReqThreshold:25")), script);
 
             Assert.Equal("Please correct the indicated fields to continue.", script.Texts.Single());

@@ -142,6 +142,25 @@ namespace Tests
         }
 
         [Fact]
+        public void DeclinedSaleRetriedFromItsDetailsIsSoldOnAnotherCard()
+        {
+            lock (_gateway.Posted)
+                _gateway.StoreAccounts.Add(new Gateway.StoreAccount("Visa", "4000300011112220", "123456789", "Pat", "Doe", "1 Elm St", "Springfield", "IL", "62704", "2175550100", 0m, 100m));
+            var script = new DialogScript(40).On("CreditCardSaleDlg", f => KeyAndProcess(f, "4000300011112220"))
+                .On("DeclinedDlg", f => Click(f, "btnDetails")).On("DetailedResultDlg", f => Click(f, "btnOK"))
+                .On("CreditCardSaleDlg", f =>
+                {
+                    Find<TextBox>(f, "txtCCNumber").Text = Visa;
+                    Click(f, "btnProcess");
+                }).Ok("AcceptedDlg");
+
+            string sale = Card("/TransactionType:SALE/Amount:150.00", script);
+
+            Assert.Equal("SUCCESS", Line(sale, "RESULT"));
+            Assert.Equal("1111", Line(sale, "ACCOUNT"));
+        }
+
+        [Fact]
         public void SaleSignedOnTheMousePadIsSentWithItsSignature()
         {
             string sale = WithMousePad(() => Card("/TransactionType:SALE/Amount:12.34/ReturnImageEncoding:base64",

@@ -379,20 +379,21 @@ namespace IxtaNia {
 
 		private void ShowSimpleResultDlg() {
 			SimpleResultDlg dlgResult = new SimpleResultDlg(m_Result);
-			DialogResult = dlgResult.ShowDialog(this);
-			if (DialogResult == DialogResult.Yes) {
+			// The answer becomes the form's result (which closes it) only once it is final.
+			DialogResult result = dlgResult.ShowDialog(this);
+			if (result == DialogResult.Yes) {
 				DetailedResultDlg dlgResultDetail = new DetailedResultDlg(m_Result);
-				DialogResult = dlgResultDetail.ShowDialog(this);
+				result = dlgResultDetail.ShowDialog(this);
 				// Retry leaves the dialog open with DialogResult None so the user can resubmit.
-				if (DialogResult == DialogResult.Retry) {
+				if (result == DialogResult.Retry) {
 					Logger.Log(@"Allowing user to retry transaction");
-					DialogResult = DialogResult.None;
 					return;
 				}
 			} else {
 				if(dlgResult.Refocus == "MerchantOrderNumber")
 					this.txtMerchantOrderNumber.Focus();
 			}
+			DialogResult = result;
 		}
 
 		private void UploadSignature() {

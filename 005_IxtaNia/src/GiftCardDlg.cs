@@ -559,15 +559,16 @@ namespace IxtaNia {
             }
             else { // SUCCESS
                 SimpleResultDlg dlg = new SimpleResultDlg(m_Result);
-                DialogResult = dlg.ShowDialog(this);
+                DialogResult result = dlg.ShowDialog(this);
                 // Yes on the summary opens the detailed view. Retry there also keeps this form
                 // open.
-                if(DialogResult == DialogResult.Yes) {
+                if(result == DialogResult.Yes) {
                     DetailedResultDlg d = new DetailedResultDlg(m_Result);
-                    DialogResult = d.ShowDialog(this);
-                    if(DialogResult == DialogResult.Retry)
-                        DialogResult = DialogResult.None;
+                    result = d.ShowDialog(this);
+                    if(result == DialogResult.Retry)
+                        result = DialogResult.None;
                 }
+                DialogResult = result;
             }
 
             // The form closes only once a final result is set.

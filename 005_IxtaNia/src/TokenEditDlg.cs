@@ -1202,16 +1202,12 @@ namespace IxtaNia
         }
 
         /// <summary>
-        /// The designer gives btnSave a DialogResult of OK, and WinForms applies it to the form
-        /// before this handler runs. When nothing changed, the form closes with OK. Otherwise the
-        /// SaveToken result replaces it, and None keeps the dialog open.
+        /// When nothing changed, the form closes with OK. Otherwise the SaveToken result is the
+        /// form's, and None keeps the dialog open.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (QueryChanged())
-            {
-                DialogResult = SaveToken();
-            }
+            DialogResult = QueryChanged() ? SaveToken() : DialogResult.OK;
         }
 
         /// <summary>
