@@ -29,6 +29,8 @@ namespace IxtaNia
             int leftMargin;
             int rightMargin;
             RectangleF printableArea = e.PageSettings.PrintableArea;
+            if (printableArea.IsEmpty)
+                printableArea = e.PageBounds;   // Mono leaves the printable area empty: the page it is
             // PrintableArea is in hundredths of an inch, so 400 or less means a narrow receipt
             // printer. For example, width 300 gives rightMargin 290, capped at PageBounds.Width
             // minus twice leftMargin.

@@ -423,6 +423,8 @@ namespace IxtaNia
 
             // Set print bounds and corresponding centering
             var fSizeText = e.PageSettings.PrintableArea;
+            if (fSizeText.IsEmpty)
+                fSizeText = e.PageBounds;   // Mono leaves the printable area empty: the page it is
             // Printable width of 400 or less is treated as a narrow receipt printer: a 10-unit
             // left margin, with the right edge kept 10 inside the printable area. Wider pages use
             // a fixed 400-unit column.
