@@ -100,6 +100,7 @@ namespace Tests
         /// <summary>What the steps threw, and what the program threw into its message loop.</summary>
         public readonly List<string> Errors = new List<string>();
         public bool TimedOut { get; private set; }
+        private string _shownAtEnd;
 
         public DialogScript(int seconds = 60)
         {
@@ -144,7 +145,7 @@ namespace Tests
         public void AssertDone()
         {
             Assert.True(Errors.Count == 0, string.Join("\n", Errors));
-            Assert.False(TimedOut, "timed out; dialogs answered: " + string.Join(", ", Seen) + "; not reached: " + string.Join(", ", _steps.Select(s => s.Name)));
+            Assert.False(TimedOut, "timed out; dialogs answered: " + string.Join(", ", Seen) + "; not reached: " + string.Join(", ", _steps.Select(s => s.Name)) + "; shown then: " + _shownAtEnd);
             Assert.True(_steps.Count == 0, "steps that never ran: " + string.Join(", ", _steps.Select(s => s.Name)) + "; dialogs answered: " + string.Join(", ", Seen));
         }
 
@@ -178,6 +179,7 @@ namespace Tests
             if (DateTime.Now > _deadline || Errors.Count > 0)
             {
                 TimedOut |= DateTime.Now > _deadline;
+                _shownAtEnd = string.Join(", ", Application.OpenForms.Cast<Form>().Where(f => f.Visible).Select(f => f.GetType().Name + " \"" + f.Text + "\""));
                 CloseAll();
                 return;
             }
