@@ -201,6 +201,10 @@ namespace Tests
         public void HostsSynchronyQuickScreenIsSentAndItsOfferDeclined()
         {
             Func<Form, string, Button> button = (dlg, text) => AllControls(dlg).OfType<Button>().Single(b => b.Text == text);
+            // The merchant's tiers decide, from its info: fetched as the configuration dialog does
+            // (another test may have left a cached one without its credit applications).
+            using (var fetch = new LoadMerchantInfoDlg { AccountID = Account, SubID = string.Empty, MerchantPIN = Pin })
+                Assert.Equal("OK", Shared.Run(() => fetch.ShowDialog().ToString(), new DialogScript()));
             string result = Shared.Run(() => new SydaFenUI().ShowCreditApplication(Init + "/CreditApp:GEMY/Action:QUICKSCREEN" + Applicant), new DialogScript()
                 .On<MultiCreditAppDlg>(dlg =>
                 {
