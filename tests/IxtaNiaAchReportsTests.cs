@@ -218,6 +218,47 @@ namespace Tests
             Assert.Equal(new[] { "SUCCESS", "412.50" }, new[] { Line(reversal, "RESULT"), Line(reversal, "BALANCE") });
         }
 
+        /// <summary>Print on the payment's result: CUPS's PDF printer writes it into PDF/ in the user's home.</summary>
+        [Fact]
+        public void AccountPaymentReceiptIsPrintedWithItsAmountAndOrderId()
+        {
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), text = string.Empty;
+            string payment;
+            try
+            {
+                payment = Run(() => new SydaFenUI().ShowAccountLookupDialog(InitParams("/Amount:181.69")), new DialogScript()
+                    .On<AccountLookupDlg>(dlg =>
+                    {
+                        Find<Control>(dlg, "txtSSN").Text = "123-45-6789";
+                        Find<Control>(dlg, "txtBillZip").Text = "62704";
+                        Click(dlg, "btnLookup");
+                    })
+                    .On<AccountLookupResultDlg>(dlg => Click(dlg, "btnAcctPmt"))
+                    .On<AcceptedDlg>(dlg => Click(dlg, "btnPrint"))
+                    .On("DialogForm", f => f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick(),
+                        f => f.Text == "Print" && IxtaNiaCreditAppTests.AllControls(f).OfType<ComboBox>().Single().SelectedItem != null)
+                    .On<AcceptedDlg>(dlg => Click(dlg, "btnOK")));
+            }
+            finally
+            {
+                // Mono's printing status dialog is only hidden once the receipt is printed.
+                foreach (Form status in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "PrintingDialog").ToList())
+                    status.Dispose();
+            }
+            Func<string, string> pdfText = pdf =>
+            {
+                using (var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }))
+                    return pdftotext.StandardOutput.ReadToEnd();
+            };
+            string order = "Order ID: " + Line(payment, "ORDERID");
+            for (DateTime deadline = DateTime.Now.AddSeconds(60); !text.Contains(order) && DateTime.Now < deadline; System.Threading.Thread.Sleep(200))
+                text = string.Join("\n", (Directory.Exists(folder) ? Directory.GetFiles(folder, "*.pdf") : new string[0]).Where(pdf => File.GetLastWriteTime(pdf) >= start).Select(pdfText));
+
+            Assert.Contains(order, text);
+            Assert.Contains("Amount of Payment:$181.69", text.Replace(" $", "$"));
+        }
+
         [Fact]
         public void TransactionSearchHandsBackThePickedSaleAndTheDaysDetailsListIt()
         {

@@ -168,6 +168,7 @@ namespace IxtaNia
         private void PrintReceipt(object sender, EventArgs e)
         {
             PrintDocument document = new PrintDocument();
+            CCReceiptPrinter.SetUpPage(document);
             document.PrintPage += new PrintPageEventHandler(pd_PrintPage);
             document.DefaultPageSettings.Margins = new Margins(10, 10, 25, 50);
 
@@ -189,6 +190,7 @@ namespace IxtaNia
         private void btnPrint_Click(object sender, EventArgs e)
         {
             PrintDocument pd = new PrintDocument();
+            CCReceiptPrinter.SetUpPage(pd);
             pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
 
             using (PrintDialog printDlg = new PrintDialog())

@@ -21,6 +21,20 @@ namespace IxtaNia
         /// </summary>
         static string accountType;
 
+        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>
+        /// Mono's print graphics draw text in points, sized at 96 dpi, but lines, images and a
+        /// string's clip rectangle in the page unit, hundredths of an inch. On Mono a receipt's
+        /// document is made for a 72 dpi page, whose pixels are points, and PrintReceipt lays the
+        /// page out in those pixels scaled to hundredths of an inch, so all is drawn on one scale.
+        /// </summary>
+        internal static void SetUpPage(PrintDocument document)
+        {
+            if (IsMono)
+                document.DefaultPageSettings.PrinterResolution = new PrinterResolution { Kind = PrinterResolutionKind.Custom, X = 72, Y = 72 };
+        }
+
         /// <summary>
         /// Appends EMV tag lines from the result in EmvResultTags order and returns how many tags
         /// had values. One blank spacer line goes before the first tag; nothing is added when no
@@ -129,6 +143,11 @@ namespace IxtaNia
 
         public static void PrintReceipt(object sender, PrintPageEventArgs e, SecurePostUIResult result)
         {
+            if (IsMono)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Pixel;
+                e.Graphics.Transform = new System.Drawing.Drawing2D.Matrix(0.72f, 0, 0, 0.72f, 0, 0);
+            }
             // The result dialogs print an account payment's own receipt.
             if (result.TransactionType == TransactionTypes.AccountPayment)
             {

@@ -182,6 +182,7 @@ namespace IxtaNia
         private void btnPrint_Click(object sender, EventArgs e)
         {
             PrintDocument pd = new PrintDocument();
+            CCReceiptPrinter.SetUpPage(pd);
             pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
 
             printDlg.Document = pd;

@@ -670,6 +670,7 @@ namespace IxtaNia {
         #region Print Events
         private void btnPrint_Click(object sender, EventArgs e) {
             System.Drawing.Printing.PrintDocument pd = new System.Drawing.Printing.PrintDocument();
+            CCReceiptPrinter.SetUpPage(pd);
             pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.pd_PrintPage);
 
             printDlg.Document = pd;

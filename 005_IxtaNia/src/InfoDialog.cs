@@ -44,6 +44,7 @@ namespace IxtaNia
         private void btnPrint_Click(object sender, EventArgs e)
         {
             PrintDocument pd = new PrintDocument();
+            CCReceiptPrinter.SetUpPage(pd);
             pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
 
             using (PrintDialog printDlg = new PrintDialog())

@@ -95,6 +95,7 @@ namespace IxtaNia.Ralnetra
         private void PrintReceipt(object sender, EventArgs e)
         {
             var document = new System.Drawing.Printing.PrintDocument();
+            CCReceiptPrinter.SetUpPage(document);
 
             document.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(PrintReceiptHandler);
 

@@ -811,6 +811,7 @@ namespace IxtaNia.Axiom.Enrollment
                 {
                     var printDialog = new PrintDialog();
                     var printDocument = new PrintDocument();
+                    CCReceiptPrinter.SetUpPage(printDocument);
                     printDocument.PrintPage += new PrintPageEventHandler(pd_PrintPage);
 
                     printDialog.Document = printDocument;
