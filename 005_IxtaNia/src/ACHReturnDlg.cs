@@ -42,6 +42,7 @@ namespace IxtaNia
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            MonoLayout.Apply(this, new SizeF(8F, 16F));
 
             // change icon resource
             Icon = Resources.DraviLio;

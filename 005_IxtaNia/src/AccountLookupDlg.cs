@@ -58,6 +58,7 @@ namespace IxtaNia
             BalanceInquirySwipeResult = new SwipeResult();
 
             InitializeComponent();
+            MonoLayout.Apply(this, new System.Drawing.SizeF(6F, 13F));
             Load += AccountLookupDlg_Load;
             Shown += AccountLookupDlg_Shown;
 

@@ -16,6 +16,7 @@ namespace IxtaNia
             m_Result = result;
 
             InitializeComponent();
+            MonoLayout.Apply(this, new System.Drawing.SizeF(6F, 13F));
 
             // The Validated handlers flag a field as focus leaves it. Cancel has CausesValidation
             // off, so it can close the dialog without triggering them.

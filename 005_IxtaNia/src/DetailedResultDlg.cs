@@ -16,7 +16,10 @@ namespace IxtaNia
         {
             m_Result = result;
             InitializeComponent();
+            MonoLayout.Apply(this, new SizeF(6F, 13F));
 
+            // Mono centres the dialog over its owner without keeping it on the screen as Windows does.
+            Shown += (sender, e) => Location = new Point(Math.Max(Left, Screen.FromControl(this).WorkingArea.Left), Math.Max(Top, Screen.FromControl(this).WorkingArea.Top));
             Shown += DetailedResultDlg_Shown;
             // Error, decline and unaccepted duplicate all go the Retry route and keep Abort
             // visible. Accept returns Ignore and is shown only for duplicates.

@@ -26,6 +26,7 @@ namespace IxtaNia {
             m_bSuppressAcceptedDialog = QuataTra.Parameters.SuppressAcceptedDialog;
 
             InitializeComponent();
+            MonoLayout.Apply(this, new System.Drawing.SizeF(6F, 13F));
 
             Load += new EventHandler(GiftCardDlg_Load);
             Shown += new EventHandler(GiftCardDlg_Shown);

@@ -46,6 +46,9 @@ namespace IxtaNia.CreditFacility
             _creditAppController = creditAppController;
 
             InitializeComponent();
+            MonoLayout.Apply(this, new SizeF(6F, 13F));
+            // Mono sizes the details before a long line wraps, and the wrapped line went to a second column.
+            panelDetails.WrapContents = false;
 
             Initialize(appResult);
         }
