@@ -21,8 +21,6 @@ namespace IxtaNia
         /// </summary>
         static string accountType;
 
-        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
-
         /// <summary>
         /// Mono's print graphics draw text in points, sized at 96 dpi, but lines, images and a
         /// string's clip rectangle in the page unit, hundredths of an inch. On Mono a receipt's
@@ -31,7 +29,7 @@ namespace IxtaNia
         /// </summary>
         internal static void SetUpPage(PrintDocument document)
         {
-            if (IsMono)
+            if (MonoLayout.IsMono)
                 document.DefaultPageSettings.PrinterResolution = new PrinterResolution { Kind = PrinterResolutionKind.Custom, X = 72, Y = 72 };
         }
 
@@ -143,7 +141,8 @@ namespace IxtaNia
 
         public static void PrintReceipt(object sender, PrintPageEventArgs e, SecurePostUIResult result)
         {
-            if (IsMono)
+            // The page as SetUpPage made it: its pixels, scaled to hundredths of an inch.
+            if (MonoLayout.IsMono)
             {
                 e.Graphics.PageUnit = GraphicsUnit.Pixel;
                 e.Graphics.Transform = new System.Drawing.Drawing2D.Matrix(0.72f, 0, 0, 0.72f, 0, 0);

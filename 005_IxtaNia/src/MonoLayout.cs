@@ -14,7 +14,7 @@ namespace IxtaNia
     /// </summary>
     internal static class MonoLayout
     {
-        private static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
+        internal static readonly bool IsMono = Type.GetType("Mono.Runtime") != null;
 
         /// <summary>
         /// Call after InitializeComponent, with the AutoScaleDimensions the designer wrote.
