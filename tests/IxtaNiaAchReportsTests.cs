@@ -236,15 +236,12 @@ namespace Tests
                     })
                     .On<AccountLookupResultDlg>(dlg => Click(dlg, "btnAcctPmt"))
                     .On<AcceptedDlg>(dlg => Click(dlg, "btnPrint"))
-                    .On("DialogForm", f => f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick(),
-                        f => f.Text == "Print" && IxtaNiaCreditAppTests.AllControls(f).OfType<ComboBox>().Single().SelectedItem != null)
+                    .PrintOk()
                     .On<AcceptedDlg>(dlg => Click(dlg, "btnOK")));
             }
             finally
             {
-                // Mono's printing status dialog is only hidden once the receipt is printed.
-                foreach (Form status in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "PrintingDialog").ToList())
-                    status.Dispose();
+                DisposePrintingDialogs();
             }
             Func<string, string> pdfText = pdf =>
             {

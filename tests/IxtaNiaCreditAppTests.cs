@@ -22,6 +22,7 @@ using IxtaNia.CreditFacility;
 using IxtaNia.CreditFacility.CreditAppPanels;
 using IxtaNia.JalnoLio;
 using Xunit;
+using static Tests.Shared;
 
 namespace Tests
 {
@@ -249,9 +250,7 @@ namespace Tests
                     AllControls(f).OfType<Button>().Single(b => b.Name == "btnNextAddr").PerformClick();
                     AllControls(f).OfType<Button>().Single(b => b.Name == "btnPrint").PerformClick();
                 }, f => (bool)field(f, "_shown"))
-                // The print dialog, once it lists the printer.
-                .On("DialogForm", f => f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick(),
-                    f => f.Text == "Print" && AllControls(f).OfType<ComboBox>().Single().SelectedItem != null)
+                .PrintOk()
                 // What the applicant reads off the last printed page: the code the terms dialog printed.
                 .On("CreditApplication", f =>
                 {
@@ -269,9 +268,7 @@ namespace Tests
             }
             finally
             {
-                // Mono's printing status dialog is only hidden once the terms are printed.
-                foreach (Form status in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "PrintingDialog").ToList())
-                    status.Dispose();
+                DisposePrintingDialogs();
             }
 
             Assert.StartsWith("RESULT=ACCEPTED", result);
@@ -337,16 +334,6 @@ namespace Tests
                 else if (c is CheckBox check) check.Checked = value == "1";
                 else if (c is DateTimePicker picker) picker.Value = DateTime.Parse(value);
                 else c.Text = value;
-            }
-        }
-
-        internal static IEnumerable<Control> AllControls(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in AllControls(child))
-                    yield return grandChild;
             }
         }
     }

@@ -46,6 +46,23 @@ namespace Tests
             }
         }
 
+        internal static IEnumerable<Control> AllControls(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in AllControls(child))
+                    yield return grandChild;
+            }
+        }
+
+        /// <summary>Mono's printing status dialog is only hidden once the document is printed.</summary>
+        internal static void DisposePrintingDialogs()
+        {
+            foreach (Form status in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "PrintingDialog").ToList())
+                status.Dispose();
+        }
+
         /// <summary>
         /// Runs the action on the first shown dialog of the type, from the modal loop, once the program
         /// has settled on it (see DialogScript.Settled). An action that throws closes the dialog.
@@ -126,6 +143,10 @@ namespace Tests
 
         /// <summary>Presses the form's OK button.</summary>
         public DialogScript Ok(string form) => On(form, f => f.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick());
+
+        /// <summary>Presses OK on Mono's print dialog, once it lists the printer.</summary>
+        public DialogScript PrintOk() => On("DialogForm", f => f.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick(),
+            f => f.Text == "Print" && Shared.AllControls(f).OfType<ComboBox>().Single().SelectedItem != null);
 
         /// <summary>Keeps the text shown by a message box or a result dialog, then presses its button.</summary>
         public DialogScript Text(string form, string button)
