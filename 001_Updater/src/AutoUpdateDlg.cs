@@ -464,6 +464,10 @@ namespace Updater
                             {
                                 worker.ReportProgress(i, "Installing: " + task.Name);
                                 string sResult = RunModuleSetup(sExtractedFolder, task.Target, downloads.QuietInstall);
+                                if (!sResult.EndsWith(" - OK"))
+                                {
+                                    throw new Exception("Setup did not complete successfully: " + sResult);
+                                }
                                 worker.ReportProgress(i, "Installed: " + sResult);
                                 nTotalInstalled++;
                             }
