@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 
@@ -122,8 +123,7 @@ namespace Belrelor
             if(mmd == null)
                 throw new NullReferenceException("Mmd is null");
 
-            // The subindex argument is ignored, and 1 is always passed to native code.
-            Module1.rladdb(mmd, (ushort)index, 1, value);
+            Module1.rladdb(mmd, (ushort)index, (ushort)subIndex, value);
         }
         /// <summary>Adds the relation</summary>
         public unsafe void AddRelation(int index, ulong value)
@@ -276,8 +276,10 @@ namespace Belrelor
         /// <summary>Get a field as a string, replacing specified delimiter with newline</summary>
         public unsafe string GetMultilineString(int index, int subfield, sbyte delim)
         {
-            // This method has no null check on the record or the field pointer.
+            // This method has no null check on the record. A null field pointer returns an empty string.
             byte* bytePointer = Module1.fdget(mmd, (short)index, (ushort)subfield);
+            if(bytePointer == null)
+                return "";
             uint len = Module1.len(bytePointer);
             string stringValue = new string((sbyte*)bytePointer, 0, (int)len);
             // The delimiter is read as an unsigned byte, so -1 maps to character 0xFF.
@@ -343,7 +345,7 @@ namespace Belrelor
             byte* valuePtr = Module1.fdget(mmd, (short)index, (ushort)subfield);
             // A first byte of zero or 128 or above, read as signed, is treated as no value and
             // returns null. That covers empty fields.
-            if((sbyte)*valuePtr > 0)
+            if(valuePtr != null && (sbyte)*valuePtr > 0)
                         return Module1.sbtos(valuePtr);
 
             return null;
@@ -355,7 +357,7 @@ namespace Belrelor
                 throw new NullReferenceException("Mmd is null");
 
             byte* valuePtr = Module1.fdget(mmd, (short)index, (ushort)subfield);
-            if((sbyte)*valuePtr > 0)
+            if(valuePtr != null && (sbyte)*valuePtr > 0)
                             return Module1.sbtol(valuePtr);
 
             return null;
@@ -368,7 +370,7 @@ namespace Belrelor
 
             byte* valuePtr = Module1.fdget(mmd, (short)index, (ushort)subfield);
 
-            if((sbyte)*valuePtr > 0)
+            if(valuePtr != null && (sbyte)*valuePtr > 0)
                 return Module1.atoll((sbyte*)valuePtr);
 
             return null;
@@ -380,7 +382,7 @@ namespace Belrelor
                 throw new NullReferenceException("Mmd is null");
 
             byte* valuePtr = Module1.fdget(mmd, (short)index, (ushort)subfield);
-            if((sbyte)*valuePtr > 0)
+            if(valuePtr != null && (sbyte)*valuePtr > 0)
                 return Module1.sbtof(valuePtr);
 
             return null;
@@ -392,13 +394,13 @@ namespace Belrelor
                 throw new NullReferenceException("Mmd is null");
 
                 byte* valuePtr = Module1.fdget(mmd, (short)index, (ushort)subfield);
-                if((sbyte)*valuePtr > 0)
+                if(valuePtr != null && (sbyte)*valuePtr > 0)
                 {
                     string stringValue = new string((sbyte*)valuePtr, 0, (int)Module1.len(valuePtr));
                     decimal result;
-                    // Parses with the current culture. A field that will not parse returns null
+                    // Parses with the invariant culture. A field that will not parse returns null
                     // instead of throwing.
-                    if(Decimal.TryParse(stringValue, out result))
+                    if(Decimal.TryParse(stringValue, NumberStyles.Number, CultureInfo.InvariantCulture, out result))
                         return result;
                 }
 
