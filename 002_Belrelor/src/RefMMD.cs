@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Runtime.InteropServices;
 
 namespace Belrelor
@@ -311,13 +312,17 @@ namespace Belrelor
         }//RefMMD::GetAllSubfieldsString
 
         /// <summary>
-        /// Unlike the other getters, this method checks neither the buffer nor the returned pointer
-        /// for null.
+        /// Unlike the other getters, this method does not check the buffer for null. A null field
+        /// pointer returns an empty string.
         /// </summary>
         public string GetMultilineString(int index, int subfield, sbyte delim)
         {
             sbyte* ptr = (sbyte*)(Module1.fdget(mmd, (short)index,
                 (ushort)subfield));
+            if (ptr == null)
+            {
+                return "";
+            }//if
             uint len = Module1.len((byte*)(ptr));
             string text = new string(ptr, 0, (int)len);
             string delimText = new string((char)(byte)delim, 1);
@@ -380,7 +385,7 @@ namespace Belrelor
             sbyte* ptr = (sbyte*)(Module1.fdget(mmd, (short)index, (ushort)subfield));
             // A first byte of zero or below, such as an empty string, reads as null instead of
             // being parsed.
-            if (ptr[0] > 0)
+            if (ptr != null && ptr[0] > 0)
             {
                 Int16? rv = Module1.sbtos((byte*)ptr);
                 GC.KeepAlive(this);
@@ -400,7 +405,7 @@ namespace Belrelor
                 throw new NullReferenceException("Mmd is null");
             }//if (mmd == NULL)
             sbyte* ptr = (sbyte*)(Module1.fdget(mmd, (short)index, (ushort)subfield));
-            if (ptr[0] > 0)
+            if (ptr != null && ptr[0] > 0)
             {
                 Int32? rv = Module1.sbtol((byte*)ptr);
                 GC.KeepAlive(this);
@@ -420,7 +425,7 @@ namespace Belrelor
                 throw new NullReferenceException("Mmd is null");
             }//if (mmd == NULL)
             sbyte* ptr = (sbyte*)(Module1.fdget(mmd, (short)index, (ushort)subfield));
-            if (ptr[0] > 0)
+            if (ptr != null && ptr[0] > 0)
             {
                 Int64? rv = Module1.atoll(ptr);
                 GC.KeepAlive(this);
@@ -440,7 +445,7 @@ namespace Belrelor
                 throw new NullReferenceException("Mmd is null");
             }//if (mmd == NULL)
             sbyte* ptr = (sbyte*)(Module1.fdget(mmd, (short)index, (ushort)subfield));
-            if (ptr[0] > 0)
+            if (ptr != null && ptr[0] > 0)
             {
                 Double? rv = Module1.sbtof((byte*)ptr);
                 GC.KeepAlive(this);
@@ -460,12 +465,12 @@ namespace Belrelor
                 throw new NullReferenceException("Mmd is null");
             }//if (mmd == NULL)
             sbyte* ptr = (sbyte*)(Module1.fdget(mmd, (short)index, (ushort)subfield));
-            if (ptr[0] > 0)
+            if (ptr != null && ptr[0] > 0)
             {
                 string v = new string(ptr, 0, (int)Module1.len((byte *)(ptr)));
                 Decimal d = 0;
                 // Text that does not parse as a decimal also reads as null.
-                if (decimal.TryParse(v, out d))
+                if (decimal.TryParse(v, NumberStyles.Number, CultureInfo.InvariantCulture, out d))
                 {
                     GC.KeepAlive(this);
                     return d;
