@@ -135,18 +135,18 @@ namespace Belrelor.Wia {
                         }
                         else {
                             // Hundreds between the bounds, plus min and max when those are not
-                            // multiples of 100; 150 to 1200 gives 11 entries.
-                            var count = max / 100 - (min / 100) - 1;
+                            // multiples of 100; 150 to 1200 gives 12 entries.
+                            var count = max / 100 - (min + 99) / 100 + 1;
                             var resMinStep = 0;
                             var resMaxStep = count;
 
                             if (min - 100 * (min / 100) != 0) { // Not dividable by 100
                                 count++;
                                 resMinStep = 1;
+                                resMaxStep++;
                             }
                             if (max - 100 * (max / 100) != 0) { // Not dividable by 100
                                 count++;
-                                resMaxStep--;
                             }
 
                             var availableResolutions = new int[count];
@@ -157,8 +157,8 @@ namespace Belrelor.Wia {
 
 
                             for (var i = resMinStep; i < resMaxStep; ++i) {
-                                // Slot i holds (i + 1) * 100.
-                                availableResolutions[i] = i * 100 + 100;
+                                // Slot i holds the (i - resMinStep)-th hundred at or above min.
+                                availableResolutions[i] = ((min + 99) / 100 + i - resMinStep) * 100;
                             }
                         }
 
