@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Runtime.InteropServices;
 
 namespace Belrelor
@@ -324,6 +325,10 @@ namespace Belrelor
 		public unsafe string GetMultilineString(int index, int subfield, sbyte delim)
 		{
 			byte* ptr = Module1.fdget(mmd, (short)index, (ushort)subfield);
+			if (ptr == null)
+			{
+				return "";
+			}
 			uint num = Module1.len(ptr);
 			string text = new string((sbyte*)ptr, 0, (int)num);
 			// The delimiter byte is widened through byte, so a negative sbyte such as -1 becomes
@@ -405,7 +410,7 @@ namespace Belrelor
 			byte* ptr2 = Module1.fdget(ptr, (short)index, (ushort)subfield);
 			// A first byte of 0, or any byte with the high bit set, counts as no value and returns
 			// null instead of parsing.
-			if ((sbyte)(*ptr2) > 0)
+			if (ptr2 != null && (sbyte)(*ptr2) > 0)
 			{
 				return Module1.sbtos(ptr2);
 			}
@@ -420,7 +425,7 @@ namespace Belrelor
 				throw new NullReferenceException("Mmd is null");
 			}
 			byte* ptr2 = Module1.fdget(ptr, (short)index, (ushort)subfield);
-			if ((sbyte)(*ptr2) > 0)
+			if (ptr2 != null && (sbyte)(*ptr2) > 0)
 			{
 				return Module1.sbtol(ptr2);
 			}
@@ -435,7 +440,7 @@ namespace Belrelor
 				throw new NullReferenceException("Mmd is null");
 			}
 			byte* ptr2 = Module1.fdget(ptr, (short)index, (ushort)subfield);
-			if ((sbyte)(*ptr2) > 0)
+			if (ptr2 != null && (sbyte)(*ptr2) > 0)
 			{
 				return Module1.atoll((sbyte*)ptr2);
 			}
@@ -450,7 +455,7 @@ namespace Belrelor
 				throw new NullReferenceException("Mmd is null");
 			}
 			byte* ptr2 = Module1.fdget(ptr, (short)index, (ushort)subfield);
-			if ((sbyte)(*ptr2) > 0)
+			if (ptr2 != null && (sbyte)(*ptr2) > 0)
 			{
 				return Module1.sbtof(ptr2);
 			}
@@ -465,12 +470,12 @@ namespace Belrelor
 				throw new NullReferenceException("Mmd is null");
 			}
 			byte* ptr2 = Module1.fdget(ptr, (short)index, (ushort)subfield);
-			if ((sbyte)(*ptr2) > 0)
+			if (ptr2 != null && (sbyte)(*ptr2) > 0)
 			{
 				string s = new string((sbyte*)ptr2, 0, (int)Module1.len(ptr2));
-				// Text that does not parse gives null, the same as an empty field. Parsing follows
-				// the current culture.
-				if (decimal.TryParse(s, out var result))
+				// Text that does not parse gives null, the same as an empty field. Parsing uses
+				// the invariant culture.
+				if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var result))
 				{
 					return result;
 				}
