@@ -287,6 +287,7 @@ namespace IxtaNia
                 }
                 else
                 {
+                    bOkay = false;
                     errors.SetError(control, "Invalid amount.");
                 }
             }
@@ -299,6 +300,7 @@ namespace IxtaNia
             bool bOkay = false;
             // Leading and trailing spaces are ignored for the check.
             string strValue = control.Text.Trim();
+            control.Text = strValue;
 
             if (string.IsNullOrEmpty(strValue))
             {
