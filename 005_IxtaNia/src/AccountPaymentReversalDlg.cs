@@ -208,7 +208,7 @@ namespace IxtaNia
                 SecurePostAcctPayment sp = new SecurePostAcctPayment(QuataTra.Parameters.ATSID, QuataTra.Parameters.GALVEFENSubID, QuataTra.Parameters.MerchantPIN, QuataTra.Parameters.URL);
                 sp.Amount = txtAmount.Text;
 
-                ProcessAccountPaymentReversal(sp, this.txtOrderID.Text, this.txtTransID.Text);
+                ProcessAccountPaymentReversal(sp, this.txtOrderID.Text.Trim(), this.txtTransID.Text.Trim());
 
                 // The result dialog's answer becomes this dialog's result. Yes opens the
                 // details, and Retry there resets it to None so this dialog stays open
