@@ -213,7 +213,7 @@ namespace IxtaNia
         {
             // Deferred so that OK runs after the double-click has been fully processed by the
             // grid.
-            if (dataGridViewResults.SelectedRows.Count > 0)
+            if (!Standalone && dataGridViewResults.SelectedRows.Count > 0)
                 BeginInvoke(new EventHandler(btnOK_Click));
         }
 
@@ -602,7 +602,7 @@ namespace IxtaNia
             //
             // btnUpdateRO
             //
-            btnUpdateRO.DialogResult = DialogResult.OK;
+            btnUpdateRO.DialogResult = DialogResult.None;
             btnUpdateRO.Location = new Point(3, 3);
             btnUpdateRO.Name = "btnUpdateRO";
             btnUpdateRO.Size = new Size(115, 23);
@@ -615,7 +615,7 @@ namespace IxtaNia
             //
             // btnSale
             //
-            btnSale.DialogResult = DialogResult.OK;
+            btnSale.DialogResult = DialogResult.None;
             btnSale.Location = new Point(124, 3);
             btnSale.Name = "btnSale";
             btnSale.Size = new Size(115, 23);
