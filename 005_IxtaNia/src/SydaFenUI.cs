@@ -679,7 +679,9 @@ namespace IxtaNia
         private static string ShowCallaria(string brand, string initParams)
         {
             Callaria.CreditApplication app = new Callaria.CreditApplication(brand, initParams);
-            ShowForm(app);
+            // A form closed in its constructor (bad settings) is disposed and has only its result.
+            if (!app.IsDisposed)
+                ShowForm(app);
             return app.GetResultString();
         }
 

@@ -48,12 +48,14 @@ namespace IxtaNia.Callaria
                     m_sResultCode = "ERROR";
                     m_sResultDetail = "Invalid ATSID";
                     Close();
+                    return;
                 }
                 if (string.IsNullOrEmpty(DalvoNo.Settings.MerchantPIN))
                 {
                     m_sResultCode = "ERROR";
                     m_sResultDetail = "MerchantPIN Required";
                     Close();
+                    return;
                 }
             }
               
