@@ -451,7 +451,8 @@ namespace IxtaNia.CardIdInfo
             get
             {
                 FieldOption fldOpt = FieldOption.Unknown;
-                m_FieldOptions.TryGetValue(key, out fldOpt);
+                if (!m_FieldOptions.TryGetValue(key, out fldOpt))
+                    fldOpt = FieldOption.Unknown;
                 return fldOpt;
             }
         }
