@@ -99,6 +99,7 @@ namespace IxtaNia
             if (_currentControl != null)
             {
                 flowLayoutPanelItems.Controls.Remove(_currentControl);
+                _currentControl = null;
             }
 
             _cards.Clear();
@@ -142,6 +143,7 @@ namespace IxtaNia
                     }
 
                     // Set the background image to the image of the container
+                    flowLayoutPanelItems.BackColor = Color.Transparent;
                     BackgroundImage = _backgroundImages[image];
                 }
             }
