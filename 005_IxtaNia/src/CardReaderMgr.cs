@@ -267,6 +267,11 @@ namespace IxtaNia
             _hookedOnlineAuth = false;
             _contactlessCapable = Tristate.Null;
             _supportsKeyed = Tristate.Null;
+            _supportsPinPadPrompts2 = Tristate.Null;
+            _supportsIActionPerformer = Tristate.Null;
+            _supportsCreditAppPrompts = Tristate.Null;
+            _supportsSenstiveDataPrompts = Tristate.Null;
+            _deviceModel = null;
 
             // An empty DeviceName means HardwareConfig rejected the name, either because it is
             // unknown or because it is not an InstalledHardwareInfo.
@@ -1904,11 +1909,12 @@ namespace IxtaNia
             {
                 for (int sequence = 0; sequence < userVars.Count; ++sequence)
                 {
+                    bool itemKeepAlive = keepAlive;
                     if (!keepAlive)
                     {
-                        keepAlive = (sequence + 1) != userVars.Count;
+                        itemKeepAlive = (sequence + 1) != userVars.Count;
                     }
-                    actionPerformer.Perform("SetUserVariable", userVars[sequence].Key.ToString(), userVars[sequence].Value, keepAlive.ToString());
+                    actionPerformer.Perform("SetUserVariable", userVars[sequence].Key.ToString(), userVars[sequence].Value, itemKeepAlive.ToString());
                 }
             }
         }
@@ -2146,9 +2152,9 @@ namespace IxtaNia
             error = null;
             Logger.Trace("CardReaderMgr:PromptSynchronyPaperlessPhoneError");
             IActionPerformer actPerformer = _loadedInterface as IActionPerformer;
-            var resultArgs = actPerformer.Perform("PromptSynchronyPaperlessPhoneError");
-            // resultArgs is indexed without a check, so a null or empty reply throws here.
-            if (!String.IsNullOrEmpty(resultArgs[0]))
+            var resultArgs = actPerformer?.Perform("PromptSynchronyPaperlessPhoneError");
+            // A null or empty reply is treated as no error.
+            if ((resultArgs != null) && (resultArgs.Length > 0) && !String.IsNullOrEmpty(resultArgs[0]))
             {
                 Logger.Error("Error presenting Synchrony Paperless Decline");
             }
@@ -2219,7 +2225,7 @@ namespace IxtaNia
 
                 results = actPerformer.Perform("SynchronyPaperlessInformationVerificationDlg", dlgparams.ToArray());
 
-                if (results != null)
+                if ((results != null) && (results.Length > 0))
                 {
                     // A reply of "edit" tells the cashier to correct the form. The results are
                     // still returned to the caller.
@@ -2268,13 +2274,12 @@ namespace IxtaNia
                         _lastStatusMessages = null;
                     }
 
-                    // results is read without a null check. An "edit" reply returns false, and any
-                    // other reply returns true whatever the accepted flag says.
-                    if(results[0] == "edit")
+                    // An "edit" reply returns false, and any other reply returns the accepted flag.
+                    if((results != null) && (results.Length > 0) && (results[0] == "edit"))
                     {
                         return false;
                     }
-                    return true;
+                    return accepted;
                 }
             }
 
