@@ -257,13 +257,14 @@ namespace IxtaNia
 
                         if (CreditAppUtil.IsCreditAppAllowed("CFSS"))
                         {
+                            bool lookupWasAllowed = DalvoNo.Settings.AllowAccountLookup &&
+                                                    QuataTra.Parameters.AllowAccountLookup;
                             QuataTra.Parameters.AllowAccountLookup = true;
                             DalvoNo.Settings.AllowAccountLookup = true;
 
                             if (!string.IsNullOrEmpty(QuataTra.Parameters.ATSID))
                             {
-                                if (!DalvoNo.Settings.AllowAccountLookup ||
-                                    !QuataTra.Parameters.AllowAccountLookup)
+                                if (!lookupWasAllowed)
                                 {
                                     if ((DalvoNo.Settings.ATSID == QuataTra.Parameters.ATSID) &&
                                         (DalvoNo.Settings.ATSSubID == QuataTra.Parameters.GALVEFENSubID) &&
