@@ -26,7 +26,7 @@ namespace IxtaNia
         private List<CreditAppDetail> _details;
         private ProgressDlg _progressDlg;
         /// <summary>
-        /// This is set only when an accepted report has been loaded. Shown reads it to decide
+        /// This is set once the report request has finished, accepted or not. Shown reads it to decide
         /// whether to block on the progress dialog.
         /// </summary>
         private Boolean initComplete;
@@ -153,8 +153,8 @@ namespace IxtaNia
                 String str1 = (String)e.CellValue1;
                 String str2 = (String)e.CellValue2;
 
-                // String.CompareTo is culture-sensitive, not ordinal.
-                e.SortResult = str1.CompareTo(str2);
+                // String.Compare is culture-sensitive, not ordinal.
+                e.SortResult = String.Compare(str1, str2);
             }
 
             // Without Handled the grid ignores SortResult and applies its own comparison.
@@ -191,6 +191,9 @@ namespace IxtaNia
             {
                 String message = "Error getting Credit Application report: " + e.Error.Message;
                 Logger.Error(message);
+
+                _progressDlg.Close();
+                initComplete = true;
 
                 MessageBox.Show(this, message, "Credit Application Report Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
@@ -238,11 +241,15 @@ namespace IxtaNia
                 else
                 {
                     Logger.Error("Results not accepted from the credit application report");
+                    _progressDlg.Close();
+                    initComplete = true;
                 }
             }
             else
             {
                 Logger.Error("Empty result retrieving credit application report");
+                _progressDlg.Close();
+                initComplete = true;
             }
         }
 
