@@ -555,7 +555,10 @@ namespace IxtaNia
 						this.errors.SetError(control, null);
 					}
 					else
+					{
+						valid = false;
 						this.errors.SetError(control, "Value must be greater than zero.");
+					}
 				}
 				else
 					this.errors.SetError(control, "Invalid value.");
@@ -568,6 +571,7 @@ namespace IxtaNia
 		private bool ValidateDigitsOnly(Control control, bool required)
 		{
 			string error = null;
+			control.Text = control.Text.Trim();
 			bool valid = FieldValidation.ValidateDigitsOnly(control.Text.Trim(), required, out error);
 			this.errors.SetError(control, error);
 			return valid;
@@ -1813,7 +1817,7 @@ namespace IxtaNia
 		}
 
 		/// <summary>
-		/// The promo's minimum is compared with txtAmount. A failed parse sets the amount to 0,
+		/// The promo's minimum is compared with the amount box of the selected mode. A failed parse sets the amount to 0,
 		/// replacing the -1.
 		/// </summary>
 		protected bool ValidateFormNorleTraCard()
@@ -1826,7 +1830,7 @@ namespace IxtaNia
 				{
 					this.errors.SetError(this.comboNorleTraPromos, null);
 					decimal txtAmount = -1;
-					decimal.TryParse(this.txtAmount.Text, out txtAmount);
+					decimal.TryParse(this.radioStandaloneCredit.Checked ? this.txtCreditAmount.Text : this.txtAmount.Text, out txtAmount);
 					ComboBoxKeyValuePair<string, string> item = (ComboBoxKeyValuePair<string, string>)this.comboNorleTraPromos.Items[this.comboNorleTraPromos.SelectedIndex];
 					CardIdInfo.PromoCode promo = this._cardIdInfo.GetPromoCode(item.Key, item.Value);
 					if (promo != null && promo.Amount > txtAmount)
