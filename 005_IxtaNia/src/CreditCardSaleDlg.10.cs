@@ -63,7 +63,7 @@ namespace IxtaNia
 
 						if (!String.IsNullOrEmpty(codeDlg.Code))
 						{
-							if (IsSurchargeFeeApplicable(_surchargeFeeKeyed))
+							if (IsSurchargeFeeApplicable(_surchargeFeeKeyed || IsSurchargeTokenIssue))
 								err = await verificationHandler.CheckServiceFeeOverride(codeDlg.Code);
 							else
 								err = await verificationHandler.CheckCashDiscountOverride(codeDlg.Code);
