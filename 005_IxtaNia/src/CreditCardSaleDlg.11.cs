@@ -120,9 +120,8 @@ namespace IxtaNia
                 var promoCode = this.m_CardIdInfo.GetPromoCode((ComboBoxKeyValuePair<string, string>)this.comboPromoCodes.SelectedItem);
                 if (promoCode != null && promoCode.Amount > 0.0M)
                 {
-                    // The minimum is checked against Total, which includes cashback, not just
-                    // Amount. For example, a 500 minimum with Amount 450 and Cashback 60 passes.
-                    if (m_SwipeResult.Total < promoCode.Amount)
+                    // The minimum is checked against Amount, so cashback does not count towards it.
+                    if (m_SwipeResult.Amount < promoCode.Amount)
                     {
                         InvokeNorleTraErrorMessageBox("Promotion requires a minimum order amount of $" + promoCode.Amount.ToString("0"));
                         InvokeOnlineAuthCancelResult();
@@ -232,12 +231,15 @@ namespace IxtaNia
         }
 
         /// <summary>
-        /// The message text in e is not used here; the dialog shows the current result.
+        /// Shows the message text in e; with no text, the dialog shows the current result.
         /// </summary>
         private void NorleTraErrorMessageBox(object sender, ErrorMessageEventArgs e)
         {
             ClearSwipe();
-            ShowSimpleResultDlg();
+            if (!string.IsNullOrEmpty(e.ErrorMessage))
+                MessageBox.Show(this, e.ErrorMessage, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                ShowSimpleResultDlg();
         }
 
         /// <summary>
