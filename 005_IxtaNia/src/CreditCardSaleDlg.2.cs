@@ -440,6 +440,10 @@ namespace IxtaNia
                                 // save dictionary for future use
                                 m_CardTypeLookupResult = new Dictionary<string, string>(cardTypeLookup.CardTypeLookupResult);
                             }
+                            else
+                            {
+                                m_CardTypeLookupResult = null;
+                            }
 
                             // A keyed number that reaches the lookup always clears card present.
                             if (chkCardPresent.Checked) chkCardPresent.Checked = false;
