@@ -215,6 +215,8 @@ namespace IxtaNia
                             // If accepted, pull the order id and transaction id and immediately make the Application Status call
                             // If that is accepted, import the application and process the sale with the band card number
                             // If the Application Status call is not accepted, inform the user of the result and imports the application as is and processes the sale same as if the lookup had been used.
+                            if (!result.Accepted)
+                                return;
 
                             if (tierPrompter.UpdateRepairOrderAccepted)
                             {
