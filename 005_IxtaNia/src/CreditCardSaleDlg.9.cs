@@ -665,9 +665,9 @@ namespace IxtaNia
 		/// </summary>
 		private void ToggleVantivServiceFeeRate(decimal surcharge = decimal.Zero, bool keyed = false)
         {
-            // The PAYTYPE indexer is reached with a non-null lookup result. If that key is absent,
-            // the dictionary indexer throws.
-            bool isServiceFeeCardId = !m_emptyCCnum && CCPaymentTypes.IsVantivServiceFee(m_CardTypeLookupResult?["PAYTYPE"]);
+            // The PAYTYPE indexer is reached only when the lookup result holds that key; otherwise
+            // no pay type is passed.
+            bool isServiceFeeCardId = !m_emptyCCnum && CCPaymentTypes.IsVantivServiceFee(m_CardTypeLookupResult != null && m_CardTypeLookupResult.ContainsKey("PAYTYPE") ? m_CardTypeLookupResult["PAYTYPE"] : null);
             // Debit lookup only counts when the EPX debit payment type exists.
             bool cardTypeIsDebit = CardIdTypes.HasEPXDebitPaymentType() ? CardTypeLooksLikeDebit() : false;
             bool isSurchargeCardId = ((IsSurchargeFeeApplicable(keyed) && (isServiceFeeCardId || CCPaymentTypes.IsVantivServiceFee(m_Result?.AccountType))) && !_overrideOptCashDiscount);
