@@ -43,6 +43,7 @@ namespace IxtaNia.CreditFacility
             ValidationItem vItem = _validationItems.Find(x => x.ContainsFocusControl(focusControl));
             if (vItem != null)
             {
+               vItem.Detach();
                _validationItems.Remove(vItem);
             }
 
@@ -56,6 +57,7 @@ namespace IxtaNia.CreditFacility
          {
             if (_validationItems[i].ContainsFocusControl(focusControl))
             {
+               _validationItems[i].Detach();
                _validationItems.Remove(_validationItems[i]);
                // Stopping at the first match is enough because AddValidationItem keeps focus
                // controls unique.
@@ -114,6 +116,11 @@ namespace IxtaNia.CreditFacility
          }
 
          ~ValidationItem()
+         {
+            _focusControl.LostFocus -= FocusControl_LostFocus;
+         }
+
+         public void Detach()
          {
             _focusControl.LostFocus -= FocusControl_LostFocus;
          }
