@@ -453,9 +453,10 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 			bool isValid = ValidateBankingUniqueness();
 			if (panelAccountType.Visible)
 			{
-				isValid = radioButtonChecking.Checked || 
+				bool typeChosen = radioButtonChecking.Checked || 
 						  radioButtonSavings.Checked;
-				if (!isValid)
+				isValid &= typeChosen;
+				if (!typeChosen)
 				{
 					SetError(lblAccountType, "Please choose an option.");
 				}
@@ -480,15 +481,15 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 				}
 			}
 
-			// The lookup is skipped once a number has passed, or when the text is the same one
-			// last looked up, so repeated validation does not repeat the lookup.
-			if (panelRoutingNumber.Visible && !_routingNumberValid && _lastValidatedRoutingNum != txtRoutingNumber.Text)
+			// The lookup is skipped when the text is the same one last looked up, so repeated
+			// validation does not repeat the lookup.
+			if (panelRoutingNumber.Visible && _lastValidatedRoutingNum != txtRoutingNumber.Text)
 			{
 				ValidateRoutingNumber();
 			}
 
 			SetRoutingNumberError();
-			isValid &= _routingNumberValid;
+			isValid &= !panelRoutingNumber.Visible || _routingNumberValid;
 
 			return isValid;
 		}
@@ -1093,6 +1094,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 					if (SendSmsMessage(phone, _generatedCode))
 					{
 						this._codeSent = true;
+						_previousMobilePhone = phone;
 						gatherNumber = true;
 						if (showAlerts)
 						{
@@ -1161,16 +1163,26 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 				// The wait cursor covers the web service call, which blocks the UI thread until it
 				// returns.
 				this.Cursor = Cursors.WaitCursor;
-				UIDLLService service = new UIDLLService();
-				PhoneMessageInfo info = new PhoneMessageInfo()
+				try
 				{
-					phonenumber = phoneNumber,
-					pin = _generatedCode,
-					message = "This is your mobile verification code: "
-				};
-				response = service.sendSmsMessage(info);
-				this.Cursor = Cursors.Default;
-				if (!String.IsNullOrEmpty(response.status))
+					UIDLLService service = new UIDLLService();
+					PhoneMessageInfo info = new PhoneMessageInfo()
+					{
+						phonenumber = phoneNumber,
+						pin = _generatedCode,
+						message = "This is your mobile verification code: "
+					};
+					response = service.sendSmsMessage(info);
+				}
+				catch (Exception ex)
+				{
+					Logger.Error("Error sending mobile verification code: " + ex.Message);
+				}
+				finally
+				{
+					this.Cursor = Cursors.Default;
+				}
+				if (response != null && !String.IsNullOrEmpty(response.status))
 				{
 					// The send counts as successful only when the status contains "Accepted". An
 					// empty or any other status is a failure.
