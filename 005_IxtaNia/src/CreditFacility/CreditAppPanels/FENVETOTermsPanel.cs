@@ -503,11 +503,29 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         }
         else
         {
-          XmlDocument xml = new XmlDocument();
-          xml.LoadXml(response.additionaldetails);
-          // The location id is read from /Results/Record/locationid.
-          XmlNode nodLocationId = xml.SelectSingleNode("/Results/Record/locationid");
-          _fenvetoToken = nodLocationId.InnerText;
+          // The location id is read from /Results/Record/locationid. Malformed XML or a missing
+          // node returns false with the error set.
+          try
+          {
+            XmlDocument xml = new XmlDocument();
+            xml.LoadXml(response.additionaldetails);
+            XmlNode nodLocationId = xml.SelectSingleNode("/Results/Record/locationid");
+
+            if (nodLocationId == null)
+            {
+              error = "Failed to retrieve LocationId: No locationid in response details!";
+              success = false;
+            }
+            else
+            {
+              _fenvetoToken = nodLocationId.InnerText;
+            }
+          }
+          catch (XmlException e)
+          {
+            error = "Failed to retrieve LocationId: " + e.Message;
+            success = false;
+          }
         }
       }
       return success;
@@ -879,11 +897,12 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
           catch (Exception e)
           {
             Logger.Error(e);
+            retry = false;
           }
         }
         while (retry);
 
-        TermsSent?.Invoke(this, true);
+        TermsSent?.Invoke(this, termsSent);
 
         Cursor = Cursors.Default;
       }
