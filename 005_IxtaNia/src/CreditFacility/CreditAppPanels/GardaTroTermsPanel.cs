@@ -374,12 +374,28 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 }
                 else
                 {
-                    // Malformed XML or a missing locationid node throws instead of returning
-                    // false.
-                    var xDoc = new XmlDocument();
-                    xDoc.LoadXml(response.additionaldetails);
-                    XmlNode idNode = xDoc.SelectSingleNode("/Results/Record/locationid");
-                    _gardaTroToken = idNode.InnerText;
+                    // Malformed XML or a missing locationid node returns false with the error set.
+                    try
+                    {
+                        var xDoc = new XmlDocument();
+                        xDoc.LoadXml(response.additionaldetails);
+                        XmlNode idNode = xDoc.SelectSingleNode("/Results/Record/locationid");
+
+                        if (idNode == null)
+                        {
+                            error = "Failed to retrieve LocationId: No locationid in response details!";
+                            success = false;
+                        }
+                        else
+                        {
+                            _gardaTroToken = idNode.InnerText;
+                        }
+                    }
+                    catch (XmlException e)
+                    {
+                        error = "Failed to retrieve LocationId: " + e.Message;
+                        success = false;
+                    }
                 }
             }
 
@@ -467,7 +483,10 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     }
                     else
                     {
-                        CreatePdf(_generateTermsResponse.terms_and_conditions_pdf, out errorMsg);
+                        if (!CreatePdf(_generateTermsResponse.terms_and_conditions_pdf, out errorMsg) && string.IsNullOrEmpty(errorMsg))
+                        {
+                            errorMsg = "No Terms PDF document in GardaTro response";
+                        }
 
                         if (string.IsNullOrEmpty(errorMsg))
                         {
