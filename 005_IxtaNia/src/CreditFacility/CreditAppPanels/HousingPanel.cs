@@ -745,7 +745,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             {
                 if (_previousState == USStates.StateName("WI") || StateIsWisconsin)
                 {
-                    _creditAppController.SetField(CreditAppFieldId.RESIDENT_STATE, cmbResidentState.Text, true);
+                    _creditAppController.SetField(
+                        _coApplicant ? CreditAppFieldId.CO_RESIDENT_STATE : CreditAppFieldId.RESIDENT_STATE,
+                        cmbResidentState.Text, true);
 
                     SetupMarried();
                 }
