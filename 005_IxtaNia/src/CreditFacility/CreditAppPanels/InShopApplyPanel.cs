@@ -131,6 +131,8 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             this.btnSynchrony.Click += this.Tier1CreditApp_Click;
 
             this.btnDigniFi.Click += this.Tier2CreditApp_Click;
+            this.btnGenesis.Click += this.Tier2CreditApp_Click;
+            this.btnCydetec.Click += this.Tier2CreditApp_Click;
 
             this.btnFENVETO.Click += this.Tier3CreditApp_Click;
             this.btnGardaTro.Click += this.Tier3CreditApp_Click;
