@@ -588,10 +588,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 
             if (panelRoutingNumber.Visible)
             {
-                // A new lookup runs here only when the last result was invalid and the text
-                // differs from the last text looked up. A valid result stays valid until
-                // txtRoutingNumber_Validated looks up changed text.
-                if (!this._routingNumberValid && this._lastValidatedRoutingNum != this.txtRoutingNumber.Text)
+                // A new lookup runs here only when the text differs from the last text looked up,
+                // so a changed number is never accepted on an earlier result.
+                if (this._lastValidatedRoutingNum != this.txtRoutingNumber.Text)
                 {
                     this.ValidateRoutingNumber();
                 }
@@ -1039,7 +1038,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     }
 
                     // Compare Routing number & SSN
-                    uniqueValues = ValidateUniqueness(routingNum, routingLabel, ssn.ToString().Replace("-", string.Empty), ssnLabel, ref error);
+                    uniqueValues = ValidateUniqueness(routingNum, routingLabel, ssn == null ? null : ssn.ToString().Replace("-", string.Empty), ssnLabel, ref error);
                     validated &= uniqueValues;
 
                     if (!uniqueValues)
@@ -1048,7 +1047,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     }
 
                     // Compare Account number & SSN
-                    uniqueValues = ValidateUniqueness(accountNum, accountLabel, ssn.ToString().Replace("-", string.Empty), ssnLabel, ref error);
+                    uniqueValues = ValidateUniqueness(accountNum, accountLabel, ssn == null ? null : ssn.ToString().Replace("-", string.Empty), ssnLabel, ref error);
                     validated &= uniqueValues;
 
                     if (!uniqueValues)
@@ -1079,7 +1078,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         /// </summary>
         bool ValidateUniqueness(object field1Value, string field1Label, object field2Value, string field2Label, ref string error)
         {
-            bool validated = (field1Value.ToString() != field2Value.ToString());
+            bool validated = field1Value == null || field2Value == null || (field1Value.ToString() != field2Value.ToString());
 
             if (!validated)
             {
@@ -1238,14 +1237,14 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                             this._payFrequencyPrompted = true;
 
                             // Once the result is returned, set the field accordingly
-                            if (string.IsNullOrEmpty(error))
+                            if (string.IsNullOrEmpty(error) && result != -1)
                             {
                                 // Setting SelectedIndex raises
                                 // listPayFrequency_SelectedIndexChanged. For this lender that
                                 // handler also stores the text and refreshes the Last Payday
                                 // field.
                                 listPayFrequency.SelectedIndex = result;
-                                _creditAppController.SetField(CreditAppFieldId.PAY_FREQUENCY, SecurePostFenvetoCreditApp.PayFrequenciesText[result], true);
+                                _creditAppController.SetField(_coApplicant ? CreditAppFieldId.CO_PAY_FREQUENCY : CreditAppFieldId.PAY_FREQUENCY, SecurePostFenvetoCreditApp.PayFrequenciesText[result], true);
                             }
                         }
                     }
@@ -1446,9 +1445,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             string empName = txtEmployerName.Text;
             string compPhone = txtCompanyPhone.Text;
             string compPhoneExt = txtCompanyPhoneExt.Text;
-            // Slashes are removed before DateTime.TryParse. A failed parse yields
+            // The text keeps its slashes for DateTime.TryParse. A failed parse yields
             // DateTime.MinValue, and that is the hire date other panels then read.
-            string hireDate = txtHireDate.Text.Replace("/", string.Empty).Trim();
+            string hireDate = txtHireDate.Text.Trim();
 
             // Gather income group values
             string annualGross = txtAnnualGrossIncome.Text;
@@ -1522,7 +1521,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             // label, so the Last Payday field can appear or disappear with the frequency.
             if (CreditAppUtil.IsFenveto(_creditAppController.NextApplication))
             {
-                _creditAppController.SetField(CreditAppFieldId.PAY_FREQUENCY, listPayFrequency.Text, true);
+                _creditAppController.SetField(_coApplicant ? CreditAppFieldId.CO_PAY_FREQUENCY : CreditAppFieldId.PAY_FREQUENCY, listPayFrequency.Text, true);
                 SetupLastPayday();
             }
         }
