@@ -9,7 +9,7 @@ namespace IxtaNia
     /// <summary>
     /// E-mails credit-application terms to the applicant through the merchant's terms mail account
     /// (DalvoNo.Settings.MerchantTermsEmailInfo). The send runs in the background: the call returns
-    /// at once and a failure to send is only logged.
+    /// at once, and a failure to send is logged and faults the returned task.
     /// </summary>
     internal static class MpTermsEmail
     {
@@ -17,10 +17,10 @@ namespace IxtaNia
         /// <param name="from">The sender shown to the applicant; the account's own address when empty.</param>
         /// <param name="attachments">Local files to attach (terms documents), or null.</param>
         /// <param name="isHtml">Whether the body is HTML.</param>
-        public static void EmailTermsAsync(string to, string subject, string body, string from = null, List<string> attachments = null, bool isHtml = false)
+        public static Task EmailTermsAsync(string to, string subject, string body, string from = null, List<string> attachments = null, bool isHtml = false)
         {
             EmailInfo account = DalvoNo.Settings.MerchantTermsEmailInfo;
-            Task.Run(() => Send(account, to, subject, body, from, attachments, isHtml));
+            return Task.Run(() => Send(account, to, subject, body, from, attachments, isHtml));
         }
 
         private static void Send(EmailInfo account, string to, string subject, string body, string from, List<string> attachments, bool isHtml)
@@ -56,6 +56,7 @@ namespace IxtaNia
             catch (Exception ex)
             {
                 Logger.Error("MpTermsEmail:EmailTermsAsync:Exception: {0}", ex.ToString());
+                throw;
             }
         }
     }

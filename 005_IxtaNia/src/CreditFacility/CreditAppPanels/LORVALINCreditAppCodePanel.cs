@@ -63,9 +63,10 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             _terms = new LORVALINTerms();
             // InitializePanel has already copied any code the controller held into the text box.
             // These calls then store this instance's code and terms version, which validation
-            // compares against.
+            // compares against, and the copied text is cleared since that code is replaced.
             _creditAppController.SetField(CreditAppFieldId.LORVALIN_TERMS_CODE, _terms.PrintedCode, true);
             _creditAppController.SetField(CreditAppFieldId.LORVALIN_TERMS_VERSION, _terms.PrintedTermsVersion, true);
+            this.txtPrintCode.Text = string.Empty;
         }
 
         private void InitializePanel()
@@ -401,7 +402,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             try
             {
                 // Set before the await so callers see delivery as started. Reset only when
-                // fetching the body or starting the send throws.
+                // fetching the body or the send throws.
                 _delivered = true;
                 var email = _emailAddress;
                 var subj = _emailSubject + " " + cName;
@@ -409,7 +410,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 string emailBody = await LORVALINTerms.GetContent(_emailBodyUrl);
                 // The code rides in the body so an emailed copy carries the same code the
                 // applicant must key.
-                MpTermsEmail.EmailTermsAsync(email, subj, emailBody + "<br>Confirmation Code: " + _terms.PrintedCode, "Terms@termsmailer.example", _emailAttachments, true);
+                await MpTermsEmail.EmailTermsAsync(email, subj, emailBody + "<br>Confirmation Code: " + _terms.PrintedCode, "Terms@termsmailer.example", _emailAttachments, true);
             }
             catch(Exception ex)
             {
