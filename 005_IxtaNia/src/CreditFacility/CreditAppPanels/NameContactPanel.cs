@@ -206,7 +206,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 
                 // A shown middle initial keeps the name row visible only together with a shown
                 // last name.
-                flowLayoutPanelName.Visible = panelFirst.Visible || (panelMiddle.Visible && panelLast.Visible) || panelSuffix.Visible;
+                flowLayoutPanelName.Visible = panelFirst.Visible || panelLast.Visible || (panelMiddle.Visible && panelLast.Visible) || panelSuffix.Visible;
                 grpName.Visible = (flowLayoutPanelName.Visible);
 
                 _controlValidationHandler.AddValidationItem(txtFirstName, txtFirstName, _creditAppController.GetField(firstNameField), ControlValidationHandler.ValidateOption.STRING);
@@ -312,7 +312,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 lblEmailConfirmation.Visible = RequireEmailConfirmation;
 
                 // set the default value for secondary phone owner to applicant
-                if (panelSecondaryOwner.Visible && listAltPhoneOwner.Items.Count > 0)
+                if (panelSecondaryOwner.Visible && listAltPhoneOwner.Items.Count > 0 && listAltPhoneOwner.SelectedIndex < 0)
                 {
                     listAltPhoneOwner.SelectedIndex = 0;
                 }
@@ -573,7 +573,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             CreditAppFieldId emailField = _coApplicant ?
                                           CreditAppFieldId.CO_EMAIL :
                                           CreditAppFieldId.EMAIL;
-            CreditAppFieldId secondaryPhoneOwnerField = CreditAppFieldId.SECONDARY_PHONE_OWNER;
+            CreditAppFieldId secondaryPhoneOwnerField = _coApplicant ?
+                                                        CreditAppFieldId.CO_SECONDARY_PHONE_OWNER :
+                                                        CreditAppFieldId.SECONDARY_PHONE_OWNER;
             CreditAppFieldId mobileVerifiedField = CreditAppFieldId.MOBILE_VERIFIED;
             var homePhone = txtHomePhone.Text;
             var mobilePhone = txtMobilePhone.Text;
@@ -812,7 +814,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             CreditAppFieldId secondaryPhoneField = _coApplicant ?
                                                    CreditAppFieldId.CO_SECONDARY_PHONE :
                                                    CreditAppFieldId.SECONDARY_PHONE;
-            CreditAppFieldId secondaryPhoneOwnerField = CreditAppFieldId.SECONDARY_PHONE_OWNER;
+            CreditAppFieldId secondaryPhoneOwnerField = _coApplicant ?
+                                                        CreditAppFieldId.CO_SECONDARY_PHONE_OWNER :
+                                                        CreditAppFieldId.SECONDARY_PHONE_OWNER;
             CreditAppFieldId emailField = _coApplicant ?
                                           CreditAppFieldId.CO_EMAIL :
                                           CreditAppFieldId.EMAIL;
@@ -1120,6 +1124,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     if (smsSuccess)
                     {
                         this._codeSent = true;
+                        this._previousMobilePhone = phoneNumber;
                         prompt_for_mobile_code = true;
                         if (showAlerts)
                         {
@@ -1260,11 +1265,18 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     message = "This is your mobile verification code: "
                 };
 
-                smsDetails = service.sendSmsMessage(smsInfo);
+                try
+                {
+                    smsDetails = service.sendSmsMessage(smsInfo);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error("Error sending mobile verification code: " + ex.Message);
+                }
 
                 this.Cursor = Cursors.Default;
 
-                if (!string.IsNullOrEmpty(smsDetails.status))
+                if (smsDetails != null && !string.IsNullOrEmpty(smsDetails.status))
                 {
                     smsSent = smsDetails.status.Contains("Accepted");
                 }
