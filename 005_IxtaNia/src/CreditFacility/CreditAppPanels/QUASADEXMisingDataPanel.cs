@@ -521,6 +521,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     {
                         _codeSent = true;
                         messageSent = true;
+                        _previousMobilePhone = phoneNumber;
                         if (showAlerts)
                         {
                             // get formatted phone number
@@ -658,7 +659,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             {
                 IxtaNia.com.talmetro.trans.responseDetails response = null;
                 // The wait cursor covers the blocking service call and is restored once it
-                // returns.
+                // returns or fails.
                 Cursor = Cursors.WaitCursor;
                 IxtaNia.com.talmetro.trans.UIDLLService service = new IxtaNia.com.talmetro.trans.UIDLLService();
 
@@ -669,11 +670,18 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     message = "This is your mobile verification code: "
                 };
                 
-                response = service.sendSmsMessage(phoneMessageInfo);
+                try
+                {
+                    response = service.sendSmsMessage(phoneMessageInfo);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error("Error sending mobile verification code: " + ex.Message);
+                }
 
                 Cursor = Cursors.Default;
 
-                if (!string.IsNullOrEmpty(response.status))
+                if (response != null && !string.IsNullOrEmpty(response.status))
                 {
                     // Only a status containing "Accepted" counts as sent; a null or empty status
                     // counts as not sent.
@@ -947,7 +955,10 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     TabToNextControl(txtMobilePhone);
                 }
 
-                FocusNextRequiredControl();
+                if (_mobilePhoneGathered)
+                {
+                    FocusNextRequiredControl();
+                }
             }
         }
 
