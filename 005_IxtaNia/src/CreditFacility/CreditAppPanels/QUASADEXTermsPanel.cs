@@ -82,12 +82,22 @@ namespace IxtaNia.CreditFacility.CreditAppPanels {
                 // Skipped once the e-sign text is loaded, so later showings do not repeat the
                 // e-sign prompt. Invoke runs the prompts and message boxes on the UI thread.
                 if (_cardReaderMgr.SupportsCreditAppPrompts && string.IsNullOrEmpty(_esignDisclosure)) {
-                    Invoke(new MethodInvoker(() => LoadEsignSendTerms()));
+                    Invoke(new MethodInvoker(async () => {
+                        try {
+                            await LoadEsignSendTerms();
+                        } catch (Exception ex) {
+                            Logger.Error("Error occurred sending DigniFi disclosures: " + ex.Message);
+                            MessageBox.Show(this, "The DigniFi disclosures could not be sent: " + ex.Message, "Disclosure Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
+                    }));
+                } else if (_cardReaderMgr.SupportsCreditAppPrompts) {
+                    Invoke(new MethodInvoker(() => PromptForTerms()));
                 }
             }
             else {
                 chkCreditAuth.Checked = false;
                 chkReceiveTerms.Checked = false;
+                _termsPropmted = false;
             }
         }
 
