@@ -538,6 +538,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels {
 				validGroup = false;
 			} else if (lastPaydate > today) {
 				SetError(this.dateTimeLastPaydate, Err_LastPayDate);
+				validGroup = false;
 			}
 
 			validateResult = this._creditAppController.GetField(nextPaydateFieldId).SetValue(nextPaydate);
@@ -776,9 +777,11 @@ namespace IxtaNia.CreditFacility.CreditAppPanels {
 		}
 
 		private bool ValidateUniqueness(object field1Value, string field1Label, object field2Value, string field2Label, out string error) {
-			// This is an exact, case-sensitive comparison of the ToString values. Two empty values
-			// count as a match, so two blank fields fail this check.
-			bool fieldsOk = field1Value.ToString() != field2Value.ToString();
+			// This is an exact, case-sensitive comparison of the ToString values. An empty value
+			// never counts as a match, so blank fields pass this check.
+			bool fieldsOk = string.IsNullOrEmpty(field1Value.ToString()) ||
+				string.IsNullOrEmpty(field2Value.ToString()) ||
+				field1Value.ToString() != field2Value.ToString();
 			error = null;
 			if (!fieldsOk) {
 				error = string.Format(Err_Unique, field1Label, field2Label);
@@ -875,6 +878,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels {
 			panelValues.Add(primaryPhoneFieldId, primaryPhone);
 			panelValues.Add(altPhoneFieldId, secondaryPhone);
 			panelValues.Add(ownerFieldId, phoneOwner);
+			panelValues.Add(CreditAppFieldId.EMAIL, this.txtEmail.Text);
 			panelValues.Add(payFreqFieldId, payFreq);
 			panelValues.Add(directDepositFieldId, isDirectDeposit);
 			panelValues.Add(lastPaydateFieldId, lastPaydate);
