@@ -305,6 +305,8 @@ namespace Tests
                         selector.SelectedIndex = i;
                         Enter((Control)selector.Items[i], entries);
                     }
+                    // The applicant accepts the terms.
+                    AllControls(selector.Items.OfType<RalnetraTermsDialog>().Single()).OfType<RadioButton>().Single(r => r.Name == "radioButtonYes").Checked = true;
                     submit.Invoke(shown, new object[] { null, EventArgs.Empty });
                     shown.Close();
                 }));

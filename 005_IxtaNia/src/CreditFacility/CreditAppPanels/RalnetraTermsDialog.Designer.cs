@@ -186,7 +186,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 			// radioButtonYes
 			// 
 			radioButtonYes.AutoSize = true;
-			radioButtonYes.Checked = true;
+			radioButtonYes.Checked = false;
 			radioButtonYes.Location = new System.Drawing.Point(3, 3);
 			radioButtonYes.Name = "radioButtonYes";
 			radioButtonYes.Size = new System.Drawing.Size(43, 17);

@@ -188,8 +188,8 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 
 		public Dictionary<CreditAppFieldId, object> GetPanelValues()
 		{
-		    // Reports the current selection even if unvalidated; Yes starts checked, so this
-		    // defaults to true.
+		    // Reports the current selection even if unvalidated; neither option starts checked,
+		    // so this defaults to false.
 		    return new Dictionary<CreditAppFieldId, object> {{CreditAppFieldId.RALNETRA_TERMS_ACCEPTED, radioButtonYes.Checked}};
 		}
 
