@@ -85,7 +85,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     {
                         cmbReferenceIdType.Text = referenceType.ToString();
                     }
-                    else
+                    else if (cmbReferenceIdType.Items.Count > 0)
                     {
                         cmbReferenceIdType.SelectedIndex = 0;
                     }
