@@ -206,6 +206,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             // From here on, re-running the setup methods removes their validation items before
             // adding them again, and the keypad handlers are not created again.
             _initialized = true;
+            // A status the first setup took from the defaults is stored now, and the group is
+            // rebuilt for it.
+            HandleRentStatusChange();
 
             if (_coApplicant)
                 panelName = "Co-Applicant " + panelName;
@@ -543,9 +546,10 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 residenceStatus = ResidenceStatus.OWN;
             }
 
-            // The status is stored before the group is rebuilt, so the labels read there reflect
-            // the new status.
-            _creditAppController.SetField(residenceStatusFieldId, residenceStatus, true);
+            // Once set up, or when a status is already stored, the status is stored before the
+            // group is rebuilt, so the labels read there reflect the new status.
+            if (_initialized || _creditAppController.GetFieldValue(residenceStatusFieldId) != null)
+                _creditAppController.SetField(residenceStatusFieldId, residenceStatus, true);
 
             SetupResidentInfoGroup();
         }
@@ -664,8 +668,8 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                                     }
                                 }
 
-                                _housingCostHandler.SetSensitiveDataGathered(!string.IsNullOrEmpty(txtMonthlyHousingCost.Text));
-                                _yearsAtAddressHandler.SetSensitiveDataGathered(!string.IsNullOrEmpty(txtYearsAtAddress.Text));
+                                _housingCostHandler?.SetSensitiveDataGathered(!string.IsNullOrEmpty(txtMonthlyHousingCost.Text));
+                                _yearsAtAddressHandler?.SetSensitiveDataGathered(!string.IsNullOrEmpty(txtYearsAtAddress.Text));
                             }
                             else if (!string.IsNullOrEmpty(errorMessage))
                             {
@@ -677,11 +681,11 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                                     {
                                         // A field is marked as not supporting keypad entry only
                                         // when its prompt failed with ERR_INVALID_PROMPT.
-                                        _housingCostHandler.SetSupportsSensitiveData(prompt.Error != HardwareMessaging.ERR_INVALID_PROMPT);
+                                        _housingCostHandler?.SetSupportsSensitiveData(prompt.Error != HardwareMessaging.ERR_INVALID_PROMPT);
                                     }
                                     else if (prompt.PromptId == PinPadPrompts.YearsAtAddress.PromptId)
                                     {
-                                        _yearsAtAddressHandler.SetSupportsSensitiveData(prompt.Error != HardwareMessaging.ERR_INVALID_PROMPT);
+                                        _yearsAtAddressHandler?.SetSupportsSensitiveData(prompt.Error != HardwareMessaging.ERR_INVALID_PROMPT);
                                     }
                                 }
                             }
