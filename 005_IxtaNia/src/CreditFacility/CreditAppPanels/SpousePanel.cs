@@ -116,7 +116,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 else
                 {
                     // With no stored Boolean, neither option is checked and ValidateSpouseLiveIn
-                    // fails until the user picks one.
+                    // fails until the user picks one, unless the live-in row is hidden.
                     radioButtonYes.Checked = radioButtonNo.Checked = false;
                 }
 
@@ -165,7 +165,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 lblSpouseState.Text = this._creditAppController.GetLabelText(CreditAppFieldId.SPOUSE_STATE);
                 lblSpouseZip.Text = this._creditAppController.GetLabelText(CreditAppFieldId.SPOUSE_ZIP);
 
-                cmbSpouseState.Items.AddRange(USStates.StateNames);
+                if (cmbSpouseState.Items.Count == 0) { cmbSpouseState.Items.AddRange(USStates.StateNames); }
 
                 // A status outside the three known values leaves all options unchecked.
                 if (resStat != null && resStat is ResidenceStatus)
@@ -269,7 +269,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             int retVal = 1;
 
-            retVal = (retVal & ((this.radioButtonYes.Checked || this.radioButtonNo.Checked) ? 1 : 0));
+            retVal = (retVal & ((String.IsNullOrEmpty(this.lblSpouseLiveInStatus.Text) || this.radioButtonYes.Checked || this.radioButtonNo.Checked) ? 1 : 0));
 
             if (retVal == 0)
             {
