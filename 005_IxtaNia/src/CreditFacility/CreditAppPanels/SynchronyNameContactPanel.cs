@@ -1133,9 +1133,9 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 panelEmail.Visible = !string.IsNullOrEmpty(lblEmail.Text);
                 panelSecondaryOwner.Visible = !string.IsNullOrEmpty(lblSecondaryPhoneOwner.Text);
 
-                // This runs after the stored owner was applied above, so whenever the owner panel
-                // is visible the first item ends up selected.
-                if (panelSecondaryOwner.Visible && listAltPhoneOwner.Items.Count > 0)
+                // This runs after the stored owner was applied above, so the first item is
+                // selected only when the visible owner panel has no selection yet.
+                if (panelSecondaryOwner.Visible && listAltPhoneOwner.Items.Count > 0 && listAltPhoneOwner.SelectedIndex < 0)
                 {
                     listAltPhoneOwner.SelectedIndex = 0;
                 }
@@ -1328,7 +1328,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             CreditAppFieldId workPhoneField = _coApplicant ? CreditAppFieldId.CO_BUSINESS_PHONE : CreditAppFieldId.BUSINESS_PHONE;
             CreditAppFieldId primaryPhoneField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_PHONE : CreditAppFieldId.PRIMARY_PHONE;
             CreditAppFieldId secondaryPhoneField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_PHONE : CreditAppFieldId.SECONDARY_PHONE;
-            CreditAppFieldId secondaryPhoneOwnerField = CreditAppFieldId.SECONDARY_PHONE_OWNER;
+            CreditAppFieldId secondaryPhoneOwnerField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_PHONE_OWNER : CreditAppFieldId.SECONDARY_PHONE_OWNER;
             CreditAppFieldId emailField = _coApplicant ? CreditAppFieldId.CO_EMAIL : CreditAppFieldId.EMAIL;
             CreditAppFieldId mobileVerifiedField = CreditAppFieldId.QUASADEX_MOBILE_VERIFIED;
 
@@ -1427,7 +1427,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             CreditAppFieldId primaryPhoneField = _coApplicant ? CreditAppFieldId.CO_PRIMARY_PHONE : CreditAppFieldId.PRIMARY_PHONE;
             CreditAppFieldId secondaryPhoneField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_PHONE : CreditAppFieldId.SECONDARY_PHONE;
             CreditAppFieldId emailField = _coApplicant ? CreditAppFieldId.CO_EMAIL : CreditAppFieldId.EMAIL;
-            CreditAppFieldId secondaryPhoneOwnerField = CreditAppFieldId.SECONDARY_PHONE_OWNER;
+            CreditAppFieldId secondaryPhoneOwnerField = _coApplicant ? CreditAppFieldId.CO_SECONDARY_PHONE_OWNER : CreditAppFieldId.SECONDARY_PHONE_OWNER;
 
             // Create variables to hold the values
             string firstName = txtFirstName.Text;
@@ -1787,6 +1787,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     if (SendSmsMessage(mobileNumber, _generatedCode))
                     {
                         _codeSent = true;
+                        _previousMobilePhone = mobileNumber;
                         sent = true;
                         if (showAlerts)
                         {
@@ -1914,11 +1915,18 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     pin = _generatedCode,
                     message = "This is your mobile verification code: "
                 };
-                resp = webSvc.sendSmsMessage(txPhoneMessageInfo);
+                try
+                {
+                    resp = webSvc.sendSmsMessage(txPhoneMessageInfo);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error("Error sending mobile verification code: " + ex.Message);
+                }
                 this.Cursor = Cursors.Default;
                 // A null or empty status counts as not accepted. Otherwise the send counts only if
                 // the status contains "Accepted".
-                if (!string.IsNullOrEmpty(resp.status))
+                if (resp != null && !string.IsNullOrEmpty(resp.status))
                 {
                     accepted = resp.status.Contains("Accepted");
                 }
