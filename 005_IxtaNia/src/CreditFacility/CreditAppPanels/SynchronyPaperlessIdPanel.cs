@@ -2,6 +2,7 @@ using ValviVel.CreditFacility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -638,13 +639,13 @@ namespace IxtaNia.CreditFacility.CreditAppPanels {
             // default value instead of throwing.
             DateTime.TryParse(dob, out dateOfBirth);
             DateTime.TryParse(date, out dateOfDl);
-            DateTime.TryParse(idAltExp, out dateOfIdAlt);
+            DateTime.TryParseExact(idAltExp, "MM/yy", CultureInfo.CurrentCulture, DateTimeStyles.None, out dateOfIdAlt);
 
             var idTypeForValue = idType == "Driver License";
 
             fieldsToValues.Add(dobId, dateOfBirth);
             fieldsToValues.Add(ssnId, ssn);
-            fieldsToValues.Add(idTypeId, idTypeId);
+            fieldsToValues.Add(idTypeId, idTypeForValue ? "D" : "O");
             fieldsToValues.Add(idNumberId, nr);
             // The state combo holds full names. The application gets the abbreviation.
             fieldsToValues.Add(idStateId, USStates.StateAbbr(state));
