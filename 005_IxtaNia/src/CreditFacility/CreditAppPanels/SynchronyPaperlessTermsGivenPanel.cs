@@ -98,6 +98,11 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         WebBrowser pd = new WebBrowser();
 
         /// <summary>
+        /// Print document loaded flag
+        /// </summary>
+        bool _printDocumentReady = false;
+
+        /// <summary>
         /// Code verified flag
         /// </summary>
         bool _isCodeVerified = false;
@@ -367,6 +372,11 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             _requestMethod = ContractRequest.Print;
             GetPdfFile(out string error);
+            if (error != null)
+            {
+                MessageBox.Show(this, error, "Terms and Conditions", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             PrintTerms(_pdfFilename);
         }
 
@@ -379,15 +389,19 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             // Each GetPdfFile call draws a new code. A code entered before the second call matches
             // the printed copy, and one entered after it matches the emailed copy.
             GetPdfFile(out string error);
+            if (error != null)
+            {
+                MessageBox.Show(this, error, "Terms and Conditions", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             PrintTerms(_pdfFilename);
-            GetPdfFile(out error, true);
             _emailAddress = ShowEmailDialog();
-            // An empty address is accepted only once a code has been verified. Otherwise the
-            // confirmation below runs even with no address.
-            if ((string.IsNullOrEmpty(_emailAddress)) && (_isCodeVerified))
+            // With no address, nothing is emailed and the printed code stays current.
+            if (string.IsNullOrEmpty(_emailAddress))
             {
                 return;
             }
+            GetPdfFile(out error, true);
             ShowEmailConfirm(_emailAddress);
         }
 
@@ -419,11 +433,15 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             }
             else
             {
-                // The dialog result is compared by its name. On "No", the address is only asked
-                // for again, and nothing is sent on that path.
+                // The dialog result is compared by its name. On "No", the address is asked for
+                // again and a new address goes through this same confirmation.
                 if (MessageBox.Show(_emailAddress, "Is this email address correct?", MessageBoxButtons.YesNo).ToString() != "Yes")
                 {
                     _emailAddress = ShowEmailDialog();
+                    if (!string.IsNullOrEmpty(_emailAddress))
+                    {
+                        ShowEmailConfirm(_emailAddress);
+                    }
                 }
                 else
                 {
@@ -577,6 +595,8 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             prompt.Controls.Add(emailAndPrint);
             prompt.Controls.Add(textLabel3);
             prompt.Controls.Add(textLabel4);
+            prompt.Controls.Add(verifyBox);
+            prompt.Controls.Add(verify);
             prompt.Text = "Distribute Terms";
             prompt.FormBorderStyle = FormBorderStyle.FixedDialog;
             prompt.MaximizeBox = false;
@@ -586,6 +606,11 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             email.Click += new EventHandler((sender, e) => { Email(); });
             print.Click += new EventHandler((sender, e) => { Print(); });
             emailAndPrint.Click += new EventHandler((sender, e) => { EmailAndPrint(); });
+            verify.Click += new EventHandler((sender, e) =>
+            {
+                _isCodeVerified = (verifyBox.Text == m_strPrintedCode);
+                MessageBox.Show(_isCodeVerified ? "Code is verified." : "Code is incorrect.", "Verification Code", MessageBoxButtons.OK);
+            });
             // Each option button closes the dialog with OK after its Click handler runs. The
             // dialog is shown again until the code is verified or the user cancels.
             while ((!_isCodeVerified) && (DlgCancel == false))
@@ -675,12 +700,12 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         private static async Task EmailTermsAsync(string to, string subject)
         {
             string result = null;
+            _emailAcctInfo = DalvoNo.Settings.MerchantTermsEmailInfo;
+
             if ((string.IsNullOrEmpty(_emailAcctInfo.Server)))
             {
                 _emailAcctInfo = DalvoNo.Settings.MerchantReceiptEmailInfo;
             }
-
-            _emailAcctInfo = DalvoNo.Settings.MerchantTermsEmailInfo;
 
             try
             {
@@ -768,10 +793,16 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                 // handlers and opening the print dialog more than once per load.
                 pd.DocumentCompleted -= new WebBrowserDocumentCompletedEventHandler(PrintDocument_DocumentCompleted);
                 pd.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(PrintDocument_DocumentCompleted);
+                _printDocumentReady = false;
                 pd.DocumentText = File.ReadAllText(filename);
                 // Assigning DocumentText loads the page asynchronously. The print dialog opens
-                // from DocumentCompleted, while PrintCompleted runs right away, so the code prompt
-                // can come before the print dialog.
+                // from DocumentCompleted, and PrintCompleted runs only after that handler has run.
+                // A browser with no engine (as under Mono) stays Uninitialized and never completes,
+                // so it is not waited for.
+                while (!_printDocumentReady && pd.ReadyState != WebBrowserReadyState.Uninitialized)
+                {
+                    Application.DoEvents();
+                }
                 PrintCompleted();
             }
             catch (Exception ex)
@@ -789,6 +820,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         /// <param name="e">Event data</param>
         private void PrintDocument_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
+            _printDocumentReady = true;
             pd.ShowPrintDialog();
         }
 
@@ -1060,6 +1092,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             }
             else
             {
+                _isCodeVerified = true;
                 MessageBox.Show("Code is verified.", "Verification Code", MessageBoxButtons.OK);
             }
         }
