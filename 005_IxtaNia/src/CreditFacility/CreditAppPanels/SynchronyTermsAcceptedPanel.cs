@@ -214,6 +214,8 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     }
                     else if (radioButtonNo.Checked)
                     {
+                        termsAccepted = false;
+                        MultiCreditAppDlg._synchronyPaperlessTermsAccepted = false;
                         _creditAppController.SetField(CreditAppFieldId.SYNCHRONY_TERMS_ACCEPTED, false, true);
                         isValid = true;
                     }
@@ -272,7 +274,8 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             _shown = shown;
             if (shown && _creditAppController.IsNextAppPaperless() && !_dataPrompted)
             {
-                _ = _cardReaderMgr.SupportsSensitiveDataPrompts;
+                if (_cardReaderMgr.SupportsSensitiveDataPrompts)
+                    Shown();
             }
         }
 
