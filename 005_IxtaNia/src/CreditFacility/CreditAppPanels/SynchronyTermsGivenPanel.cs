@@ -111,6 +111,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         {
             // Printing comes first. The email prompt appears only after the print dialog, and any
             // code entry, have finished.
+            GetPdfFile(out string error);
             PrintTerms();
             _emailAddress = ShowDialog("Email:", "Consumer Email Address");
             ShowEmailConfirm(_emailAddress);
@@ -118,6 +119,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         private void btnEmail_Click(object sender, EventArgs e)
         {
             _requestMethod = ContractRequest.Email;
+            GetPdfFile(out string error);
             _emailAddress = ShowDialog("Email:", "Consumer Email Address");
             ShowEmailConfirm(_emailAddress);
         }
