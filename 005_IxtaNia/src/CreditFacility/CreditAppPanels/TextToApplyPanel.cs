@@ -137,6 +137,8 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             this.btnBigOTires.Click += Tier1CreditApp_Click;
             this.btnSynchrony.Click += Tier1CreditApp_Click;
             this.btnDigniFi.Click += Tier2CreditApp_Click;
+            this.btnGenesis.Click += Tier2CreditApp_Click;
+            this.btnCydetec.Click += Tier2CreditApp_Click;
             this.btnFENVETO.Click += Tier3CreditApp_Click;
             this.btnGardaTro.Click += Tier3CreditApp_Click;
         }
@@ -861,7 +863,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             // btnGardaTro
             // 
             this.btnGardaTro.Appearance = System.Windows.Forms.Appearance.Button;
-            this.btnGardaTro.AutoCheck = false;
+            this.btnGardaTro.AutoCheck = true;
             this.btnGardaTro.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(169)))), ((int)(((byte)(169)))), ((int)(((byte)(169)))));
             this.btnGardaTro.FlatAppearance.BorderSize = 0;
             this.btnGardaTro.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
