@@ -2240,7 +2240,7 @@ namespace IxtaNia.CreditFacility
 			{
 				appFields = _creditApplications.Peek().GetPromptableFields();
 			}
-			else if(_creditAppTypes.Length > 0)
+			else if(_creditAppTypes.Length > 0 && _creditApplications.Count > 0)
 			{
 				appFields = _creditApplications.Peek().GetPromptableFields();	
 			}
