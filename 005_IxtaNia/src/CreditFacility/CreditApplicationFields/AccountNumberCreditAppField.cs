@@ -37,7 +37,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 		{
 			string error = null;
 
-			if (value != null && value is string)
+			if (value == null || value is string)
 			{
 				// Value is a raw account number. It is stored only after non-digits are stripped
 				// and it holds 4 to 16 digits.
@@ -46,6 +46,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 				if (string.IsNullOrEmpty(ssnStr) && IsRequired())
 				{
 					error = "Account number required. Field cannot be empty";
+					_value = null;
 				}
 				else if (!string.IsNullOrEmpty(ssnStr))
 				{
@@ -56,15 +57,23 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
 					//Enter between 4 to 16 characters with only numbers
 					if (string.IsNullOrEmpty(ssn) || ssn.Length < 4  || ssn.Length > 16)
 					{
-						// An invalid number leaves the previous value in place. A null or
-						// non-string value on a required field returns no error.
+						// An invalid number clears the value unless the field is required. A
+						// non-string value returns no error.
 						error = "Invalid account number";
+						if (!IsRequired())
+						{
+							_value = null;
+						}
 					}
 					else
 					{
 						error = null;
 						_value = ssn;
 					}
+				}
+				else
+				{
+					_value = null;
 				}
 			}
 
