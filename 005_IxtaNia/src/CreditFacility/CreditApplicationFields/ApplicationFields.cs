@@ -602,6 +602,10 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
                     _value = s;
                 }
             }
+            else if (IsRequired())
+            {
+                errorMsg = "Value must be a string";
+            }
             return errorMsg;
 
         }
