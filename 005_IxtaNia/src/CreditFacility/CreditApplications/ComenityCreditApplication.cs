@@ -16,11 +16,10 @@ namespace IxtaNia.CreditFacility.CreditApplications
         private static readonly bool IS_PAPERLESS = true;
 
         /// <summary>
-        /// Static, so every instance shares the controller handed to the most recently built
-        /// instance; Parse, Apply and the result methods all read and write through this shared
-        /// reference.
+        /// The controller handed to this instance; Parse, Apply and the result methods all read
+        /// and write through this reference.
         /// </summary>
-        private static CreditApplicationController _creditAppController;
+        private CreditApplicationController _creditAppController;
         private BreadFinancial.SecurePostComenityCreditApp _creditApp;
         private string _error;
         private string _resultCode;
@@ -471,7 +470,7 @@ namespace IxtaNia.CreditFacility.CreditApplications
         }
 
         /// <summary>
-        /// Reads every field from the shared controller at call time. applicationResult always
+        /// Reads every field from this instance's controller at call time. applicationResult always
         /// starts as false, which is what Apply() returns when the credential check fails.
         /// </summary>
         private void GetApplicationData(out object firstName, out object lastName, out object middleInitial, out object homePhone, out object companyPhone, out object mobilePhone,
