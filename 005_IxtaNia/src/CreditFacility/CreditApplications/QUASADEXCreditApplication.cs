@@ -330,6 +330,7 @@ namespace IxtaNia.CreditFacility.CreditApplications
                 result.Append(@"CITY=").AppendLine(cityStr);
                 result.Append(@"STATE=").AppendLine(stateStr);
                 result.Append(@"ZIPCODE=").AppendLine(zipCodeStr);                
+                result.Append(@"PHONE=").AppendLine(phoneStr);
                 result.Append(@"EMAIL=").AppendLine(emailStr);
             }
             return result.ToString();
