@@ -469,6 +469,7 @@ namespace IxtaNia.CreditFacility.CreditApplications
                 // LastError is read right after processing so GetLastError reflects this attempt.
                 result = _creditApp.ProcessCreditApplication();
                 _error = _creditApp.LastError;
+                _debugResult = _creditApp.Result;
             }
             else
             {
