@@ -11,7 +11,7 @@ namespace IxtaNia.CreditFacility.CreditApplications
 
 		private static readonly bool IS_PAPERLESS = true;
 
-		private static CreditApplicationController _creditAppController;
+		private CreditApplicationController _creditAppController;
 
 		private NorleTra.SecurePostNorleTraCreditApp _creditApp;
 
@@ -34,8 +34,7 @@ namespace IxtaNia.CreditFacility.CreditApplications
 		/// </summary>
 		public SynchronyCreditApplication(CreditApplicationController creditAppController, string initParams)
 		{
-			// The controller is held in a static field, so the most recently constructed
-			// instance's controller is used by every instance.
+			// Each instance keeps the controller it was constructed with.
 			_creditAppController = creditAppController;
 			// The application is bound to the connection parameters read at construction; later
 			// parameter changes do not affect it.
