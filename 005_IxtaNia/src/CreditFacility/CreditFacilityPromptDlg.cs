@@ -319,7 +319,9 @@ namespace IxtaNia.CreditFacility
             _incomeHandler = new SensitiveDataFieldHandler(this, _cardReaderMgr,
                 new TextBoxBase[] { txtIncome }, new PinPadPrompts[] { annualIncomePrompt })
             {
-                UserVariables = CreditAppUtil.GetIncomePromptUserVariables(_creditApps[0])
+                UserVariables = (_creditApps != null && _creditApps.Length > 0)
+                    ? CreditAppUtil.GetIncomePromptUserVariables(_creditApps[0])
+                    : new List<KeyValuePair<int, string>>()
             };
 
             _ssnField.SetRequiredState(CreditAppUtil.REQUIRED);
