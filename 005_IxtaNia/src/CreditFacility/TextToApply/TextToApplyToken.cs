@@ -18,13 +18,14 @@ namespace IxtaNia.CreditFacility.TextToApply
 
         //used for caching
         private static string Token = null;
+        private static DateTime TokenExpiry = DateTime.MaxValue;
 
         public static string GetToken()
         {
             // Token stays null when a sign-in fails or the response has no access_token, so each
-            // later call signs in again; once a token is stored it is returned for the life of the
-            // process.
-            if (string.IsNullOrEmpty(Token))
+            // later call signs in again; once a token is stored it is returned until the expires_in
+            // time sent with it passes, or for the life of the process when none is sent.
+            if (string.IsNullOrEmpty(Token) || DateTime.UtcNow >= TokenExpiry)
             {
                 // Create a request using a URL that can receive a post.
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url);
@@ -86,6 +87,9 @@ namespace IxtaNia.CreditFacility.TextToApply
                 if (accessToken != null)
                 {
                     retVal = accessToken.InnerText;
+                    XmlNode expiresIn = doc.SelectSingleNode(@"//expires_in");
+                    long seconds;
+                    TokenExpiry = (expiresIn != null && long.TryParse(expiresIn.InnerText, out seconds)) ? DateTime.UtcNow.AddSeconds(seconds) : DateTime.MaxValue;
                 }
                 else
                 {
