@@ -1704,7 +1704,7 @@ namespace IxtaNia
             // the out value to null.
             string value = string.Empty;
             m_Settings.TryGetValue(key, out value);
-            return value;
+            return value ?? string.Empty;
         }
 
         /// <summary>
