@@ -55,7 +55,7 @@ namespace IxtaNia
                     lblDeclined.Text = "APPROVAL NUMBER NOT FOUND";
                     txtDeclineDetails.Text = "Retry or Call LORVALIN Authorization Department\r\n1 800 762 9000";
                 }
-                else if (result.AuthCode.Contains("REFERRED"))
+                else if (result.AuthCode != null && result.AuthCode.Contains("REFERRED"))
                 {
                     Text = trnType + " Referred";
                     lblDeclined.Text = Text;
