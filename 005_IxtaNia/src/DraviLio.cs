@@ -173,6 +173,7 @@ namespace IxtaNia
                                 // Cancel returns a fixed JSON literal right away. It skips
                                 // Finalize, so no response file is written and CreditAppController
                                 // is not cleared.
+                                IsJson = false;
                                 return "{\"status\": \"canceled\"}";
                             }
                             if (paramsResult.Contains("RESULT=ERROR") && paramsResult.Contains("DETAIL="))
@@ -182,6 +183,7 @@ namespace IxtaNia
                                 // replacement, so a quote or backslash inside msg goes into the
                                 // JSON unescaped. This return also skips Finalize.
                                 paramsResult = paramsResult.Replace("RESULT=ERROR\r\nDETAIL=", "{\"status\":\"error\",\"error\":\"");
+                                IsJson = false;
                                 return paramsResult = paramsResult.Replace("\r\n", "\"}");
                             }
                             var response = new ConfigurationResult();
@@ -274,9 +276,9 @@ namespace IxtaNia
                                     { "optCashDiscount", DalvoNo.Settings.OptCashDiscount },
                                     { "surchargeFee",  DalvoNo.Settings.ServiceFeeRate }
                                 };
-                            // Merchant info returns early with its own dictionary. That leaves
-                            // IsJson true and skips the signature reset below, so the next call
-                            // still sees IsJson set.
+                            // Merchant info returns early with its own dictionary, so IsJson is
+                            // reset here. The signature reset below is skipped.
+                            IsJson = false;
                             return Finalize(ret);
                         case nameof(TransactionTypes.GiftCardActivate):
                         case nameof(TransactionTypes.GiftCardAddValue):
@@ -574,7 +576,7 @@ namespace IxtaNia
                         // so 1 is the first entry. A value outside the table's range throws.
                         creditApplicationController.SetField(CreditAppFieldId.PAY_FREQUENCY, SecurePostFenvetoCreditApp.PayFrequenciesText[DraviLioRequest.Request.applicant.payFrequency], true);
                     }
-                    else if (CreditAppUtil.IsGardaTro(creditApplicationController.NextApplication))
+                    else if (CreditAppUtil.IsGardaTro(creditApplicationController.NextApplication) && DraviLioRequest.Request.applicant.payFrequency > 0)
                     {
                         creditApplicationController.SetField(CreditAppFieldId.PAY_FREQUENCY, SecurePostGardaTroCreditApp.PayFrequencies[DraviLioRequest.Request.applicant.payFrequency - 1].Item1, true);
                     }
@@ -736,7 +738,7 @@ namespace IxtaNia
                         creditApplicationController.SetField(CreditAppFieldId.CO_EMAIL, !string.IsNullOrEmpty(DraviLioRequest.Request.coApplicant.email) ? DraviLioRequest.Request.coApplicant.email : string.Empty, true);
                         creditApplicationController.SetField(CreditAppFieldId.CO_ISSUER, !string.IsNullOrEmpty(DraviLioRequest.Request.coApplicant.issuer) ? DraviLioRequest.Request.coApplicant.issuer : string.Empty, true);
                         creditApplicationController.SetField(CreditAppFieldId.CO_MOBILE_PHONE, !string.IsNullOrEmpty(DraviLioRequest.Request.coApplicant.mobilePhone) ? DraviLioRequest.Request.coApplicant.mobilePhone : string.Empty, true);
-                        creditApplicationController.SetField(CreditAppFieldId.CO_MONTHLY_NET_INCOME, DraviLioRequest.Request.coApplicant.monthlyGrossIncome, true);
+                        creditApplicationController.SetField(CreditAppFieldId.CO_MONTHLY_GROSS_INCOME, DraviLioRequest.Request.coApplicant.monthlyGrossIncome, true);
                         creditApplicationController.SetField(CreditAppFieldId.CO_MONTHLY_PAYMENT, DraviLioRequest.Request.coApplicant.monthlyHousingCost, true);
                         creditApplicationController.SetField(CreditAppFieldId.CO_MONTHLY_NET_INCOME, DraviLioRequest.Request.coApplicant.monthlyNetIncome, true);
                         creditApplicationController.SetField(CreditAppFieldId.CO_HOME_PHONE, !string.IsNullOrEmpty(DraviLioRequest.Request.coApplicant.phone) ? DraviLioRequest.Request.coApplicant.phone : string.Empty, true);
