@@ -74,9 +74,9 @@ namespace IxtaNia
             if(invoice != null)
             {
                 var transType = string.Empty;
-                if (invoice.authCode != null)
+                if (invoice.authCode != null && invoice.authCode.IndexOf(":") >= 0)
                 {
-                    // authCode must contain a colon. The text before the first one becomes the
+                    // When authCode contains a colon, the text before the first one becomes the
                     // transaction type, for example "SALE:123" gives "Sale".
                     var transTypeLower = invoice.authCode.Substring(0, invoice.authCode.IndexOf(":"));
                     transType = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(transTypeLower.ToLower());
