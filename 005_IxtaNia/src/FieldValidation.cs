@@ -140,7 +140,7 @@ namespace IxtaNia
         {
             bool result = ValidateAddress(strInput, bRequired, out strError);
 
-            if(result)
+            if(result && !string.IsNullOrEmpty(strInput))
             {
                 // make sure no PO Boxes are permitted
                 string strNormalized = System.Text.RegularExpressions.Regex.Replace(strInput.ToUpper(), @"\W", string.Empty);
