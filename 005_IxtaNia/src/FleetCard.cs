@@ -445,7 +445,7 @@ namespace IxtaNia
                             string strCardNum = Validation.DigitsOnly(strFields[0]);
                             // The number must be non-empty here, because indexing [0] of an empty
                             // string throws.
-                            if (strCardNum[0] == '0')
+                            if (strCardNum.Length > 0 && strCardNum[0] == '0')
                                 strCardNum = strCardNum.Substring(1);
                             string strCardHolder = strFields[1].Trim();
                             string strCardData = strFields[2].Trim();
