@@ -585,20 +585,23 @@ namespace IxtaNia
 			}
 			tableLineItems.SuspendLayout();
 			// Every line-item row is in use, so the table grows by one row, copying the height of
-			// row 2. The controls in row num, which is the tax row, move down one so the new line
-			// fits above them.
+			// row 2. The controls in the total row and then the tax row move down one so the new
+			// line fits above them.
 			if (num == tableLineItems.RowCount - 2)
 			{
 				RowStyle rowStyle = tableLineItems.RowStyles[2];
 				tableLineItems.RowCount++;
 				tableLineItems.RowStyles.Insert(num, new RowStyle(rowStyle.SizeType, rowStyle.Height));
 				tableLineItems.PerformLayout();
-				for (int i = 0; i < tableLineItems.ColumnCount; i++)
+				for (int r = num + 1; r >= num; r--)
 				{
-					Control controlFromPosition = tableLineItems.GetControlFromPosition(i, num);
-					if (controlFromPosition != null)
+					for (int i = 0; i < tableLineItems.ColumnCount; i++)
 					{
-						tableLineItems.SetRow(controlFromPosition, num + 1);
+						Control controlFromPosition = tableLineItems.GetControlFromPosition(i, r);
+						if (controlFromPosition != null)
+						{
+							tableLineItems.SetRow(controlFromPosition, r + 1);
+						}
 					}
 				}
 			}
