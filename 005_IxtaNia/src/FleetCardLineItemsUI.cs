@@ -204,7 +204,7 @@ namespace IxtaNia
 			{
 				decValue = decimal.Parse(this.m_Attributes[510]);
 
-				if (this.m_Attributes.ContainsKey(513))
+				if (this.m_Attributes.ContainsKey(513) && decimal.Parse(this.m_Attributes[513]) != decimal.Zero)
 				{
 					// When a line total is present it wins, and the unit price is always rebuilt
 					// from it. For example, a total of 10.00 with quantity 4.0000 gives a unit
