@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace IxtaNia.GardaTro
@@ -206,10 +207,10 @@ namespace IxtaNia.GardaTro
                 // Set the final loan amount
                 decimal loanAmount = 0;
                 // An empty or unparsable amount leaves FinalLoanAmount at its previous value,
-                // which is 0 unless set before. Parsing uses the current culture, so "2500.00"
-                // gives 2500.00 under en-US.
+                // which is 0 unless set before. Parsing uses the invariant culture, so "2500.00"
+                // gives 2500.00 under any culture.
                 if (!string.IsNullOrEmpty(sp.Result.FinalLoanAmount) &&
-                    decimal.TryParse(sp.Result.FinalLoanAmount, out loanAmount))
+                    decimal.TryParse(sp.Result.FinalLoanAmount, NumberStyles.Number, CultureInfo.InvariantCulture, out loanAmount))
                 {
                     this.FinalLoanAmount = loanAmount;
                 }
