@@ -88,6 +88,8 @@ namespace IxtaNia.GardaTro.CheckoutPanels
         {
             _pdfFilename = null;
             _pdfVerificationCode = null;
+            _requestMethod = ContractRequest.SMS;
+            _sigBmpFilename = null;
             Result = null;
             txtConfirmationCode.Clear();
 
