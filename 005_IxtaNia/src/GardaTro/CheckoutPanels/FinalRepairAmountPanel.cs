@@ -80,13 +80,15 @@ namespace IxtaNia.GardaTro.CheckoutPanels
                 lblStampTax.Hide();
                 txtStampTax.Hide();
             }
-            else if (txtStampTax.Visible)
+            else
             {
+                lblStampTax.Show();
+                txtStampTax.Show();
                 decimal.TryParse(ParentCheckoutForm.ApplicationStatus.EstimatedFloridaStampTax, out decimal totalStampTax);
                 // The estimated tax for the whole credit limit is turned into a rate and applied
                 // to the amount financed. For example, 12.25 on a 3,500.00 limit gives 0.0035, so
                 // financing 2,000.00 shows $7.00.
-                decimal stampTaxRate = totalStampTax / approvedAmount;
+                decimal stampTaxRate = approvedAmount != 0m ? totalStampTax / approvedAmount : 0m;
                 decimal.TryParse(txtFinanceAmount.Text, out decimal amountFinanced);
                 txtStampTax.Text = FormatCurrency(stampTaxRate * amountFinanced, false);
             }
@@ -181,7 +183,7 @@ namespace IxtaNia.GardaTro.CheckoutPanels
             {
                 // The amount fields were reformatted as "#,##0.00" by validation. decimal.Parse
                 // accepts the group separators.
-                decimal approvedAmount = decimal.Parse(txtApprovalAmount.Text);
+                decimal.TryParse(txtApprovalAmount.Text, out decimal approvedAmount);
                 decimal repairAmount = decimal.Parse(txtAmount.Text);
                 decimal financeAmount = decimal.Parse(txtFinanceAmount.Text);
 
@@ -268,7 +270,7 @@ namespace IxtaNia.GardaTro.CheckoutPanels
                 // instead of the displayed approval amount.
                 decimal.TryParse(ParentCheckoutForm.ApplicationStatus.CreditLimit, out decimal totalAmount);
                 decimal.TryParse(ParentCheckoutForm.ApplicationStatus.EstimatedFloridaStampTax, out decimal totalStampTax);
-                decimal stampTaxRate = totalStampTax / totalAmount;
+                decimal stampTaxRate = totalAmount != 0m ? totalStampTax / totalAmount : 0m;
                 decimal.TryParse(txtFinanceAmount.Text, out decimal amountFinanced);
                 txtStampTax.Text = FormatCurrency(stampTaxRate * amountFinanced, false);
             }
