@@ -244,7 +244,7 @@ namespace IxtaNia.GardaTro.CheckoutPanels
         /// </returns>
         public bool ValidateForm()
         {
-            if (listIDType.SelectedIndex == 0)
+            if (listIDType.SelectedIndex <= 0)
             {
                 MessageBox.Show(this.ParentForm, "An ID check is required in order to proceed.", this.Text,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
