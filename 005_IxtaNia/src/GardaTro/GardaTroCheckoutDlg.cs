@@ -395,6 +395,12 @@ namespace IxtaNia.GardaTro
 
         private void btnNext_Click(object sender, EventArgs e)
         {
+            // The loading panel has nothing to submit.
+            if (!(_panels[_currentPanel] is ICheckoutPanel))
+            {
+                return;
+            }
+
             // A false Submit keeps the wizard on the current panel; only a successful submit
             // reloads the status.
             if (((ICheckoutPanel)_panels[_currentPanel]).Submit())
