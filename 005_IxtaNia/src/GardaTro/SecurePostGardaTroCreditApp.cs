@@ -124,8 +124,8 @@ namespace IxtaNia.GardaTro
             {
                 // The IDs must be in _properties before ProcessAction runs, because ProcessAction
                 // copies every entry in _properties into the post parameters.
-                _properties.Add("orderkeyid", orderId);
-                _properties.Add("historykeyid", transactionId);
+                _properties["orderkeyid"] = orderId;
+                _properties["historykeyid"] = transactionId;
 
                 ret = this.ProcessAction("cc_quickscreen_accept");
                 // Stored apart from QuickscreenResult so a caller can inspect the screen result
@@ -204,7 +204,7 @@ namespace IxtaNia.GardaTro
             {
                 foreach (string key in postParams.Keys)
                 {
-                    _properties.Add(key, postParams[key]);
+                    _properties[key] = postParams[key];
                 }
             }
         }
@@ -918,7 +918,7 @@ namespace IxtaNia.GardaTro
         {
             // applicationtype is put into _properties only for a loan application. A status query
             // from this class posts without it.
-            _properties.Add("applicationtype", "EZPY");
+            _properties["applicationtype"] = "EZPY";
             return this.ProcessAction("APPLYFORLOAN");
         }
 
