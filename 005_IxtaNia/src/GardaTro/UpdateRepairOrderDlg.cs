@@ -66,7 +66,7 @@ namespace IxtaNia.GardaTro
 			{
 				// Once the value is true it is kept. While it is false, the card reader is asked
 				// again on every read.
-				if (!this._terminalPresent)
+				if (!this._terminalPresent && this.CardReaderMgr != null)
 					this._terminalPresent = this.CardReaderMgr.SupportsPinPadPrompts2;
 
 				return this._terminalPresent;
