@@ -249,6 +249,15 @@ namespace IxtaNia.GardaTro
                 ValidateNumericField(txtTransactionId, lblTransactionId, true) &
                 ValidateReqField(txtROFile, lblROFile))
             {
+                if (ApplicationStatus == null)
+                {
+                    GetApplicationStatus(this, EventArgs.Empty);
+                    if (ApplicationStatus == null ||
+                        !GardaTroLoanStatus.IsInvoiceRequired(ApplicationStatus.GardaTroStatus))
+                    {
+                        return;
+                    }
+                }
                 // The inputs stay disabled until UploadWorkOrderCompleted re-enables them, which
                 // blocks a second submit while one is pending.
                 this.Cursor = Cursors.AppStarting;
