@@ -407,6 +407,7 @@ namespace IxtaNia {
                         errors.SetError(control, null);
                     }
                     else if(bRequired) {
+                        bValid = false;
                         errors.SetError(control, "Value must be greater than zero.");
                     }
                 }
