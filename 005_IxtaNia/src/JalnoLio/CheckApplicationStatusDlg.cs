@@ -247,9 +247,9 @@ namespace IxtaNia.JalnoLio
                 }
                 else
                 {
-                    // A result that is not accepted shows Declined. An accepted result without a
-                    // CREDITLIMIT shows Error.
-                    if (!_result.Accepted)
+                    // A result that is not accepted shows Declined. A failed request, or an accepted
+                    // result without a CREDITLIMIT, shows Error.
+                    if (succeeded && !_result.Accepted)
                     {
                         using (CreditAppDeclinedDlg notice = new CreditAppDeclinedDlg(
                             CreditAppDeclinedDlg.MessageStates.Declined,
