@@ -62,6 +62,7 @@ namespace IxtaNia.JalnoLio.CheckoutPanels
             // after the panel is re-entered.
             _pdfFilename = null;
             _pdfVerificationCode = null;
+            _sigBmpFilename = null;
             Result = null;
             lblInstructions.Text = InstrBegin;
             txtConfirmationCode.Clear();
@@ -223,9 +224,9 @@ namespace IxtaNia.JalnoLio.CheckoutPanels
                 retries--;
             } while (!success && retries >= 0);
 
-            if (!String.IsNullOrEmpty(error))
+            if (!success && !String.IsNullOrEmpty(error))
             {
-                // Any error recorded during the attempts is shown and passed to AbortDialog.
+                // When no attempt succeeded, the last error recorded is shown and passed to AbortDialog.
                 var message = $"There was a problem confirming the contract ({error}).\n{CreditAppUtil.SUPPORT_CONTACT_ERROR}";
 
                 ParentCheckoutForm.AbortDialog(message);
@@ -664,10 +665,10 @@ namespace IxtaNia.JalnoLio.CheckoutPanels
         private void txtConfirmationCode_Enter(object sender, EventArgs e)
         {
             // Remove the PIN required message when there's no terminal to prompt the pin
-            if (ParentCheckoutForm.TerminalPromptable)
+            if (ParentCheckoutForm.TerminalPromptable && _pdfVerificationCode != null)
             {
-                // With a terminal, focusing the text box starts the terminal prompt instead of
-                // accepting typed input.
+                // With a terminal and a generated contract, focusing the text box starts the
+                // terminal prompt instead of accepting typed input.
                 BeginInvoke(new EventHandler(PromptTerminalForConfirmationCode));
             }
         }
