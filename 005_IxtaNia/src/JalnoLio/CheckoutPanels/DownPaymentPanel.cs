@@ -345,6 +345,7 @@ namespace IxtaNia.JalnoLio.CheckoutPanels
 
                 if (!String.IsNullOrEmpty(szError))
                 {
+                    continueFlow = false;
                     MessageBox.Show(this.ParentCheckoutForm.Win32Window, "There was an error asking the customer to charge their card on file:\n" + szError, "Down Payment", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     ParentCheckoutForm.CancelDialog();
                 }
