@@ -263,9 +263,9 @@ namespace IxtaNia.JalnoLio
 
         public override bool ProcessCreditApplication()
         {
-            // Add throws if "applicationtype" is already present, so calling this a second time on
-            // the same instance fails before posting.
-            _properties.Add("applicationtype", "AMFF");
+            // The indexer replaces any "applicationtype" already present, so calling this a second
+            // time on the same instance posts again.
+            _properties["applicationtype"] = "AMFF";
             return ProcessAction("ApplyForLoan");
         }
 
@@ -999,7 +999,7 @@ namespace IxtaNia.JalnoLio
                 }
 
                 //get the state to determine if can send spouse info
-                if (creditAppFields[CreditAppFieldId.RESIDENT_STATE].GetValue() is string)
+                if (creditAppFields.ContainsKey(CreditAppFieldId.RESIDENT_STATE) && creditAppFields[CreditAppFieldId.RESIDENT_STATE].GetValue() is string)
                 {
                     if (USStates.StateAbbr((string)creditAppFields[CreditAppFieldId.RESIDENT_STATE].GetValue()) != USStates.StateAbbr("WI"))
                     {
@@ -1013,7 +1013,7 @@ namespace IxtaNia.JalnoLio
                         dictPostParameters.Remove(sSpouseResidenceState);
                         dictPostParameters.Remove(sSpouseResidenceZip);
                     }
-                    else if (creditAppFields[CreditAppFieldId.MARRIED].GetValue() is bool)
+                    else if (creditAppFields.ContainsKey(CreditAppFieldId.MARRIED) && creditAppFields[CreditAppFieldId.MARRIED].GetValue() is bool)
                     {
                         if (!(bool)creditAppFields[CreditAppFieldId.MARRIED].GetValue())
                         {
@@ -1026,7 +1026,7 @@ namespace IxtaNia.JalnoLio
                             dictPostParameters.Remove(sSpouseResidenceState);
                             dictPostParameters.Remove(sSpouseResidenceZip);
                         }
-                        else if (creditAppFields[CreditAppFieldId.SPOUSE_LIVE_IN].GetValue() is bool
+                        else if (creditAppFields.ContainsKey(CreditAppFieldId.SPOUSE_LIVE_IN) && creditAppFields[CreditAppFieldId.SPOUSE_LIVE_IN].GetValue() is bool
                             && (bool)creditAppFields[CreditAppFieldId.SPOUSE_LIVE_IN].GetValue())
                         {
                             dictPostParameters.Remove(sSpouseResidenceRent);
