@@ -84,7 +84,7 @@ namespace IxtaNia.JalnoLio
 				// The floor is 300.00 plus any positive down payment, so a 150.00 down payment
 				// gives 450.00.
 				decimal minAmount = 300.00M;
-				if (this.ApplicationStatus.DownPaymentValue > 0.00M)
+				if (this.ApplicationStatus != null && this.ApplicationStatus.DownPaymentValue > 0.00M)
 				{
 					minAmount += ApplicationStatus.DownPaymentValue;
 				}
@@ -119,7 +119,7 @@ namespace IxtaNia.JalnoLio
 				&& !string.IsNullOrEmpty(QuataTra.Parameters.RepairOrderNumber)
 				&& QuataTra.Parameters.Amount > 0.00M
 				&& QuataTra.Parameters.AmountToFinance > 0.00M
-				&& QuataTra.Parameters.AmountToFinance <= MinAmountToFinance
+				&& QuataTra.Parameters.AmountToFinance >= MinAmountToFinance
 				&& QuataTra.Parameters.AmountToFinance >= QuataTra.Parameters.Amount
 			   )
 			{
@@ -290,7 +290,10 @@ namespace IxtaNia.JalnoLio
 					break;
 			}
 
-			BeginInvoke(nextstep);
+			if (nextstep != null)
+			{
+				BeginInvoke(nextstep);
+			}
 		}
 
 
@@ -315,6 +318,7 @@ namespace IxtaNia.JalnoLio
 			if (panelFinalRepairAmount.Submit() == true)
 			{
 				this._result.Init(panelFinalRepairAmount.Result);
+				this._updateAccepted = true;
 				UpdateRepairOrderAcceptedDlg dlgAccepted = new UpdateRepairOrderAcceptedDlg();
 				// The accepted dialog is modal, so DialogOK runs only after it closes, times out
 				// or is suppressed.
