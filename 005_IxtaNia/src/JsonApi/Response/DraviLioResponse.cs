@@ -27,8 +27,9 @@ namespace IxtaNia.JsonApi.Response
         {
             private static readonly DraviLioResponse instance = new DraviLioResponse();
             /// <summary>
-            /// Set by SetJsonCreditAppResponse and never reset here, so every later SetJsonResult
-            /// on this instance puts the auth code, not the detail, into additionalDetails.message.
+            /// Set by SetJsonCreditAppResponse and cleared by SetResults at the end of the reply;
+            /// while set, SetJsonResult puts the auth code, not the detail, into
+            /// additionalDetails.message.
             /// </summary>
             private static bool isCredit;
             public AdditionalDetails additionalDetails = new AdditionalDetails();
@@ -136,6 +137,7 @@ namespace IxtaNia.JsonApi.Response
 
                 Dictionary<string, object> results = new Dictionary<string, object>(Result);
                 Result.Clear();
+                isCredit = false;
 
                 return results;
             }
