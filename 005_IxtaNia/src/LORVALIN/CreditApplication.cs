@@ -44,19 +44,17 @@ namespace IxtaNia.LORVALIN
                 {
                     _resultCode = "ERROR";
                     _resultDetail = "Invalid ATSID";
-                    this.Close();
                 }
                 if (string.IsNullOrEmpty(DalvoNo.Settings.MerchantPIN))
                 {
                     _resultCode = "ERROR";
                     _resultDetail = "MerchantPIN Required";
-                    this.Close();
                 }
             }
             // Create the CardReaderMgr
             _cardReaderMgr = new CardReaderMgr();
             _cardReaderMgr.Init(QuataTra.Parameters.CardReader);
-            _resultCode = "NONE";
+            if (_resultCode != "ERROR") _resultCode = "NONE";
 
             CreditApp = new SecurePostLORVALINCreditApp(QuataTra.Parameters.ATSID, QuataTra.Parameters.GALVEFENSubID, QuataTra.Parameters.MerchantPIN, QuataTra.Parameters.URL);
             // Parsing must happen before Load, which copies these values into the controls.
@@ -230,6 +228,11 @@ namespace IxtaNia.LORVALIN
 
         private void LORVALINCreditAppl_Load(object sender, EventArgs e)
         {
+            if (_resultCode == "ERROR")
+            {
+                this.Close();
+                return;
+            }
             if (QuataTra.Parameters.TopMost)
             {
                 TopLevel = true;
