@@ -129,7 +129,7 @@ namespace IxtaNia.LORVALIN
                 }
                 else if (DalvoNo.Settings.MerchantInfo.LORVALINPromoDefault)
                 {
-                    PrintTerms();
+                    WaitFor(PrintTerms());
                 }
                 else
                 {
@@ -181,13 +181,13 @@ namespace IxtaNia.LORVALIN
                                 }
                                 else if (nReplySelection == 1) //Print
                                 {
-                                    PrintTerms();
+                                    WaitFor(PrintTerms());
                                 }
                                 else if (nReplySelection == 2) //Both
                                 {
                                     // For both, email runs before printing.
                                     Email();
-                                    PrintTerms();
+                                    WaitFor(PrintTerms());
                                 }
                             }
                             else if (sEmailReply == "No option selected" && nReplySelection == -1)
@@ -261,7 +261,7 @@ namespace IxtaNia.LORVALIN
                         break;
                     }
 
-                } while ((sEmailResult == null) || (result != DialogResult.OK));
+                } while (true);
             }
             else
             {
@@ -299,11 +299,13 @@ namespace IxtaNia.LORVALIN
             {
                 // The body's newlines become <br> for HTML, and the confirmation code is appended
                 // so the shopper can find it in the email.
-                MpTermsEmail.EmailTermsAsync(this._emailAddress, title,
+                Task sendTask = MpTermsEmail.EmailTermsAsync(this._emailAddress, title,
                     Body.Replace("\n", "<br>") //Need to replace \n with <br>
                     + "<div style = \"font:bold 13px sans-serif;text-align:left\"><font color=\"red\"><br><br>"
                     + "Confirmation Code: " + _terms.PrintedCode + "</font></div>", "Terms@misaro.com", _emailAttachments, true);
-                // The flag is set only when the send call returns without an exception. A failure
+                WaitFor(sendTask);
+                sendTask.GetAwaiter().GetResult();
+                // The flag is set only when the send completes without an exception. A failure
                 // warns and leaves it false.
                 _promoTermsDelivered = true;
             }
@@ -377,6 +379,18 @@ namespace IxtaNia.LORVALIN
                 _promoTermsDelivered = true;
             }
             Logger.Log("Print Terms Complete");
+        }
+
+        /// <summary>
+        /// Pump UI messages until the specified task has completed.
+        /// </summary>
+        private static void WaitFor(Task task)
+        {
+            while (!task.IsCompleted)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
         }
 
         /// <summary>
@@ -548,7 +562,7 @@ namespace IxtaNia.LORVALIN
         private void btnSelect_Click(object sender, EventArgs e)
         {
             if (chkEmail.Checked) { Email(); }
-            if (chkPrint.Checked) { PrintTerms(); }
+            if (chkPrint.Checked) { WaitFor(PrintTerms()); }
             // Disposing ends the modal ShowDialog in Show, which then checks _promoTermsDelivered.
             this.Dispose();
         }
