@@ -372,7 +372,7 @@ namespace IxtaNia.LORVALIN
         void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Return before touching e.Result, because reading Result on a cancelled run throws.
-            if (e.Cancelled)
+            if (e.Cancelled || m_worker.CancellationPending)
             {
                 this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                 return;
