@@ -80,9 +80,9 @@ namespace IxtaNia
         {
             get
             {
-                // ContainsKey throws on a null key, so a record without an authnet element fails
-                // here.
-                if (CreditAppTypes.CreditAppDescriptions.ContainsKey(AuthNet))
+                // ContainsKey throws on a null key, so a record without an authnet element skips
+                // the lookup.
+                if (AuthNet != null && CreditAppTypes.CreditAppDescriptions.ContainsKey(AuthNet))
                 {
                     return CreditAppTypes.CreditAppDescriptions[AuthNet];
                 }
