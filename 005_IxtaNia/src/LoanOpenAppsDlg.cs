@@ -92,6 +92,22 @@ namespace IxtaNia
         {
             // Column 0 is Date, so sorting descending puts the newest application first.
             dataGridViewResults.Sort(dataGridViewResults.Columns[0], ListSortDirection.Descending);
+
+            // Reselect the current transaction by its id, since the sort changes row positions.
+            DataGridViewRow match = null;
+            if (!string.IsNullOrEmpty(QuataTra.Parameters.TransID))
+            {
+                foreach (DataGridViewRow row in dataGridViewResults.Rows)
+                {
+                    if (row.Cells.Count >= 7 && (row.Cells[6].Value as string) == QuataTra.Parameters.TransID)
+                        match = row;
+                }
+            }
+            if (match != null)
+            {
+                dataGridViewResults.ClearSelection();
+                match.Selected = true;
+            }
         }
 
         private void dataGridViewResults_SelectionChanged(object sender, EventArgs e)
