@@ -86,7 +86,10 @@ namespace IxtaNia
                         {
                             ApplyMask();
                         }
-                        Focus();
+                        else
+                        {
+                            Focus();
+                        }
                     }
                     else
                     {
