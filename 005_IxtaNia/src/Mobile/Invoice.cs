@@ -160,7 +160,7 @@ namespace IxtaNia.Mobile
                     // invoice.
                     using (var ms = new MemoryStream(Convert.FromBase64String(file.content)))
                     {
-                        var image = Image.FromStream(ms);
+                        var image = Image.FromStream(new MemoryStream(ms.ToArray()));
 
                         // Two entries with the same page number make Add throw.
                         invoiceImageDict.Add(file.page, image);
