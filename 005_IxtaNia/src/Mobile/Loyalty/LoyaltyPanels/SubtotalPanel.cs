@@ -164,6 +164,7 @@ namespace IxtaNia.Mobile.Loyalty.LoyaltyPanels
 					}
 					else
 					{
+						valid = false;
 						SetError(control, "Value must be greater than zero.");
 					}
 				}
