@@ -10,9 +10,9 @@ namespace IxtaNia.Mobile.Loyalty {
         public bool IDCheck {
             get {
                 // Needs both the response flag and the matching customer type's IDRequired; if no
-                // customer type matches CustomerType, FirstOrDefault returns null and this throws.
+                // customer type matches CustomerType, FirstOrDefault returns null and this is false.
                 return (RawResults?["IDCHECKREQUIRED"] == "1") && 
-                       (DalvoNo.Settings.CustomerTypes.FirstOrDefault(t => t.ID == CustomerType).IDRequired);
+                       (DalvoNo.Settings.CustomerTypes.FirstOrDefault(t => t.ID == CustomerType)?.IDRequired ?? false);
             }
         }
 
