@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 
 namespace IxtaNia.Mobile.Loyalty
@@ -20,22 +21,22 @@ namespace IxtaNia.Mobile.Loyalty
       {
          get
          {
-            DateTime.TryParse(this["FMTermsDate"], out DateTime date);
+            DateTime.TryParse(this["FMTermsDate"], CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime date);
             return date;
          }
          // The hh:mm:sstt pattern stores a 12-hour clock with an AM/PM marker, e.g. "03/07/2024
          // 02:05:09PM"; the getter must be able to parse this back.
-         set { this["FMTermsDate"] = value.ToString("MM/dd/yyyy hh:mm:sstt"); }
+         set { this["FMTermsDate"] = value.ToString("MM/dd/yyyy hh:mm:sstt", CultureInfo.InvariantCulture); }
       }
 
       public DateTime LoyaltyTermsDate
       {
          get
          {
-            DateTime.TryParse(this["loyaltytermsdate"], out DateTime date);
+            DateTime.TryParse(this["loyaltytermsdate"], CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime date);
             return date;
          }
-         set { this["loyaltytermsdate"] = value.ToString("MM/dd/yyyy hh:mm:sstt"); }
+         set { this["loyaltytermsdate"] = value.ToString("MM/dd/yyyy hh:mm:sstt", CultureInfo.InvariantCulture); }
       }
 
       public string AccountName
@@ -99,11 +100,7 @@ namespace IxtaNia.Mobile.Loyalty
 
       public bool PointEstimate { get; set; }
 
-      public string RedemptionAmount
-      {
-         get => this["redemptionamount"];
-         set { this["redemptionamount"] = value; }
-      }
+      public string RedemptionAmount { get; set; }
 
       public string ServiceProductId
       {
