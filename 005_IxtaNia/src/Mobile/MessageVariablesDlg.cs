@@ -20,16 +20,17 @@ namespace IxtaNia.Mobile
         {
             this.CustomerMessage = message;
             InitializeComponent();
-            // Variables without a label get no row. Each labelled one adds a label and then its
+            // Variables without a label or an editor get no row. Each other one adds a label and then its
             // editor, so the two-column table fills one row per variable.
             if (message?.Variables?.Values != null)
             {
                 foreach (var variable in message.Variables.Values)
                 {
-                    if (!string.IsNullOrEmpty(variable.Label))
+                    var editor = GetVariableControlByType(variable);
+                    if (!string.IsNullOrEmpty(variable.Label) && editor != null)
                     {
                         tblVariables.Controls.Add(GetVariableLabel(variable.Label));
-                        tblVariables.Controls.Add(GetVariableControlByType(variable));
+                        tblVariables.Controls.Add(editor);
                     }
                 }
             }
