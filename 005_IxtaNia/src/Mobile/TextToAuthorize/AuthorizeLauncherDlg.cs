@@ -966,6 +966,7 @@ namespace IxtaNia.Mobile.TextToAuthorize
                                 MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
 
+                        DialogResult = DialogResult.OK;
                         Close();
                     }
                     else if (createPayLinkDlg != DialogResult.Cancel)
