@@ -51,6 +51,7 @@ internal partial class LinkDetailsPanel : UserControl, IAuthorizeLauncherPanel
         error = null;
         // Clearing the cached document data makes Print/Save reload it for the invoice now shown.
         _base64InvoiceFileData = null;
+        _pdfFilename = null;
         SetTitle();
 
         if (shown)
@@ -65,7 +66,7 @@ internal partial class LinkDetailsPanel : UserControl, IAuthorizeLauncherPanel
     {
         error = null;
 
-        // The file is written at most once per panel instance. Later calls reuse the existing path
+        // The file is written at most once each time the panel is shown. Later calls reuse the existing path
         // and ignore invoiceFile, so this returns true whenever a file was written earlier.
         if (string.IsNullOrEmpty(_pdfFilename))
             if (!string.IsNullOrEmpty(invoiceFile))
