@@ -68,6 +68,7 @@ namespace IxtaNia.Mobile.TextToPay.PayLauncherPanels
             this.SetTitle();
             if (shown)
             {
+                this._pdfFilename = null;
                 this.PopulateReceiptDetails();
                 this.ConfigurePanelBasedOnStatus();
             }
@@ -237,7 +238,7 @@ namespace IxtaNia.Mobile.TextToPay.PayLauncherPanels
         private void pbInvoiceImage_Click(object sender, EventArgs e)
         {
             // The decoded PDF is written only on the first click and the same temp path is reused
-            // for the rest of this panel's life.
+            // until the panel is shown again.
             if (string.IsNullOrEmpty(this._pdfFilename))
             {
                 if (string.IsNullOrEmpty(this._controller.DetailsPayLink?.invoiceFile) == false)
