@@ -262,7 +262,7 @@ namespace IxtaNia.Mobile.TextToPay.PayLauncherPanels
                 // on and no override is set; otherwise an empty string is sent.
                 if (IsSurchargeFeeApplicable())
                 {
-                    if (!string.IsNullOrEmpty(cashDiscount.ToString()))
+                    if (cashDiscount > decimal.Zero)
                     {
                         serviceFee = cashDiscount.ToString();
                     }
