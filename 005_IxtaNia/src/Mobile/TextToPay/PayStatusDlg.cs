@@ -325,7 +325,7 @@ namespace IxtaNia.Mobile.TextToPay
             {
                 foreach (var payLink in _payLinks.Values)
                 {
-                    string invoiceDate = String.Empty;
+                    object invoiceDate = DBNull.Value;
                     if (!string.IsNullOrEmpty(payLink.invoiceDate))
                     {
                         // Parsed with the current culture. "g" gives short date and short time,
