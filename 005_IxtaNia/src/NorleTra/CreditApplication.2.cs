@@ -558,7 +558,7 @@ namespace IxtaNia.NorleTra
 
             ConfigFieldDisplay(lblIdType, comboIdType, CardIdInfo.FieldOption.Required);
             // The DL number boxes are always hidden. Because CheckApplicantTab tests Visible, the
-            // DL number and ID type checks guarded by it are therefore skipped.
+            // DL number check guarded by it is therefore skipped.
             ConfigFieldDisplay(lblDLNum, txtDLNum, CardIdInfo.FieldOption.DoNotDisplay);
             ConfigFieldDisplay(lblDLState, comboDLState, CardIdInfo.FieldOption.Required);
             ConfigFieldDisplay(lblDLExp, txtDLExp, CardIdInfo.FieldOption.Required);
@@ -788,9 +788,10 @@ namespace IxtaNia.NorleTra
                 bValid &= ValidateZipField(txtZip, lblZip, IsFieldRequired(txtZip));
             if (txtIncome.Visible)
                 bValid &= ValidateIncomeField(txtIncome, panelIncome, IsFieldRequired(txtIncome));
+            if (comboIdType.Visible && IsFieldRequired(comboIdType))
+                bValid &= ValidateReqField((Control)comboIdType, (Control)lblIdType);
             if (txtDLNum.Visible && IsFieldRequired(txtDLNum))
             {
-                bValid &= ValidateReqField((Control)comboIdType, (Control)lblIdType);
                 bValid &= ValidateReqField(txtDLNum, lblDLNum);
             }
             if (comboDLState.Visible && IsFieldRequired(comboDLState))
