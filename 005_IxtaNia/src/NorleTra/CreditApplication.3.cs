@@ -79,6 +79,11 @@ namespace IxtaNia.NorleTra
                 {
                     bPassed &= ValidateIncomeField(txtCoIncome, panelCoIncome, IsFieldRequired(txtCoIncome));
                 }
+                // ID Type
+                if (comboCoIdType.Visible && IsFieldRequired(comboCoIdType))
+                {
+                    bPassed &= ValidateReqField(comboCoIdType, lblCoIdType);
+                }
                 // Drivers License Num
                 if (txtCoDLNum.Visible && IsFieldRequired(txtCoDLNum))
                 {
@@ -378,9 +383,8 @@ namespace IxtaNia.NorleTra
                 CheckApplicantTab(e1);
                 if (e1.Cancel)
                 {
-                    // Tab indices here are fixed positions in tcAppl. Adding, removing or
-                    // reordering tabs changes what they point to.
-                    tcAppl.SelectTab(0);
+                    // Tabs here are selected by their page rather than by position in tcAppl.
+                    tcAppl.SelectTab(tabApplicant);
                     return;
                 }
             }
@@ -391,7 +395,7 @@ namespace IxtaNia.NorleTra
                 CheckCoApplicantTab(e1);
                 if (e1.Cancel)
                 {
-                    tcAppl.SelectTab(1);
+                    tcAppl.SelectTab(tabCoApplicant);
                     return;
                 }
             }
@@ -403,7 +407,7 @@ namespace IxtaNia.NorleTra
                     // Read by tcAppl_Deselecting so that the same error is not shown again when
                     // the user leaves the tab.
                     m_bSubmitErrorShown = true;
-                    tcAppl.SelectTab(3);
+                    tcAppl.SelectTab(tabSignature);
                     return;
                 }
             }
