@@ -823,7 +823,7 @@ namespace IxtaNia.NorleTra
                 string[] appAcceptParamNames = new string[] {
                     "ci_ssnum", "ci_dateofbirthmonth", "ci_dateofbirthday", "ci_dateofbirthyear",
                     "photoidtype", "ci_dlnum", "ci_dlnumstate", "photoidexpdate",
-                    "photoidtstatecode", "photoidnumber", "rentorownind", "yearlyincome",
+                    "photoidstatecode", "photoidnumber", "rentorownind", "yearlyincome",
                     "ci_email", "ci_phone", "ci_mobile", "ci_companyphone", "relativephone", "requestedcreditlimit"
                 };
                 foreach (string key in appAcceptParamNames) {
