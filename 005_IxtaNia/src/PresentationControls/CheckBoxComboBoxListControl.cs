@@ -101,7 +101,7 @@ namespace PresentationControls
             for (var i = _Items.Count - 1; i >= 0; i--) {
                 var cbcbItem = _Items[i];
                 if (!_CheckBoxComboBox.Items.Contains(cbcbItem.ComboBoxItem)) {
-                    _CheckBoxComboBox.Items.Remove(cbcbItem);
+                    _Items.RemoveAt(i);
                     cbcbItem.Dispose();
                 }
             }
