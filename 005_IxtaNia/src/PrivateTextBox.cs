@@ -41,9 +41,9 @@ namespace IxtaNia
                     parent.Parent.Parent.SuspendLayout();
             }
 
-            // Records that a swap happened, so losing focus only restores the placeholder after
+            // Set again once the swap is done, so losing focus only restores the placeholder after
             // this box has handed over once.
-            _focus = true;
+            _focus = false;
 
             this.Hide();
             this.Visible = false;
@@ -51,8 +51,9 @@ namespace IxtaNia
             parent.Visible = true;
             parent.Show();
             // Focus moves to the real control right away, so this box raises its own lost-focus
-            // event and puts itself back while the sensitive control is hidden.
+            // event, which leaves the sensitive control shown.
             parent.Focus();
+            _focus = true;
 
             if (parent.Parent != null)
             {
