@@ -41,7 +41,7 @@ namespace IxtaNia
                 comboBox.Items.Add(comboBoxItem);
 
                 // Track the promotion with the highest minimum below the amount as the default.
-                if (amount > pc.Amount && (pc.Amount > minMinAmt || setDefault))
+                if (amount > pc.Amount && (pc.Amount > minMinAmt || (setDefault && string.IsNullOrEmpty(strDefaultMinAmtCode))))
                 {
                     minMinAmt = pc.Amount;
                     strDefaultMinAmtCode = pc.Code + strDesc[0].ToString();
