@@ -230,7 +230,7 @@ namespace IxtaNia.QUASADEX.CheckoutPanels
 
 			var lnTermConfirmStr = $"Term: {theOption.Term} Months";
 			var lnPaymentConfirmStr = $"Payment: ${theOption.Payment}";
-			var lnAprConfirmStr = $"APR: {theOption.InterestRate}%";
+			var lnAprConfirmStr = $"APR: {theOption.APR}%";
 
 			if (ParentCheckoutForm.TerminalSupportsCreditAppPrompts)
 			{
