@@ -193,6 +193,7 @@ namespace IxtaNia.QUASADEX.CheckoutPanels
                 sigPad.Init();
             }
             SigRequiredDlg sigpadDlg = new SigRequiredDlg(sigPad, false);
+            this._sigBmpFilename = null;
             if (sigpadDlg.ShowDialog(this) == DialogResult.OK)
             {
                 this._sigBmpFilename = sigpadDlg.SigBmpFilename;
@@ -503,9 +504,12 @@ namespace IxtaNia.QUASADEX.CheckoutPanels
                 string promptError = null;
                 string input = String.Empty;
                 // The PIN pad takes exactly as many digits as the verification code has. This
-                // needs the code to have been read from the document response.
-                prompts.MinInputLength = this._pdfVerificationCode.Length;
-                prompts.MaxInputLength = this._pdfVerificationCode.Length;
+                // applies only when the code was read from the document response.
+                if (this._pdfVerificationCode != null)
+                {
+                    prompts.MinInputLength = this._pdfVerificationCode.Length;
+                    prompts.MaxInputLength = this._pdfVerificationCode.Length;
+                }
                 if (ParentCheckoutForm.CardReaderMgr.SupportsCreditAppPrompts)
                 {
                     ParentCheckoutForm.CardReaderMgr.SetLineDisplays(
