@@ -15,6 +15,7 @@ namespace IxtaNia.QUASADEX
         private SecurePostResult _result;
         private bool _formShown;
         private CardReaderMgr _cardReaderMgr;
+        private int _vehicleModelsRequest;
         /// <summary>
         /// Entries are read by (int)Fields, so this array must keep exactly the order and count of
         /// the Fields enum, 23 entries. Inserting an enum member without a matching entry here
@@ -768,7 +769,14 @@ namespace IxtaNia.QUASADEX
         private async void LoadVehicleModels(int vehicleMakeId)
         {
             Cursor = Cursors.AppStarting;
+            var request = ++_vehicleModelsRequest;
             var count = await _quasadexApi.LoadVehicleModels(vehicleMakeId);
+            var make = comboVehicleMake.SelectedItem as VehicleMake;
+            if (request != _vehicleModelsRequest || make == null || make.Id != vehicleMakeId)
+            {
+                Cursor = Cursors.Default;
+                return;
+            }
             if (count > 0)
             {
                 foreach (VehicleModel m in _quasadexApi.VehicleModels)
