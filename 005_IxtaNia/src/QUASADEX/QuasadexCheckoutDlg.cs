@@ -360,7 +360,8 @@ namespace IxtaNia.QUASADEX
         {
             // The status is reloaded only when Submit returns true. On false the current panel
             // stays for correction.
-            if ((_panels[_currentPanel] as ICheckoutPanel).Submit())
+            var panel = _panels[_currentPanel] as ICheckoutPanel;
+            if (panel != null && panel.Submit())
             {
                 ReloadApplicationStatus();
             }
