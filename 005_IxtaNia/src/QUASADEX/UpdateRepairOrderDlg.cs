@@ -425,6 +425,7 @@ namespace IxtaNia.QUASADEX
             if (panelFinalRepairAmount.Submit())
             {
                 _result.Init(panelFinalRepairAmount.Result);
+                this._updateAccepted = true;
                 UpdateRepairOrderAcceptedDlg dlg = new UpdateRepairOrderAcceptedDlg();
                 dlg.ShowDialog(this);
                 // Closing is posted after the confirmation returns, so this dialog remains its
