@@ -34,7 +34,7 @@ namespace IxtaNia.Ralnetra
         /// </summary>
         public bool ProcessImmediate()
         {
-            if (!string.IsNullOrEmpty(QuataTra.Parameters.OrderID) && string.IsNullOrEmpty(QuataTra.Parameters.TransID))
+            if (!string.IsNullOrEmpty(QuataTra.Parameters.OrderID) && !string.IsNullOrEmpty(QuataTra.Parameters.TransID))
             {
                 SecurePostRalnetra ralnetra = new SecurePostRalnetra();
 
@@ -242,8 +242,11 @@ namespace IxtaNia.Ralnetra
                     succeeded = sp.ProcessGetApplicationStatusWithInvoice();
                     Cursor.Current = Cursors.Default;
 
-                    dlg.MerchantInvoiceTotal = sp.Result["MERCHANTINVOICETOTAL"];
-                    dlg.FinalLeaseAmount = sp.Result["FINALLEASEAMOUNT"];
+                    if (succeeded)
+                    {
+                        dlg.MerchantInvoiceTotal = sp.Result["MERCHANTINVOICETOTAL"];
+                        dlg.FinalLeaseAmount = sp.Result["FINALLEASEAMOUNT"];
+                    }
 
                     DialogResult dr = dlg.ShowDialog(this);
 
