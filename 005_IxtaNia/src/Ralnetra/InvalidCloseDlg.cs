@@ -127,7 +127,7 @@ namespace IxtaNia.Ralnetra
                 errMsg = sp.LastError;
             }
 
-            if (!sp.Result.Accepted)
+            else if (!sp.Result.Accepted)
             {
                 // AuthCode is shown when the service gives no customer message.
                 errMsg = string.IsNullOrEmpty(sp.Result.CustomerMessage) ? sp.Result.AuthCode : sp.Result.CustomerMessage;
