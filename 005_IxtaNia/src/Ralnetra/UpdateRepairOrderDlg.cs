@@ -217,7 +217,10 @@ namespace IxtaNia.Ralnetra
                 else
                 {
                     if (d <= 0)
+                    {
+                        valid = false;
                         error = "Value must be greater than zero.";
+                    }
                     else
                         control.Text = d.ToString("#,#0.00");
                 }
