@@ -292,7 +292,7 @@ namespace IxtaNia
                 if (_signaturePadMgr.SignaturePadPanel.SignatureImage != null)
                 {
                     using (Bitmap origImage = new Bitmap(ImageHelper.AnnotateImage(_signaturePadMgr.SignaturePadPanel.SignatureImage)))
-                    using (Bitmap image = QuataTra.Parameters.ResizeReturnImage ? ImageHelper.ScaleToFixedSize(origImage, QuataTra.Parameters.ReturnImageWidth, QuataTra.Parameters.ReturnImageHeight) : new Bitmap(origImage))
+                    using (Bitmap image = QuataTra.Parameters.ResizeReturnImage ? ImageHelper.ScaleToFixedSize(origImage, _imageWidth, _imageHeight) : new Bitmap(origImage))
                     {
                         try
                         {
