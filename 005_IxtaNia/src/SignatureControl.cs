@@ -145,7 +145,10 @@ namespace IxtaNia
 				_bitmap = new Bitmap(picboxSignature.Width, picboxSignature.Height, g);
 				Logger.Trace("Resize " + picboxSignature.Width.ToString() + " x " + picboxSignature.Height.ToString());
 
-				g.DrawImage(tmpBmp, 0, 0);
+				using (Graphics bg = Graphics.FromImage(_bitmap))
+				{
+					bg.DrawImage(tmpBmp, 0, 0);
+				}
 			}
 			picboxSignature.Image = _bitmap;
 		}
