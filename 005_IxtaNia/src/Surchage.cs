@@ -346,7 +346,7 @@ namespace IxtaNia
                 }
 
                 TransactionAmount = Decimal.TryParse(creditCardSaleDlg.txtAmount.Text, out decimal txtAmt) ? txtAmt : 0;
-                _orderAmt = SurchargeFeeEnabled ? TransactionAmount - _taxAmt + _surchargeFee : TransactionAmount - _taxAmt;
+                _orderAmt = SurchargeFeeEnabled ? TransactionAmount - _taxAmt - _surchargeFee : TransactionAmount - _taxAmt;
             }
             else
             {
@@ -477,9 +477,9 @@ namespace IxtaNia
         {
             if(!PromptSurchargeDlg(force))
             {
-                // This throws if CardTypeLookup is null, which happens when no BIN lookup was
-                // stored.
-                _tokenAccount = CardTypeLookup.TryGetValue("USERPROFILEID", out string profileId);
+                // A null CardTypeLookup, which happens when no BIN lookup was stored, counts as
+                // no token account.
+                _tokenAccount = CardTypeLookup != null && CardTypeLookup.TryGetValue("USERPROFILEID", out string profileId);
 
                 if (_tokenAccount)
                 {
