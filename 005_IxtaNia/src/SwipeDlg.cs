@@ -60,8 +60,8 @@ namespace IxtaNia
                 // the text has not changed since the previous sample.
                 if (txtSwipe.Text == m_sSwipeData)
                 {
-                    // The counter is not reset when the text changes, so it counts every matching
-                    // sample since load. The fourth match closes the dialog: with steady text and
+                    // The counter is reset when the text changes, so it counts only consecutive
+                    // matching samples. The fourth match closes the dialog: with steady text and
                     // the default 100 ms interval, that is about 400 ms after the first sample.
                     if (m_iSwipeTick > 2)
                     {
@@ -73,7 +73,10 @@ namespace IxtaNia
                     m_iSwipeTick++;
                 }
                 else
+                {
                     m_sSwipeData = txtSwipe.Text;
+                    m_iSwipeTick = 0;
+                }
             }
         }
 
