@@ -765,7 +765,7 @@ namespace IxtaNia
             // change.
             bChanged |= !string.IsNullOrEmpty(txtDLNum.Text);
             bChanged |= !string.IsNullOrEmpty(Validation.DigitsOnly(txtSSN.Text));
-            bChanged |= !string.IsNullOrEmpty(Validation.DigitsOnly(txtDOB.Text));
+            bChanged |= (Validation.DigitsOnly(m_OriginalProfile.DOB) != Validation.DigitsOnly(txtDOB.Text));
             if (m_OriginalProfile.AccountType == "1")
             {
                 bChanged |= (m_OriginalProfile.CCName != txtCCName.Text);
@@ -1183,9 +1183,10 @@ namespace IxtaNia
 
         private void mnuSaleSale_Click(object sender, EventArgs e)
         {
-            // Passing true suppresses the result dialog after an accepted save. Only Cancel stops
-            // the sale, and it comes only from declining to retry a failed gateway call.
-            if (QueryUpdateAndSave(true) != DialogResult.Cancel)
+            // Passing true suppresses the result dialog after an accepted save. Cancel and None
+            // stop the sale, since None means the dialog should stay open.
+            DialogResult dlgResult = QueryUpdateAndSave(true);
+            if (dlgResult != DialogResult.Cancel && dlgResult != DialogResult.None)
             {
                 IssueSale = true;
                 DialogResult = DialogResult.Yes;
@@ -1194,7 +1195,8 @@ namespace IxtaNia
 
         private void mnuSaleAuth_Click(object sender, EventArgs e)
         {
-            if (QueryUpdateAndSave(true) != DialogResult.Cancel)
+            DialogResult dlgResult = QueryUpdateAndSave(true);
+            if (dlgResult != DialogResult.Cancel && dlgResult != DialogResult.None)
             {
                 IssueAuth = true;
                 DialogResult = DialogResult.Yes;
