@@ -219,7 +219,9 @@ namespace ValviVel.CreditFacility
                     for (int x = this.SelectedIndex+1; x < this.Items.Count;x++ )
                     {
                         //hide panels
-                        ((ICreditApplicationPanel)this.Items[x]).SetPanelShown(false);
+                        ICreditApplicationPanel hidePanel = this.Items[x] as ICreditApplicationPanel;
+                        if (hidePanel != null)
+                            hidePanel.SetPanelShown(false);
                     }
                 }
             }
