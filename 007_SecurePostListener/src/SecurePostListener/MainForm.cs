@@ -371,8 +371,8 @@ namespace SecurePostListener
       // update the UI display
       this.ConfigureCommDisplay();
 
-      // now validate if we are changing the mode or port
-      if (prevMode != ListenerSettings.UseLocalComm || (prevMode && prevPort != ListenerSettings.Port) || (prevMode == ListenerSettings.UseLocalComm && prevPort != ListenerSettings.Port))
+      // now validate if we are changing the mode or port while the listener is still running or stopping
+      if (this._listenerWorker.IsBusy && (prevMode != ListenerSettings.UseLocalComm || (prevMode && prevPort != ListenerSettings.Port) || (prevMode == ListenerSettings.UseLocalComm && prevPort != ListenerSettings.Port)))
       {
         // request a new attempt after stopping, which will pick up the new settings
         this._attemptReconnect = true;
