@@ -132,7 +132,13 @@ namespace SecurePostListener
 			{
 				Logger.Error($"Error occurred polling for messages: {ex.Message}");
 
-				PollMessageQueue();
+				if (!StopRequested())
+				{
+					Thread pollForMessages = new Thread(PollMessageQueue);
+					pollForMessages.SetApartmentState(ApartmentState.STA);
+					pollForMessages.IsBackground = true;
+					pollForMessages.Start();
+				}
 			}
 		}
 
