@@ -171,7 +171,7 @@ namespace SecurePostListener
 					}
 					else if (requestPayload.StartsWith("<"))
 					{
-						dataQuery = HttpUtility.ParseQueryString($"TerminalTransaction={requestPayload}");
+						dataQuery = new NameValueCollection { { "TerminalTransaction", requestPayload } };
 					}
 					else
 					{
@@ -191,7 +191,7 @@ namespace SecurePostListener
 				{
 					if (_rawData.StartsWith("<"))
 					{
-						dataQuery = HttpUtility.ParseQueryString($"TerminalTransaction={_rawData}");
+						dataQuery = new NameValueCollection { { "TerminalTransaction", _rawData } };
 					}
 					else
 					{
@@ -247,6 +247,7 @@ namespace SecurePostListener
 					IxtaNia.SydaFenUI securePost = new IxtaNia.SydaFenUI();
 					string commandInitParam = transactionRequest.ToSecurePostInitParam();
 					string uiResult = string.Empty;
+					string jsonError = string.Empty;
 
 					if (jsonRequest)
 					{
@@ -261,6 +262,9 @@ namespace SecurePostListener
 						catch (System.Exception ex) 
 						{
 							Logger.Error($"An error occurred processing the JSON request: {ex.Message}");
+
+							jsonError = $"An error occurred processing the JSON request: {ex.Message}";
+							transactionResponse.SetError(jsonError);
 						}
 					}
 					else
@@ -387,7 +391,7 @@ namespace SecurePostListener
 					}
 
 					DataHandler.Instance.SetValue(Constants.DATA_LAST_RESULT, uiResult);
-					DataHandler.Instance.SetValue(Constants.DATA_LAST_ERROR, string.Empty);
+					DataHandler.Instance.SetValue(Constants.DATA_LAST_ERROR, jsonError);
 				}
 				else
 				{
@@ -451,7 +455,7 @@ namespace SecurePostListener
 					{
 						XmlDocument xmlInput = new XmlDocument();
 						xmlInput.LoadXml(dataQuery[null]);
-						XmlNode rootNode = xmlInput.FirstChild;
+						XmlNode rootNode = xmlInput.DocumentElement;
 
 						if (rootNode.HasChildNodes)
 						{
