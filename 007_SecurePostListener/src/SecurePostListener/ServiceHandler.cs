@@ -136,7 +136,7 @@ namespace SecurePostListener
                                     // The server asks for the backup credentials; the flag is
                                     // saved so later runs start with them, and the whole connect
                                     // is repeated.
-                                    if (responseStatusCode == Constants.CODE_ROTATE_CREDENTIALS)
+                                    if (responseStatusCode == Constants.CODE_ROTATE_CREDENTIALS && !ListenerSettings.UseBackupCredential)
                                     {
                                         IxtaNia.Logger.Log("Using new credentials");
                                         ListenerSettings.UseBackupCredential = true;
