@@ -143,7 +143,7 @@ namespace SecurePostListener
             // the folders are still made as the separators mean them.
             string strPath = Path.GetDirectoryName(sSettingsFilename.Replace('\\', Path.DirectorySeparatorChar));
 
-            if (!System.IO.Directory.Exists(strPath))
+            if (!string.IsNullOrEmpty(strPath) && !System.IO.Directory.Exists(strPath))
             {
                 System.IO.Directory.CreateDirectory(strPath);
             }
