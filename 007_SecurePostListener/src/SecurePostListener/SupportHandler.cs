@@ -96,7 +96,18 @@ namespace SecurePostListener
 
 							Thread thread = new Thread(() =>
 							{
-								ProccessMessage(tcpClient);
+								try
+								{
+									ProccessMessage(tcpClient);
+								}
+								catch (Exception ex)
+								{
+									IxtaNia.Logger.Error($"Error processing support message: {ex.Message}");
+								}
+								finally
+								{
+									tcpClient.Close();
+								}
 							});
 
 							thread.Start();
@@ -109,6 +120,8 @@ namespace SecurePostListener
 				{
 					IxtaNia.Logger.Error($"Error occurred listening for support messages: {ex.Message}");
 				}
+
+				tcpListener.Stop();
 
 				ListeningForMessages = false;
 			}
