@@ -403,7 +403,7 @@ namespace SecurePostListener
                         try
                         {
                             doc.LoadXml(args[sKey]);
-                            XmlNode root = doc.FirstChild;
+                            XmlNode root = doc.DocumentElement;
                             if(root.HasChildNodes)
                             {
                                 foreach(XmlNode n in root.ChildNodes)
