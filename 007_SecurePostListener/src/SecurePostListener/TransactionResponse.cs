@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 
@@ -250,13 +251,13 @@ namespace SecurePostListener
                             if (aTokens.Length == 2)
                             {
                                 sKey = aTokens[0].Trim().ToUpper();
-                                // Values are upper-cased, so every stored field, including names,
-                                // emails and signature text, comes out in upper case.
-                                sVal = aTokens[1].Trim().ToUpper();
+                                // Values keep their case, so names, emails and signature text
+                                // are stored as received.
+                                sVal = aTokens[1].Trim();
                                 switch (sKey)
                                 {
                                     case "RESULT":
-                                        switch (sVal)
+                                        switch (sVal.ToUpper())
                                         {
                                             case "SUCCESS":
                                             case "ACCEPTED": m_sStatus = "Accepted"; break; // an approved credit application
@@ -269,8 +270,8 @@ namespace SecurePostListener
                                         m_sReason = sVal;
                                         // For example, "PREAUTH - 123" stores RefCode "123". A
                                         // later REFCODE line in the same reply overwrites it.
-                                        if (!string.IsNullOrEmpty(sVal) && sVal.StartsWith("PREAUTH - "))
-                                            m_sRefCode = sVal.Replace("PREAUTH - ", String.Empty);
+                                        if (!string.IsNullOrEmpty(sVal) && sVal.StartsWith("PREAUTH - ", StringComparison.OrdinalIgnoreCase))
+                                            m_sRefCode = sVal.Substring("PREAUTH - ".Length);
                                         break;
                                     case "APPROVALCODE": m_sAuthCode = sVal; break;
                                     case "ACCOUNT":
@@ -290,12 +291,12 @@ namespace SecurePostListener
                                         this.m_sRefCode = sVal; 
                                         break;
                                     case "AMOUNT":
-                                        // Decimal.TryParse uses the current culture, and an
+                                        // Decimal.TryParse uses the invariant culture, and an
                                         // unparsable amount leaves the previous value in place.
                                         // For example, "12.5" becomes "12.50".
                                         Decimal dAmount = 0;
-                                        if (Decimal.TryParse(sVal, out dAmount))
-                                            m_sAmount = dAmount.ToString("0.00");
+                                        if (Decimal.TryParse(sVal, NumberStyles.Number, CultureInfo.InvariantCulture, out dAmount))
+                                            m_sAmount = dAmount.ToString("0.00", CultureInfo.InvariantCulture);
                                         break;
                                     // The flag is set whenever the key appears, whatever its
                                     // value, even "0" or "FALSE".
@@ -420,7 +421,7 @@ namespace SecurePostListener
                     }
                     // The check runs after all lines are read, so the line order of APPROVALCODE
                     // in the reply does not matter.
-                    if (m_sAuthCode.Contains(":DUPLICATE"))
+                    if (m_sAuthCode.ToUpper().Contains(":DUPLICATE"))
                     {
                         this.m_bDuplicate = true;
                     }
