@@ -310,19 +310,19 @@ namespace Belrelor.Wia {
                         }
                         else {
                             // Otherwise hundreds between the bounds are listed, with min and max
-                            // at the ends. For min 150 and max 1200 the count is 12 - 1 - 1 + 1 =
-                            // 11, holding 150, 200 ... 1000, 1200.
-                            var count = max / 100 - (min / 100) - 1;
+                            // at the ends. For min 150 and max 1200 the count is 12 - 2 + 1 + 1 =
+                            // 12, holding 150, 200 ... 1100, 1200.
+                            var count = max / 100 - (min + 99) / 100 + 1;
                             var resMinStep = 0;
                             var resMaxStep = count;
 
                             if (min - 100 * (min / 100) != 0) { // Not dividable by 100
                                 count++;
                                 resMinStep = 1;
+                                resMaxStep++;
                             }
                             if (max - 100 * (max / 100) != 0) { // Not dividable by 100
                                 count++;
-                                resMaxStep--;
                             }
 
                             var availableResolutions = new int[count];
@@ -334,8 +334,8 @@ namespace Belrelor.Wia {
 
 
                             for (var i = resMinStep; i < resMaxStep; ++i) {
-                                // Slot i holds (i + 1) * 100, so slot 1 is 200 and slot 9 is 1000.
-                                availableResolutions[i] = i * 100 + 100;
+                                // Slot i holds the (i - resMinStep)-th hundred at or above min.
+                                availableResolutions[i] = ((min + 99) / 100 + i - resMinStep) * 100;
                             }
                         }
 
