@@ -50,6 +50,18 @@ namespace Tests
         }
 
         [Fact]
+        public void UnreadableRequestAfterMerchantInfoIsReportedInvalid()
+        {
+            string info = new DraviLio().Process("{\"transactionType\":\"RetrieveMerchantInfo\"}");
+
+            string reply = new DraviLio().Process("not a request");
+
+            Assert.Contains("merchantName", info);
+            Assert.Contains("\"status\":\"None\"", reply);
+            Assert.DoesNotContain("merchantName", reply);
+        }
+
+        [Fact]
         public void SecurePostUIShowsTheDialogOfTheParsedTransactionType()
         {
             new SydaFenUI().InitMerchantInfo();
