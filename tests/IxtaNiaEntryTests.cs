@@ -1,5 +1,5 @@
 // IxtaNia.dll (005): the ways in (DraviLio.Process -> SydaFenUI, SecurePostUI.ShowDialog), the merchant
-// info and settings they load, MICR parsing, the receipt HTML and the resources the code reads.
+// info and settings they load, MICR and fleet line-item parsing, the receipt HTML and the resources the code reads.
 // Compiled once the tests reference IxtaNia.csproj (IXTANIA).
 #if IXTANIA
 using System;
@@ -126,6 +126,14 @@ namespace Tests
             Assert.Equal("1234567890", QuataTra.Parameters.AccountNumber);
             Assert.Equal("1001", QuataTra.Parameters.CheckNumber);
             Assert.Equal(123.45m, QuataTra.Parameters.Amount);
+        }
+
+        [Fact]
+        public void FleetLineItemWithANoughtQuantityKeepsItsTotal()
+        {
+            QuataTra.Parameters.Parse("/LineItems:512:001;513:0;510:10.00");
+
+            Assert.Equal("512:001;513:0.0000;518:10.0000;510:10.00", QuataTra.Parameters.LineItems);
         }
 
         [Fact]
