@@ -64,7 +64,7 @@ namespace IxtaNia
             : this(transactionType)
         {
             SetError(error);
-            Amount = amount.ToString("0.00");
+            Amount = amount.ToString("0.00", CultureInfo.InvariantCulture);
         }
 
         #region Outcome
