@@ -66,7 +66,7 @@ namespace IxtaNia.Mobile.Loyalty {
                     if (merchantTerms.LoyaltyTermsAgreedDate != default(DateTime)) {
                         request.loyaltytermsid = merchantTerms.LoyaltyTermsId;
                         // 12-hour clock with AM/PM, e.g. "03/05/2024 02:07:09PM".
-                        request.loyaltytermsdate = merchantTerms.LoyaltyTermsAgreedDate.ToString("MM/dd/yyyy hh:mm:sstt");
+                        request.loyaltytermsdate = merchantTerms.LoyaltyTermsAgreedDate.ToString("MM/dd/yyyy hh:mm:sstt", System.Globalization.CultureInfo.InvariantCulture);
                     }
                 }
 
