@@ -404,6 +404,25 @@ namespace Tests
         }
 
         [Fact]
+        public void GiftCardIssueOfZeroIsRefusedByTheDialog()
+        {
+            var script = new DialogScript(20)
+                .On("GiftCardDlg", f =>
+                {
+                    Find<TextBox>(f, "txtCCNumber").Text = "6035710000000000";
+                    Find<TextBox>(f, "txtAmount").Text = "0.00";
+                    Click(f, "btnIssue");
+                })
+                .Answer("OK")
+                .On("GiftCardDlg", f => f.Close());
+            Run(() => new SydaFenUI().ShowGiftCardDialog(InitParams("/GiftCardAction:ISS")), script);
+
+            Assert.Equal(new[] { "Please correct the highlighted fields to continue." }, script.Texts);
+            lock (_gateway.Posted)
+                Assert.DoesNotContain(_gateway.Posted, p => p["ACTION"] == "gc_issue");
+        }
+
+        [Fact]
         public void CardAddedOnFileIsSoldByItsTokenWithoutTheCardNumber()
         {
             var add = new DialogScript(40)
