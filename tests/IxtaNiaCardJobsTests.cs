@@ -548,6 +548,56 @@ namespace Tests
         }
 
         /// <summary>
+        /// The open-loan list, sorted newest first, opens on the loan the host named (TransactionID),
+        /// so its OK checks out that loan and not the one now in its row.
+        /// </summary>
+        [Fact]
+        public void OpenLoanListOpensOnTheLoanTheHostNamed()
+        {
+            // As above: a licence-fee merchant taking QUASADEX loans, its merchant info fetched afresh.
+            _gateway.Merchant.Info["LicenseFeeMerchant"] = "1";
+            _gateway.Merchant.CreditAppTiers[1].Add(new[] { "CFSS", "CFSS", "0" });
+            string cache = Shared.AppDataFile("mi_" + _gateway.Merchant.AccountId + ".xml");
+            string kept = File.Exists(cache) ? File.ReadAllText(cache) : null;
+            File.Delete(cache);
+            Func<string, string> approved = applicant =>
+            {
+                var app = new IxtaNia.QUASADEX.SecurePostQuasadexCreditApp(_gateway.Merchant.AccountId, "", _gateway.Merchant.MerchantPin, _gateway.BaseUrl + "process");
+#pragma warning disable CS0618 // filled as the host's init string would
+                app.Parse(applicant + "/Address1:1 Main St/City:Springfield/State:IL/Zip:62701/DOB:1980-03-07/Mobile:2175550133/MonthlyIncome:2800");
+#pragma warning restore CS0618
+                Assert.True(app.ProcessCreditApplication(), app.LastError);
+                Assert.True(app.Result.Accepted, app.Result.RawResponse);
+                return app.Result.TransactionID;
+            };
+            string older = approved("/FirstName:Ann/LastName:Lee/SSN:123-45-6789");
+            // The list's dates are to the second.
+            System.Threading.Thread.Sleep(1100);
+            approved("/FirstName:Bo/LastName:Roe/SSN:123-45-6790");
+
+            string selected = null;
+            var script = new DialogScript(60)
+                .On("CreditCardSaleDlg", f => Click(f, "btnOpenLoans"), f => Find<Button>(f, "btnOpenLoans").Text.StartsWith("2 "))
+                .On("LoanOpenAppsDlg", f =>
+                {
+                    selected = (string)Find<DataGridView>(f, "dataGridViewResults").SelectedRows.Cast<DataGridViewRow>().Single().Cells[6].Value;
+                    f.Close();
+                }, f => Find<DataGridView>(f, "dataGridViewResults").SortedColumn != null)
+                .On("CreditCardSaleDlg", f => f.Close());
+            try
+            {
+                Card("/TransactionType:SALE/Amount:1000.00/TransactionID:" + older, script);
+            }
+            finally
+            {
+                File.Delete(cache);
+                if (kept != null) File.WriteAllText(cache, kept);
+            }
+
+            Assert.Equal(older, selected);
+        }
+
+        /// <summary>
         /// The customer asks for the receipt by e-mail: it goes over STARTTLS to the mail server the
         /// merchant info names (the stand-in's, on a free port), with the sale in its HTML.
         /// </summary>
