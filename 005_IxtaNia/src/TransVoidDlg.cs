@@ -242,6 +242,7 @@ namespace IxtaNia
 			bool bSuccess = false;
 
 			string s = control.Text.Trim();
+			control.Text = s;
 			if( string.IsNullOrEmpty( s ) )
 			{
 				bSuccess = !bRequired;
