@@ -138,6 +138,25 @@ namespace Tests
         }
 
         [Fact]
+        public void CheckRefundOfZeroIsNotPostedAndTheFormStaysOpenForTheAmount()
+        {
+            string sale = Post("action", "ach_sale", "acctname", "Pat Doe", "routingnumber", "011000015", "accountnumber", "1234567890", "amount", "25.00");
+            var script = new DialogScript(30)
+                .On<ACHReturnDlg>(dlg =>
+                {
+                    Find<TextBox>(dlg, "txtAmount").Text = "0.00";
+                    Click(dlg, "btnProcess");
+                })
+                .Answer("OK")
+                .On<ACHReturnDlg>(dlg => Click(dlg, "btnCancel"));
+            Run(() => new SydaFenUI().ShowCheckForm(InitParams("/TransactionType:REFUND/OrderID:" + Regex.Match(sale, @"orderid=(\d+)").Groups[1].Value
+                + "/TransactionID:" + Regex.Match(sale, @"historyid=(\d+)").Groups[1].Value)), script);
+
+            Assert.Equal("Please correct the indicated fields to continue.", script.Texts.Single());
+            Assert.Equal(0, PostedCount("ach_refund"));
+        }
+
+        [Fact]
         public void PersonalCheckFromTheLicenseThresholdOnIsNotPostedWithoutTheLicense()
         {
             string licence = null;
