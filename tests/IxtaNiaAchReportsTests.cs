@@ -329,6 +329,22 @@ namespace Tests
         }
 
         [Fact]
+        public void CreditApplicationReportRefusedByTheGatewayLeavesItsWindowToTheUser()
+        {
+            // A range ending before it starts: the gateway refuses the report.
+            FieldInfo done = typeof(CreditAppReportDlg).GetField("initComplete", BindingFlags.NonPublic | BindingFlags.Instance);
+            string count = null;
+            Run(() => new SydaFenUI().ShowTransactionSearchDialog(InitParams("/ReportActionType:CREDITAPPREPORT/ReportDate:03022025/ReportEndDate:03012025")), new DialogScript(30)
+                .On<CreditAppReportDlg>(dlg =>
+                {
+                    count = Find<Label>(dlg, "lblNumOfApplications").Text;
+                    dlg.Close();
+                }, dlg => (bool)done.GetValue(dlg)));
+
+            Assert.DoesNotMatch(@"\d", count);
+        }
+
+        [Fact]
         public void CreditApplicationReportAndApplicationSearchListTheApplicationsMade()
         {
             Post("action", "cc_applyforcredit", "applicationtype", "GEMY", "ci_firstname", "Ann", "ci_lastname", "Lee", "residence_address1", "1 Main St",
