@@ -325,6 +325,34 @@ namespace Tests
         }
 
         [Fact]
+        public void TheStoreCardPromotionAppliedIsTheHighestMinimumUnderTheAmountWhateverTheirOrder()
+        {
+            // The program's card-ID info lists the promotions from the highest minimum down.
+            string[] promos = _gateway.Merchant.CardIdPromoCodes["GEMY"];
+            _gateway.Merchant.CardIdPromoCodes["GEMY"] = Enumerable.Reverse(promos).ToArray();
+            File.Delete(Shared.AppDataFile("cardidinf.xml"));
+            StoreAccount account = _gateway.StoreAccounts.Single(a => a.CardType == "GEMY");
+            string[] promotions = null;
+            using (var script = new DialogScript(90)
+                .On<CreditCardSaleDlg>(dlg =>
+                {
+                    dlg.txtCCNumber.Text = account.CardNumber;
+                    typeof(CreditCardSaleDlg).GetMethod("txtCCNumber_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { dlg.txtCCNumber, EventArgs.Empty });
+                })
+                .On<CreditCardSaleDlg>(dlg =>
+                {
+                    promotions = Find<ComboBox>(dlg, "comboPromoCodes").Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                    dlg.DialogResult = DialogResult.Cancel;
+                }, PromotionApplied))
+            {
+                new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:800.00"));
+                script.AssertDone();
+            }
+
+            Assert.Equal(new[] { "12 Months No Interest ($750 min)" }, promotions);
+        }
+
+        [Fact]
         public void AKeyedStoreCardIsKnownByItsProgramAndOffersItsPromotions()
         {
             StoreAccount account = _gateway.StoreAccounts.Single(a => a.CardType == "GEMY");
