@@ -97,6 +97,26 @@ namespace Tests
         }
 
         [Fact]
+        public void SynchronyQuickScreenAcceptanceCarriesTheStateOfThePhotoId()
+        {
+            var screen = new SecurePostQuickScreen(Account, "1", Pin, _url)
+            {
+                FirstName = "Ann", LastName = "Lee", Address1 = "1 Main St", City = "Springfield", State = "IL", Zip = "62701"
+            };
+            Assert.True(screen.ProcessQuickScreen(), screen.LastError);
+
+            // A photo ID other than a driver licence, as the Synchrony application fills it.
+            var full = new IxtaNia.NorleTra.SecurePostNorleTraCreditApp(Account, "1", Pin, _url)
+            {
+                OrderID = screen.Result.OrderID, TransactionID = screen.Result.TransactionID, SSNum = "123456789", YearlyIncome = "3000",
+                PhotoIDType = "O", PhotoIDNum = "S1234567", PhotoIDState = "IL"
+            };
+            Assert.True(full.ProcessCreditApplication(), full.LastError);
+
+            Assert.Contains(new KeyValuePair<string, string>("PHOTOIDSTATECODE", "IL"), LastPosted("cc_quickscreen_accept"));
+        }
+
+        [Fact]
         public void QuickScreenWithoutAnAddressIsNotSent()
         {
             var screen = new SecurePostQuickScreen(Account, "1", Pin, _url) { FirstName = "Ann", LastName = "Lee", City = "Springfield", State = "IL", Zip = "62701" };
