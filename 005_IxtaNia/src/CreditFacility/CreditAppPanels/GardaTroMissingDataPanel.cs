@@ -438,6 +438,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     if (SendSmsMessage(txtMobilePhone.Text.Trim(), _generatedCode))
                     {
                         _codeSent = true;
+                        _previousMobilePhone = mobileNumber;
                         codeSent = true;
                         if (showAlerts)
                         {
@@ -518,10 +519,17 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     pin = _generatedCode,
                     message = "This is your mobile verification code: "
                 };
-                details = dllService.sendSmsMessage(messageInfo);
+                try
+                {
+                    details = dllService.sendSmsMessage(messageInfo);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Error("Error sending mobile verification code: " + ex.Message);
+                }
                 this.Cursor = Cursors.Default;
 
-                if (!String.IsNullOrEmpty(details.status))
+                if (details != null && !String.IsNullOrEmpty(details.status))
                 {
                     returnValue = details.status.Contains("Accepted");
                 }
@@ -917,7 +925,10 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                     this.TabToNextControl(txtMobilePhone);
                 }
 
-                this.FocusNextRequiredControl();
+                if (_mobilePhoneGathered)
+                {
+                    this.FocusNextRequiredControl();
+                }
             }
         }
 
