@@ -2,6 +2,7 @@ using IxtaNia.GardaTro;
 using ValviVel.CreditFacility;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -635,7 +636,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
             DateTime.TryParse(idExp, out idExpDate);
 
             DateTime secondaryIdExpDate;
-            DateTime.TryParse(secondaryIdExp, out secondaryIdExpDate);
+            DateTime.TryParseExact(secondaryIdExp, "MM/yy", CultureInfo.CurrentCulture, DateTimeStyles.None, out secondaryIdExpDate);
 
             if (!CreditAppUtil.IsGardaTro(_creditAppController.NextApplication))
             {
