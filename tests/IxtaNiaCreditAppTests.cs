@@ -299,6 +299,41 @@ namespace Tests
         }
 
         [Fact]
+        public void LeaseApplicationIsNotSentBeforeTheApplicantAnswersItsTerms()
+        {
+            _gateway.Merchant.CreditAppTiers[1].Add(new[] { "ACMA", "ACMA", "0" });
+            _gateway.Merchant.CardIdTypes["ACMA"] = new[] { "ACMA" };
+            IxtaNia.Properties.Settings.Default["IxtaNia_QUASADEX_Api"] = _gateway.BaseUrl;
+            QuataTra.Parameters.Parse(Init);
+            var entries = new Dictionary<string, string>
+            {
+                { "txtSecondaryPhone", "2175550122" }, { "txtDLNum", "D1234567" }, { "cmbDLState", "Illinois" },
+                { "txtRoutingNumber", "123456780" }, { "txtAccountNumber", "12345678" }, { "txtMonthlyGrossIncome", "3500" },
+                { "listIncomeSource", "Full-time job" }, { "listPayFrequency", "Weekly" }, { "chkDirectDeposit", "1" },
+                { "dateTimeLastPaydate", DateTime.Today.AddDays(-3).ToString("yyyy-MM-dd") }, { "dateTimeNextPaydate", DateTime.Today.AddDays(4).ToString("yyyy-MM-dd") }
+            };
+            using (var dlg = new MultiCreditAppDlg(new[] { "ACMA" }, Applicant.Replace("/MonthlyIncome:3500", "")))
+            {
+                ListBox selector = AllControls(dlg).OfType<ListBox>().Single();
+                MethodInfo submit = typeof(MultiCreditAppDlg).GetMethod("BtnSubmit_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                Shared.Run(() => dlg.ShowDialog().ToString(), new DialogScript().On<MultiCreditAppDlg>(shown =>
+                {
+                    // Every panel is keyed and seen, the terms too, but nobody answers the terms.
+                    for (int i = 0; i < selector.Items.Count; i++)
+                    {
+                        selector.SelectedIndex = i;
+                        Enter((Control)selector.Items[i], entries);
+                    }
+                    submit.Invoke(shown, new object[] { null, EventArgs.Empty });
+                    shown.Close();
+                }));
+
+                Assert.Null(LastPosted("ApplyForLoan"));
+                Assert.IsType<RalnetraTermsDialog>(selector.SelectedItem);
+            }
+        }
+
+        [Fact]
         public void LeaseApplicationKeepsTheIncomeOfAPanelTheCashierLeft()
         {
             _gateway.Merchant.CreditAppTiers[1].Add(new[] { "ACMA", "ACMA", "0" });
