@@ -16,12 +16,9 @@ namespace Belrelor
 			IntPtr intPtr3 = IntPtr.Zero;
 			try
 			{
-				IntPtr intPtr4 = Marshal.StringToHGlobalAnsi(desc);
-				intPtr = intPtr4;
-				IntPtr intPtr5 = Marshal.StringToHGlobalAnsi(key);
-				intPtr2 = intPtr5;
-				IntPtr intPtr6 = Marshal.StringToHGlobalAnsi(value);
-				intPtr3 = intPtr6;
+				intPtr = Marshal.StringToHGlobalAnsi(desc);
+				intPtr2 = Marshal.StringToHGlobalAnsi(key);
+				intPtr3 = Marshal.StringToHGlobalAnsi(value);
 				// User scope and every other scope each map to their own byte code, so any
 				// non-User value is passed as the station code.
 				byte sh = ((scope == PrefScope.User) ? ((byte)85) : ((byte)83));

@@ -14,8 +14,7 @@ namespace Belrelor
 			IntPtr intPtr = IntPtr.Zero;
 			try
 			{
-				IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(text);
-				intPtr = intPtr2;
+				intPtr = Marshal.StringToHGlobalAnsi(text);
 				void* ptr = intPtr.ToPointer();
 				Module1.message((uint)flags, (byte*)ptr);
 			}

@@ -91,7 +91,7 @@ namespace Belrelor
 			ushort num = (ushort)index;
 			// The count comes from the native line count. A zero count returns an empty array.
 			ushort num2 = Module1.rllin(ptr, num);
-			ulong[] array = new ulong[(int)num2];
+			ulong[] array = new ulong[num2];
 			int i = 0;
 			if (0 < array.Length)
 			{
@@ -158,8 +158,7 @@ namespace Belrelor
 				throw new NullReferenceException("Mmd is null");
 			}
 			// Any nonzero native result counts as true.
-			byte b = ((Module1.rldel(ptr, (ushort)index, (ushort)subindex) != 0) ? ((byte)1) : ((byte)0));
-			return b != 0;
+			return Module1.rldel(ptr, (ushort)index, (ushort)subindex) != 0;
 		}
 
 		public unsafe void InsertRelationAt(int index, int subindex)
@@ -262,8 +261,7 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			byte b = ((Module1.fddel(ptr, (short)index, (ushort)subfield) != 0) ? ((byte)1) : ((byte)0));
-			return b != 0;
+			return Module1.fddel(ptr, (short)index, (ushort)subfield) != 0;
 		}
 
 		/// <summary>
@@ -346,7 +344,7 @@ namespace Belrelor
 			}
 			short num = (short)index;
 			ushort num2 = Module1.fdlin(ptr, num);
-			string[] array = new string[(int)num2];
+			string[] array = new string[num2];
 			// Subfields are read from one buffer of zero-terminated strings laid end to end,
 			// starting at subfield 1.
 			byte* p = Module1.fdget(mmd, num, 1);
@@ -380,7 +378,7 @@ namespace Belrelor
 			string oldValue = new string((char)(byte)delim, 1);
 			short num = (short)index;
 			ushort num2 = Module1.fdlin(mmd, num);
-			string[] array = new string[(int)num2];
+			string[] array = new string[num2];
 			byte* p = Module1.fdget(mmd, num, 1);
 			int i = 0;
 			int num3 = (int)num2;
@@ -492,8 +490,7 @@ namespace Belrelor
 			IntPtr intPtr = IntPtr.Zero;
 			try
 			{
-				IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(value);
-				intPtr = intPtr2;
+				intPtr = Marshal.StringToHGlobalAnsi(value);
 				byte* ptr = (byte*)intPtr.ToPointer();
 				// Each newline byte in the ANSI copy is swapped for the delimiter byte before
 				// storing. GetMultilineString reverses this.
@@ -524,8 +521,7 @@ namespace Belrelor
 			IntPtr intPtr = IntPtr.Zero;
 			try
 			{
-				IntPtr intPtr2 = Marshal.StringToHGlobalAnsi(value);
-				intPtr = intPtr2;
+				intPtr = Marshal.StringToHGlobalAnsi(value);
 				byte* ptr = (byte*)intPtr.ToPointer();
 				for (int i = 0; i < value.Length; i++)
 				{

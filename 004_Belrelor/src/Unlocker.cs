@@ -23,14 +23,14 @@ namespace Belrelor
 		private unsafe void OnFinalize()
 		{
 			// The lock key is file * 8 + 1016; for file 3 that is 24 + 1016 = 1040.
-			Module1.rcdunlok((int)dbcur, (uint)((int)file << 3) + 1016u);
+			Module1.rcdunlok(dbcur, (uint)(file << 3) + 1016u);
 		}
 
 		private void OnDispose()
 		{
 			unsafe
 			{
-				Module1.rcdunlok((int)dbcur, (uint)((int)file << 3) + 1016u);
+				Module1.rcdunlok(dbcur, (uint)(file << 3) + 1016u);
 			}
 			GC.SuppressFinalize(this);
 		}
@@ -41,7 +41,7 @@ namespace Belrelor
 		/// </summary>
 		public unsafe void DoUnlock()
 		{
-			Module1.rcdunlok((int)dbcur, (uint)((int)file << 3) + 1016u);
+			Module1.rcdunlok(dbcur, (uint)(file << 3) + 1016u);
 		}
 
 		[HandleProcessCorruptedStateExceptions]
@@ -57,7 +57,7 @@ namespace Belrelor
 			{
 				unsafe
 				{
-					Module1.rcdunlok((int)dbcur, (uint)((int)file << 3) + 1016u);
+					Module1.rcdunlok(dbcur, (uint)(file << 3) + 1016u);
 				}
 			}
 		}
