@@ -11,37 +11,37 @@ namespace Belrelor
 		/// </summary>
 		public unsafe static void PutPref(ushort dbcur, int subfield, string desc, string key, string value, PrefScope scope)
 		{
-			IntPtr intPtr = IntPtr.Zero;
-			IntPtr intPtr2 = IntPtr.Zero;
-			IntPtr intPtr3 = IntPtr.Zero;
+			IntPtr descPtr = IntPtr.Zero;
+			IntPtr keyPtr = IntPtr.Zero;
+			IntPtr valuePtr = IntPtr.Zero;
 			try
 			{
-				intPtr = Marshal.StringToHGlobalAnsi(desc);
-				intPtr2 = Marshal.StringToHGlobalAnsi(key);
-				intPtr3 = Marshal.StringToHGlobalAnsi(value);
+				descPtr = Marshal.StringToHGlobalAnsi(desc);
+				keyPtr = Marshal.StringToHGlobalAnsi(key);
+				valuePtr = Marshal.StringToHGlobalAnsi(value);
 				// User scope and every other scope each map to their own byte code, so any
 				// non-User value is passed as the station code.
-				byte sh = ((scope == PrefScope.User) ? ((byte)85) : ((byte)83));
-				void* ptr = intPtr3.ToPointer();
-				void* ptr2 = intPtr2.ToPointer();
-				void* ptr3 = intPtr.ToPointer();
-				Module1.PutPref(dbcur, subfield, (byte*)ptr3, (byte*)ptr2, (byte*)ptr, sh);
+				byte cScope = ((scope == PrefScope.User) ? ((byte)85) : ((byte)83));
+				void* cValue = valuePtr.ToPointer();
+				void* cKey = keyPtr.ToPointer();
+				void* cDesc = descPtr.ToPointer();
+				Module1.PutPref(dbcur, subfield, (byte*)cDesc, (byte*)cKey, (byte*)cValue, cScope);
 			}
 			finally
 			{
 				// Each handle is freed only if its allocation was reached. Handles still at zero
 				// were never allocated.
-				if (intPtr3 != IntPtr.Zero)
+				if (valuePtr != IntPtr.Zero)
 				{
-					Marshal.FreeHGlobal(intPtr3);
+					Marshal.FreeHGlobal(valuePtr);
 				}
-				if (intPtr2 != IntPtr.Zero)
+				if (keyPtr != IntPtr.Zero)
 				{
-					Marshal.FreeHGlobal(intPtr2);
+					Marshal.FreeHGlobal(keyPtr);
 				}
-				if (intPtr != IntPtr.Zero)
+				if (descPtr != IntPtr.Zero)
 				{
-					Marshal.FreeHGlobal(intPtr);
+					Marshal.FreeHGlobal(descPtr);
 				}
 			}
 		}

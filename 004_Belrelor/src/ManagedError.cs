@@ -11,20 +11,20 @@ namespace Belrelor
 		/// </summary>
 		public unsafe static void ShowMessageBox(MessageFlags flags, string text)
 		{
-			IntPtr intPtr = IntPtr.Zero;
+			IntPtr textBuffer = IntPtr.Zero;
 			try
 			{
-				intPtr = Marshal.StringToHGlobalAnsi(text);
-				void* ptr = intPtr.ToPointer();
-				Module1.message((uint)flags, (byte*)ptr);
+				textBuffer = Marshal.StringToHGlobalAnsi(text);
+				void* textP = textBuffer.ToPointer();
+				Module1.message((uint)flags, (byte*)textP);
 			}
 			finally
 			{
-				if (intPtr != IntPtr.Zero)
+				if (textBuffer != IntPtr.Zero)
 				{
-					Marshal.FreeHGlobal(intPtr);
+					Marshal.FreeHGlobal(textBuffer);
 				}
-				intPtr = IntPtr.Zero;
+				textBuffer = IntPtr.Zero;
 			}
 		}
 	}

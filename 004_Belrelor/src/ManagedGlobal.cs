@@ -37,18 +37,18 @@ namespace Belrelor
 				// A null or empty value clears the id by setting its first byte to zero.
 				if (!(value == null) && !(value == ""))
 				{
-					IntPtr intPtr = Marshal.StringToHGlobalAnsi(value);
+					IntPtr ptrIn = Marshal.StringToHGlobalAnsi(value);
 					try
 					{
-						byte* g = (byte*)G->station_id;
+						byte* pOut = (byte*)G->station_id;
 						// Copies through cpc with 39 as the limit into the native station_id
 						// buffer.
-						Module1.cpc((byte*)intPtr.ToPointer(), g, 39);
+						Module1.cpc((byte*)ptrIn.ToPointer(), pOut, 39);
 						return;
 					}
 					finally
 					{
-						Marshal.FreeHGlobal(intPtr);
+						Marshal.FreeHGlobal(ptrIn);
 					}
 				}
 				*G->station_id = 0;

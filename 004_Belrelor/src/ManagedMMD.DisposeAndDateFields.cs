@@ -26,12 +26,12 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmmd is null");
 			}
-			ushort num = 0;
+			ushort days = 0;
 			if (date.HasValue)
 			{
-				num = (ushort)((short)(int)date.GetValueOrDefault().Subtract(new DateTime(1900, 1, 1)).TotalDays + 2);
+				days = (ushort)((short)(int)date.GetValueOrDefault().Subtract(new DateTime(1900, 1, 1)).TotalDays + 2);
 			}
-			*(ushort*)Module1.fdget(ptr, (short)index, 2) = num;
+			*(ushort*)Module1.fdget(ptr, (short)index, 2) = days;
 		}
 
 		/// <summary>
@@ -44,12 +44,12 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmmd is null");
 			}
-			ushort num = 0;
+			ushort mins = 0;
 			if (time.HasValue)
 			{
-				num = (ushort)(int)time.GetValueOrDefault().TotalMinutes;
+				mins = (ushort)(int)time.GetValueOrDefault().TotalMinutes;
 			}
-			*(ushort*)Module1.fdget(ptr, (short)index, 2) = num;
+			*(ushort*)Module1.fdget(ptr, (short)index, 2) = mins;
 		}
 
 		public unsafe void PutFixedFieldDateTime(int dateIndex, int timeIndex, DateTime? dateTime)
@@ -59,16 +59,16 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmmd is null");
 			}
-			ushort num = 0;
-			ushort num2 = 0;
+			ushort days = 0;
+			ushort mins = 0;
 			if (dateTime.HasValue)
 			{
 				DateTime value = dateTime.GetValueOrDefault();
-				num = (ushort)(int)(value.Subtract(new DateTime(1900, 1, 1)).TotalDays + 2);
-				num2 = (ushort)(int)value.TimeOfDay.TotalMinutes;
+				days = (ushort)(int)(value.Subtract(new DateTime(1900, 1, 1)).TotalDays + 2);
+				mins = (ushort)(int)value.TimeOfDay.TotalMinutes;
 			}
-			*(ushort*)Module1.fdget(ptr, (short)dateIndex, 2) = num;
-			*(ushort*)Module1.fdget(ptr, (short)timeIndex, 2) = num2;
+			*(ushort*)Module1.fdget(ptr, (short)dateIndex, 2) = days;
+			*(ushort*)Module1.fdget(ptr, (short)timeIndex, 2) = mins;
 		}
 	}
 }

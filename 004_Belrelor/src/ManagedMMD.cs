@@ -56,8 +56,8 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmmd is null");
 			}
-			void* ptr = pws.ToPointer();
-			mmd->pws = (pws_struct*)ptr;
+			void* pwsP = pws.ToPointer();
+			mmd->pws = (pws_struct*)pwsP;
 		}
 
 		public unsafe ulong GetRelation(int index, int subindex)
@@ -88,25 +88,25 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			ushort num = (ushort)index;
+			ushort idx = (ushort)index;
 			// The count comes from the native line count. A zero count returns an empty array.
-			ushort num2 = Module1.rllin(ptr, num);
-			ulong[] array = new ulong[num2];
+			ushort relCount = Module1.rllin(ptr, idx);
+			ulong[] result = new ulong[relCount];
 			int i = 0;
-			if (0 < array.Length)
+			if (0 < result.Length)
 			{
 				do
 				{
 					// Relation positions are 1-based. Array slot i holds position i + 1, so three
 					// relations read positions 1, 2 and 3.
-					int num3 = i + 1;
-					ulong num4 = Module1.rlget(mmd, num, (ushort)num3);
-					array[i] = num4;
-					i = num3;
+					int subindex = i + 1;
+					ulong rel = Module1.rlget(mmd, idx, (ushort)subindex);
+					result[i] = rel;
+					i = subindex;
 				}
-				while (i < array.Length);
+				while (i < result.Length);
 			}
-			return array;
+			return result;
 		}
 
 		public unsafe void PutRelation(int index, int subindex, ulong value)
@@ -163,14 +163,14 @@ namespace Belrelor
 
 		public unsafe void InsertRelationAt(int index, int subindex)
 		{
-			ushort num = (ushort)index;
+			ushort idx = (ushort)index;
 			// Does nothing when the relation list is empty. Otherwise it reads the value at
 			// subindex and adds a copy of it through rladda at that subindex.
-			if (Module1.rllin(mmd, num) != 0)
+			if (Module1.rllin(mmd, idx) != 0)
 			{
-				ushort num2 = (ushort)subindex;
-				ulong num3 = Module1.rlget(mmd, num, num2);
-				Module1.rladda(mmd, num, num2, num3);
+				ushort sub = (ushort)subindex;
+				ulong val = Module1.rlget(mmd, idx, sub);
+				Module1.rladda(mmd, idx, sub, val);
 			}
 		}
 
@@ -194,20 +194,20 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			int num = 0;
+			int max = 0;
 			int i = 0;
 			if (0 < indices.Length)
 			{
 				do
 				{
-					short num2 = (short)indices[i];
+					short index = (short)indices[i];
 					// On a tie the newly read count is kept, which has the same value.
-					num = ((num <= Module1.fdlin(mmd, num2)) ? Module1.fdlin(mmd, num2) : num);
+					max = ((max <= Module1.fdlin(mmd, index)) ? Module1.fdlin(mmd, index) : max);
 					i++;
 				}
 				while (i < indices.Length);
 			}
-			return num;
+			return max;
 		}
 
 		public unsafe int RelationCount(int index)
@@ -226,9 +226,9 @@ namespace Belrelor
 		/// </summary>
 		public unsafe RefMMD Clone()
 		{
-			MMD_struct* ptr = Module1.rctmp();
-			Module1.rccpy(mmd, ptr);
-			return new RefMMD(0uL, ptr, 0, false);
+			MMD_struct* pMMD = Module1.rctmp();
+			Module1.rccpy(mmd, pMMD);
+			return new RefMMD(0uL, pMMD, 0, false);
 		}
 
 		public unsafe void Clear()
@@ -287,12 +287,12 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			byte* ptr2 = Module1.fdget(ptr, (short)index, (ushort)subfield);
+			byte* bytePointer = Module1.fdget(ptr, (short)index, (ushort)subfield);
 			// A missing subfield gives an empty string, not null.
-			if (ptr2 != null)
+			if (bytePointer != null)
 			{
-				uint num = Module1.len(ptr2);
-				return new string((sbyte*)ptr2, 0, (int)num);
+				uint len = Module1.len(bytePointer);
+				return new string((sbyte*)bytePointer, 0, (int)len);
 			}
 			return "";
 		}
@@ -306,29 +306,29 @@ namespace Belrelor
 			}
 			// Scans up to the first zero byte of subfield 0. An empty field gives length 0 and an
 			// empty string.
-			sbyte* ptr2 = (sbyte*)Module1.fdget(ptr, (short)index, 0);
-			sbyte* ptr3 = ptr2;
-			if (*ptr2 != 0)
+			sbyte* start = (sbyte*)Module1.fdget(ptr, (short)index, 0);
+			sbyte* end = start;
+			if (*start != 0)
 			{
 				do
 				{
-					ptr3++;
+					end++;
 				}
-				while (*ptr3 != 0);
+				while (*end != 0);
 			}
-			uint num = (uint)(int)((long)ptr3 - (long)ptr2);
-			return new string(ptr2, 0, (int)num);
+			uint len = (uint)(int)((long)end - (long)start);
+			return new string(start, 0, (int)len);
 		}
 
 		public unsafe string GetMultilineString(int index, int subfield, sbyte delim)
 		{
-			byte* ptr = Module1.fdget(mmd, (short)index, (ushort)subfield);
-			if (ptr == null)
+			byte* bytePointer = Module1.fdget(mmd, (short)index, (ushort)subfield);
+			if (bytePointer == null)
 			{
 				return "";
 			}
-			uint num = Module1.len(ptr);
-			string text = new string((sbyte*)ptr, 0, (int)num);
+			uint len = Module1.len(bytePointer);
+			string text = new string((sbyte*)bytePointer, 0, (int)len);
 			// The delimiter byte is widened through byte, so a negative sbyte such as -1 becomes
 			// char 255, not a sign-extended value.
 			string oldValue = new string((char)(byte)delim, 1);
@@ -342,29 +342,29 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			short num = (short)index;
-			ushort num2 = Module1.fdlin(ptr, num);
-			string[] array = new string[num2];
+			short idx = (short)index;
+			ushort subfieldCount = Module1.fdlin(ptr, idx);
+			string[] strArray = new string[subfieldCount];
 			// Subfields are read from one buffer of zero-terminated strings laid end to end,
 			// starting at subfield 1.
-			byte* p = Module1.fdget(mmd, num, 1);
+			byte* p = Module1.fdget(mmd, idx, 1);
 			int i = 0;
-			int num3 = (int)num2;
-			if (0 < num3)
+			int count = (int)subfieldCount;
+			if (0 < count)
 			{
 				do
 				{
-					uint num4 = Module1.len(p);
-					string text = new string((sbyte*)p, 0, (int)num4);
+					uint len = Module1.len(p);
+					string text = new string((sbyte*)p, 0, (int)len);
 					// Moves past the text and its terminator. For example, "ab\0c\0" gives "ab",
 					// then "c".
-					p += num4 + 1;
-					array[i] = text;
+					p += len + 1;
+					strArray[i] = text;
 					i++;
 				}
-				while (i < num3);
+				while (i < count);
 			}
-			return array;
+			return strArray;
 		}
 
 		public unsafe string[] GetMultilineSubfieldArray(int index, sbyte delim)
@@ -376,26 +376,26 @@ namespace Belrelor
 			// Same layout walk as GetSubfieldArray, but each delimiter byte in the text is turned
 			// into "\n".
 			string oldValue = new string((char)(byte)delim, 1);
-			short num = (short)index;
-			ushort num2 = Module1.fdlin(mmd, num);
-			string[] array = new string[num2];
-			byte* p = Module1.fdget(mmd, num, 1);
+			short idx = (short)index;
+			ushort subfieldCount = Module1.fdlin(mmd, idx);
+			string[] strArray = new string[subfieldCount];
+			byte* p = Module1.fdget(mmd, idx, 1);
 			int i = 0;
-			int num3 = (int)num2;
-			if (0 < num3)
+			int count = (int)subfieldCount;
+			if (0 < count)
 			{
 				do
 				{
-					uint num4 = Module1.len(p);
-					string text = new string((sbyte*)p, 0, (int)num4);
-					p += num4 + 1;
-					string text2 = text.Replace(oldValue, "\n");
-					array[i] = text2;
+					uint len = Module1.len(p);
+					string text = new string((sbyte*)p, 0, (int)len);
+					p += len + 1;
+					string sub = text.Replace(oldValue, "\n");
+					strArray[i] = sub;
 					i++;
 				}
-				while (i < num3);
+				while (i < count);
 			}
-			return array;
+			return strArray;
 		}
 
 		public unsafe short? GetField16(int index, int subfield)
@@ -405,12 +405,12 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			byte* ptr2 = Module1.fdget(ptr, (short)index, (ushort)subfield);
+			byte* valuePtr = Module1.fdget(ptr, (short)index, (ushort)subfield);
 			// A first byte of 0, or any byte with the high bit set, counts as no value and returns
 			// null instead of parsing.
-			if (ptr2 != null && (sbyte)(*ptr2) > 0)
+			if (valuePtr != null && (sbyte)(*valuePtr) > 0)
 			{
-				return Module1.sbtos(ptr2);
+				return Module1.sbtos(valuePtr);
 			}
 			return null;
 		}
@@ -422,10 +422,10 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			byte* ptr2 = Module1.fdget(ptr, (short)index, (ushort)subfield);
-			if (ptr2 != null && (sbyte)(*ptr2) > 0)
+			byte* valuePtr = Module1.fdget(ptr, (short)index, (ushort)subfield);
+			if (valuePtr != null && (sbyte)(*valuePtr) > 0)
 			{
-				return Module1.sbtol(ptr2);
+				return Module1.sbtol(valuePtr);
 			}
 			return null;
 		}
@@ -437,10 +437,10 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			byte* ptr2 = Module1.fdget(ptr, (short)index, (ushort)subfield);
-			if (ptr2 != null && (sbyte)(*ptr2) > 0)
+			byte* valuePtr = Module1.fdget(ptr, (short)index, (ushort)subfield);
+			if (valuePtr != null && (sbyte)(*valuePtr) > 0)
 			{
-				return Module1.atoll((sbyte*)ptr2);
+				return Module1.atoll((sbyte*)valuePtr);
 			}
 			return null;
 		}
@@ -452,10 +452,10 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			byte* ptr2 = Module1.fdget(ptr, (short)index, (ushort)subfield);
-			if (ptr2 != null && (sbyte)(*ptr2) > 0)
+			byte* valuePtr = Module1.fdget(ptr, (short)index, (ushort)subfield);
+			if (valuePtr != null && (sbyte)(*valuePtr) > 0)
 			{
-				return Module1.sbtof(ptr2);
+				return Module1.sbtof(valuePtr);
 			}
 			return null;
 		}
@@ -467,10 +467,10 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			byte* ptr2 = Module1.fdget(ptr, (short)index, (ushort)subfield);
-			if (ptr2 != null && (sbyte)(*ptr2) > 0)
+			byte* valuePtr = Module1.fdget(ptr, (short)index, (ushort)subfield);
+			if (valuePtr != null && (sbyte)(*valuePtr) > 0)
 			{
-				string s = new string((sbyte*)ptr2, 0, (int)Module1.len(ptr2));
+				string s = new string((sbyte*)valuePtr, 0, (int)Module1.len(valuePtr));
 				// Text that does not parse gives null, the same as an empty field. Parsing uses
 				// the invariant culture.
 				if (decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out var result))
@@ -487,27 +487,27 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			IntPtr intPtr = IntPtr.Zero;
+			IntPtr valuePtr = IntPtr.Zero;
 			try
 			{
-				intPtr = Marshal.StringToHGlobalAnsi(value);
-				byte* ptr = (byte*)intPtr.ToPointer();
+				valuePtr = Marshal.StringToHGlobalAnsi(value);
+				byte* inBuffer = (byte*)valuePtr.ToPointer();
 				// Each newline byte in the ANSI copy is swapped for the delimiter byte before
 				// storing. GetMultilineString reverses this.
 				for (int i = 0; i < value.Length; i++)
 				{
-					if (ptr[i] == 10)
+					if (inBuffer[i] == 10)
 					{
-						ptr[i] = (byte)delim;
+						inBuffer[i] = (byte)delim;
 					}
 				}
-				Module1.fdput(mmd, (short)index, (ushort)subfield, (void*)ptr);
+				Module1.fdput(mmd, (short)index, (ushort)subfield, (void*)inBuffer);
 			}
 			finally
 			{
-				if (intPtr != IntPtr.Zero)
+				if (valuePtr != IntPtr.Zero)
 				{
-					Marshal.FreeHGlobal(intPtr);
+					Marshal.FreeHGlobal(valuePtr);
 				}
 			}
 		}
@@ -518,26 +518,26 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			IntPtr intPtr = IntPtr.Zero;
+			IntPtr valuePtr = IntPtr.Zero;
 			try
 			{
-				intPtr = Marshal.StringToHGlobalAnsi(value);
-				byte* ptr = (byte*)intPtr.ToPointer();
+				valuePtr = Marshal.StringToHGlobalAnsi(value);
+				byte* inBuffer = (byte*)valuePtr.ToPointer();
 				for (int i = 0; i < value.Length; i++)
 				{
-					if (ptr[i] == 10)
+					if (inBuffer[i] == 10)
 					{
 						// This overload always uses 255 as the delimiter and writes subfield 0.
-						ptr[i] = 255;
+						inBuffer[i] = 255;
 					}
 				}
-				Module1.fdput(mmd, (short)index, 0, (void*)ptr);
+				Module1.fdput(mmd, (short)index, 0, (void*)inBuffer);
 			}
 			finally
 			{
-				if (intPtr != IntPtr.Zero)
+				if (valuePtr != IntPtr.Zero)
 				{
-					Marshal.FreeHGlobal(intPtr);
+					Marshal.FreeHGlobal(valuePtr);
 				}
 			}
 		}
@@ -665,19 +665,19 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmmd is null");
 			}
-			IntPtr intPtr = Marshal.StringToHGlobalAnsi(value);
+			IntPtr valuePtr = Marshal.StringToHGlobalAnsi(value);
 			try
 			{
-				sbyte* ptr = (sbyte*)intPtr.ToPointer();
+				sbyte* ptr = (sbyte*)valuePtr.ToPointer();
 				// maxSize is passed as the stored width, and the native put decides how to fit the
 				// value to it.
 				Module1.fdput(mmd, (short)index, (ushort)maxSize, (void*)ptr);
 			}
 			finally
 			{
-				if (intPtr != IntPtr.Zero)
+				if (valuePtr != IntPtr.Zero)
 				{
-					Marshal.FreeHGlobal(intPtr);
+					Marshal.FreeHGlobal(valuePtr);
 				}
 			}
 		}
@@ -690,16 +690,16 @@ namespace Belrelor
 				throw new NullReferenceException("Mmmd is null");
 			}
 			// The day count is stored as an unsigned 16-bit value, and 0 means no date.
-			int num = *(ushort*)Module1.fdget(ptr, (short)index, 2);
-			if (num == 0)
+			int days = *(ushort*)Module1.fdget(ptr, (short)index, 2);
+			if (days == 0)
 			{
 				return null;
 			}
-			DateTime d = new DateTime(1900, 1, 1);
+			DateTime start = new DateTime(1900, 1, 1);
 			// Day n is 1900-01-01 plus n - 2 days. For example, 2 gives 1900-01-01 and 33 gives
 			// 1900-02-01.
-			TimeSpan value = TimeSpan.FromDays(num - 2);
-			return d + value;
+			TimeSpan span = TimeSpan.FromDays(days - 2);
+			return start + span;
 		}
 
 		public unsafe TimeSpan? GetFixedTime(int index)
@@ -709,14 +709,14 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmmd is null");
 			}
-			int num = *(ushort*)Module1.fdget(ptr, (short)index, 2);
-			if (num == 0)
+			int mins = *(ushort*)Module1.fdget(ptr, (short)index, 2);
+			if (mins == 0)
 			{
 				return null;
 			}
 			// Minutes since midnight, so 90 gives 01:30. A value of 0 returns null, so midnight
 			// cannot be told apart from no time.
-			return TimeSpan.FromMinutes(num);
+			return TimeSpan.FromMinutes(mins);
 		}
 
 		public unsafe DateTime? GetFixedDateTime(int dateIndex, int timeIndex)
@@ -726,23 +726,23 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmmd is null");
 			}
-			int num = *(ushort*)Module1.fdget(ptr, (short)dateIndex, 2);
+			int days = *(ushort*)Module1.fdget(ptr, (short)dateIndex, 2);
 			ptr = mmd;
 			if (ptr == null)
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			int num2 = *(ushort*)Module1.fdget(ptr, (short)timeIndex, 2);
+			int mins = *(ushort*)Module1.fdget(ptr, (short)timeIndex, 2);
 			// Only a missing date gives null. A time of 0 just adds nothing.
-			if (num == 0)
+			if (days == 0)
 			{
 				return null;
 			}
-			DateTime d = new DateTime(1900, 1, 1);
-			TimeSpan value = TimeSpan.FromDays(num - 2);
-			TimeSpan value2 = TimeSpan.FromMinutes(num2);
+			DateTime start = new DateTime(1900, 1, 1);
+			TimeSpan daySpan = TimeSpan.FromDays(days - 2);
+			TimeSpan minSpan = TimeSpan.FromMinutes(mins);
 			// For example, date 33 and time 90 give 1900-02-01 01:30.
-			return d + value + value2;
+			return start + daySpan + minSpan;
 		}
 
 		public unsafe ulong SaveMMD(int dbcur)
@@ -776,10 +776,10 @@ namespace Belrelor
 				Type type = obj.GetType();
 				if (typeof(ManagedMMD) == type)
 				{
-					ManagedMMD managedMMD = (ManagedMMD)obj;
+					ManagedMMD other = (ManagedMMD)obj;
 					// Only another ManagedMMD over the same native pointer counts as equal. Boxed
 					// values of other types never do.
-					return (IntPtr)managedMMD.mmd == (IntPtr)mmd;
+					return (IntPtr)other.mmd == (IntPtr)mmd;
 				}
 			}
 			return false;

@@ -46,19 +46,19 @@ namespace Belrelor
 				}
 				else
 				{
-					byte* ptr;
-					IntPtr intPtr = Marshal.StringToHGlobalAnsi(value);
+					byte* pOut;
+					IntPtr ptrIn = Marshal.StringToHGlobalAnsi(value);
 					try
 					{
-						byte* arg0 = (byte*)intPtr.ToPointer();
-						ptr = (byte*)pws;
+						byte* pIn = (byte*)ptrIn.ToPointer();
+						pOut = (byte*)pws;
 						// At most 79 characters are copied into the native name field.
-						Module1.cpc(arg0, ptr, 79);
+						Module1.cpc(pIn, pOut, 79);
 					}
 					finally
 					{
 						// The temporary ANSI buffer is freed even if the copy throws.
-						Marshal.FreeHGlobal(intPtr);
+						Marshal.FreeHGlobal(ptrIn);
 					}
 				}
 				// Keeps this wrapper alive until the native write finishes, so a finalizer cannot
@@ -192,8 +192,8 @@ namespace Belrelor
 					throw new NullReferenceException("PWS is null");
 				}
 				// A null value throws NullReferenceException here, before anything is written.
-				void* value2 = value.Native.ToPointer();
-				*(void**)((byte*)pws + 28880) = value2;
+				void* mmdP = value.Native.ToPointer();
+				*(void**)((byte*)pws + 28880) = mmdP;
 				GC.KeepAlive(this);
 			}
 		}
@@ -218,8 +218,8 @@ namespace Belrelor
 				{
 					throw new NullReferenceException("PWS is null");
 				}
-				void* value2 = value.Native.ToPointer();
-				*(void**)((byte*)pws + 28880 + sizeof(void*)) = value2;
+				void* mmdP = value.Native.ToPointer();
+				*(void**)((byte*)pws + 28880 + sizeof(void*)) = mmdP;
 				GC.KeepAlive(this);
 			}
 		}
