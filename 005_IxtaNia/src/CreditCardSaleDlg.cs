@@ -700,7 +700,7 @@ namespace IxtaNia
 			}
 		}
 
-		private void TxtpHONE_VisibleChanged(object sender, EventArgs e)
+		private void TxtPhone_VisibleChanged(object sender, EventArgs e)
 		{
 
 			// Unlike the SSN handler, a new handler is built on every visibility change of the
