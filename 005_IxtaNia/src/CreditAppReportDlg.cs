@@ -59,7 +59,7 @@ namespace IxtaNia
         /// Builds the title and grid styling, then starts the report request without blocking.
         /// CreditApplicationsCompleted fills the grid later.
         /// </summary>
-        private void CreditAppSummaryDlg_Load(object sender, EventArgs e)
+        private void CreditAppReportDlg_Load(object sender, EventArgs e)
         {
             initComplete = false;
 
@@ -161,7 +161,7 @@ namespace IxtaNia
             e.Handled = true;
         }
 
-        private void CreditAppSummaryDlg_Shown(object sender, EventArgs e)
+        private void CreditAppReportDlg_Shown(object sender, EventArgs e)
         {
             // Ensure this dialog has focus when displayed.
             PInvoke.SetForegroundWindow(this.Handle);
@@ -848,8 +848,8 @@ namespace IxtaNia
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Credit Application Report";
-            this.Load += new System.EventHandler(this.CreditAppSummaryDlg_Load);
-            this.Shown += new System.EventHandler(this.CreditAppSummaryDlg_Shown);
+            this.Load += new System.EventHandler(this.CreditAppReportDlg_Load);
+            this.Shown += new System.EventHandler(this.CreditAppReportDlg_Shown);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvCreditAppSummary)).EndInit();

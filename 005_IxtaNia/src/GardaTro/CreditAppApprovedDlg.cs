@@ -26,8 +26,8 @@ namespace IxtaNia.GardaTro
             // with Cancel. Enter and Esc map to them.
             InitializeComponent();
 
-            this.Load += new EventHandler(ApplicationStatusDlg_Load);
-            this.Shown += new EventHandler(ApplicationStatusDlg_Shown);
+            this.Load += new EventHandler(CreditAppApprovedDlg_Load);
+            this.Shown += new EventHandler(CreditAppApprovedDlg_Shown);
         }
 
         /*****************************************************************/
@@ -35,7 +35,7 @@ namespace IxtaNia.GardaTro
         /// <summary>
         /// Load event handler.
         /// </summary>
-        private void ApplicationStatusDlg_Load(object sender, EventArgs e)
+        private void CreditAppApprovedDlg_Load(object sender, EventArgs e)
         {
             if (QuataTra.Parameters.CenterScreen)
             {
@@ -57,7 +57,7 @@ namespace IxtaNia.GardaTro
         /// <summary>
         /// Shown event handler.
         /// </summary>
-        private void ApplicationStatusDlg_Shown(object sender, EventArgs e)
+        private void CreditAppApprovedDlg_Shown(object sender, EventArgs e)
         {
             PInvoke.SetForegroundWindow(this.Handle);
         }

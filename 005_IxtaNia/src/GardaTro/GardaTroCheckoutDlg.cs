@@ -148,7 +148,7 @@ namespace IxtaNia.GardaTro
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void FenvetoCheckoutDlg_Load(object sender, EventArgs e)
+        private void GardaTroCheckoutDlg_Load(object sender, EventArgs e)
         {
             // Registers the designer's loading panel so ShowLoadingPanel, the panel switch and
             // FormClosing can look it up by key.
@@ -551,7 +551,7 @@ namespace IxtaNia.GardaTro
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "GardaTro Checkout";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.GardaTroCheckoutDlg_FormClosing);
-            this.Load += new System.EventHandler(this.FenvetoCheckoutDlg_Load);
+            this.Load += new System.EventHandler(this.GardaTroCheckoutDlg_Load);
             this.Shown += new System.EventHandler(this.GardaTroCheckoutDlg_Shown);
             this.panelButtons.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.errors)).EndInit();

@@ -14,8 +14,8 @@ namespace IxtaNia.JalnoLio
         {
             InitializeComponent();
 
-            this.Load += ApplicationStatusDlg_Load;
-            this.Shown += ApplicationStatusDlg_Shown;
+            this.Load += CreditAppApprovedDlg_Load;
+            this.Shown += CreditAppApprovedDlg_Shown;
         }
 
         public string OrderId { get; set; }
@@ -24,7 +24,7 @@ namespace IxtaNia.JalnoLio
         public string CustomerMessage { get; set; }
 
         #region Event Handling
-        private void ApplicationStatusDlg_Load(object sender, EventArgs e)
+        private void CreditAppApprovedDlg_Load(object sender, EventArgs e)
         {
             if (QuataTra.Parameters.CenterScreen)
             {
@@ -43,7 +43,7 @@ namespace IxtaNia.JalnoLio
             this.txtCustomerMessage.Text = this.CustomerMessage;
         }
 
-        private void ApplicationStatusDlg_Shown(object sender, EventArgs e)
+        private void CreditAppApprovedDlg_Shown(object sender, EventArgs e)
         {
             PInvoke.SetForegroundWindow(this.Handle);
         }

@@ -18,11 +18,11 @@ namespace IxtaNia.QUASADEX
         {
             InitializeComponent();
 
-            Load += ApplicationStatusDlg_Load;
-            Shown += ApplicationStatusDlg_Shown;
+            Load += CreditAppApprovedDlg_Load;
+            Shown += CreditAppApprovedDlg_Shown;
         }
 
-        private void ApplicationStatusDlg_Load(object sender, EventArgs e)
+        private void CreditAppApprovedDlg_Load(object sender, EventArgs e)
         {
             if (QuataTra.Parameters.CenterScreen)
             {
@@ -43,7 +43,7 @@ namespace IxtaNia.QUASADEX
             txtCustomerMessage.Text = CustomerMessage;
         }
 
-        private void ApplicationStatusDlg_Shown(object sender, EventArgs e)
+        private void CreditAppApprovedDlg_Shown(object sender, EventArgs e)
         {
             // The window handle exists by Shown, so the dialog can be pulled to the foreground.
             PInvoke.SetForegroundWindow(Handle);
