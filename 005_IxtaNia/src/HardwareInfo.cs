@@ -15,7 +15,7 @@ namespace IxtaNia
             get { return m_sFullLib; }
         }
 
-        // C23118 - Adding support for HTP 7000
+        // Adding support for HTP 7000
         public string Lib
         {
             // Lib is derived lazily from the file name in FullLib and cached on first read, so a
@@ -84,14 +84,14 @@ namespace IxtaNia
         protected string m_sPackage;
         protected string m_sLink;
 
-        // Added to check the md5 for hardware installs C28376
+        // Added to check the md5 for hardware installs
         protected string m_sMD5;
 
         public string Version
         {
             get 
             {
-                // If something went really wrong, this should avoid a crash C28789
+                // If something went really wrong, this should avoid a crash
                 if (!string.IsNullOrEmpty(m_sVersion))
                     return m_sVersion;
                 else
@@ -119,7 +119,7 @@ namespace IxtaNia
             get { return m_sLink; }
         }
 
-        // Added to check the md5 for hardware installs C28376
+        // Added to check the md5 for hardware installs
         public string MD5
         {
             get { return m_sMD5; }
@@ -138,7 +138,7 @@ namespace IxtaNia
             m_sSize = string.Empty;
             m_sPackage = string.Empty;
             m_sLink = string.Empty;
-            m_sMD5 = string.Empty;  // C28376
+            m_sMD5 = string.Empty;
 
             // Go through all the nodes to extract the
             // hardware information
@@ -161,13 +161,13 @@ namespace IxtaNia
                         m_sLink = hardware.Current.GetAttribute("href", string.Empty).Trim();
                         break;
                     case ("MD5"):
-                        // Added to check the md5 for hardware installs C28376
+                        // Added to check the md5 for hardware installs
                         m_sMD5 = hardware.Current.Value.Trim();
                         break;
                 }
             }
         }
-        // Added to check the md5 for hardware installs C28376
+        // Added to check the md5 for hardware installs
         public AvailableHardwareInfo(string sName, string sVersion, string sDate, string sSize, string sLink, string sMD5)
         {
             m_sName = sName;
@@ -189,7 +189,6 @@ namespace IxtaNia
             }
         }
 
-        // C23118
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
@@ -205,7 +204,6 @@ namespace IxtaNia
             sb.Append(m_sPackage);
             sb.Append("], Link[");
             sb.Append(m_sLink);
-            // Added: C28376
             sb.Append("], MD5[");
             sb.Append(m_sMD5);
             sb.Append("]");

@@ -2799,7 +2799,6 @@ namespace IxtaNia
             {
                 if (value != null)
                 {
-                    // 1.6.10 P&D-542932/AAR-726443
                     value = Validation.DigitsOnly(value);
                 }
                 this["Token"] = value;

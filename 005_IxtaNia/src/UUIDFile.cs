@@ -36,14 +36,13 @@ namespace IxtaNia
                 strFileName = BuildFilePath(UUID, ".response");
                 if (UUID.Equals("getLast"))
                 {
-                    //BC-9385
                     var the_directory = new System.IO.DirectoryInfo(@strUUIDFilePath);
                     // For "getLast", returns the newest file by write time whose name contains
                     // "response" (case-sensitive). If there is no such file, or no folder, this
                     // throws and gives "ERROR".
                     var files = the_directory.GetFiles().OrderByDescending(f => f.LastWriteTime);// get the list of files from our directory ordered by last write date
 
-                    //BC-9455 get the latest file whose name contains "response"
+                    //get the latest file whose name contains "response"
                     var first = files.Where(f => f.Name.Contains("response")).First();
 
                     if (System.IO.File.Exists(first.FullName))

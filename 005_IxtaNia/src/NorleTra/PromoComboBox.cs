@@ -30,11 +30,11 @@ namespace IxtaNia.NorleTra
 				// when the amount is 199 or more.
 				if (QuataTra.Parameters.DisableTerms12 && p.Code == "0112")
 				{
-				    // CW93246-Added parameter to exclude payment terms
+				    // Added parameter to exclude payment terms
 				}
 				else if (amount >= 199 && p.Amount == 0)
 					{
-					// CW92967-Do not allow 0% amStaff promo codes to be added on transactions greater than $198.99
+					// Do not allow 0% amStaff promo codes to be added on transactions greater than $198.99
 				}
 				else
 				{

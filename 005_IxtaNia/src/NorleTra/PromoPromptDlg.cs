@@ -10,7 +10,6 @@ namespace IxtaNia.NorleTra
     /// <summary>
     /// This class is for defining the Promotion code which should be selected
     /// </summary>
-    /// <remarks>CW90080</remarks>
     internal class PromoPromptDlg : Form
     {
         /// <summary>
@@ -53,7 +52,7 @@ namespace IxtaNia.NorleTra
             this.PromoCode = "0000";
 
             /* Call to populate the promotions dropdown.
-            * CW86791-Changed the method to accomodate lease-purchase terms.
+            * Changed the method to accomodate lease-purchase terms.
             * Moved the method to sperate class to easily inherit the promotions
             * across application
             */

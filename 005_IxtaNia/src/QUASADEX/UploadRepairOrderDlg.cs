@@ -174,7 +174,7 @@ namespace IxtaNia.QUASADEX
 		{
 			using (var dlg = new ApplicationSearchDlg())
 			{
-				//CW93609-QUASADEX Invoice Update Screen - Find drop down needs to contain QUASADEX option
+				//QUASADEX Invoice Update Screen - Find drop down needs to contain QUASADEX option
 				dlg.Filter = "CFSS";
 
 				if (dlg.ShowDialog(this) == DialogResult.OK)

@@ -190,7 +190,6 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         public void SetPanelShown(bool shown)
         {
             // focus on the next required control only if this is the first time the panel was shown.
-            // OC-27048, OC-27137
             if (shown && !_focusInitialized)
             {
                 FocusNextRequiredControl();
@@ -248,7 +247,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
         }
         /// <summary>
         /// Sets focus on the next required control. Loops through controls and sets focus on the first 
-        /// one that is visible and empty. Added for OC-18557, OC-33247.
+        /// one that is visible and empty.
         /// </summary>
         public void FocusNextRequiredControl()
         {

@@ -27,7 +27,7 @@ namespace IxtaNia.CreditFacility.CreditApplicationFields
                 // may be empty although this field is required
                 if (!string.IsNullOrEmpty(stringValue))
 				{
-					//CW93610-SecurePost - Accessing only the numbers from the Full Routing Number (E.g.: '111000614:')
+					//SecurePost - Accessing only the numbers from the Full Routing Number (E.g.: '111000614:')
 					var cleanVal = Validation.DigitsOnly(stringValue);
 
                     // Separators are dropped first, so "12-3456789" passes. Any other digit count

@@ -105,8 +105,6 @@ namespace IxtaNia.CreditFacility.CreditApplications
                     // keeps the two fields in step.
                     case "phone":
                     case "homephone":
-                        //#38303
-                        //#22412
                         this._creditAppController.SetField(CreditAppFieldId.HOME_PHONE, value);
                         this._creditAppController.SetField(CreditAppFieldId.PRIMARY_PHONE, value);
                         break;
@@ -280,7 +278,6 @@ namespace IxtaNia.CreditFacility.CreditApplications
                     case "afftermscode":
                         this._creditAppController.SetField(CreditAppFieldId.FENVETO_TERMS_CODE, value);
                         break;
-                    //#33538
                     case "tokenize":
                         bool curTokenizeVal = false;
                         // GetValue may return null or a non-bool. Either case is treated as false
@@ -292,7 +289,6 @@ namespace IxtaNia.CreditFacility.CreditApplications
                         }
                         this._creditAppController.SetField(CreditAppFieldId.TOKENIZATION, curTokenizeVal || AsBool(value));
                         break;
-                    //#33653
                     case "tokenizecreditapp":
                         this._creditAppController.SetField(CreditAppFieldId.TOKENIZATION, AsBool(value));
                         break;
@@ -335,8 +331,8 @@ namespace IxtaNia.CreditFacility.CreditApplications
             creditAppFields[CreditAppFieldId.DOB].SetRequiredState(CreditAppUtil.REQUIRED);
             creditAppFields[CreditAppFieldId.EMAIL].SetRequiredState(CreditAppUtil.REQUIRED);
             creditAppFields[CreditAppFieldId.MOBILE_PHONE].SetRequiredState(CreditAppUtil.REQUIRED);
-            creditAppFields[CreditAppFieldId.EMPLOYER_PHONE].SetRequiredState(CreditAppUtil.OPTIONAL);//#33239
-            creditAppFields[CreditAppFieldId.EMPLOYER_PHONE_EXT].SetRequiredState(CreditAppUtil.OPTIONAL);//#33239
+            creditAppFields[CreditAppFieldId.EMPLOYER_PHONE].SetRequiredState(CreditAppUtil.OPTIONAL);
+            creditAppFields[CreditAppFieldId.EMPLOYER_PHONE_EXT].SetRequiredState(CreditAppUtil.OPTIONAL);
             creditAppFields[CreditAppFieldId.MOBILE_VERIFIED].SetRequiredState(CreditAppUtil.REQUIRED);
             creditAppFields[CreditAppFieldId.RESIDENT_ADDRESS_1].SetRequiredState(CreditAppUtil.REQUIRED);
             creditAppFields[CreditAppFieldId.RESIDENT_ADDRESS_2].SetRequiredState(CreditAppUtil.OPTIONAL);
@@ -347,7 +343,6 @@ namespace IxtaNia.CreditFacility.CreditApplications
             creditAppFields[CreditAppFieldId.PAY_FREQUENCY].SetRequiredState(CreditAppUtil.REQUIRED);
             creditAppFields[CreditAppFieldId.NEXT_PAYDAY].SetRequiredState(CreditAppUtil.REQUIRED);
 
-            //#29102
             //Only require last pay day for payfrequency 15th and end of the month
             Object payFrequencyObj = creditAppFields[CreditAppFieldId.PAY_FREQUENCY].GetValue();
             // LAST_PAYDAY is made required only when the stored pay frequency is exactly "Twice
@@ -600,7 +595,6 @@ namespace IxtaNia.CreditFacility.CreditApplications
                 case CreditAppFieldId.MOBILE_PHONE:
                     label = "Mobile Phone";
                     break;
-                //#33239
                 case CreditAppFieldId.EMPLOYER_PHONE:
                     label = "Employer Phone";
                     break;

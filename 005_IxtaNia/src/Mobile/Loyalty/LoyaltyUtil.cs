@@ -26,11 +26,11 @@ namespace IxtaNia.Mobile.Loyalty {
         public const string ReportingSaleTypeLabel = "Loyalty Redemption Report";
         public const string ReportingCardDescription = "Loyalty";
 
-        public const string LoyaltyTermsFilename = "misaRoLoyaltyTerms.pdf";				// LOYALTY-4091 - Switch from HTML to PDF Loyalty Terms
+        public const string LoyaltyTermsFilename = "misaRoLoyaltyTerms.pdf";				// Switch from HTML to PDF Loyalty Terms
 		public static string LoyaltyTermsFile = Path.Combine(Path.GetTempPath(), LoyaltyTermsFilename);
 
         public enum TermsDocTypes {
-            PDF,            // LOYALTY-4091 - Switch from HTML to PDF Loyalty Terms
+            PDF,            // Switch from HTML to PDF Loyalty Terms
             HTML,
             PNG
         }
