@@ -1886,7 +1886,7 @@ namespace IxtaNia
                 // The window is 720 minutes, the same as FAILOVER_MAX_MINUTES. For example, a
                 // timestamp saved 11 hours ago gives 660 minutes and keeps failover on; one saved
                 // 13 hours ago gives 780 minutes, so the entry is cleared and saved.
-                isFailover = (DateTime.Now - failoverDate).TotalMinutes < 720;
+                isFailover = (DateTime.Now - failoverDate).TotalMinutes < FAILOVER_MAX_MINUTES;
                 if (!isFailover)
                 {
                     // ClearFailover calls Save, so an expired failover rewrites settings.xml while
