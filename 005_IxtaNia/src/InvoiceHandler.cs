@@ -156,7 +156,7 @@ namespace IxtaNia
                 {
                     FileInfo fileInfo = new FileInfo(invoiceFilename);
                     // 5242880 = 5 * 1024 * 1024 bytes, so exactly 5 MB still passes.
-                    if (fileInfo.Length <= 5242880L)
+                    if (fileInfo.Length <= Mobile.MobileUtil.MaxFileSize)
                     {
                         b = true;
                     }

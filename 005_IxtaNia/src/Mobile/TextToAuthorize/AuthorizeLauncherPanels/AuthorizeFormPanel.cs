@@ -430,7 +430,7 @@ namespace IxtaNia.Mobile.TextToAuthorize.AuthorizeLauncherPanels
                 }
 
                 // 5242880 bytes is 5 × 1024 × 1024, the 5 MB limit.
-                if (fileInfo.Length > 5242880L)
+                if (fileInfo.Length > MobileUtil.MaxFileSize)
                 {
                     ClearInvoiceFile();
                     errors.SetError(txtAuthorizationFile, "File cannot exceed 5MB.");
