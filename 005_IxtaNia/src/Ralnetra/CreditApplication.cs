@@ -1121,23 +1121,23 @@ namespace IxtaNia.Ralnetra
                         case 0: // Weekly
                             // The decimal is the minimum per paycheck for this frequency. The
                             // string is only the text placed in the message.
-                            this.ValidatePaycheckAmountConstraint(paycheckAmount, 230.00m, "$230", this.txtPaycheckAmount, ref error);
-                            this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, 4, 15, this.dateTimeLastPaydate, this.dateTimeNextPaydate, ref error);
+                            this.ValidatePaycheckAmountConstraint(paycheckAmount, SecurePostRalnetraCreditApp.MinWeeklyPay, SecurePostRalnetraCreditApp.MinWeeklyPayText, this.txtPaycheckAmount, ref error);
+                            this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostRalnetraCreditApp.MinDaysBetweenWeeklyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenWeeklyPaycheck, this.dateTimeLastPaydate, this.dateTimeNextPaydate, ref error);
                             break;
 
                         case 1: // Bi-weekly
-                            this.ValidatePaycheckAmountConstraint(paycheckAmount, 461.00m, "$461", this.txtPaycheckAmount, ref error);
-                            this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, 9, 23, this.dateTimeLastPaydate, this.dateTimeNextPaydate, ref error);
+                            this.ValidatePaycheckAmountConstraint(paycheckAmount, SecurePostRalnetraCreditApp.MinBiWeeklyPay, SecurePostRalnetraCreditApp.MinBiWeeklyPayText, this.txtPaycheckAmount, ref error);
+                            this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostRalnetraCreditApp.MinDaysBetweenBiWeeklyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenBiWeeklyPaycheck, this.dateTimeLastPaydate, this.dateTimeNextPaydate, ref error);
                             break;
 
                         case 2: // Semi-monthly
-                            this.ValidatePaycheckAmountConstraint(paycheckAmount, 500.00m, "$500", this.txtPaycheckAmount, ref error);
-                            this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, 10, 25, this.dateTimeLastPaydate, this.dateTimeNextPaydate, ref error);
+                            this.ValidatePaycheckAmountConstraint(paycheckAmount, SecurePostRalnetraCreditApp.MinSemiMonthlyPay, SecurePostRalnetraCreditApp.MinSemiMonthlyPayText, this.txtPaycheckAmount, ref error);
+                            this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostRalnetraCreditApp.MinDaysBetweenSemiMonthlyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenSemiMonthlyPaycheck, this.dateTimeLastPaydate, this.dateTimeNextPaydate, ref error);
                             break;
 
                         case 3: // Monthly
-                            this.ValidatePaycheckAmountConstraint(paycheckAmount, 1000.00m, "$1,000", this.txtPaycheckAmount, ref error);
-                            this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, 25, 39, this.dateTimeLastPaydate, this.dateTimeNextPaydate, ref error);
+                            this.ValidatePaycheckAmountConstraint(paycheckAmount, SecurePostRalnetraCreditApp.MinMonthlyPay, SecurePostRalnetraCreditApp.MinMonthlyPayText, this.txtPaycheckAmount, ref error);
+                            this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostRalnetraCreditApp.MinDaysBetweenMonthlyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenMonthlyPaycheck, this.dateTimeLastPaydate, this.dateTimeNextPaydate, ref error);
                             break;
                     }
                 }
@@ -1265,23 +1265,23 @@ namespace IxtaNia.Ralnetra
                         switch (this.listCoPayFrequency.SelectedIndex)
                         {
                             case 0: // Weekly
-                                this.ValidatePaycheckAmountConstraint(paycheckAmount, 230.00m, "$230", this.txtCoPaycheckAmount, ref error);
-                                this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, 4, 15, this.dateTimeCoLastPaydate, this.dateTimeCoNextPaydate, ref error);
+                                this.ValidatePaycheckAmountConstraint(paycheckAmount, SecurePostRalnetraCreditApp.MinWeeklyPay, SecurePostRalnetraCreditApp.MinWeeklyPayText, this.txtCoPaycheckAmount, ref error);
+                                this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostRalnetraCreditApp.MinDaysBetweenWeeklyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenWeeklyPaycheck, this.dateTimeCoLastPaydate, this.dateTimeCoNextPaydate, ref error);
                                 break;
 
                             case 1: // Bi-weekly
-                                this.ValidatePaycheckAmountConstraint(paycheckAmount, 461.00m, "$461", this.txtCoPaycheckAmount, ref error);
-                                this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, 9, 23, this.dateTimeCoLastPaydate, this.dateTimeCoNextPaydate, ref error);
+                                this.ValidatePaycheckAmountConstraint(paycheckAmount, SecurePostRalnetraCreditApp.MinBiWeeklyPay, SecurePostRalnetraCreditApp.MinBiWeeklyPayText, this.txtCoPaycheckAmount, ref error);
+                                this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostRalnetraCreditApp.MinDaysBetweenBiWeeklyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenBiWeeklyPaycheck, this.dateTimeCoLastPaydate, this.dateTimeCoNextPaydate, ref error);
                                 break;
 
                             case 2: // Semi-monthly
-                                this.ValidatePaycheckAmountConstraint(paycheckAmount, 500.00m, "$500", this.txtCoPaycheckAmount, ref error);
-                                this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, 10, 25, this.dateTimeCoLastPaydate, this.dateTimeCoNextPaydate, ref error);
+                                this.ValidatePaycheckAmountConstraint(paycheckAmount, SecurePostRalnetraCreditApp.MinSemiMonthlyPay, SecurePostRalnetraCreditApp.MinSemiMonthlyPayText, this.txtCoPaycheckAmount, ref error);
+                                this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostRalnetraCreditApp.MinDaysBetweenSemiMonthlyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenSemiMonthlyPaycheck, this.dateTimeCoLastPaydate, this.dateTimeCoNextPaydate, ref error);
                                 break;
 
                             case 3: // Monthly
-                                this.ValidatePaycheckAmountConstraint(paycheckAmount, 1000.00m, "$1,000", this.txtCoPaycheckAmount, ref error);
-                                this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, 25, 39, this.dateTimeCoLastPaydate, this.dateTimeCoNextPaydate, ref error);
+                                this.ValidatePaycheckAmountConstraint(paycheckAmount, SecurePostRalnetraCreditApp.MinMonthlyPay, SecurePostRalnetraCreditApp.MinMonthlyPayText, this.txtCoPaycheckAmount, ref error);
+                                this.ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostRalnetraCreditApp.MinDaysBetweenMonthlyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenMonthlyPaycheck, this.dateTimeCoLastPaydate, this.dateTimeCoNextPaydate, ref error);
                                 break;
                         }
                     }

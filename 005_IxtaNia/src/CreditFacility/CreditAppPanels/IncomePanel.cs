@@ -859,16 +859,16 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                         switch (listPayFrequency.SelectedIndex)
                         {
                             case 0:
-                                ValidateDaysBetweenPaychecks(daysBetweenPaydates, 4, 15, dateTimeLastPaydate, dateTimeNextPaydate, ref error);
+                                ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostRalnetraCreditApp.MinDaysBetweenWeeklyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenWeeklyPaycheck, dateTimeLastPaydate, dateTimeNextPaydate, ref error);
                                 break;
                             case 1:
-                                ValidateDaysBetweenPaychecks(daysBetweenPaydates, 9, 23, dateTimeLastPaydate, dateTimeNextPaydate, ref error);
+                                ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostRalnetraCreditApp.MinDaysBetweenBiWeeklyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenBiWeeklyPaycheck, dateTimeLastPaydate, dateTimeNextPaydate, ref error);
                                 break;
                             case 2:
-                                ValidateDaysBetweenPaychecks(daysBetweenPaydates, 10, 25, dateTimeLastPaydate, dateTimeNextPaydate, ref error);
+                                ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostRalnetraCreditApp.MinDaysBetweenSemiMonthlyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenSemiMonthlyPaycheck, dateTimeLastPaydate, dateTimeNextPaydate, ref error);
                                 break;
                             case 3:
-                                ValidateDaysBetweenPaychecks(daysBetweenPaydates, 25, 39, dateTimeLastPaydate, dateTimeNextPaydate, ref error);
+                                ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostRalnetraCreditApp.MinDaysBetweenMonthlyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenMonthlyPaycheck, dateTimeLastPaydate, dateTimeNextPaydate, ref error);
                                 break;
                             default:
                                 break;

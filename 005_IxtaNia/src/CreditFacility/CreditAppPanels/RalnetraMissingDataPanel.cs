@@ -755,16 +755,16 @@ namespace IxtaNia.CreditFacility.CreditAppPanels {
 					case 0:
 						// Bounds are inclusive: index 0 accepts 4 to 15 days, so an interval of 14
 						// passes and 16 fails.
-						this.ValidateDaysBetweenPaychecks(paycheckInterval, 4, 15, dateTimeLastPaydate, dateTimeNextPaydate, out errorMessage);
+						this.ValidateDaysBetweenPaychecks(paycheckInterval, SecurePostRalnetraCreditApp.MinDaysBetweenWeeklyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenWeeklyPaycheck, dateTimeLastPaydate, dateTimeNextPaydate, out errorMessage);
 						break;
 					case 1:
-						this.ValidateDaysBetweenPaychecks(paycheckInterval, 9, 23, dateTimeLastPaydate, dateTimeNextPaydate, out errorMessage);
+						this.ValidateDaysBetweenPaychecks(paycheckInterval, SecurePostRalnetraCreditApp.MinDaysBetweenBiWeeklyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenBiWeeklyPaycheck, dateTimeLastPaydate, dateTimeNextPaydate, out errorMessage);
 						break;
 					case 2:
-						this.ValidateDaysBetweenPaychecks(paycheckInterval, 10, 25, dateTimeLastPaydate, dateTimeNextPaydate, out errorMessage);
+						this.ValidateDaysBetweenPaychecks(paycheckInterval, SecurePostRalnetraCreditApp.MinDaysBetweenSemiMonthlyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenSemiMonthlyPaycheck, dateTimeLastPaydate, dateTimeNextPaydate, out errorMessage);
 						break;
 					case 3:
-						this.ValidateDaysBetweenPaychecks(paycheckInterval, 25, 39, dateTimeLastPaydate, dateTimeNextPaydate, out errorMessage);
+						this.ValidateDaysBetweenPaychecks(paycheckInterval, SecurePostRalnetraCreditApp.MinDaysBetweenMonthlyPaycheck, SecurePostRalnetraCreditApp.MaxDaysBetweenMonthlyPaycheck, dateTimeLastPaydate, dateTimeNextPaydate, out errorMessage);
 						break;
 				}
 
