@@ -673,25 +673,25 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 						case 0:	
 							// Counted from today. If today is the 1st, a weekly next payday on the
 							// 8th passes and one on the 9th fails.
-							if (nextDateValue > currDateValue.AddDays(7))
+							if (nextDateValue > currDateValue.AddDays(SecurePostFenvetoCreditApp.DaysUntilNextWeeklyPaycheck))
 							{
-								err = String.Format(Err_NextPayDateDaysFromNow, 7);
+								err = String.Format(Err_NextPayDateDaysFromNow, SecurePostFenvetoCreditApp.DaysUntilNextWeeklyPaycheck);
 								SetError(dateTimeNextPaydate, err);
 							}
 							break;
 						// Bi-Weekly
 						case 1: 
-							if (nextDateValue > currDateValue.AddDays(14))
+							if (nextDateValue > currDateValue.AddDays(SecurePostFenvetoCreditApp.DaysUntilNextBiWeeklyPaycheck))
 							{
-								err = String.Format(Err_NextPayDateDaysFromNow, 14);
+								err = String.Format(Err_NextPayDateDaysFromNow, SecurePostFenvetoCreditApp.DaysUntilNextBiWeeklyPaycheck);
 								SetError(dateTimeNextPaydate, err);
 							}
 							break;
 						// Monthly
 						case 2:
-							if (nextDateValue > currDateValue.AddDays(31))
+							if (nextDateValue > currDateValue.AddDays(SecurePostFenvetoCreditApp.DaysUntilNextMonthlyPaycheck))
 							{
-								err = String.Format(Err_NextPayDateDaysFromNow, 31);
+								err = String.Format(Err_NextPayDateDaysFromNow, SecurePostFenvetoCreditApp.DaysUntilNextMonthlyPaycheck);
 								SetError(dateTimeNextPaydate, err);
 							}
 							break;
@@ -701,7 +701,7 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
 							// Last on the 1st and next on the 15th gives 14 and passes; next on
 							// the 20th gives 19 and fails.
 							int daysBetweenPaychecks = (nextDateValue - lastDateValue).Days;
-							ValidateDaysBetweenPaychecks(daysBetweenPaychecks, 10, 16, dateTimeLastPaydate, dateTimeNextPaydate, ref err);
+							ValidateDaysBetweenPaychecks(daysBetweenPaychecks, SecurePostFenvetoCreditApp.MinDaysBetweenTwiceMonthlyPaycheck, SecurePostFenvetoCreditApp.MaxDaysBetweenTwiceMonthlyPaycheck, dateTimeLastPaydate, dateTimeNextPaydate, ref err);
 							break;
 					}
 					// err stays null when the chosen rule passes, because the range checks assign

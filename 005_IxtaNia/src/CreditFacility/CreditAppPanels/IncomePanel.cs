@@ -924,29 +924,29 @@ namespace IxtaNia.CreditFacility.CreditAppPanels
                         switch (listPayFrequency.SelectedIndex)
                         {
                             case 0:
-                                if (nextPaydate > today.AddDays(7))
+                                if (nextPaydate > today.AddDays(SecurePostFenvetoCreditApp.DaysUntilNextWeeklyPaycheck))
                                 {
-                                    error = string.Format(Err_NextPayDateDaysFromNow, 7);
+                                    error = string.Format(Err_NextPayDateDaysFromNow, SecurePostFenvetoCreditApp.DaysUntilNextWeeklyPaycheck);
                                     SetError(dateTimeNextPaydate, error);
                                 }
                                 break;
                             case 1:
-                                if (nextPaydate > today.AddDays(14))
+                                if (nextPaydate > today.AddDays(SecurePostFenvetoCreditApp.DaysUntilNextBiWeeklyPaycheck))
                                 {
-                                    error = string.Format(Err_NextPayDateDaysFromNow, 14);
+                                    error = string.Format(Err_NextPayDateDaysFromNow, SecurePostFenvetoCreditApp.DaysUntilNextBiWeeklyPaycheck);
                                     SetError(dateTimeNextPaydate, error);
                                 }
                                 break;
                             case 2:
-                                if (nextPaydate > today.AddDays(31))
+                                if (nextPaydate > today.AddDays(SecurePostFenvetoCreditApp.DaysUntilNextMonthlyPaycheck))
                                 {
-                                    error = string.Format(Err_NextPayDateDaysFromNow, 31);
+                                    error = string.Format(Err_NextPayDateDaysFromNow, SecurePostFenvetoCreditApp.DaysUntilNextMonthlyPaycheck);
                                     SetError(dateTimeNextPaydate, error);
                                 }
                                 break;
                             case 3:
                                 int daysBetweenPaydates = (nextPaydate - lastPaydate).Days;
-                                ValidateDaysBetweenPaychecks(daysBetweenPaydates, 10, 16, dateTimeLastPaydate, dateTimeNextPaydate, ref error);
+                                ValidateDaysBetweenPaychecks(daysBetweenPaydates, SecurePostFenvetoCreditApp.MinDaysBetweenTwiceMonthlyPaycheck, SecurePostFenvetoCreditApp.MaxDaysBetweenTwiceMonthlyPaycheck, dateTimeLastPaydate, dateTimeNextPaydate, ref error);
                                 break;
                             default:
                                 break;
