@@ -204,6 +204,17 @@ namespace Tests
         }
 
         [Fact]
+        public void GenesisOfferAcceptedReportsTheConfirmationNumber()
+        {
+            var controller = new CreditApplicationController(new[] { "GNES" }, Init + Applicant);
+            Assert.True(controller.ApplyForApp());
+
+            controller.AcceptGenesisPreApprovalOffer();
+
+            Assert.Contains("CONFIRMATIONNUMBER=236936", controller.LastApplicationResultString);
+        }
+
+        [Fact]
         public void CreditAppNamedByItsLenderOpensThatLendersApplication()
         {
             // The merchant's first tier is Synchrony; the host asks for JalnoLio Finance by its code.

@@ -144,7 +144,7 @@ namespace IxtaNia.Genesis
                                             "                                            APR=34.90\n" +
                                             "                                            authcode=\n" +
                                             "                                            AuthNo=QUICKSCREEN::::1395748364:::\n" +
-                                            "                                            CONFIRMATIONUMBER=236936\n" +
+                                            "                                            CONFIRMATIONNUMBER=236936\n" +
                                             "                                            CREDITLIMIT=4500\n" +
                                             "                                            ENTRYMETHOD=KEYED\n" +
                                             "                                            historyid=1395748364\n" +

@@ -399,10 +399,7 @@ namespace IxtaNia.CreditFacility.CreditApplications
                 sb.Append("DETAIL=").AppendLine(quickScreenAcceptResult.AuthCode);
                 sb.Append("TRANSACTIONID=").AppendLine(quickScreenAcceptResult.TransactionID);
                 sb.Append("ORDERID=").AppendLine(quickScreenAcceptResult.OrderID);
-                // Reads the key spelled "CONTIRMATIONNUMBER" from the quickscreen result and
-                // writes it out as CONFIRMATIONNUMBER; the lookup string must match whatever key
-                // the result actually carries.
-                sb.Append("CONFIRMATIONNUMBER=").AppendLine(quickScreenResult["CONTIRMATIONNUMBER"]);
+                sb.Append("CONFIRMATIONNUMBER=").AppendLine(quickScreenResult["CONFIRMATIONNUMBER"]);
                 //Only let 1 type of account number be declared.  When there is a token specified that means CARDNUMBER is populated.  So we will not include that.  But spit back a token for them to use
                 if (!string.IsNullOrEmpty(token))
                 {
