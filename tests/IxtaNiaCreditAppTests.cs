@@ -162,6 +162,21 @@ namespace Tests
         }
 
         [Fact]
+        public void GardaTroCheckoutAsksForTheCustomersIdBeforeTheContract()
+        {
+            var status = new SecurePostResult("LOANSTATUS=EZP010\nLOCATIONID=4101\nAPPLICATIONID=G7000001");
+            string shown = null;
+            using (var dlg = new IxtaNia.GardaTro.GardaTroCheckoutDlg(status))
+                Shared.Run(() => dlg.ShowDialog().ToString(), new DialogScript(30).On<IxtaNia.GardaTro.GardaTroCheckoutDlg>(f =>
+                {
+                    shown = f.Controls.Find("EZP010", true).Single().GetType().Name;
+                    f.Close();
+                }, f => f.Controls.Find("EZP010", true).Any(c => c.Visible)));
+
+            Assert.Equal("IdentificationPanel", shown);
+        }
+
+        [Fact]
         public void AgreementsNeedEveryRequiredBoxAndReportTheOptionalOnes()
         {
             using (var dlg = new AgreementsDlg(new[] { "Terms and Electronic Disclosures", "Authorization to pull Credit Report",

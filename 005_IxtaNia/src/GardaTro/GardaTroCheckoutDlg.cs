@@ -23,7 +23,8 @@ namespace IxtaNia.GardaTro
         private bool _terminalPresent = false;
         private bool _terminalPromptable = false;
 
-        private bool IdentificationCheckRequired;
+        // EZP010 shows the identification panel first, then the contract once it is submitted.
+        private bool IdentificationCheckRequired = true;
         private bool VerifyAddressCheckRequired;
 
         private string _currentPanel;
