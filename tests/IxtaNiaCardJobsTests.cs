@@ -598,6 +598,46 @@ namespace Tests
         }
 
         /// <summary>
+        /// A make picked while the models of the make before are still on their way: the late
+        /// models neither go into the cache of the make picked since nor replace its models.
+        /// </summary>
+        [Fact]
+        public void ModelsOfAMakeLeftBeforeTheyCameDoNotReplaceThoseOfTheMakePickedSince()
+        {
+            IxtaNia.Properties.Settings.Default["IxtaNia_QUASADEX_Api"] = _gateway.BaseUrl;
+            Func<int, string> cache = make => Path.Combine(Path.GetTempPath(), "quasadex.models." + make + ".json");
+            File.Delete(cache(1));
+            File.Delete(cache(2));
+            // The first make's models are held back until the second make's have come.
+            var held = new System.Threading.ManualResetEventSlim();
+            _gateway.Map("/api/makes/1/models", (request, body, response) =>
+            {
+                held.Wait();
+                Gateway.GatewayServer.Write(response, 200, "application/json", "[{\"id\":101,\"name\":\"ILX\"}]");
+            });
+            var api = new IxtaNia.QUASADEX.QuasadexApi();
+            try
+            {
+                Assert.True(System.Threading.Tasks.Task.Run(async () =>
+                {
+                    var first = api.LoadVehicleModels(1);
+                    await api.LoadVehicleModels(2);
+                    held.Set();
+                    await first;
+                }).Wait(30000));
+
+                Assert.DoesNotContain("ILX", File.ReadAllText(cache(2)));
+                Assert.Equal("F-150", api.VehicleModels[0].Name);
+            }
+            finally
+            {
+                held.Set();
+                File.Delete(cache(1));
+                File.Delete(cache(2));
+            }
+        }
+
+        /// <summary>
         /// The customer asks for the receipt by e-mail: it goes over STARTTLS to the mail server the
         /// merchant info names (the stand-in's, on a free port), with the sale in its HTML.
         /// </summary>

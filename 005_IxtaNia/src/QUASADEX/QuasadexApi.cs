@@ -170,6 +170,8 @@ namespace IxtaNia.QUASADEX
         {
             string data = null;
             string url = Address(string.Format(QuasadexModelsUrl, vehicleMakeId));
+            // Taken before the fetch: a load for another make started meanwhile changes the field.
+            string cacheFilename = _vehicleModelsCacheFilename;
 
             using (var httpClient = new HttpClient())
             {
@@ -180,12 +182,16 @@ namespace IxtaNia.QUASADEX
             {
                 try
                 {
-                    File.WriteAllText(_vehicleModelsCacheFilename, data);
+                    File.WriteAllText(cacheFilename, data);
                 }
                 catch (System.Exception)
                 {
                 }
             }
+
+            // A later load for another make owns the shared models now.
+            if (cacheFilename != _vehicleModelsCacheFilename)
+                return 0;
 
             return ParseVehicleModelsJson(data);
         }
