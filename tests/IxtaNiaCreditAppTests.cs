@@ -177,6 +177,25 @@ namespace Tests
         }
 
         [Fact]
+        public void GardaTroAddressIsCorrectedOnScreenWithoutATerminal()
+        {
+            var status = new SecurePostResult("LOANSTATUS=EZP005\nADDRESSMISMATCH=1\nADDRESS1=1 Main St\nZIP=62701\nLOCATIONID=4101\nAPPLICATIONID=G7000002");
+            using (var dlg = new IxtaNia.GardaTro.GardaTroCheckoutDlg(status))
+                Shared.Run(() => dlg.ShowDialog().ToString(), new DialogScript(30)
+                    // The customer hears the address on file and asks for a change.
+                    .Answer("No")
+                    .On<IxtaNia.GardaTro.GardaTroCheckoutDlg>(f =>
+                    {
+                        AllControls(f).OfType<TextBox>().Single(t => t.Name == "textAddr1").Text = "2 Oak Ave";
+                        f.PerformSubmit();
+                    })
+                    .Answer("Yes"));
+
+            lock (_gateway.LenderApps)
+                Assert.Equal("2 Oak Ave 62701", _gateway.LenderApps["EZPY/G7000002"]["address"]);
+        }
+
+        [Fact]
         public void AgreementsNeedEveryRequiredBoxAndReportTheOptionalOnes()
         {
             using (var dlg = new AgreementsDlg(new[] { "Terms and Electronic Disclosures", "Authorization to pull Credit Report",

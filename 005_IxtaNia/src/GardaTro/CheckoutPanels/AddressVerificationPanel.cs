@@ -102,12 +102,13 @@ namespace IxtaNia.GardaTro.CheckoutPanels
         }
 
         /// <summary>
-        /// If a verification terminal is active, prompt for confirmation from the customer.
+        /// If a verification terminal is active, prompt for confirmation from the customer;
+        /// otherwise ask on screen.
         /// </summary>
         /// <returns>True if the customer confirmed the address.</returns>
         private bool VerifyInformation()
         {
-            // Stays false when no terminal is promptable, so Submit sends nothing in that case.
+            // Stays false when the customer asks for a change, so the edited form is submitted again.
             bool confirmed = false;
 
             // Empty fields are left off the terminal display; with no Address2 the customer sees
@@ -135,6 +136,16 @@ namespace IxtaNia.GardaTro.CheckoutPanels
                     MessageBox.Show(this, "The customer has requested a change to their address information. Please make the appropriate edits.", "Address Change Requested", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     NewAddressSupplied = true;
                 }
+            }
+            else if (MessageBox.Show(this, string.Join(Environment.NewLine, details) + Environment.NewLine + Environment.NewLine + "Is this address information correct?",
+                "Address Verification", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            {
+                return true;
+            }
+            else
+            {
+                // The operator answered No, so the fields are edited and submitted again.
+                NewAddressSupplied = true;
             }
             
             return confirmed;
