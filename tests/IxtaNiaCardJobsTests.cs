@@ -637,6 +637,35 @@ namespace Tests
             }
         }
 
+        /// <summary>The receipt of an updated Ralnetra repair order, not printed by itself, can be printed from its dialog.</summary>
+        [Fact]
+        public void UpdatedRepairOrderOffersItsReceiptToPrint()
+        {
+            QuataTra p = QuataTra.Parameters;
+            bool hide = p.HideReceiptButton, autoPrint = p.AutoPrintReceipt, suppress = p.SuppressAcceptedDialog;
+            p.HideReceiptButton = false;
+            p.AutoPrintReceipt = false;
+            p.SuppressAcceptedDialog = false;
+            bool offered = false;
+            try
+            {
+                using (var dlg = new IxtaNia.Ralnetra.UpdateRepairOrderAcceptedDlg(new SecurePostUIResult()))
+                    Run(() => dlg.ShowDialog(null).ToString(), new DialogScript(20).On<IxtaNia.Ralnetra.UpdateRepairOrderAcceptedDlg>(f =>
+                    {
+                        offered = Find<Button>(f, "btnPrint").Visible;
+                        Click(f, "btnOK");
+                    }));
+            }
+            finally
+            {
+                p.HideReceiptButton = hide;
+                p.AutoPrintReceipt = autoPrint;
+                p.SuppressAcceptedDialog = suppress;
+            }
+
+            Assert.True(offered);
+        }
+
         /// <summary>
         /// The customer asks for the receipt by e-mail: it goes over STARTTLS to the mail server the
         /// merchant info names (the stand-in's, on a free port), with the sale in its HTML.

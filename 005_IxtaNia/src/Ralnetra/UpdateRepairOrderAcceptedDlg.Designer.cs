@@ -50,7 +50,7 @@ namespace IxtaNia.Ralnetra
             this.btnPrint.TabIndex = 1;
             this.btnPrint.Text = "Print Receipt";
             this.btnPrint.UseVisualStyleBackColor = true;
-            this.btnPrint.Visible = false;
+            this.btnPrint.Visible = true;
             this.btnPrint.Click += new System.EventHandler(this.PrintReceipt);
             // 
             // btnOK
