@@ -117,6 +117,27 @@ namespace Tests
         }
 
         [Fact]
+        public void SynchronyJointApplicationCarriesTheCoApplicantsSsnAndIdState()
+        {
+            var controller = new CreditApplicationController(new[] { "GEMY" }, Init + Applicant
+                + "/Joint:Y/CoAppFirstName:Bob/CoAppLastName:Lee/CoAppSSN:987654321/CoAppDLNum:D7654321/CoAppDLState:WI");
+            // What the terms panel sets once the applicant accepts the paperless terms.
+            MultiCreditAppDlg._synchronyPaperlessTermsAccepted = true;
+            try
+            {
+                controller.ApplyForApp();
+            }
+            finally
+            {
+                MultiCreditAppDlg._synchronyPaperlessTermsAccepted = false;
+            }
+
+            Dictionary<string, string> posted = LastPosted("cc_applyforcredit");
+            Assert.Equal("987654321", posted["COAPPSSNUM"]);
+            Assert.Equal("WI", posted["COAPPDLNUMSTATE"]);
+        }
+
+        [Fact]
         public void QuickScreenWithoutAnAddressIsNotSent()
         {
             var screen = new SecurePostQuickScreen(Account, "1", Pin, _url) { FirstName = "Ann", LastName = "Lee", City = "Springfield", State = "IL", Zip = "62701" };

@@ -713,6 +713,7 @@ namespace IxtaNia.CreditFacility.CreditApplications
 			}
 
 			_creditApp.CoAppYearlyIncome = monthlyNetIncome != null ? monthlyNetIncome.ToString() : string.Empty;
+			_creditApp.CoAppSSNum = ssn != null ? ssn.ToString() : string.Empty;
 			_creditApp.CoAppDOB = dob != null ? (DateTime)dob : default(DateTime);
 
 			if (primaryIdType != null && primaryIdType is string)
@@ -733,15 +734,17 @@ namespace IxtaNia.CreditFacility.CreditApplications
 					_creditApp.CoAppPhotoIDExp = string.Empty;
 				}
 
-				// Type "D" routes the number into CoAppDLNum; any other type goes to
-				// CoAppPhotoIDNum. The co-applicant ID state is read but never sent.
+				// Type "D" routes the number and state into the DL fields; any other type goes to
+				// the PhotoID fields.
 				if (idType == "D")
 				{
 					_creditApp.CoAppDLNum = primaryIdNum != null ? primaryIdNum.ToString() : string.Empty;
+					_creditApp.CoAppDLNumState = primaryIdState != null ? USStates.StateAbbr(primaryIdState.ToString()) : string.Empty;
 				}
 				else
 				{
 					_creditApp.CoAppPhotoIDNum = primaryIdNum != null ? primaryIdNum.ToString() : string.Empty;
+					_creditApp.CoAppPhotoIDState = primaryIdState != null ? USStates.StateAbbr(primaryIdState.ToString()) : string.Empty;
 				}
 			}
 
