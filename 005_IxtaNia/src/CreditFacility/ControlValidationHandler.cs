@@ -151,8 +151,24 @@ namespace IxtaNia.CreditFacility
                   error = ValidateShort(textValue);
                   break;
 
+               case ValidateOption.LONG:
+                  error = _creditAppField.SetValue(long.TryParse(textValue, out long longValue) ? (object)longValue : null);
+                  break;
+
+               case ValidateOption.FLOAT:
+                  error = _creditAppField.SetValue(float.TryParse(textValue, out float floatValue) ? (object)floatValue : null);
+                  break;
+
+               case ValidateOption.DOUBLE:
+                  error = _creditAppField.SetValue(double.TryParse(textValue, out double doubleValue) ? (object)doubleValue : null);
+                  break;
+
                case ValidateOption.DECIMAL:
                   error = ValidateDecimal(textValue);
+                  break;
+
+               case ValidateOption.DATE:
+                  error = _creditAppField.SetValue(DateTime.TryParse(textValue, out DateTime dateValue) ? (object)dateValue : null);
                   break;
             }
 
