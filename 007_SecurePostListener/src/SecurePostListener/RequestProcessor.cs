@@ -80,7 +80,6 @@ namespace SecurePostListener
 				Logger.Log(String.Format("SendResponse: Sending Response: HTTP/1.0 200 OK"));
 				sw.WriteLine("HTTP/1.0 200 OK");
 				sw.WriteLine("Connection: close");
-				sw.WriteLine("Access-Control-Allow-Origin: *");
 				sw.WriteLine();
 
 				if (!string.IsNullOrEmpty(sContent))
