@@ -84,6 +84,19 @@ namespace Tests
         }
 
         [Fact]
+        public void Records_AddRelationAtAPosition_GoesInThere()
+        {
+            using (RefMMD rec = RefMMD.MakeMMD(11, 50))
+            {
+                IMMD mmd = rec;
+                mmd.AddRelation(3, 700);
+                mmd.AddRelation(3, 500);
+                mmd.AddRelation(3, 2, 600);
+                Assert.Equal(new ulong[] { 500, 600, 700 }, rec.GetRelations(3));
+            }
+        }
+
+        [Fact]
         public void Records_FixedDateAndTime_UseDaysFrom1900AndMinutes()
         {
             const ushort file = 51;

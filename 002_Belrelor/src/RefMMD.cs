@@ -134,8 +134,7 @@ namespace Belrelor
             {
                 throw new NullReferenceException("Mmd is null");
             }//if (mmd == NULL)
-            // The subIndex argument is ignored; both overloads pass 1 to the engine.
-            Module1.rladdb(mmd, (ushort)index, 1, value);
+            Module1.rladdb(mmd, (ushort)index, (ushort)subIndex, value);
             GC.KeepAlive(this);
         }//RefMMD::AddRelation
 
