@@ -97,6 +97,19 @@ namespace Tests
         }
 
         [Fact]
+        public void Records_AllSubfieldsString_JoinsEverySubfield()
+        {
+            using (RefMMD rec = RefMMD.MakeMMD(11, 50))
+            {
+                IMMD mmd = rec;
+                mmd.PutMultilineString(4, 1, "North ");
+                mmd.PutMultilineString(4, 2, "Yard");
+                Assert.Equal("North Yard", mmd.GetAllSubfieldsString(4));
+                Assert.Equal("North Yard", new ManagedMMD(rec.Native).GetAllSubfieldsString(4));
+            }
+        }
+
+        [Fact]
         public void Records_FixedDateAndTime_UseDaysFrom1900AndMinutes()
         {
             const ushort file = 51;

@@ -261,16 +261,18 @@ namespace Belrelor
             if (mmd == null)
                 throw new NullReferenceException("Mmd is null");
 
+            int count = Module1.fdlin(mmd, (short)index);
             sbyte* ptr = (sbyte*)Module1.fdget(mmd, (short)index, 0);
             sbyte* ptrAt = ptr;
-            // Scans to the first zero byte, so any subfields after it are not included. The
-            // pointer is not checked for null.
-            while(*ptr != 0)
+            // Subfields lie back to back, each ending in a zero byte: the scan passes every zero
+            // byte but the last subfield's, and the text drops them. The pointer is not checked
+            // for null.
+            while(*ptr != 0 || --count > 0)
             {
                 ptr++;
             }
             uint len = (uint)(ptr-ptrAt);
-            return new string(ptrAt, 0, (int)len);
+            return new string(ptrAt, 0, (int)len).Replace("\0", "");
         }
 
         /// <summary>Get a field as a string, replacing specified delimiter with newline</summary>

@@ -295,11 +295,12 @@ namespace Belrelor
             {
                 throw new NullReferenceException("Mmd is null");
             }//if (mmd == NULL)
-            // Subfield 0 is read up to the first zero byte, so only text before the first
-            // terminator is returned.
+            // Subfields lie back to back, each ending in a zero byte: the scan passes every zero
+            // byte but the last subfield's, and the text drops them.
+            int count = Module1.fdlin(mmd, (short)index);
             sbyte* sp = (sbyte*)(Module1.fdget(mmd, (short)index, 0));
             sbyte *ep = sp;
-            while (*ep != 0)
+            while (*ep != 0 || --count > 0)
             {
                 ++ep;
             }//while
@@ -307,7 +308,7 @@ namespace Belrelor
             // buffer.
             uint len = (uint)((int)ep - (int)sp);
             GC.KeepAlive(this);
-            return new string(sp, 0, (int)len);
+            return new string(sp, 0, (int)len).Replace("\0", "");
         }//RefMMD::GetAllSubfieldsString
 
         /// <summary>

@@ -304,20 +304,22 @@ namespace Belrelor
 			{
 				throw new NullReferenceException("Mmd is null");
 			}
-			// Scans up to the first zero byte of subfield 0. An empty field gives length 0 and an
-			// empty string.
+			// Subfields lie back to back, each ending in a zero byte: the scan passes every zero
+			// byte but the last subfield's, and the text drops them. An empty field gives length 0
+			// and an empty string.
+			int count = Module1.fdlin(ptr, (short)index);
 			sbyte* start = (sbyte*)Module1.fdget(ptr, (short)index, 0);
 			sbyte* end = start;
-			if (*start != 0)
+			if (*start != 0 || --count > 0)
 			{
 				do
 				{
 					end++;
 				}
-				while (*end != 0);
+				while (*end != 0 || --count > 0);
 			}
 			uint len = (uint)(int)((long)end - (long)start);
-			return new string(start, 0, (int)len);
+			return new string(start, 0, (int)len).Replace("\0", "");
 		}
 
 		public unsafe string GetMultilineString(int index, int subfield, sbyte delim)
