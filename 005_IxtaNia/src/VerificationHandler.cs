@@ -581,11 +581,19 @@ namespace IxtaNia
             pinInfo.permissiontype = (int)permissionType;
             pinInfo.overridepin = overridePin;
 
-            com.talmetro.trans.responseDetails details = await Task.Run(() => svc.checkOverridePin(pinInfo));
-
-            if (_progressDlg.Visible)
+            com.talmetro.trans.responseDetails details;
+            try
             {
-                _progressDlg.Close();
+                details = await Task.Run(() => svc.checkOverridePin(pinInfo));
+            }
+            finally
+            {
+                // Closed even when the call throws (e.g. the service can't be reached), so the
+                // caller's ShowDialog returns.
+                if (_progressDlg.Visible)
+                {
+                    _progressDlg.Close();
+                }
             }
 
             if (!string.IsNullOrEmpty(details.additionaldetails))
