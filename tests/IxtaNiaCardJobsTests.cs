@@ -225,6 +225,22 @@ namespace Tests
             Assert.Equal(LastPosted("cc_auth")["HISTORYID"], LastPosted("cc_authreversal")["HISTORYKEYID"]);
         }
 
+        /// <summary>The override PIN can't be checked (its service is out of reach): the failure shows, and the sale isn't completed as overridden.</summary>
+        [Fact]
+        public void AvsOverrideFailsWhenItsPinCannotBeChecked()
+        {
+            var script = new DialogScript(30).On("CreditCardSaleDlg", KeyWrongZip).On("TimeoutOverridePinDialog", f =>
+            {
+                IxtaNia.Properties.Settings.Default["IxtaNia_com_talmetro_trans_UIDLLService"] = "http://127.0.0.1:" + FreePort() + "/";
+                OverridePin(f, "1234");
+            }).Ok("AcceptedDlg");
+            using (script)
+                new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:25.00/EnableAvsOverride:1"));
+
+            Assert.Contains(script.Errors, e => e.Contains("WebException"));
+            Assert.DoesNotContain("AcceptedDlg", script.Seen);
+        }
+
         [Fact]
         public void GiftCardSaleOverItsBalanceIsVoidedThenTakenInPart()
         {

@@ -141,7 +141,10 @@ namespace IxtaNia
                         permissionType = OverridePinPermissions.AVS;
                     }
 
-                    OverrideTransaction(_overridePinDlg.OverridePIN, permissionType);
+                    // Waited on, so the PIN is checked (or its failure thrown) before the caller
+                    // reads the result. The task is already done here: its check ends inside the
+                    // progress dialog's ShowDialog.
+                    OverrideTransaction(_overridePinDlg.OverridePIN, permissionType).Wait();
                     break;
             }
         }
