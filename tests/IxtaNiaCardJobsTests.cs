@@ -509,6 +509,19 @@ namespace Tests
             }
         }
 
+        /// <summary>PCL is asked for, but its conversion service can't be reached from here: the TIFF isn't handed back as the PCL.</summary>
+        [Fact]
+        public void SignatureNotConvertedToPclIsNotReturnedAsItsTiff()
+        {
+            var script = new DialogScript(40).On("SignatureCaptureDlg", f => { Sign(f); Click(f, "btnAccept"); });
+            string image;
+            using (script)
+                image = WithMousePad(() => new SydaFenUI().ShowSignatureCaptureDialog(InitParams("/ReturnImageFormat:pcl")));
+
+            Assert.Contains(script.Errors, e => e.Contains("PCL"));
+            Assert.Equal(string.Empty, image);
+        }
+
         /// <summary>Whether the checkout dialog shows the panel of the loan status.</summary>
         private static Func<Form, bool> Shows(string status) => f => f.Controls.Find(status, true).Any(c => c.Visible);
 

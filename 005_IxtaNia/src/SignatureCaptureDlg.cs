@@ -299,11 +299,11 @@ namespace IxtaNia
                             MemoryStream memStream = new MemoryStream();
                             image.Save(memStream, _imageFormat);
 
-                            // The return value is not checked. On a WebException the stream still
-                            // holds the TIFF bytes, and that is what gets encoded.
-                            if (_pclImage)
+                            // On a failed conversion the stream still holds the TIFF bytes, so
+                            // nothing is encoded and the failure surfaces below.
+                            if (_pclImage && !ConvertToPCL(ref memStream))
                             {
-                                ConvertToPCL(ref memStream);
+                                throw new Exception("PCL conversion failed");
                             }
 
                             if (_imageEncoding == "BinHex")
