@@ -376,6 +376,36 @@ namespace Tests
 
             Assert.Equal(new[] { "6 Months No Interest ($199 min)" }, promotions);
         }
+
+        [Fact]
+        public void AStoreCardWithNoPromotionForTheAmountIsKeyedWithAnEmptyPromotionList()
+        {
+            // The program's only promotion has no minimum, which isn't offered from $199 up.
+            _gateway.Merchant.CardIdFieldOptions["ALNC"] = "appfirstname:2|applastname:2";
+            _gateway.Merchant.CardIdPromoCodes["ALNC"] = new[] { "0000|Standard Purchase|0" };
+            var account = new StoreAccount("ALNC", "7000246824682466", "555667777", "Kim", "Ray", "2 Pine Rd", "Peoria", "IL", "61602", "3095550100", 0m, 1500m);
+            lock (_gateway.Posted)
+                _gateway.StoreAccounts.Add(account);
+            File.Delete(Shared.AppDataFile("cardidinf.xml"));
+            int promotions = -1;
+            using (var script = new DialogScript(90)
+                .On<CreditCardSaleDlg>(dlg =>
+                {
+                    dlg.txtCCNumber.Text = account.CardNumber;
+                    typeof(CreditCardSaleDlg).GetMethod("txtCCNumber_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { dlg.txtCCNumber, EventArgs.Empty });
+                })
+                .On<CreditCardSaleDlg>(dlg =>
+                {
+                    promotions = Find<ComboBox>(dlg, "comboPromoCodes").Items.Count;
+                    dlg.DialogResult = DialogResult.Cancel;
+                }, dlg => Find<ComboBox>(dlg, "comboPromoCodes").Visible))
+            {
+                new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:800.00"));
+                script.AssertDone();
+            }
+
+            Assert.Equal(0, promotions);
+        }
     }
 }
 #endif

@@ -36,8 +36,9 @@ namespace IxtaNia
             }
 
             // Truncates to whole pixels, so the widest entry may lose a fraction of a pixel. With
-            // no items, maxWidth stays empty and the width becomes 0.
-            comboPromoCodes.DropDownWidth = (int) maxWidth.Width;
+            // no items, maxWidth stays empty and the width is left as it is (the combo rejects 0).
+            if (comboPromoCodes.Items.Count > 0)
+                comboPromoCodes.DropDownWidth = (int) maxWidth.Width;
         }
         #region QUASADEX Application Record Handling
 
