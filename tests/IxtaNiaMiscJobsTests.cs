@@ -325,6 +325,47 @@ namespace Tests
         }
 
         [Fact]
+        public void PhotoIdStateChosenOnALookupIsChosenAgainOnTheNext()
+        {
+            _gateway.Merchant.CardIdFieldOptions["ALNC"] = "appfirstname:2|applastname:2";
+            var account = new StoreAccount("ALNC", "7000246824682466", "555667777", "Kim", "Ray", "2 Pine Rd", "Peoria", "IL", "61602", "3095550100", 0m, 1500m);
+            lock (_gateway.Posted)
+                _gateway.StoreAccounts.Add(account);
+            Action<CreditCardSaleDlg> lookUp = dlg => ((ToolStripMenuItem)typeof(CreditCardSaleDlg).GetField("mnuLookupALNC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).PerformClick();
+            Action<AccountLookupDlg> findAccount = dlg =>
+            {
+                Find<TextBox>(dlg, "txtSSN").Text = account.SSN;
+                Find<TextBox>(dlg, "txtBillZip").Text = account.Zip;
+                Find<Button>(dlg, "btnLookup").PerformClick();
+            };
+            string state = null;
+            using (var script = new DialogScript(90)
+                .On(lookUp)
+                .On(findAccount)
+                .On<AccountLookupResultDlg>(dlg =>
+                {
+                    Find<Control>(dlg, "txtPhotoIDNumber").Text = "D1234567";
+                    Find<ComboBox>(dlg, "cmbPhotoIDState").SelectedItem = "Illinois";
+                    Find<Button>(dlg, "btnOK").PerformClick();
+                })
+                .On(lookUp)
+                .On(findAccount)
+                .On<AccountLookupResultDlg>(dlg =>
+                {
+                    state = Find<ComboBox>(dlg, "cmbPhotoIDState").Text;
+                    dlg.DialogResult = DialogResult.Cancel;
+                })
+                .On<AccountLookupDlg>(dlg => dlg.Close())
+                .On<CreditCardSaleDlg>(dlg => dlg.DialogResult = DialogResult.Cancel))
+            {
+                new SydaFenUI().ShowCreditCardForm(InitParams("/TransactionType:SALE/Amount:80.00"));
+                script.AssertDone();
+            }
+
+            Assert.Equal("Illinois", state);
+        }
+
+        [Fact]
         public void TheStoreCardPromotionAppliedIsTheHighestMinimumUnderTheAmountWhateverTheirOrder()
         {
             // The program's card-ID info lists the promotions from the highest minimum down.

@@ -138,10 +138,11 @@ namespace IxtaNia
 			cmbPhotoIDType.Text = QuataTra.Parameters.PhotoIDTypeFull;
 			txtPhotoIDNumber.Text = QuataTra.Parameters.PhotoIDNumber;
 			txtPhotoIDExpDate.Text = QuataTra.Parameters.PhotoIDExpDate;
+            // The list is filled first: the text set below can only choose an item it holds.
+            cmbPhotoIDState.Items.AddRange(USStates.StateNames);
             // The state is saved as an abbreviation when OK is pressed, so a two-letter value is
             // turned back into the full name the list shows.
             cmbPhotoIDState.Text = QuataTra.Parameters.PhotoIDState.Length == 2 ? USStates.StateName(QuataTra.Parameters.PhotoIDState) : QuataTra.Parameters.PhotoIDState;
-            cmbPhotoIDState.Items.AddRange(USStates.StateNames);
 
 			// hide/show appropriate buttons and sections
 			if(m_bStandalone)
